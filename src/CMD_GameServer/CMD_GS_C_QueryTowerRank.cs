@@ -1,0 +1,38 @@
+namespace CMD_GameServer
+{
+    using global::System;
+    using global::System.Collections.Generic;
+    /// <summary>
+    /// Client request for the tower ranking. It has no paging or range fields, so it cannot select
+    /// part of the ranking.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CMD_GS_C_QueryTowerRank")]
+    public class CMD_GS_C_QueryTowerRank : global::ProtoBuf.IExtensible
+    {
+        public CMD_GS_C_QueryTowerRank() {}
+        
+        private uint _u_userid;
+        /// <summary>
+        /// Required, so this field is written even when the id is 0.
+        /// </summary>
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"u_userid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public uint u_userid
+        {
+            get { return _u_userid; }
+            set { _u_userid = value; }
+        }
+
+        private string _s_dynamicpass = "";
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"s_dynamicpass", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string s_dynamicpass
+        {
+            get { return _s_dynamicpass; }
+            set { _s_dynamicpass = value; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+    
+}

@@ -1,0 +1,45 @@
+namespace CMD_GameServer
+{
+    using global::System;
+    using global::System.Collections.Generic;
+    /// <summary>
+    /// Client request to start a tower fight with the chosen heroes, listed by uid.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CMD_GS_C_TowerFightStart")]
+    public class CMD_GS_C_TowerFightStart : global::ProtoBuf.IExtensible
+    {
+        public CMD_GS_C_TowerFightStart() {}
+        
+        private uint _u_userid;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"u_userid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public uint u_userid
+        {
+            get { return _u_userid; }
+            set { _u_userid = value; }
+        }
+
+        private string _s_dynamicpass = "";
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"s_dynamicpass", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string s_dynamicpass
+        {
+            get { return _s_dynamicpass; }
+            set { _s_dynamicpass = value; }
+        }
+
+        /// <summary>
+        /// Element order is kept on the wire, so any positional meaning survives encoding. An empty
+        /// list sends no tag-3 field.
+        /// </summary>
+        private readonly global::System.Collections.Generic.List<ulong> _u_herouid = new global::System.Collections.Generic.List<ulong>();
+        [global::ProtoBuf.ProtoMember(3, Name=@"u_herouid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public global::System.Collections.Generic.List<ulong> u_herouid
+        {
+            get { return _u_herouid; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+    
+}

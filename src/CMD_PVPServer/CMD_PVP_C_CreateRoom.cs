@@ -1,0 +1,27 @@
+namespace CMD_PVPServer{
+	using System;
+	using ProtoBuf;
+	using CMD_Game;
+
+	/// <summary>
+	/// Creates a room for u_copyid. That field is required and written even when zero.
+	/// </summary>
+	[Serializable, ProtoContract(Name="CMD_PVP_C_CreateRoom")]
+	public class CMD_PVP_C_CreateRoom : IExtensible
+	{
+		private uint _u_copyid;
+		private IExtension extensionObject;
+
+		[ProtoMember(1, IsRequired = true, Name=@"u_copyid", DataFormat = DataFormat.TwosComplement)]
+		public uint u_copyid
+		{
+			get { return _u_copyid; }
+			set { _u_copyid = value; }
+		}
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+		}
+	}
+}

@@ -1,0 +1,36 @@
+namespace CMD_PVPServer{
+	using System;
+	using ProtoBuf;
+	using CMD_Game;
+	using System.ComponentModel;
+
+	/// <summary>
+	/// Request to reset the attack cooldown. Like the other requests, it identifies the user by the
+	/// required u_userid.
+	/// </summary>
+	[Serializable, ProtoContract(Name="CMD_PVP_C_RefreshAttackTime")]
+	public class CMD_PVP_C_RefreshAttackTime : IExtensible
+	{
+		private uint _u_userid;
+		private string _s_dynamicpass = string.Empty;
+		private IExtension extensionObject;
+
+		[ProtoMember(1, IsRequired = true, Name=@"u_userid", DataFormat = DataFormat.TwosComplement)]
+		public uint u_userid
+		{
+			get { return _u_userid; }
+			set { _u_userid = value; }
+		}
+		[ProtoMember(2, IsRequired = false, Name=@"s_dynamicpass", DataFormat = DataFormat.Default), DefaultValue("")]
+		public string s_dynamicpass
+		{
+			get { return _s_dynamicpass; }
+			set { _s_dynamicpass = value; }
+		}
+
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+		}
+	}
+}
