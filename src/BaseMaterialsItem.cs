@@ -1,5 +1,4 @@
 using XLua;using UnityEngine;
-using UIInterface;
 using PublicMessage;
 using cylemex;
 public class BaseMaterialsItem : MonoBehaviour

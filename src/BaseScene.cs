@@ -1,4 +1,3 @@
-using Framework.StageActor;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -2,7 +2,6 @@ using CMD_GameServer;
 using ProtoBuf;
 using System.Collections.Generic;
 using System.IO;
-using tnt.net;
 using cylemex;
 using UnityEngine;
 public class CSGuideMgr : Singleton<CSGuideMgr>

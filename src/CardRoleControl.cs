@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Shared;
 using PublicMessage;
 using cylemex;
 using System.Linq;

@@ -1,3 +1,4 @@
+using UnityEngine;
 using CMD_GameServer;
 using System;
 using System.IO;

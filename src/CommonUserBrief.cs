@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Ixnotia;
-using DataTable;
 using PublicMessage;
 using CMD_GameServer;
 using UnityEngine;

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using DG.Tweening;
-using GameMessage;
-using ClientDataModel;
 
 public class ContinuePayActivity : BaseActivity
 {

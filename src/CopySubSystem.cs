@@ -1,7 +1,7 @@
+using UnityEngine;
 using CMD_GameServer;
 using System.Collections.Generic;
 using System;
-using tnt;
 using cylemex;
 using System.IO;
 using PublicMessage;

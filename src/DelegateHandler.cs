@@ -420,28 +420,10 @@ public enum InstanceType
 	BigSkill,
 };
 
-public enum HeroDetailsType
-{
-	Equip,
-	UpLevel,
-	UpStar,
-	UpSkill,
-	Overgild
-}
-
 public enum HeroUpOrBreak //英雄升级 突破界面 0 升级 1.突破
 {
 	UpLevel = 0,
 	Break = 1,
-}
-
-public enum HeroSelectType
-{
-	Level,
-	Quality,
-	Profession,
-	Function,
-	Race,
 }
 
 public enum RuneItemToolTiplocation
@@ -632,7 +614,6 @@ public enum AssetState : byte
 }
 
 public delegate void OnInitializeItem(GameObject go, int realIndex);
-public delegate void OnHeroBagCapacityChangeValue(uint capacity);
 public delegate Transform OnHeroLStarValueChange();
 /// <summary>
 /// All four parameters have defaults, so direct C# invocations may omit any trailing ones.

@@ -1,19 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum FixationIDType
-{
-    CrewUgrade = 1,                 //船员升级
-    CrewStarUp = 2,                 //船员升星
-    CrewBreakTopLevel = 3,          //船员突破上限
-    CrewBreak = 4,                  //船员突破
-    ShipUpgrade = 5,                //主船升级
-    ShipUnlockEquipSlot = 6,        //主船解锁插槽
-    ShipRankUp = 7,                 //主船风帆解锁
-    RecoverResources = 8,           //一键回收(资源点队长、船员碎片入口)
-    SpeedUpCapacity = 9,            //扩张速度提速(船员碎片入口)
-}
-
 //领域内固定ID数据
 public class FixationIDData : Singleton<FixationIDData>
 {
@@ -21,7 +8,7 @@ public class FixationIDData : Singleton<FixationIDData>
     Dictionary<uint, uint> fixationIDDic = new Dictionary<uint, uint>();
 
     /// <summary>
-    /// Keys must match the FixationIDType values; for example, RecoverResources (8) maps to 270001.
+    /// Keys must match the FixationIDType values; for example, DispatchTicket_1 (5) maps to 127016.
     /// </summary>
     private void AddDicItem()
     {

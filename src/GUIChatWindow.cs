@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CMD_GameServer;
 using Ixnotia;
-using CMD_Game;
 using DG.Tweening;
 using MonsterLove.StateMachine;
 using UnityEngine;

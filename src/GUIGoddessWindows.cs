@@ -5,7 +5,6 @@ using DG.Tweening;
 using cylemex;
 using CMD_GameServer;
 using CMD_PVPServer;
-using DataTable;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using PublicMessage;

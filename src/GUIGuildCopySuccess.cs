@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using U3D_Render.Common;
 using UnityEngine;
 using DG.Tweening;
 

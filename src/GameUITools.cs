@@ -1,10 +1,8 @@
 using UnityEngine;
-using CMD_ShopServer;
 using CMD_GameServer;
 using NPinyin;
 using System.Text;
 
-using TNetSdk;
 
 
 public class GameUITools

@@ -1,5 +1,4 @@
 using CMD_GameServer;
-using protocol.game;
 using PublicMessage;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using cylemex;
-using tntsdk;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using tntsdk;
 using UnityEngine;
 
 /// <summary>

@@ -1,9 +1,4 @@
-using LoginProtocols.ALD;
-using LoginProtocols.PLAYER;
 using PublicMessage;
-using PublicMessage.BATTLE;
-using PublicMessage.HERO;
-using PublicMessage.ITEM;
 using ProtoBuf;
 using System.Collections.Generic;
 using System.IO;
@@ -20,17 +15,6 @@ public enum HeroDetailsType
     UpSkill,
     Overgild,
     Devour,
-}
-
-public enum HeroBagType
-{
-    Bag,
-    BagEmbattle,
-    Fetter,
-    BagSuit,
-    LineUpHeroChange,
-    LineUpEquip,
-    LineUpUnionSkill
 }
 
 public enum HeroSelectType

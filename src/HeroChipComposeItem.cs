@@ -1,5 +1,4 @@
 using UnityEngine;
-using tntsdk;
 using PublicMessage;
 using cylemex;
 

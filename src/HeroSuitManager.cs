@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using PublicMessage;
-using SkillEditor;
 using UnityEngine;
 using cylemex;
 /// <summary>

@@ -6,7 +6,6 @@ using System.IO;
 using cylemex;
 using PublicMessage;
 using CMD_GameServer;
-using tnt_common;
 
 public class MainCtroller : MonoBehaviour {
 

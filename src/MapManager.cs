@@ -1,7 +1,6 @@
 using CMD_GameServer;
 using ProtoBuf;
 using PublicMessage;
-using ResoureceManager;
 using System;
 using System.Collections.Generic;
 using System.IO;

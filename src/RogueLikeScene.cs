@@ -1,4 +1,3 @@
-using PVP;
 
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using PublicData;
 using UnityEngine;
 using UnityEngine.UI;
 using PublicMessage;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using DataTable;
-using LocalDB;
 using PublicMessage;
 
 /// <summary>

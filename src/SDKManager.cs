@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using CMD_LogonServer;
-using CMD_ShopServer;
 using cylemex;
 
 /// <summary>

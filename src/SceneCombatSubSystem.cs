@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using CMD_GameServer;
 using MiniJSON;
-using PlayerInfo;
-using Protocol;
 using PublicMessage;
 
 public class SceneCombatSubSystem

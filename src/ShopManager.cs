@@ -4,9 +4,7 @@ using System.IO;
 using System.Security;
 using UnityEngine;
 using CMD_GameServer;
-using CMD_LoginServer;
 using PublicMessage;
-using ExcelData;
 using ProtoBuf;
 /// <summary>
 /// Caches the latest shop state from the server, one entry per shop type, and handles query, buy

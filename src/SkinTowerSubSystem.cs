@@ -3,11 +3,9 @@ using ProtoBuf;
 using UnityEngine;
 using System;
 using System.IO;
-using Sdk;
 using Umeng;
 using DG.Tweening;
 using UnityEngine.UI;
-using Life.Common;
 
 /// <summary>
 /// Client state for the tower challenge. Requests go out on main command 207 with odd subcommands,

@@ -2,10 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using Life;
-using Life.InsideUtils;
-using Life.Common;
-using TableEntry;
 
 /// <summary>
 /// Per-frame driver for stamina regrowth, button cooldowns and the click effect. It also runs

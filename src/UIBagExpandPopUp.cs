@@ -1,8 +1,6 @@
 using UnityEngine;
 
 using PublicMessage;
-using pelvavio;
-using tntsdk;
 
 
 /// <summary>

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using PublicMessage;
-using pelvavio;
-using tntsdk;
 using DG.Tweening;
 
 

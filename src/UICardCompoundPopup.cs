@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using PublicMessage;
-using pelvavio;
 using cylemex;
 
 /// <summary>

@@ -3,9 +3,6 @@ using DG.Tweening;
 using CMD_GameServer;
 using Newtonsoft.Json;
 using SimpleJson;
-using tntsdk;
-using tntsdk.UnityNotch;
-using tntsdk.UnityNotch.DynamicBlur;
 using UnityEngine;
 
 /// <summary>

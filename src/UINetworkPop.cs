@@ -1,5 +1,4 @@
 using UnityEngine;
-using Life.AppString;
 
 /// <summary>
 /// Two-button confirm popup. OnInit must run after the prefab exists, since it finds its children

@@ -1,7 +1,6 @@
 using UnityEngine;
 using CMD_ActiveServer;
 using System.Collections.Generic;
-using Message;
 
 /// <summary>
 /// Room screen: shows both players' profiles and cards once a match starts; data is the list of

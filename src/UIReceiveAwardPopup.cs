@@ -1,5 +1,4 @@
 using System;
-using DataTable;
 using PublicMessage;
 using UnityEngine;
 using Random = UnityEngine.Random;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CMD_GameServer;
 using CMD_PVPServer;
-using Protocol;
 using cylemex;
 using UnityEngine;
 

@@ -1,8 +1,6 @@
 using System;
-using protocol.pelvavio_message;
 using UnityEngine;
 using cylemex;
-using Protocol;
 
 public class UIRogueLikeItemGrid : UICustomGrid
 {

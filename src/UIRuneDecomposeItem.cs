@@ -1,6 +1,5 @@
 using UnityEngine;
 using PublicMessage;
-using DataTable;
 
 /// <summary>
 /// Fills a reused row of the looped scroll view with one rune and keeps its RuneItem record in

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Security;
 using PublicMessage;
-using ExcelData;
 using UnityEngine;
 
 

@@ -1,4 +1,3 @@
-using Package;
 using PublicMessage;
 using System.Collections.Generic;
 using cylemex;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using ExcelData;
-using ExcelScript;
 using System.Runtime.CompilerServices;
 using System.Security;
 using PublicMessage;

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
 using DG.Tweening;
-using Life.Common;
 #pragma warning disable
-using Sdk;
 using Umeng;
 
 

@@ -1,7 +1,6 @@
 namespace CMD_PVPServer{
 	using System;
 	using ProtoBuf;
-	using CMD_Game;
 
 	/// <summary>
 	/// Same single field and tag as CMD_PVP_C_CreateRoom, so only the message type tells them

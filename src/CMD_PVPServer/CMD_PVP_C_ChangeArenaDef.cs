@@ -2,7 +2,6 @@ namespace CMD_PVPServer{
 	using System;
 	using ProtoBuf;
 	using System.Collections.Generic;
-	using CMD_Game;
 	using System.ComponentModel;
 
 	/// <summary>

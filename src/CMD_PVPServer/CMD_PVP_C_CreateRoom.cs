@@ -1,7 +1,6 @@
 namespace CMD_PVPServer{
 	using System;
 	using ProtoBuf;
-	using CMD_Game;
 
 	/// <summary>
 	/// Creates a room for u_copyid. That field is required and written even when zero.

@@ -1,7 +1,6 @@
 namespace CMD_PVPServer{
 	using System;
 	using ProtoBuf;
-	using CMD_Game;
 	using System.ComponentModel;
 
 	/// <summary>

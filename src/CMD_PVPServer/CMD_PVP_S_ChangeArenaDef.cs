@@ -2,7 +2,6 @@ namespace CMD_PVPServer{
 	using System;
 	using ProtoBuf;
 	using System.Collections.Generic;
-	using CMD_Game;
 
 	/// <summary>
 	/// Reply to a defence change, returning the hero ids under tag 2.

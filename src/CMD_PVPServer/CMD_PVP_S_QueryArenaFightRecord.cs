@@ -2,7 +2,6 @@ namespace CMD_PVPServer{
 	using System;
 	using ProtoBuf;
 	using System.Collections.Generic;
-	using CMD_Game;
 
 	/// <summary>
 	/// Reply listing fight records. An empty list and a missing field 2 deserialize the same way.

@@ -2,7 +2,6 @@ namespace CMD_PVPServer{
 	using System;
 	using ProtoBuf;
 	using System.Collections.Generic;
-	using CMD_Game;
 
 	/// <summary>
 	/// Ranking reply. It shares field tags and the msgArenaUserInfo element type with

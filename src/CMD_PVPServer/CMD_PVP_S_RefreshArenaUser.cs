@@ -2,7 +2,6 @@ namespace CMD_PVPServer{
 	using System;
 	using ProtoBuf;
 	using System.Collections.Generic;
-	using CMD_Game;
 
 	/// <summary>
 	/// Reply listing opponents. The rank reply uses the same msgArenaUserInfo element type, so a

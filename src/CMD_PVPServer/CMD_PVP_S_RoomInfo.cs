@@ -3,7 +3,6 @@ namespace CMD_PVPServer{
 	using ProtoBuf;
 	using System.Collections.Generic;
 	using PublicMessage;
-	using CMD_Game;
 	using System.ComponentModel;
 
 	/// <summary>

@@ -1,0 +1,73 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    // The game's own behaviours on the engine stand-in: lifecycle, coroutines, Instantiate.
+    public class EngineTests : IDisposable
+    {
+        public EngineTests() { PlayerLoop.Reset(); }
+        public void Dispose() { PlayerLoop.Reset(); }
+
+        static void Run(float seconds)
+        {
+            for (float t = 0f; t < seconds; t += 1f / 30f) PlayerLoop.Step(1f / 30f);
+        }
+
+        [Fact]
+        public void DeemoDelayHidesChildrenOnEnableAndShowsThemAfterItsDelay()
+        {
+            var go = new GameObject("Effect");
+            var child = new GameObject("Child");
+            child.transform.SetParent(go.transform, false);
+
+            var delay = go.AddComponent<DeemoDelay>();
+            Assert.False(child.activeSelf);
+
+            Run(0.5f);
+            Assert.False(child.activeSelf);
+            Run(0.6f);
+            Assert.True(child.activeSelf);
+
+            // Disabling stops the coroutine; enabling again hides and waits anew.
+            go.SetActive(false);
+            go.SetActive(true);
+            Assert.False(child.activeSelf);
+            delay.delayTime = 0.2f;
+            Run(1.1f);
+            Assert.True(child.activeSelf);
+        }
+
+        [Fact]
+        public void InstantiatedCloundMoveKeepsItsSettingsAndWrapsEachHalf()
+        {
+            var template = new GameObject("Clound");
+            new GameObject("Left").transform.SetParent(template.transform, false);
+            var right = new GameObject("Right");
+            right.transform.SetParent(template.transform, false);
+            right.transform.localPosition = new Vector3(-9f, 0f, 0f);
+            template.SetActive(false);
+            var move = template.AddComponent<CloundMove>();
+            move.DestroyPosX = -10f;
+            move.CreatePosX = 10f;
+            move.MovePosX = 1f;
+
+            GameObject copy = UnityEngine.Object.Instantiate(template);
+            Assert.NotSame(template.transform.Find("Right"), copy.transform.Find("Right"));
+            Assert.Equal(-10f, copy.GetComponent<CloundMove>().DestroyPosX);
+
+            Time.fixedDeltaTime = 1f / 30f;
+            copy.SetActive(true);
+            Transform l = copy.transform.Find("Left"), r = copy.transform.Find("Right");
+            PlayerLoop.Step(1f / 30f);
+            Assert.Equal(-1f, l.localPosition.x, 3);
+            Assert.Equal(-10f, r.localPosition.x, 3);
+            PlayerLoop.Step(1f / 30f);
+            Assert.Equal(9f, r.localPosition.x, 3);
+            Assert.Equal(-9f, template.transform.Find("Right").localPosition.x, 3);
+        }
+    }
+}
