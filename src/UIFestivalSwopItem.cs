@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using Invoke;
 using PigeonCoopToolkit.Effects.Trails;
 using PublicMessage;
 using cylemex;

@@ -2,7 +2,6 @@ using System;
 using PublicMessage;
 using cylemex;
 using UnityEngine;
-using Invoke;
 using Newtonsoft.Json;
 
 

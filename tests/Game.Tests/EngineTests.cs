@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -7,16 +6,8 @@ using Xunit;
 namespace Game.Tests
 {
     // The game's own behaviours on the engine stand-in: lifecycle, coroutines, Instantiate.
-    public class EngineTests : IDisposable
+    public class EngineTests : TestScene
     {
-        public EngineTests() { PlayerLoop.Reset(); }
-        public void Dispose() { PlayerLoop.Reset(); }
-
-        static void Run(float seconds)
-        {
-            for (float t = 0f; t < seconds; t += 1f / 30f) PlayerLoop.Step(1f / 30f);
-        }
-
         [Fact]
         public void DeemoDelayHidesChildrenOnEnableAndShowsThemAfterItsDelay()
         {

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// One item of a UICustomGrid: the grid hands it the data it shows through Refresh.
+/// </summary>
+public class UICustomGridItem : MonoBehaviour
+{
+    public virtual void Refresh(object data)
+    {
+    }
+}
