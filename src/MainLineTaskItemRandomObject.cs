@@ -1,4 +1,5 @@
 using UnityEngine;
+using cylemex;
 public class MainLineTaskItemRandomObject : RandomObject
 {
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using Xunit;
 
 namespace Game.Tests
 {
@@ -11,6 +12,8 @@ namespace Game.Tests
         {
             PlayerLoop.Reset();
             Resources.rootPath = Path.Combine(RepoRoot, "src", "Resources");
+            Application.persistentDataPath = Directory.CreateTempSubdirectory("game-tests").FullName;
+            PlayerPrefs.Reload();
         }
 
         public virtual void Dispose() { PlayerLoop.Reset(); }
@@ -28,6 +31,17 @@ namespace Game.Tests
         protected static void Run(float seconds)
         {
             for (float t = 0f; t < seconds; t += 1f / 30f) PlayerLoop.Step(1f / 30f);
+        }
+
+        // Runs frames until the condition holds, giving the network threads time between them.
+        protected static void RunUntil(Func<bool> condition, float seconds = 5f)
+        {
+            for (float t = 0f; t < seconds && !condition(); t += 1f / 30f)
+            {
+                PlayerLoop.Step(1f / 30f);
+                System.Threading.Thread.Sleep(2);
+            }
+            Assert.True(condition(), "timed out");
         }
 
         // A child object under parent, as a prefab's tree would have it.

@@ -1,0 +1,148 @@
+// Stand-in for the game's logon and game servers. It speaks ClientSession's framing (a 4-byte
+// little-endian length of what follows, main and sub command of 2 bytes each, the protobuf
+// message), keeps small in-memory accounts, and answers each request that a job sends with the
+// reply its handler waits for, filled from the request and the account. It applies no game rules
+// beyond that. It also serves the update files over HTTP on loopback.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using ProtoBuf;
+
+namespace StandIn
+{
+    public partial class StandInServer
+    {
+        readonly TcpListener m_Listener;
+        readonly HttpListener m_Http = new HttpListener();
+        readonly string m_UpdateFolder;
+        readonly Dictionary<int, Action<Client, MemoryStream>> m_Handlers = new Dictionary<int, Action<Client, MemoryStream>>();
+        readonly object m_Lock = new object();
+
+        public int Port { get; }
+        public int HttpPort { get; }
+
+        /// <summary>Port 0 takes a free port for either.</summary>
+        public StandInServer(int port, int httpPort, string updateFolder)
+        {
+            m_Listener = new TcpListener(IPAddress.Loopback, port);
+            m_Listener.Start();
+            Port = ((IPEndPoint)m_Listener.LocalEndpoint).Port;
+            HttpPort = httpPort != 0 ? httpPort : FreePort();
+            m_UpdateFolder = updateFolder;
+            m_Http.Prefixes.Add("http://127.0.0.1:" + HttpPort + "/");
+            RegisterLogon();
+        }
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int p = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return p;
+        }
+
+        public void Start()
+        {
+            m_Http.Start();
+            new Thread(AcceptLoop) { IsBackground = true }.Start();
+            new Thread(HttpLoop) { IsBackground = true }.Start();
+        }
+
+        public void Stop()
+        {
+            m_Listener.Stop();
+            m_Http.Close();
+        }
+
+        void On<T>(int main, int sub, Action<Client, T> handler)
+        {
+            m_Handlers[(main << 16) | sub] = (c, body) => handler(c, Serializer.Deserialize<T>(body));
+        }
+
+        void AcceptLoop()
+        {
+            try
+            {
+                while (true)
+                {
+                    TcpClient tcp = m_Listener.AcceptTcpClient();
+                    new Thread(() => Serve(new Client(tcp))) { IsBackground = true }.Start();
+                }
+            }
+            catch (SocketException) { }
+            catch (ObjectDisposedException) { }
+        }
+
+        void Serve(Client client)
+        {
+            NetworkStream stream = client.Tcp.GetStream();
+            byte[] header = new byte[8];
+            try
+            {
+                while (true)
+                {
+                    stream.ReadExactly(header, 0, 8);
+                    byte[] body = new byte[BitConverter.ToInt32(header, 0) - 4];
+                    stream.ReadExactly(body, 0, body.Length);
+                    int main = BitConverter.ToUInt16(header, 4), sub = BitConverter.ToUInt16(header, 6);
+                    if (!m_Handlers.TryGetValue((main << 16) | sub, out var handler))
+                    {
+                        Console.WriteLine("GameServer: no answer for {0},{1}", main, sub);
+                        continue;
+                    }
+                    lock (m_Lock) handler(client, new MemoryStream(body));
+                }
+            }
+            catch (Exception e) when (e is IOException || e is EndOfStreamException || e is ObjectDisposedException) { }
+            client.Tcp.Close();
+        }
+
+        void HttpLoop()
+        {
+            try
+            {
+                while (true)
+                {
+                    HttpListenerContext context = m_Http.GetContext();
+                    string path = Uri.UnescapeDataString(context.Request.Url.AbsolutePath);
+                    const string prefix = "/ClientUpdate/";
+                    string file = path.StartsWith(prefix) ? Path.GetFullPath(Path.Combine(m_UpdateFolder, path.Substring(prefix.Length))) : null;
+                    if (file != null && file.StartsWith(Path.GetFullPath(m_UpdateFolder)) && File.Exists(file))
+                    {
+                        byte[] bytes = File.ReadAllBytes(file);
+                        context.Response.ContentLength64 = bytes.Length;
+                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    }
+                    else context.Response.StatusCode = 404;
+                    context.Response.Close();
+                }
+            }
+            catch (HttpListenerException) { }
+            catch (ObjectDisposedException) { }
+        }
+
+        public class Client
+        {
+            public readonly TcpClient Tcp;
+            public Account Account;
+            public Role Role;
+            public Client(TcpClient tcp) { Tcp = tcp; }
+
+            public void Send(int main, int sub, object message)
+            {
+                var body = new MemoryStream();
+                Serializer.NonGeneric.Serialize(body, message);
+                var frame = new byte[8 + body.Length];
+                BitConverter.GetBytes((int)(4 + body.Length)).CopyTo(frame, 0);
+                BitConverter.GetBytes((ushort)main).CopyTo(frame, 4);
+                BitConverter.GetBytes((ushort)sub).CopyTo(frame, 6);
+                body.ToArray().CopyTo(frame, 8);
+                lock (this) Tcp.GetStream().Write(frame, 0, frame.Length);
+            }
+        }
+    }
+}
