@@ -5,6 +5,14 @@ using UnityEngine;
 
 public class AlertManager : Singleton<AlertManager>
 {
+    /// <summary>
+    /// Sorting orders of the alerts; AboveAll shows over every panel, the fight's included.
+    /// </summary>
+    public enum AlertLayer
+    {
+        AboveAll = 100,
+    }
+
     #region 滚动提示
     private GameObject alertObj;
     private GameObject tween;
@@ -162,7 +170,7 @@ public class AlertManager : Singleton<AlertManager>
                 }
             };
             param.mContent = Singleton<StringManager>.Instance.GetString(string.Format("ErrorContent_{0}", ec));
-            GUIPopupManager.Instance.CreatePopup<UICommonPopup>(param: param);
+            GUIPopupManager.Instance.CreatePopup<UICommonPopup>(Message: param);
             return;
         }
 

@@ -410,7 +410,7 @@ public class BagManager
     /// <summary>
     /// 背包物品排序（参数为0，则对所有物品排序）
     /// </summary>
-    public List<PublicMessage.msgItemInfo> GetSortList(uint bagtype, bool isOrder)
+    public List<PublicMessage.msgItemInfo> GetSortList(uint bagtype, bool isOrder = true)
     {
         List<PublicMessage.msgItemInfo> sortList = new List<PublicMessage.msgItemInfo>();
         if (bagtype == (uint)BagType.SearchResultBag) //搜索结果

@@ -29,6 +29,8 @@ public class ClientSession : MonoBehaviour
     /// </summary>
     public bool mServerDataLoading = false;
 
+    private bool mPVPRegistered = false;
+    private bool mPVPHandlers = false;
     private Connection mLogonConnection;
     private Connection mGameConnection;
     private Dictionary<int, List<MsgHandler>> mHandlers = new Dictionary<int, List<MsgHandler>>();
@@ -91,6 +93,47 @@ public class ClientSession : MonoBehaviour
     public bool SendPacket(Enum main, Enum sub, object message = null)
     {
         return SendPacket(Convert.ToInt64(main), Convert.ToInt64(sub), message);
+    }
+
+    /// <summary>
+    /// Opens the arena: the player registers with the PVP server first (301/1 → 301/2), then the
+    /// arena info is asked for. A PVP logon error (301/4) ends the registration.
+    /// </summary>
+    public void TryRequestQueryPVPInfo()
+    {
+        if (mPVPRegistered)
+        {
+            LocalPlayer.mInstance.mPVPSubSystem.RequestQueryPVPInfo(true);
+            return;
+        }
+        if (!mPVPHandlers)
+        {
+            mPVPHandlers = true;
+            Register(301, 2, HandlePVPRegUser);
+            Register(301, 4, HandlePVPLogonError);
+        }
+        CMD_PVPServer.CMD_PVP_C_RegUser reg = new CMD_PVPServer.CMD_PVP_C_RegUser();
+        reg.u_userid = userid;
+        SendPacket(301, 1, reg);
+    }
+
+    private void HandlePVPRegUser(MemoryStream stream)
+    {
+        CMD_PVPServer.CMD_PVP_S_RegUser reply = Serializer.Deserialize<CMD_PVPServer.CMD_PVP_S_RegUser>(stream);
+        if (reply.u_errorcode != 0)
+        {
+            Singleton<AlertManager>.Instance.DelayAlert(GameUITools.GetErrorContent(reply.u_errorcode));
+            return;
+        }
+        mPVPRegistered = true;
+        LocalPlayer.mInstance.mPVPSubSystem.RequestQueryPVPInfo(true);
+    }
+
+    private void HandlePVPLogonError(MemoryStream stream)
+    {
+        CMD_PVPServer.CMD_PVP_S_LogonError error = Serializer.Deserialize<CMD_PVPServer.CMD_PVP_S_LogonError>(stream);
+        mPVPRegistered = false;
+        Singleton<AlertManager>.Instance.DelayAlert(GameUITools.GetErrorContent(error.u_errorcode));
     }
 
     public void RefreshServerDataFlag()

@@ -244,6 +244,7 @@ public enum ECastTargetType
 public enum WindowShowHeroType //详情界面上方显示的英雄 0 当前英雄  1.其他英雄 2.道具
 {
 	ThisHero = 0,
+	TheSame = 0,
 	OtherHero = 1,
 	Goods = 2,
 }
@@ -271,7 +272,7 @@ public enum HeroAttribute
 public enum HeroAttributeType
 {
 	/// <summary>
-	/// Starts at 1 and runs to BaoJiDef = 14. 0 is not a member.
+	/// Starts at 1 and runs to BaoJiDef = 14; AllHeroAttribute = 15 bounds a loop over them. 0 is not a member.
 	/// </summary>
 	Attack = 1,//物攻
 	Mattack,//魔攻
@@ -287,6 +288,7 @@ public enum HeroAttributeType
 	ZhenShi,//真实伤害
 	Energy,//能力强度
 	BaoJiDef,//抗暴击
+	AllHeroAttribute,//属性个数，循环上界
 
 }
 
@@ -381,6 +383,7 @@ public enum ItemType
 {
 	Hero,  //卡牌
 	Rune,  //符文
+	Stamina, //体力
 }
 
 public enum UmengChannel
@@ -467,6 +470,10 @@ public enum BagType
 	ConsumableBag,    //消耗品背包
 	CardChipBag,      //卡牌碎片背包
 	RuneBag,          //符文背包
+	EggBag,           //装备碎片背包
+	SearchResultBag,  //搜索结果
+	PropBag = ConsumableBag,
+	HeroChipBag = CardChipBag,
 }
 
 //英雄职业
@@ -552,6 +559,7 @@ public enum MainLineTaskItemType
 	UpRuneNull,
 	TOneHero,
 	Null,
+	WholeNum,
 }
 
 //是否更改

@@ -384,28 +384,28 @@ public class GUICombatSelectPanel : GameUISession {
                 isSelected = true;
             }
 
-            CombatSelectItemData data = new CombatSelectItemData(heroInfo);
-            data.selectType = selectType;
+            CombatSelectItemData itemData = new CombatSelectItemData(heroInfo);
+            itemData.selectType = selectType;
             switch (selectType) {
                 case SelectPanelType.Combat:
                 case SelectPanelType.GuildBoss:
                 case SelectPanelType.GuildCopy:
-                    data.isCombatSelected = isSelected;
+                    itemData.isCombatSelected = isSelected;
                     break;
                 case SelectPanelType.MapHang:
-                    data.isHangSelected = isSelected;
+                    itemData.isHangSelected = isSelected;
                     break;
                 case SelectPanelType.SkinTower:
-                    data.isSkinSelected = isSelected;
+                    itemData.isSkinSelected = isSelected;
                     break;
                 case SelectPanelType.Copy:
-                    data.isCopySelected = isSelected;
+                    itemData.isCopySelected = isSelected;
                     break;
                 case SelectPanelType.PVPAtk:
-                    data.isPVPAtkSelected = isSelected;
+                    itemData.isPVPAtkSelected = isSelected;
                     break;
                 case SelectPanelType.PVPDef:
-                    data.isPVPDefSelected = isSelected;
+                    itemData.isPVPDefSelected = isSelected;
                     break;
             }
 
@@ -414,11 +414,11 @@ public class GUICombatSelectPanel : GameUISession {
             if (jiBanList != null && jiBanLock.Count != 0) {
                 HERO_INFO JIBANINFO = ExcelReadManager.Instance.GetHeroInfoByID((uint)info.Value.u_heroid);
                 if (JIBANINFO != null && JIBANINFO.heromutex != 0 && jiBanLock.Contains(JIBANINFO.heromutex)) {
-                    data.isJiBan = true;
+                    itemData.isJiBan = true;
                 }
             }
 
-            mSelectGrid.AddData(data);
+            mSelectGrid.AddData(itemData);
         }
 
 

@@ -79,10 +79,7 @@ public class Globals : MonoBehaviour
         mHudCamera = GameObject.Find("HUDCamera").GetComponent<Camera>();
         ShowHudCamera(false);
 
-        ips.Add("192.168.3.5;8600");
-        ips.Add("192.168.3.56;8600");
-        ips.Add("203.0.113.10;8600");
-        ips.Add("203.0.113.11;8600");
+        ips.Add(PlayerPrefs.GetString("LogonServer", "127.0.0.1:8600").Replace(':', ';'));
     }
 
     bool changeIp = false;

@@ -692,6 +692,11 @@ public class MainCtroller : MonoBehaviour {
         }
         return tempUserAttrDic;
     }
+    public ulong GetUserAttr(uint key)
+    {
+        return GetUserAttr((int)key);
+    }
+
     public ulong GetUserAttr(int key)
     {
         CMD_GameServer.msgUserAttr attr = null;

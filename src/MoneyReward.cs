@@ -12,8 +12,4 @@ public class MoneyReward : Goods
         this.moneyId = moneyId;
         this.count = count;
     }
-
-    public MoneyReward(MoneyTypeEnum moneyType, uint count) : this((uint)moneyType, count)
-    {
-    }
 }

@@ -1,8 +1,8 @@
 /// <summary>
 /// Currency kinds of a MoneyReward, numbered as its moneyId.
 /// </summary>
-public enum MoneyTypeEnum
+public static class MoneyTypeEnum
 {
-    RuneChip = 3,
-    EquipEssence = 4,
+    public const uint RuneChip = 3;
+    public const uint EquipEssence = 4;
 }

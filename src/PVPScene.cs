@@ -476,7 +476,7 @@ public class PVPScene : BaseScene
 		Quaternion TempQ = Quaternion.Euler(new Vector3(0f, -180f, 0f));
 		for (int i = 0; i < atkCount; i++)
 		{
-			RemotePetDataEx tempEx = new RemotePetDataEx(atkTeam[i], CCountIsChallenge: false);
+			RemotePetDataEx tempEx = new RemotePetDataEx(atkTeam[i], isMonster: false);
 			// The slot index i also picks the spawn point, so HeroBornPosition must have at least
 			// as many entries as the team. The same holds for MonsterBornPosition below.
 			RemoteActorController temp = Globals.Instance.ActorMgr.CreateRemoteActor(isDefenceTeam: false, i, Globals.Instance.ActorMgr.HeroBornPosition[i], Quaternion.identity, IActorController.EFactionType.EBlue, tempEx);
@@ -495,7 +495,7 @@ public class PVPScene : BaseScene
 		int defCount = defTeam.Count;
 		for (int d = 0; d < defCount; d++)
 		{
-			RemotePetDataEx tempEx2 = new RemotePetDataEx(defTeam[d], CCountIsChallenge: false);
+			RemotePetDataEx tempEx2 = new RemotePetDataEx(defTeam[d], isMonster: false);
 			RemoteActorController temp2 = Globals.Instance.ActorMgr.CreateRemoteActor(isDefenceTeam: true, d, Globals.Instance.ActorMgr.MonsterBornPosition[d], TempQ, IActorController.EFactionType.ERed, tempEx2);
 			this.DefActors.Add(temp2);
 			this.Actors.Add(defTeam[d].u_herouid, temp2);

@@ -368,7 +368,7 @@ public class RogueLikeScene : BaseScene
                                     if (mFightInfo[i].m_monster[id].u_side == 1)
                                     {
                                         RemotePetDataEx tempRemotePetDataEx = new RemotePetDataEx(mFightInfo[i].m_monster[id], true);
-                                        RemoteActorController mMonsterActor = Globals.Instance.ActorMgr.CreateRemoteActor(false, -1, new Vector3(mFightInfo[i].m_monster[id].d_pos, mActor.transform.localPosition.y, mActor.transform.localPosition.z), Quaternion.identity, IActorController.EFactionType.EBlue, tempRemotePetDataEx);
+                                        RemoteActorController mMonsterActor = Globals.Instance.ActorMgr.CreateRemoteActor(false, -1, new Vector3((float)mFightInfo[i].m_monster[id].d_pos, mActor.transform.localPosition.y, mActor.transform.localPosition.z), Quaternion.identity, IActorController.EFactionType.EBlue, tempRemotePetDataEx);
                                         AtkActors.Add(mMonsterActor);
                                         // Dictionary.Add throws if this uid is already a key, so
                                         // each summon uid must be new for this battle.
@@ -378,7 +378,7 @@ public class RogueLikeScene : BaseScene
                                     else
                                     {
                                         RemotePetDataEx tempRemotePetDataEx = new RemotePetDataEx(mFightInfo[i].m_monster[id], true);
-                                        RemoteActorController mMonsterActor = Globals.Instance.ActorMgr.CreateRemoteActor(false, -1, new Vector3(mFightInfo[i].m_monster[id].d_pos, mActor.transform.localPosition.y, mActor.transform.localPosition.z),
+                                        RemoteActorController mMonsterActor = Globals.Instance.ActorMgr.CreateRemoteActor(false, -1, new Vector3((float)mFightInfo[i].m_monster[id].d_pos, mActor.transform.localPosition.y, mActor.transform.localPosition.z),
                                             Quaternion.Euler(new Vector3(0, -180, 0)), IActorController.EFactionType.ERed, tempRemotePetDataEx);
                                         DefActors.Add(mMonsterActor);
                                         Actors.Add(mFightInfo[i].m_monster[id].u_herouid, mMonsterActor);

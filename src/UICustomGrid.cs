@@ -102,10 +102,20 @@ public class UICustomGrid : MonoBehaviour
         }
     }
 
-    public void Reposition()
+    /// <summary>
+    /// With resetPosition the scroll view goes back to the start.
+    /// </summary>
+    public void Reposition(bool isSort = true, bool resetPosition = false)
     {
         repositionNow = false;
-        Sort(mDatas);
+        if (isSort)
+        {
+            Sort(mDatas);
+        }
+        if (resetPosition)
+        {
+            SetDragAmount(0f, 0f);
+        }
         for (int i = 0; i < mDatas.Count; i++)
         {
             ShowData(i);
@@ -133,6 +143,11 @@ public class UICustomGrid : MonoBehaviour
         }
         Vector3 cell = CellPosition(index);
         scrollView.transform.localPosition = new Vector3(-cell.x + xOffset, -cell.y - yOffset, 0f);
+    }
+
+    public void SetFocus()
+    {
+        SetFocusFirst();
     }
 
     public void SetFocusFirst()

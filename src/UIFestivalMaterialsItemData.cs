@@ -2,6 +2,17 @@ using UnityEngine;
 using cylemex;
 public class UIFestivalMaterialsItemData : BaseData
 {
+    /// <summary>
+    /// A row's state as UIFestivalMaterialsItem shows it: 0 can be claimed, 1 not reached yet (go
+    /// and get it), 2 claimed.
+    /// </summary>
+    public enum FestivalMaterialsBuyType
+    {
+        Refinement = 0,
+        Go = 1,
+        Complete = 2,
+    }
+
     //活动信息
     public ACTIVITY act_Info;
     //领取状态

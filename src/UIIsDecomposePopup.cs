@@ -17,6 +17,8 @@ public class UIIsDecomposePopup : GUIPopupBase
     {
         base.OnInit(message);
         selectedList = message as List<ulong>;
+        Init();
+        EventAdd();
     }
 
     private void Init()
@@ -41,7 +43,7 @@ public class UIIsDecomposePopup : GUIPopupBase
 
     private void BackClick()
     {
-
+        DoClose();
     }
 
     public override void PreClose()

@@ -659,7 +659,7 @@ public class UIMainPanel : GameUISession
         {
             return;
         }
-        Singleton<CSGoddessMgr>.Instance.RequestGoddessInfo();
+        Singleton<CSGoddessMgr>.Instance.RequestGoddessInfo(true);
     }
 
     //扑克

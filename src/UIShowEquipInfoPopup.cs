@@ -257,7 +257,7 @@ public class UIShowEquipInfoPopup : MonoBehaviour
         // because the removed item needs a free slot. When the bag is full, the request is not
         // sent and the popup stays open.
         List<PublicMessage.msgItemInfo> all = MainCtroller._instance.GetAllGoodsList((uint)GoodsType.equip, true);         
-        if (MainCtroller._instance.m_UserInfo.u_itembagcapacity[(uint)ItemBagType.equip] > all.Count)         
+        if (MainCtroller._instance.m_UserInfo.u_itembagcapacity[(int)ItemBagType.equip] > all.Count)         
         {             
             List<ulong> ItemUIDList = new List<ulong>();             
             ItemUIDList.Add(ItemInfo.u_uniqueid);             

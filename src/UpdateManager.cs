@@ -378,7 +378,7 @@ public class UpdateManager : MonoBehaviour {
     /// <param name="path"></param>
     /// <returns></returns>
     private string GetServerPath(string path) {
-        return string.Format("{0}/{1}", "Http://203.0.113.10/ClientUpdate", path);
+        return string.Format("{0}/{1}", PlayerPrefs.GetString("UpdateServer", "http://127.0.0.1:8700/ClientUpdate"), path);
     }
 
     /// <summary>

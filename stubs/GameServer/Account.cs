@@ -15,9 +15,35 @@ namespace StandIn
         public readonly Dictionary<uint, Role> Roles = new Dictionary<uint, Role>();
     }
 
+    /// <summary>
+    /// A role on the server region: the user info of the logon reply and what the initial queries
+    /// answer with (InitialData.cs), made when the role is created.
+    /// </summary>
     public class Role
     {
         public msgUserInfo Info;
+        public readonly List<msgBaseHeroInfo> Heroes = new List<msgBaseHeroInfo>();
+        public readonly List<msgItemInfo> Items = new List<msgItemInfo>();
+        // Map progress: the stages played and the chapters' star awards claimed.
+        public readonly List<CMD_GameServer.msgUserMapInfo> Maps = new List<CMD_GameServer.msgUserMapInfo>();
+        public readonly List<CMD_GameServer.msgUserChapterInfo> Chapters = new List<CMD_GameServer.msgUserChapterInfo>();
+        // The stage the idle team hooks on, the team's hero ids and when the hook began.
+        public uint HookMap;
+        public readonly List<uint> HookHeroes = new List<uint>();
+        public ulong HookTime;
+        public msgUserBattleArray BattleArray = new msgUserBattleArray();
+        public msgOutsideFetter OutsideFetter = new msgOutsideFetter();
+        public readonly List<CMD_GameServer.msgDispatchTaskInfo> DispatchTasks = new List<CMD_GameServer.msgDispatchTaskInfo>();
+        // User attributes by key (5060 the guide step, 5003 the login days, …).
+        public readonly SortedDictionary<int, ulong> Attrs = new SortedDictionary<int, ulong>();
+        public uint TowerFloor, WaterDrop;
+        public ulong WaterDropTime;
+        // The RMB shop items bought (payment records): a payment answers unpaid, so none.
+        public readonly List<uint> PaidShopItems = new List<uint>();
+        ulong m_NextUid = 1;
+
+        /// <summary>A unique id for a hero or an item of this role.</summary>
+        public ulong NewUid() { return ((ulong)Info.u_userid << 32) | m_NextUid++; }
     }
 
     public partial class StandInServer

@@ -161,12 +161,13 @@ namespace UnityEngine
     {
         readonly List<AnimationEvent> m_Events = new List<AnimationEvent>();
         public float length { get; set; }
-        public AnimationEvent[] events { get { return m_Events.ToArray(); } set { m_Events.Clear(); m_Events.AddRange(value); } }
+        public AnimationEvent[] events { get { return m_Events.ToArray(); } set { m_Events.Clear(); if (value != null) m_Events.AddRange(value); } }
         public void AddEvent(AnimationEvent evt) { m_Events.Add(evt); }
     }
+    // A blank controller holds one empty clip, as a blank animation would.
     public class RuntimeAnimatorController : Object
     {
-        public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
+        public AnimationClip[] animationClips { get; set; } = { new AnimationClip() };
     }
     public struct AnimatorStateInfo
     {
@@ -175,9 +176,12 @@ namespace UnityEngine
         public int shortNameHash { get; set; }
         public bool IsName(string name) { return false; }
     }
-    public class Animator : Behaviour
+    // Nothing is animated; the events of the controller's clips are sent to the object once each,
+    // their time after the animator first saw them, as a clip played from then would send them.
+    public class Animator : MonoBehaviour
     {
         readonly Dictionary<string, object> m_Params = new Dictionary<string, object>();
+        readonly Dictionary<AnimationEvent, float> m_Seen = new Dictionary<AnimationEvent, float>();
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public float speed { get; set; } = 1f;
         public void Play(string stateName) { }
@@ -191,6 +195,21 @@ namespace UnityEngine
         public void SetFloat(string name, float value) { m_Params[name] = value; }
         public float GetFloat(string name) { return m_Params.TryGetValue(name, out object v) ? (float)v : 0f; }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
+
+        void Update()
+        {
+            if (runtimeAnimatorController == null) return;
+            foreach (AnimationClip clip in runtimeAnimatorController.animationClips)
+                foreach (AnimationEvent e in clip.events)
+                {
+                    if (!m_Seen.TryGetValue(e, out float seen)) m_Seen[e] = seen = Time.time;
+                    if (seen >= 0f && Time.time - seen >= e.time)
+                    {
+                        m_Seen[e] = -1f;
+                        gameObject.SendMessage(e.functionName, SendMessageOptions.DontRequireReceiver);
+                    }
+                }
+        }
     }
 
     public class AudioSource : Behaviour

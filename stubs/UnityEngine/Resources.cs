@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's Resources folder and asset types. Prefabs are text files
 // (<path>.prefab: one line per GameObject, two spaces of indent per depth, the name, then after a
-// colon the class names of its components; a name starting with '!' is an inactive object).
+// colon the class names of its components; a name starting with '!' is an inactive object, a
+// class name starting with '!' a disabled component).
 // Text assets are any other file of that path. Art (textures, sprites, sounds, animations,
 // shaders, materials) has no files: each such path gives a blank placeholder of the asked type.
 using System;
@@ -160,9 +161,10 @@ namespace UnityEngine
                 go.m_ActiveSelf = active;
                 foreach (string c in comps.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    Type t = ComponentType(c);
+                    Type t = ComponentType(c.TrimStart('!'));
                     if (t == typeof(Transform)) continue;
-                    go.AddComponent(t);
+                    Component added = go.AddComponent(t);
+                    if (c.StartsWith("!") && added is Behaviour b) b.m_Enabled = false;
                 }
                 if (top == null) { top = go; stack.Add(go); continue; }
                 if (depth < 1 || depth > stack.Count) throw new InvalidDataException("Bad indent in prefab " + fallbackName + ": " + raw);

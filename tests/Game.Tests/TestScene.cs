@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 
@@ -11,12 +13,42 @@ namespace Game.Tests
         protected TestScene()
         {
             PlayerLoop.Reset();
+            ResetGameStatics();
             Resources.rootPath = Path.Combine(RepoRoot, "src", "Resources");
             Application.persistentDataPath = Directory.CreateTempSubdirectory("game-tests").FullName;
             PlayerPrefs.Reload();
         }
 
         public virtual void Dispose() { PlayerLoop.Reset(); }
+
+        // The game keeps its managers in statics (Globals.Instance, MainCtroller._instance, the
+        // Singleton<T> instances, GameSetting.Data, ...): each test starts them anew, as a new run
+        // of the game does.
+        static void ResetGameStatics()
+        {
+            const BindingFlags statics = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            foreach (Type type in typeof(Globals).Assembly.GetTypes())
+            {
+                if (type.ContainsGenericParameters) continue;
+                foreach (FieldInfo field in type.GetFields(statics))
+                    if (!field.IsLiteral && !field.IsInitOnly) field.SetValue(null, null);
+                if (type.TypeInitializer != null) RunTypeInitializer(type);
+                for (Type b = type.BaseType; b != null; b = b.BaseType)
+                    if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(Singleton<>))
+                        foreach (FieldInfo field in b.GetFields(statics)) field.SetValue(null, null);
+            }
+        }
+
+        // Reflection's Invoke of a type initializer does nothing once it has run; a call from IL
+        // runs it again.
+        static void RunTypeInitializer(Type type)
+        {
+            var method = new DynamicMethod("cctor", null, Type.EmptyTypes, type.Module, true);
+            ILGenerator il = method.GetILGenerator();
+            il.Emit(OpCodes.Call, type.TypeInitializer);
+            il.Emit(OpCodes.Ret);
+            ((Action)method.CreateDelegate(typeof(Action)))();
+        }
 
         protected static string RepoRoot
         {

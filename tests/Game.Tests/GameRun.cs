@@ -1,0 +1,53 @@
+using System.IO;
+using Player;
+using StandIn;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The game as a user runs it: the GameServer stand-in in-process on free loopback ports, and
+    // the Player's start scene, driven by the Player's commands.
+    public abstract class GameRun : TestScene
+    {
+        protected readonly string UpdateFolder;
+        protected readonly StandInServer Server;
+        protected UnityPlayer Player;
+
+        protected GameRun()
+        {
+            UpdateFolder = Directory.CreateTempSubdirectory("game-update").FullName;
+            Directory.CreateDirectory(Path.Combine(UpdateFolder, "VersionFile"));
+            File.Copy(Path.Combine(RepoRoot, "stubs", "GameServer", "ClientUpdate", "VersionFile", "VersionFile.txt"), Path.Combine(UpdateFolder, "VersionFile", "VersionFile.txt"));
+            Server = new StandInServer(0, 0, UpdateFolder);
+            Server.Start();
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            Server.Stop();
+        }
+
+        protected void Start(string updateServer = null)
+        {
+            Player = new UnityPlayer(new PlayerSettings
+            {
+                Resources = Path.Combine(RepoRoot, "src", "Resources"),
+                PersistentData = UnityEngine.Application.persistentDataPath,
+                StreamingAssets = Path.Combine(UnityEngine.Application.persistentDataPath, "streaming"),
+                LogonServer = "127.0.0.1:" + Server.Port,
+                UpdateServer = updateServer ?? "http://127.0.0.1:" + Server.HttpPort + "/ClientUpdate",
+            }) { Fast = true };
+            Player.StartScene();
+        }
+
+        protected string Do(string command)
+        {
+            string output = Player.Execute(command);
+            Assert.False(output.StartsWith("no ") || output.StartsWith("unknown") || output.StartsWith("more than one"), output);
+            return output;
+        }
+
+        protected static string Show() { return UnityPlayer.Show(); }
+    }
+}
