@@ -105,7 +105,8 @@ namespace StandIn
             return false;
         }
 
-        // A new role: level 1, the starting gold, diamonds and stamina.
+        // A new role: level 1, the starting gold, diamonds and stamina, and the starting state of
+        // FillNewRole (InitialData.cs).
         Role NewRole(string nick, uint gender, string dynamicPass)
         {
             var info = new msgUserInfo
@@ -121,7 +122,9 @@ namespace StandIn
                 u_herobagcapacity = 50,
                 s_dynamicpass = dynamicPass,
             };
-            return new Role { Info = info };
+            var role = new Role { Info = info };
+            FillNewRole(role);
+            return role;
         }
     }
 }

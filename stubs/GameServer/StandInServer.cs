@@ -16,13 +16,13 @@ namespace StandIn
     public partial class StandInServer
     {
         readonly TcpListener m_Listener;
-        readonly HttpListener m_Http = new HttpListener();
+        readonly HttpListener m_Http;
         readonly string m_UpdateFolder;
         readonly Dictionary<int, Action<Client, MemoryStream>> m_Handlers = new Dictionary<int, Action<Client, MemoryStream>>();
         readonly object m_Lock = new object();
 
         public int Port { get; }
-        public int HttpPort { get; }
+        public readonly int HttpPort;
 
         /// <summary>Port 0 takes a free port for either.</summary>
         public StandInServer(int port, int httpPort, string updateFolder)
@@ -30,24 +30,43 @@ namespace StandIn
             m_Listener = new TcpListener(IPAddress.Loopback, port);
             m_Listener.Start();
             Port = ((IPEndPoint)m_Listener.LocalEndpoint).Port;
-            HttpPort = httpPort != 0 ? httpPort : FreePort();
             m_UpdateFolder = updateFolder;
-            m_Http.Prefixes.Add("http://127.0.0.1:" + HttpPort + "/");
+            HttpPort = httpPort;
+            m_Http = StartHttp(ref HttpPort);
             RegisterLogon();
+            RegisterInitialData();
         }
 
-        static int FreePort()
+        // Port 0: a free port, tried until the listener holds it.
+        static HttpListener StartHttp(ref int port)
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int p = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return p;
+            for (int attempt = 0; ; attempt++)
+            {
+                int p = port;
+                if (p == 0)
+                {
+                    var probe = new TcpListener(IPAddress.Loopback, 0);
+                    probe.Start();
+                    p = ((IPEndPoint)probe.LocalEndpoint).Port;
+                    probe.Stop();
+                }
+                var http = new HttpListener();
+                http.Prefixes.Add("http://127.0.0.1:" + p + "/");
+                try
+                {
+                    http.Start();
+                    port = p;
+                    return http;
+                }
+                catch (HttpListenerException) when (port == 0 && attempt < 20)
+                {
+                    http.Close();
+                }
+            }
         }
 
         public void Start()
         {
-            m_Http.Start();
             new Thread(AcceptLoop) { IsBackground = true }.Start();
             new Thread(HttpLoop) { IsBackground = true }.Start();
         }

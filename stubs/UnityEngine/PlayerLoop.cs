@@ -82,7 +82,9 @@ namespace UnityEngine
         /// <summary>Destroys every object of the scene and forgets all pending work.</summary>
         public static void Reset()
         {
-            foreach (GameObject root in GameObject.s_Roots.ToArray()) root.DestroyNow();
+            // An OnDestroy may make new objects: destroy until the scene stays empty.
+            for (int pass = 0; pass < 10 && GameObject.s_Roots.Count > 0; pass++)
+                foreach (GameObject root in GameObject.s_Roots.ToArray()) root.DestroyNow();
             s_Behaviours.Clear();
             s_Coroutines.Clear();
             s_Invokes.Clear();

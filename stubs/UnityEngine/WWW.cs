@@ -26,7 +26,10 @@ namespace UnityEngine
                         m_Bytes = File.ReadAllBytes(new Uri(url).LocalPath);
                     else if (url.StartsWith("http", StringComparison.OrdinalIgnoreCase))
                     {
-                        using (HttpResponseMessage r = await s_Http.GetAsync(url))
+                        // A new connection each time: a pooled one may lead to a server that is gone.
+                        var request = new HttpRequestMessage(HttpMethod.Get, url);
+                        request.Headers.ConnectionClose = true;
+                        using (HttpResponseMessage r = await s_Http.SendAsync(request))
                         {
                             if (!r.IsSuccessStatusCode) m_Error = (int)r.StatusCode + " " + r.ReasonPhrase;
                             else m_Bytes = await r.Content.ReadAsByteArrayAsync();

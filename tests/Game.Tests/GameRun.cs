@@ -24,8 +24,8 @@ namespace Game.Tests
 
         public override void Dispose()
         {
-            base.Dispose();
-            Server.Stop();
+            try { base.Dispose(); }
+            finally { Server.Stop(); }
         }
 
         protected void Start(string updateServer = null)

@@ -34,9 +34,9 @@ namespace Game.Tests
             ServerFile("Android/1/0/2/Data/a.txt", "new asset");
             Start();
             bool sawProgress = false;
-            for (int frame = 0; frame < 60 && !Show().Contains("GUILoginPanel"); frame++)
+            for (int frame = 0; frame < 120 && !Show().Contains("GUILoginPanel"); frame++)
             {
-                Do("wait 0.034");
+                Player.Frame();
                 sawProgress |= Show().Contains("更新资源中");
             }
             Assert.True(sawProgress);
@@ -55,7 +55,7 @@ namespace Game.Tests
             bool played = false;
             for (int frame = 0; frame < 60; frame++)
             {
-                Do("wait 0.034");
+                Player.Frame();
                 played |= panel.enabled;
             }
             Assert.True(played);

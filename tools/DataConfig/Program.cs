@@ -4,6 +4,7 @@
 // commit both.
 using System;
 using System.IO;
+using System.Text;
 using cylemex;
 using ProtoBuf;
 
@@ -22,20 +23,78 @@ namespace DataConfig
             Write("activity", new ACTIVITY_ARRAY());
             Write("activity_set", new ACTIVITY_SET_ARRAY());
             Write("arenarank", new ARENARANK_ARRAY());
-            Write("chapter", new CHAPTER_ARRAY());
+            Write("chapter", new CHAPTER_ARRAY
+            {
+                items =
+                {
+                    new CHAPTER { ID = 1, world = 1, type = 1, name = "Chapter_1", prefabs = "Chapter_1", star10 = "0", star20 = "0", star30 = "0" },
+                },
+            });
             Write("daily_weekly_quest", new DAILY_WEEKLY_QUEST_ARRAY());
-            Write("describe_text", new DESCRIBE_TEXT_ARRAY());
+            Write("describe_text", new DESCRIBE_TEXT_ARRAY
+            {
+                items =
+                {
+                    Text("Hero_110001", "Aria"),
+                    Text("Hero_110001_intro", "A knight of the border keep."),
+                    Text("Hero_110002", "Bren"),
+                    Text("Hero_110002_intro", "A scholar of fire and frost."),
+                    Text("Hero_110003", "Cale"),
+                    Text("Hero_110003_intro", "A hunter from the pine hills."),
+                    Text("Skill_310011", "Shield Bash"),
+                    Text("Skill_310012", "Steady Guard"),
+                    Text("Skill_310013", "Last Stand"),
+                    Text("Skill_310021", "Fire Bolt"),
+                    Text("Skill_310022", "Frost Skin"),
+                    Text("Skill_310023", "Meteor"),
+                    Text("Skill_310031", "Aimed Shot"),
+                    Text("Skill_310032", "Keen Eye"),
+                    Text("Skill_310033", "Arrow Rain"),
+                    Text("Item_120001", "Iron Sword"),
+                    Text("Item_120001_desc", "A plain blade of iron."),
+                    Text("Item_127008", "Weapon Ore"),
+                    Text("Item_127008_desc", "Ore for forging weapons."),
+                    Text("Item_127016", "Dispatch Ticket"),
+                    Text("Item_127016_desc", "Sends a team on a main dispatch task."),
+                    Text("Chapter_1", "The Border Road"),
+                    Text("Map_170001", "Village Gate"),
+                    Text("Map_170002", "Old Mill"),
+                    Text("Map_170003", "Pine Wood"),
+                    Text("Map_170004", "River Ford"),
+                    Text("Map_170005", "Border Keep"),
+                    Text("Floor_220001", "Corridor 1"),
+                    Text("Image_230001", "Squire"),
+                    Text("Image_230001_desc", "The head every player starts with."),
+                    Text("Image_240001", "Wooden Frame"),
+                    Text("Image_240001_desc", "The frame every player starts with."),
+                },
+            });
             Write("doll", new DOLL_ARRAY());
             Write("effect", new EFFECT_ARRAY());
             Write("equiplevel", new EQUIPLEVEL_ARRAY());
             Write("equipmerge", new EQUIPMERGE_ARRAY());
             Write("fetter", new FETTER_ARRAY());
-            Write("floor", new FLOOR_ARRAY());
+            Write("floor", new FLOOR_ARRAY
+            {
+                items =
+                {
+                    new FLOOR { mapid = 220001, name = "Floor_220001", monster = 0, miaoshu = "0", item_show = "0", power = 1000, cost_day = 1, unlock_map = 0 },
+                },
+            });
             Write("gamble", new GAMBLE_ARRAY());
             Write("gamble_set", new GAMBLE_SET_ARRAY());
             Write("goddess", new GODDESS_ARRAY());
             Write("goddesslevel", new GODDESSLEVEL_ARRAY());
-            Write("goodsitem_info", new GOODSITEM_INFO_ARRAY());
+            Write("goodsitem_info", new GOODSITEM_INFO_ARRAY
+            {
+                items =
+                {
+                    // bag_type 1 equipment (part 5 the weapon), 2 consumables.
+                    new GOODSITEM_INFO { ID = 120001, name_str = "Item_120001", desc = "Item_120001_desc", story_desc = "0", icon = "item_120001", sale = 100, part = 5, stack = 1, bag_type = 1, star = 1, order = 1, attack = 30, falling_type = "0", falling_value = "0", inc = "0" },
+                    new GOODSITEM_INFO { ID = 127008, name_str = "Item_127008", desc = "Item_127008_desc", story_desc = "0", icon = "item_127008", sale = 10, stack = 999, bag_type = 2, star = 1, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
+                    new GOODSITEM_INFO { ID = 127016, name_str = "Item_127016", desc = "Item_127016_desc", story_desc = "0", icon = "item_127016", sale = 0, stack = 999, bag_type = 2, star = 2, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
+                },
+            });
             Write("guildboss", new GUILDBOSS_ARRAY());
             Write("guildbossrank", new GUILDBOSSRANK_ARRAY());
             Write("guildbuff", new GUILDBUFF_ARRAY());
@@ -48,22 +107,59 @@ namespace DataConfig
             Write("guildsign", new GUILDSIGN_ARRAY());
             Write("guildsignreward", new GUILDSIGNREWARD_ARRAY());
             Write("guildtask", new GUILDTASK_ARRAY());
-            Write("hero_info", new HERO_INFO_ARRAY());
+            Write("hero_info", new HERO_INFO_ARRAY
+            {
+                items =
+                {
+                    new HERO_INFO { id = 110001, career = 1, name_key = "Hero_110001", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 120, mattck = 20, def = 80, mdef = 50, hp = 1200, speed = 95, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 12f, mattck_add = 2f, def_add = 8f, mdef_add = 5f, hp_add = 120f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
+                    new HERO_INFO { id = 110002, career = 2, name_key = "Hero_110002", race = 2, icon = "hero_110002", file = 1002, card = "card_110002", intro = "Hero_110002_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 20, mattck = 130, def = 40, mdef = 70, hp = 850, speed = 100, hit = 95, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 2f, mattck_add = 13f, def_add = 4f, mdef_add = 7f, hp_add = 85f, speed_add = 1f, fetter = "0", skill_str = "310021;310022;310023", aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
+                    new HERO_INFO { id = 110003, career = 3, name_key = "Hero_110003", race = 3, icon = "hero_110003", file = 1003, card = "card_110003", intro = "Hero_110003_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 110, mattck = 20, def = 50, mdef = 40, hp = 950, speed = 110, hit = 100, baoji = 10, baojidm = 150, shanbi = 8, energy = 100, attack_add = 11f, mattck_add = 2f, def_add = 5f, mdef_add = 4f, hp_add = 95f, speed_add = 1f, fetter = "0", skill_str = "310031;310032;310033", aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
+                },
+            });
             Write("heroeat", new HEROEAT_ARRAY());
             Write("herogold", new HEROGOLD_ARRAY());
             Write("herolevel", new HEROLEVEL_ARRAY());
             Write("heromerge", new HEROMERGE_ARRAY());
-            Write("image", new IMAGE_ARRAY());
+            Write("image", new IMAGE_ARRAY
+            {
+                items =
+                {
+                    // type 2 heads, type 1 frames.
+                    new IMAGE { id = 230001, type = 2, namekey = "Image_230001", deckey = "Image_230001_desc", path = "head_230001" },
+                    new IMAGE { id = 240001, type = 1, namekey = "Image_240001", deckey = "Image_240001_desc", path = "frame_240001" },
+                },
+            });
             Write("itemshop", new ITEMSHOP_ARRAY());
             Write("jeu", new JEU_ARRAY());
-            Write("map_info", new MAP_INFO_ARRAY());
-            Write("modelsize", new MODELSIZE_ARRAY());
+            Write("map_info", new MAP_INFO_ARRAY
+            {
+                items =
+                {
+                    // The first chapter's five stages of type 1, each unlocking the next.
+                    Stage(170001, 1, "-400;-60", "170002"),
+                    Stage(170002, 2, "-200;40", "170003"),
+                    Stage(170003, 3, "0;-40", "170004"),
+                    Stage(170004, 4, "200;60", "170005"),
+                    Stage(170005, 5, "400;0", "0"),
+                },
+            });
+            Write("modelsize", new MODELSIZE_ARRAY
+            {
+                items =
+                {
+                    Model(1001, "Aria"),
+                    Model(1002, "Bren"),
+                    Model(1003, "Cale"),
+                },
+            });
             Write("monster_info", new MONSTER_INFO_ARRAY());
             Write("newplayer", new NEWPLAYER_ARRAY
             {
                 items =
                 {
                     new NEWPLAYER { id = 1, file_name = "UIMainPanel", next = 2 },
+                    // The step the client reports when the guide is over.
+                    new NEWPLAYER { id = 131, file_name = "UIMainPanel", next = 0 },
                 },
             });
             Write("primary_path", new PRIMARY_PATH_ARRAY());
@@ -81,14 +177,67 @@ namespace DataConfig
                     new SETTING { id = 1, value = "120" },            // stamina cap
                     new SETTING { id = 2, value = "6" },              // minutes per stamina point
                     new SETTING { id = 24, value = "3;3;3;2;2;2;2;1;1" }, // daily attempts per copy slot
+                    new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
+                    new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
+                    new SETTING { id = 65, value = "5" },             // stamina purchases a day
                 },
             });
-            Write("skill_info", new SKILL_INFO_ARRAY());
+            Write("skill_info", new SKILL_INFO_ARRAY
+            {
+                items =
+                {
+                    // Each hero's three skills (hero_info skill_str): its own skill, its passive
+                    // and its ultimate.
+                    Skill(310011, 1), Skill(310012, 1), Skill(310013, 2),
+                    Skill(310021, 1), Skill(310022, 1), Skill(310023, 2),
+                    Skill(310031, 1), Skill(310032, 1), Skill(310033, 2),
+                },
+            });
             Write("skilladd", new SKILLADD_ARRAY());
             Write("skilllevel", new SKILLLEVEL_ARRAY());
             Write("suit", new SUIT_ARRAY());
             Write("tokenshop", new TOKENSHOP_ARRAY());
-            Write("userlevel", new USERLEVEL_ARRAY());
+            Write("userlevel", new USERLEVEL_ARRAY
+            {
+                items =
+                {
+                    // exp to the next level, stamina given on reaching it.
+                    new USERLEVEL { level = 1, exp = 100, givepower = 0 },
+                    new USERLEVEL { level = 2, exp = 200, givepower = 10 },
+                    new USERLEVEL { level = 3, exp = 350, givepower = 10 },
+                    new USERLEVEL { level = 4, exp = 550, givepower = 10 },
+                    new USERLEVEL { level = 5, exp = 800, givepower = 20 },
+                },
+            });
+        }
+
+        static DESCRIBE_TEXT Text(string key, string text)
+        {
+            return new DESCRIBE_TEXT { KEY = key, CN = Encoding.UTF8.GetBytes(text) };
+        }
+
+        static SKILL_INFO Skill(uint id, int type)
+        {
+            return new SKILL_INFO { ID = id, skl_type = type, integrated_skl = "0", name_str = "Skill_" + id, desc = "0", space_skill = "0", buff_nature = "0", buff_nature_value = "0", special_takedamage = "0" };
+        }
+
+        static MAP_INFO Stage(uint mapid, uint node, string coordinate, string unlock)
+        {
+            return new MAP_INFO
+            {
+                mapid = mapid, chapterid = 1, node = node, prefabs = "Map_" + mapid, name = "Map_" + mapid, icon = "map_" + mapid,
+                coordinate = coordinate, preview = "0", monster = 0, type_str = 1, miaoshu = "0", cartoon = "0", stage_bg = "0",
+                after_bg = "0", item_show = "0", item_reward = "0", hang_reward = "0", cost_day = 6, unlock_map = unlock, BGname = "map_bg_1",
+            };
+        }
+
+        static MODELSIZE Model(uint id, string name)
+        {
+            return new MODELSIZE
+            {
+                mapid = id, name = name, hero_size = "1", hero_size_height = "1", heroeat_size_height = "1", floor_size = "1",
+                floor_height = "0", map_size = "1", height = "0", hp_height = "1.2", initial_height = 0f, shadow_zize = "1",
+            };
         }
 
         static void Write(string name, object table)
