@@ -216,6 +216,7 @@ public class ClientSession : MonoBehaviour
     private Connection Connect(string host, int port)
     {
         TcpClient client = new TcpClient();
+        client.NoDelay = true;
         try
         {
             if (!client.ConnectAsync(host, port).Wait(3000))

@@ -89,6 +89,7 @@ namespace StandIn
                 while (true)
                 {
                     TcpClient tcp = m_Listener.AcceptTcpClient();
+                    tcp.NoDelay = true;
                     new Thread(() => Serve(new Client(tcp))) { IsBackground = true }.Start();
                 }
             }

@@ -41,6 +41,29 @@ namespace Game.Tests
             Player.StartScene();
         }
 
+        // Starts the game, registers the account, logs in, enters the server and makes the role: the
+        // way a new player reaches the main panel.
+        protected void LogIn(string account = "ann", string password = "pw", string nickname = "Hero")
+        {
+            Start();
+            Do("wait 2");
+            Do("click RegisterBtn");
+            Do("wait 0.5");
+            Do("type GUIRegisterPopUp(Clone)/AccountInput " + account);
+            Do("type GUIRegisterPopUp(Clone)/PasswordInput " + password);
+            Do("type ConfirmPasswordInput " + password);
+            Do("click GUIRegisterPopUp(Clone)/ConfirmBtn");
+            Do("wait 1");
+            Do("click GUIRegister1PopUp(Clone)/LoginBtn");
+            Do("wait 1");
+            Do("click EnterBtn");
+            Do("wait 1");
+            Do("type NameInput " + nickname);
+            Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
+            Do("wait 2");
+            Assert.Contains("UIMainPanel(Clone)", Show());
+        }
+
         protected string Do(string command)
         {
             string output = Player.Execute(command);

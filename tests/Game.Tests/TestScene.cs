@@ -21,6 +21,15 @@ namespace Game.Tests
 
         public virtual void Dispose() { PlayerLoop.Reset(); }
 
+        // Ends the running game as quitting does, keeping what it wrote (persistentDataPath) and
+        // the servers: the next start is the player's next session.
+        protected static void PlayerReset()
+        {
+            PlayerLoop.Reset();
+            ResetGameStatics();
+            PlayerPrefs.Reload();
+        }
+
         // The game keeps its managers in statics (Globals.Instance, MainCtroller._instance, the
         // Singleton<T> instances, GameSetting.Data, ...): each test starts them anew, as a new run
         // of the game does.
