@@ -52,7 +52,7 @@ namespace Game.Tests
         public void APopupOpensInItsContainerAndItsConfirmRunsAndClosesIt()
         {
             Start();
-            Do("wait 2");
+            WaitFor("GUILoginPanel(Clone)/LoginBtn");
             bool confirmed = false;
             GUIPopupManager.Instance.CreatePopup<UICommonPopup>(Message: new CommonParameter("Sure?", () => confirmed = true));
             Do("wait 0.5");
@@ -68,7 +68,7 @@ namespace Game.Tests
         public void AnAlertShowsItsText()
         {
             Start();
-            Do("wait 2");
+            WaitFor("GUILoginPanel(Clone)/LoginBtn");
             Singleton<AlertManager>.Instance.DelayAlert("Saved");
             Do("wait 0.5");
             Assert.Contains("DelayAlert/AlertLabel  [label \"Saved\"]", Show());
@@ -78,7 +78,7 @@ namespace Game.Tests
         public void ChangedSettingsAreWrittenAtQuitAndReadBack()
         {
             Start();
-            Do("wait 2");
+            WaitFor("GUILoginPanel(Clone)/LoginBtn");
             GameSetting.SetMusic(true);
             GameSetting.SetAudio(true);
             PlayerLoop.Quit();

@@ -46,22 +46,34 @@ namespace Game.Tests
         protected void LogIn(string account = "ann", string password = "pw", string nickname = "Hero")
         {
             Start();
-            Do("wait 2");
+            WaitFor("GUILoginPanel(Clone)/RegisterBtn");
             Do("click RegisterBtn");
-            Do("wait 0.5");
+            WaitFor("GUIRegisterPopUp(Clone)/AccountInput");
             Do("type GUIRegisterPopUp(Clone)/AccountInput " + account);
             Do("type GUIRegisterPopUp(Clone)/PasswordInput " + password);
             Do("type ConfirmPasswordInput " + password);
             Do("click GUIRegisterPopUp(Clone)/ConfirmBtn");
-            Do("wait 1");
+            WaitFor("GUIRegister1PopUp(Clone)/LoginBtn");
             Do("click GUIRegister1PopUp(Clone)/LoginBtn");
-            Do("wait 1");
+            WaitFor("ServerItem(Clone)/Name");
             Do("click EnterBtn");
-            Do("wait 1");
+            WaitFor("GUICreateUserPopUp(Clone)/NameInput");
             Do("type NameInput " + nickname);
             Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
-            Do("wait 2");
-            Assert.Contains("UIMainPanel(Clone)", Show());
+            WaitFor("UIUserInfo/GoldValueLable");
+            Do("wait 0.5");
+        }
+
+        // Runs frames until the shown screen holds the text (up to the given seconds of game time,
+        // giving the network threads time between frames).
+        protected void WaitFor(string text, float seconds = 10f)
+        {
+            for (float t = 0f; t < seconds && !Show().Contains(text); t += UnityPlayer.FrameTime)
+            {
+                Player.Frame();
+                System.Threading.Thread.Sleep(2);
+            }
+            Assert.Contains(text, Show());
         }
 
         protected string Do(string command)

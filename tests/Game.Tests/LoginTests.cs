@@ -23,7 +23,7 @@ namespace Game.Tests
             LogIn();
             PlayerReset();
             Start();
-            Do("wait 2");
+            WaitFor("GUILoginPanel(Clone)/LoginBtn");
             Do("type GUILoginPanel(Clone)/PasswordInput ");
             Do("click LoginBtn");
             Do("wait 0.5");
@@ -32,8 +32,7 @@ namespace Game.Tests
 
             Do("type GUILoginPanel(Clone)/PasswordInput wrong");
             Do("click LoginBtn");
-            Do("wait 1");
-            Assert.Contains("AlertLabel  [label \"Wrong password.\"]", Show());
+            WaitFor("AlertLabel  [label \"Wrong password.\"]");
             Assert.DoesNotContain("GUISelectServerPopUp", Show());
         }
 
@@ -44,13 +43,12 @@ namespace Game.Tests
             UnityEngine.PlayerLoop.Quit();
             PlayerReset();
             Start();
-            Do("wait 2");
+            WaitFor("GUILoginPanel(Clone)/LoginBtn");
             Assert.Contains("GUILoginPanel(Clone)/AccountInput  [input \"ann\"]", Show());
             Do("click LoginBtn");
-            Do("wait 1");
+            WaitFor("ServerItem(Clone)/Name");
             Do("click EnterBtn");
-            Do("wait 2");
-            Assert.Contains("UIMainPanel(Clone)", Show());
+            WaitFor("UIMainPanel(Clone)");
             Assert.DoesNotContain("GUICreateUserPopUp", Show());
         }
 
@@ -60,22 +58,21 @@ namespace Game.Tests
             LogIn("ann", "pw", "Hero");
             PlayerReset();
             Start();
-            Do("wait 2");
+            WaitFor("GUILoginPanel(Clone)/LoginBtn");
             Do("click RegisterBtn");
-            Do("wait 0.5");
+            WaitFor("GUIRegisterPopUp(Clone)/AccountInput");
             Do("type GUIRegisterPopUp(Clone)/AccountInput bob");
             Do("type GUIRegisterPopUp(Clone)/PasswordInput pw");
             Do("type ConfirmPasswordInput pw");
             Do("click GUIRegisterPopUp(Clone)/ConfirmBtn");
-            Do("wait 1");
+            WaitFor("GUIRegister1PopUp(Clone)/LoginBtn");
             Do("click GUIRegister1PopUp(Clone)/LoginBtn");
-            Do("wait 1");
+            WaitFor("ServerItem(Clone)/Name");
             Do("click EnterBtn");
-            Do("wait 1");
+            WaitFor("GUICreateUserPopUp(Clone)/NameInput");
             Do("type NameInput Hero");
             Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
-            Do("wait 1");
-            Assert.Contains("AlertLabel  [label \"The nickname is taken.\"]", Show());
+            WaitFor("AlertLabel  [label \"The nickname is taken.\"]");
             Assert.DoesNotContain("UIMainPanel", Show());
         }
     }

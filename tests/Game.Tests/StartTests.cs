@@ -20,10 +20,9 @@ namespace Game.Tests
         public void EqualVersionsEnterTheGameAtTheLoginScreen()
         {
             Start();
-            Do("wait 2");
-            string screen = Show();
-            Assert.Contains("GUILoginPanel(Clone)/LoginBtn", screen);
-            Assert.DoesNotContain("LoadingPanel", screen);
+            WaitFor("GUILoginPanel(Clone)/LoginBtn");
+            Do("wait 1");
+            Assert.DoesNotContain("LoadingPanel", Show());
         }
 
         [Fact]
@@ -34,9 +33,10 @@ namespace Game.Tests
             ServerFile("Android/1/0/2/Data/a.txt", "new asset");
             Start();
             bool sawProgress = false;
-            for (int frame = 0; frame < 120 && !Show().Contains("GUILoginPanel"); frame++)
+            for (int frame = 0; frame < 600 && !Show().Contains("GUILoginPanel"); frame++)
             {
                 Player.Frame();
+                System.Threading.Thread.Sleep(2);
                 sawProgress |= Show().Contains("更新资源中");
             }
             Assert.True(sawProgress);
@@ -53,10 +53,11 @@ namespace Game.Tests
             Do("wait 0.1");
             TweenPosition panel = GameObject.Find("UI Root/LoadingPanel(Clone)/MainVersionUpdate").GetComponent<TweenPosition>();
             bool played = false;
-            for (int frame = 0; frame < 60; frame++)
+            for (int frame = 0; frame < 600 && !played; frame++)
             {
                 Player.Frame();
-                played |= panel.enabled;
+                System.Threading.Thread.Sleep(2);
+                played = panel.enabled;
             }
             Assert.True(played);
             Assert.DoesNotContain("GUILoginPanel", Show());
@@ -66,8 +67,7 @@ namespace Game.Tests
         public void AnUnreachableUpdateServerShowsTheErrorText()
         {
             Start("http://127.0.0.1:1/ClientUpdate");
-            Do("wait 2");
-            Assert.Contains("请检查网络状态", Show());
+            WaitFor("请检查网络状态");
             Assert.DoesNotContain("GUILoginPanel", Show());
         }
     }
