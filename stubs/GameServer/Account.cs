@@ -1,6 +1,7 @@
 // Stand-in game server: the in-memory accounts and the role of each on a server region.
 using System;
 using System.Collections.Generic;
+using CMD_GameServer;
 using PublicMessage;
 
 namespace StandIn
@@ -44,6 +45,19 @@ namespace StandIn
 
         /// <summary>A unique id for a hero or an item of this role.</summary>
         public ulong NewUid() { return ((ulong)Info.u_userid << 32) | m_NextUid++; }
+
+        // Social (Social.cs): the connection while online and when the role last left; friends,
+        // players asking to be friends, blocked players; the friends this role sent stamina to,
+        // whose stamina waits to be claimed or was claimed; the mail; the guild (0: none) and
+        // the day's sign-in; the goddess's level, exp and buffs.
+        public StandInServer.Client Online;
+        public uint LogoutTime;
+        public readonly List<uint> Friends = new List<uint>(), Applies = new List<uint>(), Blocked = new List<uint>();
+        public readonly HashSet<uint> StaminaSentTo = new HashSet<uint>(), StaminaWaiting = new HashSet<uint>(), StaminaClaimed = new HashSet<uint>();
+        public readonly List<msgEmailInfo> Mails = new List<msgEmailInfo>();
+        public uint GuildId;
+        public uint GoddessLevel = 1, GoddessExp;
+        public readonly List<msgGoddessBuff> GoddessBuffs = new List<msgGoddessBuff>();
     }
 
     public partial class StandInServer

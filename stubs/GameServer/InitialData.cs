@@ -120,9 +120,7 @@ namespace StandIn
                 else reply.m_order_record.AddRange(role.PaidShopItems);
                 c.Send(RMBShop, PaymentAck, reply);
             });
-            // The guild info query has no message; the reply's m_info is absent for a role in no
-            // guild.
-            OnEmpty(Guild, GuildInfoReq, c => c.Send(Guild, GuildInfoAck, new CMD_PVP_S_UnionInfo()));
+            // The guild info query (232/1) is answered in Social.cs.
             On<CMD_GS_C_NewbeeProcessReq>(User, GuideStepReq, (c, req) =>
             {
                 var reply = new CMD_GS_S_NewbeeProcessAck();
