@@ -166,7 +166,7 @@ namespace StandIn
         /// level 1 in the map, idle and arena teams, a weapon and two stacks of materials, the
         /// first stage of the first chapter played with three stars and the idle team hooking on
         /// it, one login day, the guide step not yet reported, the tower not climbed, no dispatch
-        /// task, no payment, no guild.
+        /// task, no payment, no guild, a welcome mail.
         /// </summary>
         void FillNewRole(Role role)
         {
@@ -193,6 +193,7 @@ namespace StandIn
             role.HookTime = Now();
             role.Attrs[AttrLoginDays] = 1;
             role.WaterDropTime = Now();
+            role.Mails.Add(WelcomeMail(role));
         }
     }
 }

@@ -352,6 +352,16 @@ namespace StandIn
             return ntf;
         }
 
+        /// <summary>A new role's first mail: a welcome with 100 diamonds.</summary>
+        static msgEmailInfo WelcomeMail(Role role)
+        {
+            return new msgEmailInfo
+            {
+                u_emailid = role.NewUid(), s_title = "Welcome", s_content = "A gift for the road ahead.", u_state = enumMailState.MailState_Unknown,
+                u_recv_time = Now(), awards = new msgMapAward { u_adddiamond = 100, u_has_award = 1 },
+            };
+        }
+
         /// <summary>A mail to the role (state unread), pushed while the role is online.</summary>
         void SendMail(Role role, string title, string content, msgMapAward award)
         {

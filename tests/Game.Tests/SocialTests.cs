@@ -14,12 +14,39 @@ namespace Game.Tests
     // another player is a second connection to the same GameServer stand-in (OtherPlayer).
     public class SocialTests : GameRun
     {
-        // A role of the level the social functions open at (FunctionOpenLevel_*): the level is
-        // the player's own, as it stands after levelling.
+        // The way LogIn goes, each step waiting for the screen it leads to (other work on the
+        // machine may slow the network), to a role of the level the social functions open at
+        // (FunctionOpenLevel_*): the level is the player's own, as it stands after levelling.
         void LogInAt(uint level, string account = "ann", string nickname = "Hero")
         {
-            LogIn(account, "pw", nickname);
+            Start();
+            Click("RegisterBtn", "GUIRegisterPopUp(Clone)/AccountInput");
+            Do("type GUIRegisterPopUp(Clone)/AccountInput " + account);
+            Do("type GUIRegisterPopUp(Clone)/PasswordInput pw");
+            Do("type ConfirmPasswordInput pw");
+            Click("GUIRegisterPopUp(Clone)/ConfirmBtn", "GUIRegister1PopUp(Clone)/LoginBtn");
+            Click("GUIRegister1PopUp(Clone)/LoginBtn", "EnterBtn");
+            Click("EnterBtn", "NameInput");
+            Do("type NameInput " + nickname);
+            Click("GUICreateUserPopUp(Clone)/ConfirmBtn", "UIMainPanel(Clone)/Mail");
+            Do("wait 0.5");
             MainCtroller._instance.m_UserInfo.u_level = level;
+        }
+
+        /// <summary>Runs frames until the screen shows text (at most ten seconds).</summary>
+        void Sees(string text)
+        {
+            for (int i = 0; i < 100 && !Show().Contains(text); i++) Do("wait 0.1");
+            if (!Show().Contains(text)) Console.WriteLine("SCREEN:\n" + Show());
+            Assert.Contains(text, Show());
+        }
+
+        /// <summary>Waits for the object, clicks it and waits for what the click brings.</summary>
+        void Click(string path, string then)
+        {
+            Sees(path.Substring(path.LastIndexOf('/') + 1));
+            Do("click " + path);
+            Sees(then);
         }
 
         uint MyId { get { return MainCtroller._instance.m_UserInfo.u_userid; } }
@@ -61,24 +88,33 @@ namespace Game.Tests
                 m_Tcp.GetStream().Write(frame, 0, frame.Length);
             }
 
-            /// <summary>The next packet of the pair (earlier ones of the pair are dropped).</summary>
-            public T Wait<T>(int main, int sub)
+            /// <summary>
+            /// The next packet of the pair that matches (the packets before it are dropped).
+            /// </summary>
+            public T Wait<T>(int main, int sub, Predicate<T> match = null)
             {
                 for (int i = 0; i < 500; i++)
                 {
                     lock (m_Received)
                     {
-                        int index = m_Received.FindIndex(p => p.main == main && p.sub == sub);
-                        if (index >= 0)
+                        for (int index = 0; index < m_Received.Count; index++)
                         {
-                            byte[] body = m_Received[index].body;
+                            if (m_Received[index].main != main || m_Received[index].sub != sub) continue;
+                            T message = Serializer.Deserialize<T>(new MemoryStream(m_Received[index].body));
+                            if (match != null && !match(message)) continue;
                             m_Received.RemoveRange(0, index + 1);
-                            return Serializer.Deserialize<T>(new MemoryStream(body));
+                            return message;
                         }
                     }
                     Thread.Sleep(10);
                 }
                 throw new TimeoutException(main + "," + sub);
+            }
+
+            /// <summary>The next chat message that reaches this player with the text.</summary>
+            public CMD_GS_S_ChatAck WaitChat(string text)
+            {
+                return Wait<CMD_GS_S_ChatAck>(230, 2, chat => chat.msg == text);
             }
 
             public void Chat(EChatType type, string text, uint to = 0)
@@ -117,9 +153,8 @@ namespace Game.Tests
         {
             LogInAt(10);
             using var bob = new OtherPlayer(Server.Port, "bob");
-            Do("click ChatRoom");
-            Do("wait 0.5");
-            Do("click shijie");
+            Click("ChatRoom", "shijie");
+            Click("shijie", "Talk/TalkContent");
             Do("type TalkContent ");
             Do("click Talk/Send");
             Do("wait 0.5");
@@ -127,15 +162,126 @@ namespace Game.Tests
 
             Do("type TalkContent hello world");
             Do("click Talk/Send");
-            Do("wait 0.5");
-            string screen = Show();
-            Assert.Contains("My/Label  [label \"hello world\"]", screen);
-            Assert.Contains("TalkContent  [input \"\"]", screen);
+            Sees("My/Label  [label \"hello world\"]");
+            Assert.Contains("TalkContent  [input \"\"]", Show());
 
             bob.Chat(EChatType.WorldChat, "hi ann");
-            Do("wait 0.5");
-            Assert.Contains("Other/Label  [label \"hi ann\"]", Show());
+            Sees("Other/Label  [label \"hi ann\"]");
             Assert.Contains("Other/Name  [label \"bob\"]", Show());
+        }
+
+        [Fact]
+        public void ChatPrivateMessagesMarkTheirSenderUnreadUntilOpenedAndTheHornCostsDiamonds()
+        {
+            LogInAt(10);
+            using var bob = new OtherPlayer(Server.Port, "bob");
+            bob.Chat(EChatType.PToPChat, "psst", MyId);
+            Sees("ChatRoom/Red");
+            Click("ChatRoom", "siliao/Red");
+            Do("click siliao");
+            Click("zuijin", "PrivateChatItem(Clone)/Name  [label \"bob\"]");
+            Assert.Contains("PrivateChatItem(Clone)/Red", Show());
+            Click("PrivateChatItem(Clone)", "Other/Label  [label \"psst\"]");
+            Assert.DoesNotContain("PrivateChatItem(Clone)/Red", Show());
+            Do("type TalkContent hi bob");
+            Do("click Talk/Send");
+            Assert.Equal("Hero", bob.WaitChat("hi bob").from_info.nick);
+
+            Click("xitong", "HornContent");
+            Do("type HornContent to all");
+            Click("QianLi", "BothConfirm/ConfirmBtn");
+            Do("click BothConfirm/ConfirmBtn");
+            Sees("GUISystemMessageItem(Clone)/Label  [label \"Hero：to all\"]");
+            Sees("DiamondValueLable  [label \"490\"]");
+            Assert.Equal((uint)EChatType.HornChat, bob.WaitChat("to all").chat_type);
+        }
+
+        [Fact]
+        public void ChatSystemMessagesAndTheGuildChannelOnlyForAGuildsMembers()
+        {
+            LogInAt(20);
+            using var bob = new OtherPlayer(Server.Port, "bob");
+            Click("ChatRoom", "gonghui");
+            Do("click gonghui");
+            Do("wait 0.5");
+            Assert.Contains("shijie  [sprite Common1_5]", Show());
+            Assert.DoesNotContain("gonghui  [sprite Common1_5]", Show());
+
+            bob.Send(232, 5, new CMD_PVPServer.CMD_PVP_C_CreateUnion { s_unionname = "Wolves", u_iconid = 250001 });
+            Click("xitong", "HornContent");
+            Sees("[label \"System：bob founded the guild Wolves.\"]");
+        }
+
+        [Fact]
+        public void FriendsRequestAcceptStaminaAndBlock()
+        {
+            LogInAt(10);
+            using var bob = new OtherPlayer(Server.Port, "bob");
+            bob.Friend(3, MyId);
+            Click("FriendBtn", "AppointFriendToggle");
+            Click("AppointFriendToggle", "ReceiveNum  [label \"Requests: 1\"]");
+            Do("click AppointFriend/Scroll/Grid/FriendItem(Clone)/ApplyFriend/AgreeBtn");
+            Sees("ReceiveNum  [label \"Requests: 0\"]");
+
+            Click("FriendListToggle", "FriendNum  [label \"Friends: 1/50\"]");
+            Assert.Contains("FriendList/Scroll/Grid/FriendItem(Clone)/Name  [label \"bob\"]", Show());
+            Do("click FriendList/Scroll/Grid/FriendItem(Clone)/Friend/SendPhyPower");
+            Sees("SendPhyPower  [button, sprite GrayBtn_1]");
+            bob.Wait<CMD_GS_S_UserExtraDataNtf>(203, 81, ntf => ntf.friend_list.Exists(f => f.user_id == MyId && f.get_state == 1));
+
+            bob.Friend(13, MyId, 1);
+            Sees("UIFriendPopUp(Clone)/FriendRed");
+            Do("click FriendList/Scroll/Grid/FriendItem(Clone)/Friend/ReceivePhyPower");
+            Sees("VitValueLable  [label \"65/120\"]");
+            Sees("ReceivePhyPower  [button, sprite GrayBtn_1]");
+
+            // The player card: block bob, then unblock everyone.
+            Click("FriendList/Scroll/Grid/FriendItem(Clone)", "CommonUserBrief(Clone)/Name  [label \"bob\"]");
+            Do("click CommonUserBrief(Clone)/BlackList");
+            Sees("FriendNum  [label \"Friends: 0/50\"]");
+            Click("BlackListToggle", "BlackListNum  [label \"Blocked: 1/20\"]");
+            Do("click OutAllBtn");
+            Sees("BlackListNum  [label \"Blocked: 0/20\"]");
+        }
+
+        [Fact]
+        public void FriendsAddedByIdOrFromTheRecommendationsAndAnUnknownIdRefused()
+        {
+            using var carl = new OtherPlayer(Server.Port, "carl");
+            LogInAt(10);
+            Click("FriendBtn", "AddFriendToggle");
+            // The recommendations come once, for the popup's first opening.
+            for (int i = 0; i < 100 && !MainCtroller._instance.friendManager.isRecommended; i++) Do("wait 0.1");
+            Click("AddFriendToggle", "AddFriend/Scroll/Grid/FriendItem(Clone)/Name  [label \"carl\"]");
+            Do("click AddFriend/Scroll/Grid/FriendItem(Clone)/AddFriend/ApplyBtn");
+            Sees("[label \"Friend request sent.\"]");
+            Assert.DoesNotContain("AddFriend/Scroll/Grid/FriendItem(Clone)", Show());
+            carl.Wait<CMD_GS_S_UserExtraDataNtf>(203, 81, ntf => ntf.apply_list.Exists(f => f.user_id == MyId));
+
+            using var dave = new OtherPlayer(Server.Port, "dave");
+            Do("type UserIDInput " + dave.UserId);
+            Do("click AppointBtn");
+            dave.Wait<CMD_GS_S_UserExtraDataNtf>(203, 81, ntf => ntf.apply_list.Exists(f => f.user_id == MyId));
+
+            Do("type UserIDInput 99");
+            Do("click AppointBtn");
+            Sees("[label \"The player does not exist.\"]");
+        }
+
+        [Fact]
+        public void MailIsReadItsDiamondsClaimedAndItIsDeleted()
+        {
+            LogInAt(1);
+            Assert.Contains("Mail/Red", Show());
+            Click("Mail", "Title  [label \"Welcome\"]");
+            Do("click Grid/" + LocalPlayer.mInstance.mMailSubSystem.mMailInfo[0].u_emailid);
+            Sees("Des/Content  [label \"A gift for the road ahead.\"]");
+            Do("click Des/GetBtn");
+            Sees("DiamondValueLable  [label \"600\"]");
+            Assert.DoesNotContain("Mail/Red", Show());
+            Do("click Des/DeleteBtn");
+            Sees("NoMailLabel  [label \"No mail.\"]");
+            Assert.Empty(LocalPlayer.mInstance.mMailSubSystem.mMailInfo);
         }
     }
 }

@@ -67,6 +67,22 @@ namespace DataConfig
                     Text("Image_230001_desc", "The head every player starts with."),
                     Text("Image_240001", "Wooden Frame"),
                     Text("Image_240001_desc", "The frame every player starts with."),
+                    Text("Image_250001", "Lion"),
+                    Text("Image_250002", "Tower"),
+                    Text("Goddess_1", "Join a guild"),
+                    Text("GuildBuff_1", "War Drums"),
+                    Text("GuildBuff_1_desc", "Attack +5% for an hour."),
+                    Text("GuildBuff_2", "Iron Wall"),
+                    Text("GuildBuff_2_desc", "Defence +5% for an hour."),
+                    Text("GuildInvest_1", "Gold"),
+                    Text("GuildInvest_2", "Diamonds"),
+                    Text("GuildSkill_1", "Sharp Blades"),
+                    Text("GuildSkill_2", "Stout Shields"),
+                    Text("GuildSkill_3", "Hardy Hearts"),
+                    Text("GuildTask_1", "Fighters"),
+                    Text("GuildTask_1_desc", "Win {0} fights."),
+                    Text("GuildTask_2", "Builders"),
+                    Text("GuildTask_2_desc", "Invest {0} times."),
                 },
             });
             Write("doll", new DOLL_ARRAY());
@@ -83,8 +99,26 @@ namespace DataConfig
             });
             Write("gamble", new GAMBLE_ARRAY());
             Write("gamble_set", new GAMBLE_SET_ARRAY());
-            Write("goddess", new GODDESS_ARRAY());
-            Write("goddesslevel", new GODDESSLEVEL_ARRAY());
+            Write("goddess", new GODDESS_ARRAY
+            {
+                items =
+                {
+                    // A goal of the goddess window: type 2, joining a guild.
+                    new GODDESS { id = 1, type = 2, target = "1", reward_exp = "10", name_KEY = "Goddess_1" },
+                },
+            });
+            Write("goddesslevel", new GODDESSLEVEL_ARRAY
+            {
+                items =
+                {
+                    // exp to the next level; the buff a level grants: type;owner;item, value, seconds
+                    // (the GameServer stand-in's goddess rows).
+                    new GODDESSLEVEL { level = 1, exp = 20, bufftype = "1;1;0", buffvalue = 5, duration = 3600 },
+                    new GODDESSLEVEL { level = 2, exp = 50, bufftype = "2;1;0", buffvalue = 5, duration = 3600 },
+                    new GODDESSLEVEL { level = 3, exp = 100, bufftype = "3;1;0", buffvalue = 10, duration = 3600 },
+                    new GODDESSLEVEL { level = 4, exp = 200, bufftype = "3;1;0", buffvalue = 15, duration = 3600 },
+                },
+            });
             Write("goodsitem_info", new GOODSITEM_INFO_ARRAY
             {
                 items =
@@ -97,16 +131,64 @@ namespace DataConfig
             });
             Write("guildboss", new GUILDBOSS_ARRAY());
             Write("guildbossrank", new GUILDBOSSRANK_ARRAY());
-            Write("guildbuff", new GUILDBUFF_ARRAY());
-            Write("guildbuild", new GUILDBUILD_ARRAY());
-            Write("guildbuildcost", new GUILDBUILDCOST_ARRAY());
+            Write("guildbuff", new GUILDBUFF_ARRAY
+            {
+                items =
+                {
+                    // Buffs of the buff hall (building 5): the hall's level that opens each, minutes.
+                    new GUILDBUFF { ID = 1, name_str = "GuildBuff_1", icon = "guildbuff_1", level = 1, name_discrb = "GuildBuff_1_desc", buffup = 5, min = 60 },
+                    new GUILDBUFF { ID = 2, name_str = "GuildBuff_2", icon = "guildbuff_2", level = 2, name_discrb = "GuildBuff_2_desc", buffup = 5, min = 60 },
+                },
+            });
+            Write("guildbuild", new GUILDBUILD_ARRAY
+            {
+                // A building's levels: the exp to the next (100 × level), buffs at once, shop refreshes.
+                items =
+                {
+                    new GUILDBUILD { level = 1, exp = 100, skill_num = 1, reset = 1 }, new GUILDBUILD { level = 2, exp = 200, skill_num = 1, reset = 2 },
+                    new GUILDBUILD { level = 3, exp = 300, skill_num = 2, reset = 2 }, new GUILDBUILD { level = 4, exp = 400, skill_num = 2, reset = 3 },
+                    new GUILDBUILD { level = 5, exp = 500, skill_num = 2, reset = 3 }, new GUILDBUILD { level = 6, exp = 600, skill_num = 3, reset = 4 },
+                    new GUILDBUILD { level = 7, exp = 700, skill_num = 3, reset = 4 }, new GUILDBUILD { level = 8, exp = 800, skill_num = 3, reset = 5 },
+                    new GUILDBUILD { level = 9, exp = 900, skill_num = 4, reset = 5 }, new GUILDBUILD { level = 10, exp = 1000, skill_num = 4, reset = 6 },
+                },
+            });
+            Write("guildbuildcost", new GUILDBUILDCOST_ARRAY
+            {
+                items =
+                {
+                    // An investment: type 1 gold, 2 diamonds (the stand-in gives 20 and 100 exp).
+                    new GUILDBUILDCOST { costid = 1, type = 1, money_num = 1000, reward = "0", desc = "GuildInvest_1" },
+                    new GUILDBUILDCOST { costid = 2, type = 2, money_num = 50, reward = "0", desc = "GuildInvest_2" },
+                },
+            });
             Write("guildlevel", new GUILDLEVEL_ARRAY());
             Write("guildmap", new GUILDMAP_ARRAY());
-            Write("guildproperty", new GUILDPROPERTY_ARRAY());
-            Write("guildpropertylevel", new GUILDPROPERTYLEVEL_ARRAY());
+            Write("guildproperty", new GUILDPROPERTY_ARRAY
+            {
+                items =
+                {
+                    // The guild skills: the guild level that opens each and the attribute it raises
+                    // (tenths of a percent, and per level).
+                    new GUILDPROPERTY { ID = 1, name_str = "GuildSkill_1", icon = "guildskill_1", level = 1, attack = 10, attack_add = 10 },
+                    new GUILDPROPERTY { ID = 2, name_str = "GuildSkill_2", icon = "guildskill_2", level = 1, def = 10, def_add = 10 },
+                    new GUILDPROPERTY { ID = 3, name_str = "GuildSkill_3", icon = "guildskill_3", level = 3, hp = 10, hp_add = 10 },
+                },
+            });
+            Write("guildpropertylevel", new GUILDPROPERTYLEVEL_ARRAY
+            {
+                // Guild coins a skill level costs.
+                items = { new GUILDPROPERTYLEVEL { level = 1, cost = 0 }, new GUILDPROPERTYLEVEL { level = 2, cost = 100 }, new GUILDPROPERTYLEVEL { level = 3, cost = 200 } },
+            });
             Write("guildsign", new GUILDSIGN_ARRAY());
             Write("guildsignreward", new GUILDSIGNREWARD_ARRAY());
-            Write("guildtask", new GUILDTASK_ARRAY());
+            Write("guildtask", new GUILDTASK_ARRAY
+            {
+                items =
+                {
+                    new GUILDTASK { taskid = 1, type = 1, target = 0, times = 5, icon = "guildtask_1", name_key = "GuildTask_1", dec_key = "GuildTask_1_desc", item_show = "0", level = 1 },
+                    new GUILDTASK { taskid = 2, type = 2, target = 0, times = 3, icon = "guildtask_2", name_key = "GuildTask_2", dec_key = "GuildTask_2_desc", item_show = "0", level = 2 },
+                },
+            });
             Write("hero_info", new HERO_INFO_ARRAY
             {
                 items =
@@ -127,6 +209,9 @@ namespace DataConfig
                     // type 2 heads, type 1 frames.
                     new IMAGE { id = 230001, type = 2, namekey = "Image_230001", deckey = "Image_230001_desc", path = "head_230001" },
                     new IMAGE { id = 240001, type = 1, namekey = "Image_240001", deckey = "Image_240001_desc", path = "frame_240001" },
+                    // type 3 guild emblems.
+                    new IMAGE { id = 250001, type = 3, namekey = "Image_250001", deckey = "Image_250001", path = "guild_250001" },
+                    new IMAGE { id = 250002, type = 3, namekey = "Image_250002", deckey = "Image_250002", path = "guild_250002" },
                 },
             });
             Write("itemshop", new ITEMSHOP_ARRAY());
@@ -180,6 +265,14 @@ namespace DataConfig
                     new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
                     new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
                     new SETTING { id = 65, value = "5" },             // stamina purchases a day
+                    new SETTING { id = 72, value = "30" },            // guild member cap
+                    new SETTING { id = 82, value = "50" },            // friends at most
+                    new SETTING { id = 83, value = "20" },            // blocked players at most
+                    // The sprites of the goddess buff types 1-8.
+                    new SETTING { id = 87, value = "goddessbuff_1" }, new SETTING { id = 88, value = "goddessbuff_2" },
+                    new SETTING { id = 89, value = "goddessbuff_3" }, new SETTING { id = 90, value = "goddessbuff_4" },
+                    new SETTING { id = 91, value = "goddessbuff_5" }, new SETTING { id = 92, value = "goddessbuff_6" },
+                    new SETTING { id = 93, value = "goddessbuff_7" }, new SETTING { id = 94, value = "goddessbuff_8" },
                 },
             });
             Write("skill_info", new SKILL_INFO_ARRAY
