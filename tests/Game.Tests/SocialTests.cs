@@ -283,5 +283,41 @@ namespace Game.Tests
             Sees("NoMailLabel  [label \"No mail.\"]");
             Assert.Empty(LocalPlayer.mInstance.mMailSubSystem.mMailInfo);
         }
-    }
+    
+        [Fact]
+        public void GuildIsCreatedAnApplicantTakenInAndItsBuildingInvestedIn()
+        {
+            LogInAt(20);
+            using var bob = new OtherPlayer(Server.Port, "bob");
+            Click("GuildBtn", "NoGuildLabel  [label \"No guild to join.\"]");
+            Click("CreateBtn", "CreatePage/NameInput");
+            Click("CreatePage/GuildIcon", "UIGuildIconPopUP(Clone)/Scroll/Grid/1");
+            Click("UIGuildIconPopUP(Clone)/Scroll/Grid/1", "CreatePage/GuildIcon  [sprite guild_250002]");
+            Do("type CreatePage/NameInput Lions");
+            Click("CreatePage/ConfirmBtn", "GuildName  [label \"Lions\"]");
+            Assert.Contains("MemberNum  [label \"1/30\"]", Show());
+            Assert.Contains("Grade  [label \"Master\"]", Show());
+
+            uint guildId = MainCtroller._instance.guildManager.guildInfo.u_unionid;
+            bob.Send(232, 7, new CMD_PVPServer.CMD_PVP_C_JoinUnion { u_unionid = guildId });
+            bob.Wait<CMD_PVPServer.CMD_PVP_S_OperateResult>(232, 8);
+            Click("ApplyBtn", "GuildApplyItem(Clone)/Name  [label \"bob\"]");
+            Do("click GuildApplyItem(Clone)/AgreeBtn");
+            Sees("MemberNum  [label \"2/30\"]");
+            Assert.Equal(guildId, bob.Wait<CMD_PVPServer.CMD_PVP_S_UnionInfo>(232, 2, info => info.m_info != null).m_info.u_unionid);
+            Do("click UIGuildApplyPopUP(Clone)/BackBtn");
+
+            Click("LobbyBtn", "GuildBuffBtn/Label  [label \"Guild Buffs\"]");
+            Click("GuildBuffBtn", "TitLabel  [label \"等级 1\"]");
+            Click("LevelPage/DonateBtn", "BuildInvestItem(Clone)");
+            Assert.Contains("BuildInvestPopUp(Clone)/GoldValueLabel  [label \"10000\"]", Show());
+            // The first row, the gold investment (the rows share their name).
+            UICamera.Click(UnityEngine.GameObject.Find("UI Root/GUIPopUp(Clone)/BuildInvestPopUp(Clone)/Bg/Grid").transform.GetChild(0).Find("InvestBtn").gameObject);
+            Sees("BuildInvestPopUp(Clone)/GoldValueLabel  [label \"9000\"]");
+            Sees("LevelProgress  [slider 0.2]");
+            Do("click BuildInvestPopUp(Clone)/BackBtn");
+            Do("click LevelPage/LevelUpBtn");
+            Sees("[label \"The building lacks experience.\"]");
+        }
+}
 }
