@@ -683,10 +683,12 @@ namespace StandIn
         // gets the level's buff: type, value and seconds from the row (tools/DataConfig).
         const uint GoddessDonateGold = 1000, GoddessDonateExp = 10;
         const int AttrGoddessDonate = 5109, AttrGoddessContr = 5110, UserAttrChangeNtf = 83;
-        // GODDESSLEVEL rows: level → exp to the next level, buff type, buff value, seconds.
+        // GODDESSLEVEL rows: level → exp to the next level, buff type, buff value, seconds, the
+        // hero the buff names (buff type 2).
         static readonly Dictionary<uint, uint[]> m_GoddessLevels = new Dictionary<uint, uint[]>
         {
-            [1] = new uint[] { 20, 1, 5, 3600 }, [2] = new uint[] { 50, 2, 5, 3600 }, [3] = new uint[] { 100, 3, 10, 3600 },
+            [1] = new uint[] { 20, 1, 5, 3600, 0 }, [2] = new uint[] { 50, 2, 5, 3600, 110001 }, [3] = new uint[] { 100, 3, 10, 3600, 0 },
+            [4] = new uint[] { 200, 3, 15, 3600, 0 },
         };
         uint m_GoddessLevel = 1, m_GoddessExp;
 
@@ -727,9 +729,9 @@ namespace StandIn
             foreach (Role r in AllRoles())
             {
                 r.GoddessBuffs.RemoveAll(b => b.buff_type == row[1] || b.expired_ts <= Now());
-                r.GoddessBuffs.Add(new msgGoddessBuff { buff_type = row[1], buff_value = row[2], param1 = (uint)eGodessBuffOwener.eGODDESS_BUFF_OWENER_HERO, expired_ts = expires });
+                r.GoddessBuffs.Add(new msgGoddessBuff { buff_type = row[1], buff_value = row[2], param1 = (uint)eGodessBuffOwener.eGODDESS_BUFF_OWENER_HERO, param2 = row[4], expired_ts = expires });
                 // The push holds the buff's seconds; the client adds them to its server time.
-                Push(r, Goddess, (int)CMD_GAME_SERVER.SUB_S_GS_GODDESS_BUFF_INFO, new msgGoddessBuff { buff_type = row[1], buff_value = row[2], param1 = (uint)eGodessBuffOwener.eGODDESS_BUFF_OWENER_HERO, expired_ts = row[3] });
+                Push(r, Goddess, (int)CMD_GAME_SERVER.SUB_S_GS_GODDESS_BUFF_INFO, new msgGoddessBuff { buff_type = row[1], buff_value = row[2], param1 = (uint)eGodessBuffOwener.eGODDESS_BUFF_OWENER_HERO, param2 = row[4], expired_ts = row[3] });
             }
             SystemMessage(EChatType.GoddessLevelUpChat, string.Format("The goddess reached level {0}.", m_GoddessLevel));
         }

@@ -319,5 +319,43 @@ namespace Game.Tests
             Do("click LevelPage/LevelUpBtn");
             Sees("[label \"The building lacks experience.\"]");
         }
+
+        [Fact]
+        public void GoddessDonationsRaiseHerLevelAndHerBuffShowsOnTheHub()
+        {
+            LogInAt(25);
+            Click("GoddessBtn", "UIGoddessPopup(Clone)/LevelLabel  [label \"1\"]");
+            Assert.Contains("TotalProgressSlider/Label  [label \"0/20\"]", Show());
+            Assert.Contains("EnterLabel  [label \"Join a guild\"]", Show());
+            Do("click UIGoddessPopup(Clone)/DonateBtn");
+            Sees("TotalProgressSlider/Label  [label \"10/20\"]");
+            Assert.Contains("GoldValueLable  [label \"9000\"]", Show());
+            Assert.Contains("MyDonateLabel  [label \"已捐献: 1000\"]", Show());
+            Do("click UIGoddessPopup(Clone)/DonateBtn");
+            Sees("UIGoddessPopup(Clone)/LevelLabel  [label \"2\"]");
+            Assert.Contains("TotalProgressSlider/Label  [label \"0/50\"]", Show());
+
+            // Her level's buff runs on the hub; its tooltip names it.
+            Sees("GoddessBuffTable/UIGoddessBuffItem(Clone)/BuffSprite  [sprite goddessbuff_1]");
+            Do("click UIGoddessPopup(Clone)/CloseBtn");
+            Do("wait 0.5");
+            Click("GoddessBuffTable/UIGoddessBuffItem(Clone)/BuffSprite", "InfoLabel  [label \"");
+            Sees("Attack of the heroes +5%");
+        }
+
+        [Fact]
+        public void GoddessADonationWithoutTheGoldIsRefused()
+        {
+            LogInAt(25);
+            Click("GoddessBtn", "UIGoddessPopup(Clone)/LevelLabel  [label \"1\"]");
+            for (int gold = 9000; gold >= 0; gold -= 1000)
+            {
+                Do("click UIGoddessPopup(Clone)/DonateBtn");
+                Sees("GoldValueLable  [label \"" + gold + "\"]");
+            }
+            Do("click UIGoddessPopup(Clone)/DonateBtn");
+            Sees("[label \"Not enough gold.\"]");
+            Assert.Contains("GoldValueLable  [label \"0\"]", Show());
+        }
 }
 }

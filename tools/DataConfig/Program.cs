@@ -114,7 +114,7 @@ namespace DataConfig
                     // exp to the next level; the buff a level grants: type;owner;item, value, seconds
                     // (the GameServer stand-in's goddess rows).
                     new GODDESSLEVEL { level = 1, exp = 20, bufftype = "1;1;0", buffvalue = 5, duration = 3600 },
-                    new GODDESSLEVEL { level = 2, exp = 50, bufftype = "2;1;0", buffvalue = 5, duration = 3600 },
+                    new GODDESSLEVEL { level = 2, exp = 50, bufftype = "2;1;110001", buffvalue = 5, duration = 3600 },
                     new GODDESSLEVEL { level = 3, exp = 100, bufftype = "3;1;0", buffvalue = 10, duration = 3600 },
                     new GODDESSLEVEL { level = 4, exp = 200, bufftype = "3;1;0", buffvalue = 15, duration = 3600 },
                 },
