@@ -44,6 +44,10 @@ public class ChatManager
     /// What to run when the player's own message of a channel comes back from the server.
     /// </summary>
     private readonly Dictionary<uint, Action> mSendCallbacks = new Dictionary<uint, Action>();
+    /// <summary>
+    /// The addressees of the private messages sent and not yet come back, in sending order.
+    /// </summary>
+    private readonly Queue<uint> mPrivateAddressees = new Queue<uint>();
 
     public ChatManager()
     {
@@ -105,6 +109,7 @@ public class ChatManager
         mSendCallbacks[(uint)chatType] = callBack;
         if (chatType == EChatType.PToPChat)
         {
+            mPrivateAddressees.Enqueue(toUser.user_id);
             // The addressee becomes a recent chat partner.
             RecentFriendInfo recent = new RecentFriendInfo();
             recent.friendInfo = toUser;
@@ -198,6 +203,10 @@ public class ChatManager
 
         if (isMine)
         {
+            if (chatType == EChatType.PToPChat && mPrivateAddressees.Count > 0)
+            {
+                ChatMessageCache.SetAddressee(chat, mPrivateAddressees.Dequeue());
+            }
             if (chatType == EChatType.HornChat)
             {
                 MainCtroller._instance.userManager.ExpendDiamond(HornCost);

@@ -22,6 +22,11 @@ public static class ChatMessageCache
 
     private static List<CMD_GS_S_ChatAck> mSavedMessages;
     private static int mSavedAccount;
+    /// <summary>
+    /// The addressee of each private message the player sent this session: the server's copy of
+    /// a message names only its sender.
+    /// </summary>
+    private static readonly Dictionary<CMD_GS_S_ChatAck, uint> mSentTo = new Dictionary<CMD_GS_S_ChatAck, uint>();
 
     private static string FilePath
     {
@@ -62,15 +67,25 @@ public static class ChatMessageCache
     }
 
     /// <summary>
-    /// The private messages from the player userID, newest first: this session's, then the saved
-    /// ones, at most MaxMessageCount. Empty when there are none.
+    /// Records the player the player's own private message was sent to.
+    /// </summary>
+    public static void SetAddressee(CMD_GS_S_ChatAck message, uint userID)
+    {
+        mSentTo[message] = userID;
+    }
+
+    /// <summary>
+    /// The private messages with the player userID, newest first: theirs and those sent to them
+    /// this session, then the saved ones, at most MaxMessageCount. Empty when there are none.
     /// </summary>
     public static List<CMD_GS_S_ChatAck> GetChatMessageCache(uint userID)
     {
         List<CMD_GS_S_ChatAck> messages = new List<CMD_GS_S_ChatAck>();
         foreach (CMD_GS_S_ChatAck message in AllMessages())
         {
-            if (message.from_info != null && message.from_info.user_id == userID)
+            uint addressee;
+            if (message.from_info != null && message.from_info.user_id == userID
+                || mSentTo.TryGetValue(message, out addressee) && addressee == userID)
             {
                 messages.Add(message);
                 if (messages.Count >= MaxMessageCount)

@@ -261,7 +261,7 @@ public class FriendItem : UICustomGridItem
     void OnDestroy()
     {
         // Removes the listener by event id, not by handler.
-        Singleton<EventManager>.Instance.RemoveEventListener(EventId.RefreshFriendState);
+        Singleton<EventManager>.Instance.RemoveEventListener<CMD_GameServer.msgFriendStatePhyPowerInfo>(EventId.RefreshFriendState, HandleRefreshFriendState);
     }
 }
 

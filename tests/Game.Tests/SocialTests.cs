@@ -6,6 +6,7 @@ using System.Threading;
 using CMD_GameServer;
 using CMD_LogonServer;
 using ProtoBuf;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -186,6 +187,8 @@ namespace Game.Tests
             Do("type TalkContent hi bob");
             Do("click Talk/Send");
             Assert.Equal("Hero", bob.WaitChat("hi bob").from_info.nick);
+            Sees("My/Label  [label \"hi bob\"]");
+            Assert.Contains("Other/Label  [label \"psst\"]", Show());
 
             Click("xitong", "HornContent");
             Do("type HornContent to all");
@@ -263,6 +266,8 @@ namespace Game.Tests
             Do("click AppointBtn");
             dave.Wait<CMD_GS_S_UserExtraDataNtf>(203, 81, ntf => ntf.apply_list.Exists(f => f.user_id == MyId));
 
+            // The alert of the request fades before the next shows.
+            Do("wait 2");
             Do("type UserIDInput 99");
             Do("click AppointBtn");
             Sees("[label \"The player does not exist.\"]");
@@ -356,6 +361,32 @@ namespace Game.Tests
             Do("click UIGoddessPopup(Clone)/DonateBtn");
             Sees("[label \"Not enough gold.\"]");
             Assert.Contains("GoldValueLable  [label \"0\"]", Show());
+        }
+
+        [Fact]
+        public void GuildLobbyTasksSkillsBossAndCopyOpenFromTheHall()
+        {
+            LogInAt(20);
+            Click("GuildBtn", "CreateBtn");
+            Click("CreateBtn", "CreatePage/NameInput");
+            Do("type CreatePage/NameInput Lions");
+            Click("CreatePage/ConfirmBtn", "LobbyBtn");
+            Click("LobbyBtn", "GuildTaskBtn");
+
+            Click("GuildTaskBtn", "GuildTaskItem(Clone)/TaskDes  [label \"Win 5 fights.\"]");
+            // The first task (the rows share their name) is chosen for the guild.
+            GameObject rows = GameObject.Find("UI Root/GUIPopUp(Clone)/UIGuildTaskPopUp(Clone)/TaskScroll/Grid");
+            UICamera.Click(rows.transform.GetChild(0).Find("ChooseToggle").gameObject);
+            for (int i = 0; i < 100 && MainCtroller._instance.guildManager.guildInfo.u_taskid.Count == 0; i++) Do("wait 0.1");
+            Assert.Equal(new uint[] { 1 }, MainCtroller._instance.guildManager.guildInfo.u_taskid);
+            Assert.True(rows.transform.GetChild(0).Find("ChooseToggle/Sprite").gameObject.activeSelf);
+            Do("click UIGuildTaskPopUp(Clone)/BackBtn");
+
+            Click("GuildPropertyBtn", "UIGuildPropertyPopUp(Clone)/PropertyScroll/Grid/1/Name  [label \"Sharp Blades\"]");
+            Do("click UIGuildPropertyPopUp(Clone)/BackBtn");
+            Click("GuildBossBtn", "GUIGuildBossPanel(Clone)/BackBtn");
+            Click("GUIGuildBossPanel(Clone)/BackBtn", "GuildCopyBtn");
+            Click("GuildCopyBtn", "GUIGuildCopyPanel(Clone)/NoCopyLabel");
         }
 }
 }
