@@ -24,7 +24,7 @@ namespace StandIn
         // The social error codes the client shows as ESessionError_<code> (StringTable.txt).
         public const uint NoSuchPlayer = 41, AlreadyFriends = 42, NoStaminaToClaim = 43, StaminaSent = 44,
             NoSuchMail = 45, NotEnoughDiamonds = 46, NotEnoughGold = 47, NoSuchGuild = 48, GuildNameTaken = 49,
-            AlreadyInGuild = 50, NotInGuild = 51, NoAuthority = 52, GuildFull = 53, AlreadySigned = 54,
+            AlreadyInGuild = 50, NotInGuild = 51, NoAuthority = 52, GuildFull = 53,
             NoSuchTask = 55, NoBuilding = 56, EmptyName = 57;
         // Diamonds a horn message costs (ChatManager.HornCost) and the stamina a friend's gift
         // gives.
@@ -360,15 +360,6 @@ namespace StandIn
                 u_emailid = role.NewUid(), s_title = "Welcome", s_content = "A gift for the road ahead.", u_state = enumMailState.MailState_Unknown,
                 u_recv_time = Now(), awards = new msgMapAward { u_adddiamond = 100, u_has_award = 1 },
             };
-        }
-
-        /// <summary>A mail to the role (state unread), pushed while the role is online.</summary>
-        void SendMail(Role role, string title, string content, msgMapAward award)
-        {
-            var mail = new msgEmailInfo { u_emailid = role.NewUid(), s_title = title, s_content = content, u_state = enumMailState.MailState_Unknown, u_recv_time = Now(), awards = award ?? new msgMapAward() };
-            if (award != null) mail.awards.u_has_award = 1;
-            role.Mails.Add(mail);
-            Push(role, Mail, MailNtf, MailList(role));
         }
         #endregion
     
