@@ -120,9 +120,7 @@ namespace StandIn
                 else reply.m_order_record.AddRange(role.PaidShopItems);
                 c.Send(RMBShop, PaymentAck, reply);
             });
-            // The guild info query has no message; the reply's m_info is absent for a role in no
-            // guild.
-            OnEmpty(Guild, GuildInfoReq, c => c.Send(Guild, GuildInfoAck, new CMD_PVP_S_UnionInfo()));
+            // The guild info query (232/1) is answered in Social.cs.
             On<CMD_GS_C_NewbeeProcessReq>(User, GuideStepReq, (c, req) =>
             {
                 var reply = new CMD_GS_S_NewbeeProcessAck();
@@ -168,7 +166,7 @@ namespace StandIn
         /// level 1 in the map, idle and arena teams, a weapon and two stacks of materials, the
         /// first stage of the first chapter played with three stars and the idle team hooking on
         /// it, one login day, the guide step not yet reported, the tower not climbed, no dispatch
-        /// task, no payment, no guild.
+        /// task, no payment, no guild, a welcome mail.
         /// </summary>
         void FillNewRole(Role role)
         {
@@ -195,6 +193,7 @@ namespace StandIn
             role.HookTime = Now();
             role.Attrs[AttrLoginDays] = 1;
             role.WaterDropTime = Now();
+            role.Mails.Add(WelcomeMail(role));
         }
     }
 }
