@@ -114,6 +114,7 @@ public class LocalPlayer : MonoBehaviour
         // The server returns the new gold total, not the amount added. The gain shown is that
         // total minus the gold held before the local value is updated.
         ulong diffGold = msgBuyGoldResult.u_gold - MainCtroller._instance.m_UserInfo.u_gold;
+        MainCtroller._instance.userManager.RefeshDiamond(msgBuyGoldResult.u_diamond);
         for (int i = 0; i < msgBuyGoldResult.u_buycount.Count; i++)
         {
             // Copies the server's per-type purchase counts by index. The local list must be at
