@@ -44,6 +44,8 @@ namespace StandIn
 
         /// <summary>A unique id for a hero or an item of this role.</summary>
         public ulong NewUid() { return ((ulong)Info.u_userid << 32) | m_NextUid++; }
+        // The day (days since 1970) whose gold and stamina purchases the info's counts hold.
+        public uint PurchaseDay;
     }
 
     public partial class StandInServer

@@ -67,6 +67,10 @@ namespace DataConfig
                     Text("Image_230001_desc", "The head every player starts with."),
                     Text("Image_240001", "Wooden Frame"),
                     Text("Image_240001_desc", "The frame every player starts with."),
+                    Text("Image_230002", "Ranger"),
+                    Text("Image_230002_desc", "A head to change to."),
+                    Text("Image_240002", "Silver Frame"),
+                    Text("Image_240002_desc", "A frame to change to."),
                 },
             });
             Write("doll", new DOLL_ARRAY());
@@ -127,6 +131,8 @@ namespace DataConfig
                     // type 2 heads, type 1 frames.
                     new IMAGE { id = 230001, type = 2, namekey = "Image_230001", deckey = "Image_230001_desc", path = "head_230001" },
                     new IMAGE { id = 240001, type = 1, namekey = "Image_240001", deckey = "Image_240001_desc", path = "frame_240001" },
+                    new IMAGE { id = 230002, type = 2, namekey = "Image_230002", deckey = "Image_230002_desc", path = "head_230002" },
+                    new IMAGE { id = 240002, type = 1, namekey = "Image_240002", deckey = "Image_240002_desc", path = "frame_240002" },
                 },
             });
             Write("itemshop", new ITEMSHOP_ARRAY());
@@ -201,8 +207,9 @@ namespace DataConfig
             {
                 items =
                 {
-                    // exp to the next level, stamina given on reaching it.
-                    new USERLEVEL { level = 1, exp = 100, givepower = 0 },
+                    // exp to the next level, stamina given on passing it (UIUserLevelPopup adds
+                    // up the rows of the levels passed).
+                    new USERLEVEL { level = 1, exp = 100, givepower = 10 },
                     new USERLEVEL { level = 2, exp = 200, givepower = 10 },
                     new USERLEVEL { level = 3, exp = 350, givepower = 10 },
                     new USERLEVEL { level = 4, exp = 550, givepower = 10 },
