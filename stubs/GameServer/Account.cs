@@ -58,6 +58,8 @@ namespace StandIn
         public uint GuildId;
         public uint GoddessLevel = 1, GoddessExp;
         public readonly List<msgGoddessBuff> GoddessBuffs = new List<msgGoddessBuff>();
+        // The day (days since 1970) whose gold and stamina purchases the info's counts hold.
+        public uint PurchaseDay;
     }
 
     public partial class StandInServer

@@ -23,7 +23,7 @@ namespace StandIn
         const int UserExtraDataNtf = 81, UpdateUserInfoNtf = 82;
         // The social error codes the client shows as ESessionError_<code> (StringTable.txt).
         public const uint NoSuchPlayer = 41, AlreadyFriends = 42, NoStaminaToClaim = 43, StaminaSent = 44,
-            NoSuchMail = 45, NotEnoughDiamonds = 46, NotEnoughGold = 47, NoSuchGuild = 48, GuildNameTaken = 49,
+            NoSuchMail = 45, NotEnoughGold = 47, NoSuchGuild = 48, GuildNameTaken = 49,
             AlreadyInGuild = 50, NotInGuild = 51, NoAuthority = 52, GuildFull = 53,
             NoSuchTask = 55, NoBuilding = 56, EmptyName = 57;
         // Diamonds a horn message costs (ChatManager.HornCost) and the stamina a friend's gift

@@ -36,6 +36,7 @@ namespace StandIn
             RegisterLogon();
             RegisterInitialData();
             RegisterSocial();
+            RegisterHub();
         }
 
         // Port 0: a free port, tried until the listener holds it.

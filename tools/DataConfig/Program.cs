@@ -83,6 +83,10 @@ namespace DataConfig
                     Text("GuildTask_1_desc", "Win {0} fights."),
                     Text("GuildTask_2", "Builders"),
                     Text("GuildTask_2_desc", "Invest {0} times."),
+                    Text("Image_230002", "Ranger"),
+                    Text("Image_230002_desc", "A head to change to."),
+                    Text("Image_240002", "Silver Frame"),
+                    Text("Image_240002_desc", "A frame to change to."),
                 },
             });
             Write("doll", new DOLL_ARRAY());
@@ -212,6 +216,8 @@ namespace DataConfig
                     // type 3 guild emblems.
                     new IMAGE { id = 250001, type = 3, namekey = "Image_250001", deckey = "Image_250001", path = "guild_250001" },
                     new IMAGE { id = 250002, type = 3, namekey = "Image_250002", deckey = "Image_250002", path = "guild_250002" },
+                    new IMAGE { id = 230002, type = 2, namekey = "Image_230002", deckey = "Image_230002_desc", path = "head_230002" },
+                    new IMAGE { id = 240002, type = 1, namekey = "Image_240002", deckey = "Image_240002_desc", path = "frame_240002" },
                 },
             });
             Write("itemshop", new ITEMSHOP_ARRAY());
@@ -294,8 +300,9 @@ namespace DataConfig
             {
                 items =
                 {
-                    // exp to the next level, stamina given on reaching it.
-                    new USERLEVEL { level = 1, exp = 100, givepower = 0 },
+                    // exp to the next level, stamina given on passing it (UIUserLevelPopup adds
+                    // up the rows of the levels passed).
+                    new USERLEVEL { level = 1, exp = 100, givepower = 10 },
                     new USERLEVEL { level = 2, exp = 200, givepower = 10 },
                     new USERLEVEL { level = 3, exp = 350, givepower = 10 },
                     new USERLEVEL { level = 4, exp = 550, givepower = 10 },
