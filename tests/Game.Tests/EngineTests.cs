@@ -60,5 +60,22 @@ namespace Game.Tests
             Assert.Equal(9f, r.localPosition.x, 3);
             Assert.Equal(-9f, template.transform.Find("Right").localPosition.x, 3);
         }
+
+        [Fact]
+        public void TheScreensBackgroundRaisesBubblesFromThePoolAndDriftsItsClouds()
+        {
+            var root = new GameObject("UI Root");
+            GameObject bg = NGUITools.AddChild(root, Resources.Load<GameObject>("MainPanel/BGPrefabs"));
+            Transform left = bg.transform.Find("Clound/Left");
+            Transform bubbles = bg.transform.Find("Bubbles");
+
+            Run(26f);
+            Assert.True(left.localPosition.x < -100f);
+            Assert.True(bubbles.childCount >= 1);
+            Transform bubble = bubbles.GetChild(0);
+            Assert.Equal("BubbleGo", bubble.name);
+            Assert.True(bubble.localPosition.x < 0f);
+            Assert.NotNull(bubble.GetComponent<BubbleMove>());
+        }
     }
 }
