@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's Resources folder and asset types. Prefabs are text files
 // (<path>.prefab: one line per GameObject, two spaces of indent per depth, the name, then after a
 // colon the class names of its components; a name starting with '!' is an inactive object, a
-// class name starting with '!' a disabled component).
+// class name starting with '!' a disabled component, a class name followed by (field=value,...)
+// a component with those serialized field values).
 // Text assets are any other file of that path. Art (textures, sprites, sounds, animations,
 // shaders, materials) has no files: each such path gives a blank placeholder of the asked type.
 using System;
@@ -142,6 +143,17 @@ namespace UnityEngine
             }
         }
 
+        static void SetField(Component component, string name, string value)
+        {
+            const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            System.Reflection.FieldInfo field = null;
+            for (Type t = component.GetType(); t != null && field == null; t = t.BaseType) field = t.GetField(name, flags);
+            if (field == null) throw new InvalidDataException("Prefab sets an unknown field: " + component.GetType().Name + "." + name);
+            object converted = field.FieldType.IsEnum ? Enum.Parse(field.FieldType, value)
+                : Convert.ChangeType(value, field.FieldType, System.Globalization.CultureInfo.InvariantCulture);
+            field.SetValue(component, converted);
+        }
+
         // Builds the prefab's tree as an asset: it is not in the scene until it is instantiated.
         internal static GameObject ParsePrefab(string[] lines, string fallbackName)
         {
@@ -159,12 +171,18 @@ namespace UnityEngine
                 if (!active) name = name.Substring(1);
                 var go = new GameObject(name, false);
                 go.m_ActiveSelf = active;
-                foreach (string c in comps.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string token in comps.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
                 {
+                    // A component may carry serialized field values: UIToggle(group=1,startsActive=true).
+                    int open = token.IndexOf('(');
+                    string c = open < 0 ? token : token.Substring(0, open);
                     Type t = ComponentType(c.TrimStart('!'));
                     if (t == typeof(Transform)) continue;
                     Component added = go.AddComponent(t);
                     if (c.StartsWith("!") && added is Behaviour b) b.m_Enabled = false;
+                    if (open >= 0)
+                        foreach (string pair in token.Substring(open + 1).TrimEnd(')').Split(',', StringSplitOptions.RemoveEmptyEntries))
+                            SetField(added, pair.Substring(0, pair.IndexOf('=')), pair.Substring(pair.IndexOf('=') + 1));
                 }
                 if (top == null) { top = go; stack.Add(go); continue; }
                 if (depth < 1 || depth > stack.Count) throw new InvalidDataException("Bad indent in prefab " + fallbackName + ": " + raw);

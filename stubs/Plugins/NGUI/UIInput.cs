@@ -31,7 +31,8 @@ public class UIInput : MonoBehaviour
             if (v == mValue) return;
             mValue = v;
             if (label != null) label.text = v;
-            Fire(onChange);
+            // As NGUI's ExecuteOnChange: a value set while an input's onChange runs fires none.
+            if (current == null) Fire(onChange);
         }
     }
 
