@@ -115,6 +115,7 @@ public class BagManager
         {
             //一次查询该用户所有背包物品数据后刷新互斥消息标识
             Globals.Instance.CliSession.RefreshServerDataFlag();
+            MainCtroller._instance.AddItemToAllList(tidyBagResult.m_iteminfo);
             Singleton<EventManager>.Instance.DispachEvent<bool>(EventId.BagRefresh, false);
         }
     }
@@ -387,6 +388,7 @@ public class BagManager
             // ShowGoodsInfoPopup once per item and the last call wins.
             foreach (KeyValuePair<ulong, uint> kvp in expendItemDic)
             {
+                MainCtroller._instance.RemoveItemFormList(kvp.Key, false, kvp.Value);
                 if (MainCtroller._instance.GetItemInfoByUid(kvp.Key) != null)
                 {
                     ShowGoodsInfoPopup(MainCtroller._instance.GetItemInfoByUid(kvp.Key));

@@ -467,6 +467,9 @@ public class GoodsCompoundManager
         // popup opens.
         if (result.u_errorcode == (uint)ProtoErrorCode.OP_DB_NO_ERROR)
         {
+            Dictionary<ulong, uint> usedMaterials = GetMaterialid();
+            MainCtroller._instance.ExpendItemFromUidAndCount(new List<ulong>(usedMaterials.Keys), new List<uint>(usedMaterials.Values));
+            MainCtroller._instance.AddItemToAllList(result.m_iteminfo);
             Singleton<EventManager>.Instance.DispachEvent(EventId.EquipComposeRefresh);
             int _type = 1;
             uint _newEquipId=result.u_newequipid;

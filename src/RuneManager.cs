@@ -61,6 +61,7 @@ public class RuneManager
     public void RuneDecomposeInit()
     {
         Register();
+        HandleRuneDecomposeQuery();
     }
 
 
@@ -172,6 +173,7 @@ public class RuneManager
         }
 
         RefreshSelect(rune);
+        GameUIManager.mInstance.CurUISession.SendMessage("NeedRefresh", SendMessageOptions.DontRequireReceiver);
     }
 
     public void CleckRuneItemList(RuneItem rune)
@@ -213,6 +215,7 @@ public class RuneManager
                 }
             }
         }
+        GameUIManager.mInstance.CurUISession.SendMessage("NeedRefresh", SendMessageOptions.DontRequireReceiver);
     }
 
     /// <summary>
@@ -306,6 +309,7 @@ public class RuneManager
         }
 
         RemoveSelectRuneDic(msgItem);
+        GameUIManager.mInstance.CurUISession.SendMessage("NeedRefresh", SendMessageOptions.DontRequireReceiver);
     }
 
     public void FilterRunePart(uint part)
@@ -396,6 +400,7 @@ public class RuneManager
                     // in mAllRuneList, or FindIndex returns -1.
                     int key = mAllRuneList.FindIndex(s=> { if (s == item) { return true; } return false; });
                     mAllRuneList.RemoveAt(key);
+                    MainCtroller._instance.RemoveItemFormList(item.u_uniqueid);
                 }
             }
 
@@ -404,6 +409,7 @@ public class RuneManager
 
             // The server's total replaces the local fragment count; it is not added to it.
             MainCtroller._instance.m_UserInfo.u_runechip = cmd_rune_result.u_userrunechip;
+            GameUIManager.mInstance.CurUISession.SendMessage("DecomposeFinish", SendMessageOptions.DontRequireReceiver);
         }
         else
             Debug.Log(Singleton<StringManager>.Instance.GetServerString("ESessionError_" + cmd_rune_result.u_errorcode.ToString()));

@@ -87,6 +87,7 @@ public class UIFilterPopup : GUIPopupBase
     void PartBtnClick(uint part)
     {
         RuneManager.Instance.FilterRunePart(part);
+        GameUIManager.mInstance.CurUISession.SendMessage("HandleDoSomething", SendMessageOptions.DontRequireReceiver);
         BackClick();
     }
 

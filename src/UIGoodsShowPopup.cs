@@ -140,15 +140,12 @@ public class UIGoodsShowPopup : MonoBehaviour
     }
 
     /// <summary>
-    /// 出售: the count popup, whose confirm sends the sale request.
+    /// 出售: the sale popup, whose sell button sends the sale request.
     /// </summary>
     void SellClick()
     {
         Globals.Instance.AudioMgr.PlaySound("Click");
-        OperationItemData data = new OperationItemData();
-        data.currentItem = currentItem;
-        data.sellEvent = MainCtroller._instance.bagManager.SaleItemRequest;
-        GUIPopupManager.Instance.CreatePopup<UIOperationItemPopup>(null, data);
+        GUIPopupManager.Instance.CreatePopup<UISellItemPopup>(null, currentItem);
     }
 
     /// <summary>

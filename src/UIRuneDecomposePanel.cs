@@ -41,6 +41,7 @@ public class UIRuneDecomposePanel : GameUISession
     {
         InitObject();
         RuneManager.Instance.RuneDecomposeInit();
+        StartInit();
     }
     void InitObject()
     {
