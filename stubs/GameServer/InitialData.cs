@@ -195,6 +195,7 @@ namespace StandIn
             role.HookTime = Now();
             role.Attrs[AttrLoginDays] = 1;
             role.WaterDropTime = Now();
+            FillNewRoleItems(role);
         }
     }
 }

@@ -56,6 +56,17 @@ namespace DataConfig
                     Text("Item_127008_desc", "Ore for forging weapons."),
                     Text("Item_127016", "Dispatch Ticket"),
                     Text("Item_127016_desc", "Sends a team on a main dispatch task."),
+                    Text("Item_120002", "Leather Armour"),
+                    Text("Item_120002_desc", "Boiled leather, light and tough."),
+                    Text("Item_120002_story", "Made at the furnace from weapon ore."),
+                    Text("Item_128001", "Gold Pouch"),
+                    Text("Item_128001_desc", "Use it for 100 gold."),
+                    Text("Item_130001", "Aria Shard"),
+                    Text("Item_130001_desc", "Ten shards call Aria to your side."),
+                    Text("Item_140001", "Might Rune"),
+                    Text("Item_140001_desc", "A rune that sharpens blows."),
+                    Text("Item_140002", "Guard Rune"),
+                    Text("Item_140002_desc", "A rune that hardens skin."),
                     Text("Chapter_1", "The Border Road"),
                     Text("Map_170001", "Village Gate"),
                     Text("Map_170002", "Old Mill"),
@@ -71,8 +82,23 @@ namespace DataConfig
             });
             Write("doll", new DOLL_ARRAY());
             Write("effect", new EFFECT_ARRAY());
-            Write("equiplevel", new EQUIPLEVEL_ARRAY());
-            Write("equipmerge", new EQUIPMERGE_ARRAY());
+            Write("equiplevel", new EQUIPLEVEL_ARRAY
+            {
+                // Row L: from level L to L + 1 (levels 1 to 9, so 10 is the top).
+                items =
+                {
+                    EquipLevel(1), EquipLevel(2), EquipLevel(3), EquipLevel(4), EquipLevel(5),
+                    EquipLevel(6), EquipLevel(7), EquipLevel(8), EquipLevel(9),
+                },
+            });
+            Write("equipmerge", new EQUIPMERGE_ARRAY
+            {
+                items =
+                {
+                    // The furnace's one recipe: leather armour from five weapon ore.
+                    new EQUIPMERGE { id = 120002, name = Encoding.UTF8.GetBytes("Item_120002"), lv_ID = "127008", lv_num = "5", lv_gold = 200 },
+                },
+            });
             Write("fetter", new FETTER_ARRAY());
             Write("floor", new FLOOR_ARRAY
             {
@@ -92,6 +118,13 @@ namespace DataConfig
                     // bag_type 1 equipment (part 5 the weapon), 2 consumables.
                     new GOODSITEM_INFO { ID = 120001, name_str = "Item_120001", desc = "Item_120001_desc", story_desc = "0", icon = "item_120001", sale = 100, part = 5, stack = 1, bag_type = 1, star = 1, order = 1, attack = 30, falling_type = "0", falling_value = "0", inc = "0" },
                     new GOODSITEM_INFO { ID = 127008, name_str = "Item_127008", desc = "Item_127008_desc", story_desc = "0", icon = "item_127008", sale = 10, stack = 999, bag_type = 2, star = 1, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
+                    new GOODSITEM_INFO { ID = 120002, name_str = "Item_120002", desc = "Item_120002_desc", story_desc = "Item_120002_story", icon = "item_120002", sale = 120, part = 1, stack = 1, bag_type = 1, star = 1, order = 2, def = 20, def_add = 3f, hp = 100, hp_add = 10f, falling_type = "0", falling_value = "0", inc = "0" },
+                    // 3 hero chips (camp_ef the hero, camp_ef_num the chips one takes; dropped
+                    // at the first stage), 4 runes (part 9 attack, 10 defence).
+                    new GOODSITEM_INFO { ID = 128001, name_str = "Item_128001", desc = "Item_128001_desc", story_desc = "0", icon = "item_128001", sale = 5, stack = 999, bag_type = 2, star = 1, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
+                    new GOODSITEM_INFO { ID = 130001, name_str = "Item_130001", desc = "Item_130001_desc", story_desc = "0", icon = "item_130001", sale = 20, stack = 999, bag_type = 3, star = 1, order = 1, camp_ef = 110001, camp_ef_num = 10, falling_type = "1", falling_value = "170001", inc = "0" },
+                    new GOODSITEM_INFO { ID = 140001, name_str = "Item_140001", desc = "Item_140001_desc", story_desc = "0", icon = "item_140001", sale = 50, part = 9, stack = 1, bag_type = 4, star = 1, order = 2, attack = 10, attack_add = 2f, falling_type = "0", falling_value = "0", inc = "0" },
+                    new GOODSITEM_INFO { ID = 140002, name_str = "Item_140002", desc = "Item_140002_desc", story_desc = "0", icon = "item_140002", sale = 30, part = 10, stack = 1, bag_type = 4, star = 1, order = 1, def = 8, def_add = 2f, falling_type = "0", falling_value = "0", inc = "0" },
                     new GOODSITEM_INFO { ID = 127016, name_str = "Item_127016", desc = "Item_127016_desc", story_desc = "0", icon = "item_127016", sale = 0, stack = 999, bag_type = 2, star = 2, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
                 },
             });
@@ -167,7 +200,17 @@ namespace DataConfig
             Write("reward", new REWARD_ARRAY());
             Write("roguelike", new ROGUELIKE_ARRAY());
             Write("rune", new RUNE_ARRAY());
-            Write("runelevel", new RUNELEVEL_ARRAY());
+            Write("runelevel", new RUNELEVEL_ARRAY
+            {
+                // The experience to the next level and the gold of one strengthening (levels 1
+                // to 3, so 4 is the top).
+                items =
+                {
+                    new RUNELEVEL { level = 1, exp = "100", gold = "100" },
+                    new RUNELEVEL { level = 2, exp = "200", gold = "150" },
+                    new RUNELEVEL { level = 3, exp = "300", gold = "200" },
+                },
+            });
             Write("scenario", new SCENARIO_ARRAY());
             Write("send", new SEND_ARRAY());
             Write("setting", new SETTING_ARRAY
@@ -180,6 +223,8 @@ namespace DataConfig
                     new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
                     new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
                     new SETTING { id = 65, value = "5" },             // stamina purchases a day
+                    // The item source icons (UIGetWayItem): shops 1-10, stages 11, event maps 12-15, floors 16.
+                    new SETTING { id = 69, value = "way_1;way_2;way_3;way_4;way_5;way_6;way_7;way_8;way_9;way_10;way_stage;way_event1;way_event2;way_event3;way_event4;way_floor" },
                 },
             });
             Write("skill_info", new SKILL_INFO_ARRAY
@@ -229,6 +274,11 @@ namespace DataConfig
                 coordinate = coordinate, preview = "0", monster = 0, type_str = 1, miaoshu = "0", cartoon = "0", stage_bg = "0",
                 after_bg = "0", item_show = "0", item_reward = "0", hang_reward = "0", cost_day = 6, unlock_map = unlock, BGname = "map_bg_1",
             };
+        }
+
+        static EQUIPLEVEL EquipLevel(uint level)
+        {
+            return new EQUIPLEVEL { level = level, lv_ID = "127008", lv_num = "2", lv_gold = 100 };
         }
 
         static MODELSIZE Model(uint id, string name)
