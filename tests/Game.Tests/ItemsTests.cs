@@ -67,19 +67,23 @@ namespace Game.Tests
             Step("click EnterBtn", "UIMainPanel(Clone)");
         }
 
-        // NGUI's click on the n-th shown child of a list (its cells share one name).
-        void ClickCell(string list, int n)
+        // NGUI's click on the shown cell of a list whose icon is that sprite (the cells share one
+        // name), or on its first cell.
+        void ClickCell(string list, string sprite = null)
         {
             GameObject parent = global::Player.UnityPlayer.Find(list, out string error);
             Assert.True(parent != null, error);
-            int k = 0;
             foreach (Transform child in parent.transform)
-                if (child.gameObject.activeSelf && k++ == n)
-                {
-                    UICamera.Click(child.gameObject);
-                    return;
-                }
-            Assert.Fail("no cell " + n + " in " + list);
+            {
+                if (!child.gameObject.activeSelf) continue;
+                foreach (UISprite icon in child.GetComponentsInChildren<UISprite>())
+                    if (sprite == null || icon.spriteName == sprite)
+                    {
+                        UICamera.Click(child.gameObject);
+                        return;
+                    }
+            }
+            Assert.Fail("no cell " + sprite + " in " + list);
         }
 
         // The screen shows line, once the answers it waits for have come.
@@ -99,8 +103,10 @@ namespace Game.Tests
             EnterGame();
             OpenBag();
             Sees("UIBagPanel(Clone)/Type_All  [toggle on]");
-            Sees("UIBagPanel(Clone)/HaveGoods  [label \"8/350\"]");
             Sees("ShowInfo_Popup/Info_Name  [label \"Iron Sword\"]");
+            foreach (string icon in new[] { "item_120001", "item_127008", "item_128001", "hero_110001", "item_140001", "item_140002" })
+                Sees("_Icon  [sprite " + icon + "]");
+            Sees("UIBagPanel(Clone)/HaveGoods  [label \"" + Count(Show(), "ItemGrid/CommonGoodsItem(Clone)/Quality_Board") + "/350\"]");
 
             Do("click Type_Equip");
             Do("wait 0.3");
@@ -176,7 +182,7 @@ namespace Game.Tests
             OpenBag();
             Do("click Type_PieceOfCard");
             Do("wait 0.3");
-            ClickCell("ItemGrid", 0);
+            ClickCell("ItemGrid", "hero_110001");
             Do("wait 0.3");
             Sees("ShowInfo_Popup/Info_Name  [label \"Aria Shard\"]");
             Sees("ShowInfo_Popup/Info_Count  [label \"数量：15\"]");
@@ -197,7 +203,7 @@ namespace Game.Tests
             OpenBag();
             Do("click Type_Consumable");
             Do("wait 0.3");
-            ClickCell("ItemGrid", 2);
+            ClickCell("ItemGrid", "item_128001");
             Do("wait 0.3");
             Sees("ShowInfo_Popup/Info_Name  [label \"Gold Pouch\"]");
             Do("click UseBtn");
@@ -208,7 +214,7 @@ namespace Game.Tests
             Sees("UIUserInfo/GoldValueLable  [label \"10200\"]");
             Sees("ShowInfo_Popup/Info_Count  [label \"数量：3\"]");
 
-            ClickCell("ItemGrid", 0);
+            ClickCell("ItemGrid", "item_127008");
             Do("wait 0.3");
             Sees("ShowInfo_Popup/Info_Name  [label \"Weapon Ore\"]");
             Do("click SellBtn");
@@ -228,15 +234,16 @@ namespace Game.Tests
             OpenBag();
             Do("click Type_PieceOfCard");
             Do("wait 0.3");
-            ClickCell("ItemGrid", 0);
+            ClickCell("ItemGrid", "hero_110001");
             Do("click ComposeBtn");
             Do("wait 0.5");
             Sees("CompoundHaveLabel  [label \"当前数量15/10\"]");
+            int heroes = MainCtroller._instance.AllHeroInfoDic.Count;
             Do("click Compound");
             Do("wait 1");
             Sees("UIComposeShowPopup(Clone)/Content/Grid/CommonHeroItem/HeroIcon  [sprite hero_110001]");
             Sees("PieceOfCard/Card_NumberLable  [label \"5\"]");
-            Assert.Equal(4, MainCtroller._instance.AllHeroInfoDic.Count);
+            Assert.Equal(heroes + 1, MainCtroller._instance.AllHeroInfoDic.Count);
         }
 
         void OpenFurnaceCrafting()
@@ -245,7 +252,7 @@ namespace Game.Tests
             Do("wait 1");
             Do("click EquipCompound");
             Do("wait 1");
-            ClickCell("EquipChooseGrid", 0);
+            ClickCell("EquipChooseGrid", "item_120002");
             Do("wait 0.5");
         }
 
@@ -258,11 +265,13 @@ namespace Game.Tests
             Sees("MaterialObj(Clone)/HaveNum  [label \"20\"]");
             Sees("MaterialObj(Clone)/NeedNum  [label \"5\"]");
             Sees("MaterialAddBar/GoldNum  [label \"200\"]");
+            int equipment = MainCtroller._instance.mEquipGoodsList.Count;
             Do("click ComposeBtn");
             Do("wait 1");
             Sees("UIComposeShowPopup(Clone)/Content/Grid/CommonRewardItem(Clone)/QualityBoard/GoodsIcon  [sprite item_120002]");
             Sees("MaterialObj(Clone)/HaveNum  [label \"15\"]");
-            Assert.Equal(2, MainCtroller._instance.mEquipGoodsList.Count);
+            Assert.Equal(equipment + 1, MainCtroller._instance.mEquipGoodsList.Count);
+            Assert.Contains(MainCtroller._instance.mEquipGoodsList, item => item.u_itemid == 120002);
             Assert.Equal(9800UL, MainCtroller._instance.m_UserInfo.u_gold);
         }
 
@@ -272,7 +281,7 @@ namespace Game.Tests
             Do("wait 1");
             Do("click EquipUpgrade");
             Do("wait 1");
-            ClickCell("EquipChooseGrid", 0);
+            ClickCell("EquipChooseGrid", "item_120001");
             Do("wait 1");
         }
 
@@ -293,7 +302,7 @@ namespace Game.Tests
             Sees("AddEquipPar/CommonGoodsItem(Clone)/Equipment/Equip_GradeLable  [label \"3\"]");
             Sees("EquipMaterialTool/MaterialOneNum  [label \"16\"]");
             Assert.Equal(9800UL, MainCtroller._instance.m_UserInfo.u_gold);
-            Assert.Equal(3u, MainCtroller._instance.mEquipGoodsList[0].u_level);
+            Assert.Equal(3u, MainCtroller._instance.mEquipGoodsList.Find(item => item.u_itemid == 120001).u_level);
         }
 
         [Fact]
@@ -305,7 +314,7 @@ namespace Game.Tests
             Do("click EquipResolve");
             Do("wait 1");
             Sees("UIEquipDecomposePanel(Clone)/EquipChooseTitle  [label \"0/1\"]");
-            ClickCell("EquipChooseGrid", 0);
+            ClickCell("EquipChooseGrid", "item_120001");
             Do("wait 0.3");
             Sees("EquipDisplayGrid/Slot0/CommonGoodsItem(Clone)/Equipment/Equip_Icon  [sprite item_120001]");
             Do("click DecomposeBtn");
@@ -316,7 +325,7 @@ namespace Game.Tests
             Sees("UIReturnItemPopup(Clone)/ItemGrid/CommonRewardItem(Clone)/QualityBoard/GoodsNum  [label \"2\"]");
             Sees("UIEquipDecomposePanel(Clone)/EquipChooseTitle  [label \"0/0\"]");
             Assert.Equal(10050UL, MainCtroller._instance.m_UserInfo.u_gold);
-            Assert.Empty(MainCtroller._instance.mEquipGoodsList);
+            Assert.DoesNotContain(MainCtroller._instance.mEquipGoodsList, item => item.u_itemid == 120001);
         }
 
         void OpenRunes()
@@ -332,7 +341,7 @@ namespace Game.Tests
             OpenRunes();
             Sees("UIRuneEquipPanel(Clone)/HeroName  [label \"Aria\"]");
             Sees("UIRuneEquipPanel(Clone)/RuneCount  [label \"3\"]");
-            ClickCell("RuneGrid", 0);
+            ClickCell("RuneGrid", "item_140001");
             Do("wait 0.5");
             Sees("RuneItemToolTip(Clone)/Name  [label \"Might Rune\"]");
             Sees("RuneItemToolTip(Clone)/Scroll View/Grid/RuneToolTipLabel(Clone)  [label \"Attack+10\"]");
@@ -354,12 +363,12 @@ namespace Game.Tests
         {
             EnterGameAtLevel(30);
             OpenRunes();
-            ClickCell("RuneGrid", 0);
+            ClickCell("RuneGrid", "item_140001");
             Do("wait 0.5");
             Do("click Intensify");
             Do("wait 1");
             Sees("UIRuneIntensifyPanel(Clone)/RuneExp  [label \"0/100\"]");
-            ClickCell("MaterialGrid", 0);
+            ClickCell("MaterialGrid", "item_140002");
             Sees("UIRuneIntensifyPanel(Clone)/ChooseLabel  [label \"已选择：1\"]");
             Do("click IntensifyBtn");
             Do("wait 1");
@@ -372,7 +381,7 @@ namespace Game.Tests
             Do("click DecomposeBtn");
             Do("wait 1");
             Sees("UIRuneDecomposePanel(Clone)/RuneChooseTitle  [label \"符文数量：0/2\"]");
-            ClickCell("RuneChooseScroll/Content", 0);
+            ClickCell("RuneChooseScroll/Content");
             Do("wait 0.3");
             Sees("UIRuneDecomposePanel(Clone)/RuneChooseTitle  [label \"符文数量：1/2\"]");
             Do("click UIRuneDecomposePanel(Clone)/DecomposeBtn");
@@ -431,7 +440,7 @@ namespace Game.Tests
             Do("click LevelUpBtn");
             Do("wait 0.5");
             Sees(Alert() + "\"The equipment cannot go higher at your level.\"]");
-            Assert.Equal(1u, MainCtroller._instance.mEquipGoodsList[0].u_level);
+            Assert.Equal(1u, MainCtroller._instance.mEquipGoodsList.Find(item => item.u_itemid == 120001).u_level);
         }
 
         [Fact]
@@ -447,7 +456,7 @@ namespace Game.Tests
             OpenBag();
             Do("click Type_PieceOfCard");
             Do("wait 0.3");
-            ClickCell("ItemGrid", 0);
+            ClickCell("ItemGrid", "hero_110001");
             Do("click ComposeBtn");
             Do("wait 0.5");
             Do("click Compound");
