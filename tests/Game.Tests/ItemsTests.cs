@@ -381,14 +381,18 @@ namespace Game.Tests
             Do("click DecomposeBtn");
             Do("wait 1");
             Sees("UIRuneDecomposePanel(Clone)/RuneChooseTitle  [label \"符文数量：0/2\"]");
-            ClickCell("RuneChooseScroll/Content");
-            Do("wait 0.3");
-            Sees("UIRuneDecomposePanel(Clone)/RuneChooseTitle  [label \"符文数量：1/2\"]");
-            Do("click UIRuneDecomposePanel(Clone)/DecomposeBtn");
-            Do("wait 1");
+            // Only the attack runes: the strengthened one.
+            Do("click UIRuneDecomposePanel(Clone)/FilterBtn");
+            Do("wait 0.5");
+            Do("click AttackPart");
             Sees("UIRuneDecomposePanel(Clone)/RuneChooseTitle  [label \"符文数量：0/1\"]");
+            ClickCell("RuneChooseScroll/Content");
+            Sees("UIRuneDecomposePanel(Clone)/RuneChooseTitle  [label \"符文数量：1/1\"]");
+            Sees("RuneDisplayGrid/Slot0/");
+            Do("click UIRuneDecomposePanel(Clone)/DecomposeBtn");
+            Sees("UIRuneDecomposePanel(Clone)/RuneChooseTitle  [label \"符文数量：0/0\"]");
             Assert.Equal(10u, MainCtroller._instance.m_UserInfo.u_runechip);
-            Assert.Single(MainCtroller._instance.mRuneGoodsList);
+            Assert.Equal(140002u, Assert.Single(MainCtroller._instance.mRuneGoodsList).u_itemid);
         }
 
         [Fact]
@@ -472,6 +476,29 @@ namespace Game.Tests
             Do("wait 0.3");
             Sees(Alert() + "\"碎片不足！\"]");
             Sees("UICardCompoundPopup(Clone)/CardCompoundToogle  [toggle off]");
+        }
+
+        [Fact]
+        public void RunesAreStrengthenedAndSalvagedOnlyWithAPick()
+        {
+            EnterGameAtLevel(30);
+            OpenRunes();
+            ClickCell("RuneGrid", "item_140001");
+            Do("wait 0.5");
+            Do("click Intensify");
+            Do("wait 1");
+            Do("click IntensifyBtn");
+            Sees(Alert() + "\"请选择强化材料\"]");
+            Assert.Equal(10000UL, MainCtroller._instance.m_UserInfo.u_gold);
+            Do("wait 2");
+
+            Do("click UIRuneIntensifyPanel(Clone)/BackBtn");
+            Do("wait 1");
+            Do("click DecomposeBtn");
+            Do("wait 1");
+            Do("click UIRuneDecomposePanel(Clone)/DecomposeBtn");
+            Sees(Alert() + "\"请放入分解符文\"]");
+            Assert.Equal(3, MainCtroller._instance.mRuneGoodsList.Count);
         }
     }
 }
