@@ -194,6 +194,7 @@ namespace StandIn
             role.Attrs[AttrLoginDays] = 1;
             role.WaterDropTime = Now();
             role.Mails.Add(WelcomeMail(role));
+            FillNewRoleItems(role);
         }
     }
 }

@@ -37,6 +37,7 @@ namespace StandIn
             RegisterInitialData();
             RegisterSocial();
             RegisterHub();
+            RegisterItems();
         }
 
         // Port 0: a free port, tried until the listener holds it.
