@@ -114,6 +114,7 @@ public class DispatchTaskItem : MonoBehaviour
     {
         // Only types 1 to 4 add a reward widget; any other type leaves awardParent empty.
         cylemex.REWARD info = Singleton<ExcelReadManager>.Instance.GetRewardByID(dispatchTaskInfo.rewards);
+        NGUITools.DestroyChildren(awardParent.transform);
         if (info.type == 2)//经验奖励
         {
             // The first argument of MoneyReward picks the currency: 0 for type 2, 1 for type 3 and

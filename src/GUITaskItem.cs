@@ -151,6 +151,7 @@ public class GUITaskItem : UICustomGridItem
         mFlagLB.text = Singleton<ExcelReadManager>.Instance.GetTextStringByKey(Data.questInfo.title_KEY);
         mDes.text = Singleton<ExcelReadManager>.Instance.GetTextStringByKey(Data.questInfo.name_KEY);
         // The award string is split on ';' into one entry per reward.
+        NGUITools.DestroyChildren(mRewardItem.transform);
         GameUtils.CreatReward(mRewardItem.gameObject, Data.questInfo.award.Split(';'), true, 1);
         mRewardItem.Reposition();
         mSlider.value = Data.sortPct;

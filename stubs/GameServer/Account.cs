@@ -40,6 +40,8 @@ namespace StandIn
         public ulong WaterDropTime;
         // The RMB shop items bought (payment records): a payment answers unpaid, so none.
         public readonly List<uint> PaidShopItems = new List<uint>();
+        // The next of the dispatch board's tasks that a board refresh brings (Tasks.cs).
+        public int DispatchBoardNext;
         ulong m_NextUid = 1;
 
         /// <summary>A unique id for a hero or an item of this role.</summary>

@@ -167,8 +167,8 @@ namespace StandIn
         /// A new role's starting state: the first head and frame, the bag sizes, three heroes at
         /// level 1 in the map, idle and arena teams, a weapon and two stacks of materials, the
         /// first stage of the first chapter played with three stars and the idle team hooking on
-        /// it, one login day, the guide step not yet reported, the tower not climbed, no dispatch
-        /// task, no payment, no guild.
+        /// it, one login day, the guide step not yet reported, the tower not climbed, the dispatch
+        /// board and the achievement stages reached (Tasks.cs), no payment, no guild.
         /// </summary>
         void FillNewRole(Role role)
         {
@@ -195,6 +195,7 @@ namespace StandIn
             role.HookTime = Now();
             role.Attrs[AttrLoginDays] = 1;
             role.WaterDropTime = Now();
+            FillNewRoleTasks(role);
         }
     }
 }

@@ -18,7 +18,18 @@ namespace DataConfig
         {
             s_Folder = args.Length > 0 ? args[0] : Path.Combine(FindRepo(), "src", "Resources", "DataConfig");
             Directory.CreateDirectory(s_Folder);
-            Write("achieve", new ACHIEVE_ARRAY());
+            Write("achieve", new ACHIEVE_ARRAY
+            {
+                items =
+                {
+                    // Two tabs; tabsec_type lists the sub-tabs an achievement shows under, target
+                    // its stages.
+                    new ACHIEVE { id = 1, tab_type = 1, tabsec_type = "1", name_KEY = "Achieve_1", target = "2;5;10" },
+                    new ACHIEVE { id = 2, tab_type = 1, tabsec_type = "2", name_KEY = "Achieve_2", target = "3;10;20" },
+                    new ACHIEVE { id = 3, tab_type = 2, tabsec_type = "3", name_KEY = "Achieve_3", target = "1;5" },
+                    new ACHIEVE { id = 4, tab_type = 2, tabsec_type = "3;4", name_KEY = "Achieve_4", target = "3;15" },
+                },
+            });
             Write("activemap", new ACTIVEMAP_ARRAY());
             Write("activity", new ACTIVITY_ARRAY());
             Write("activity_set", new ACTIVITY_SET_ARRAY());
@@ -30,7 +41,17 @@ namespace DataConfig
                     new CHAPTER { ID = 1, world = 1, type = 1, name = "Chapter_1", prefabs = "Chapter_1", star10 = "0", star20 = "0", star30 = "0" },
                 },
             });
-            Write("daily_weekly_quest", new DAILY_WEEKLY_QUEST_ARRAY());
+            Write("daily_weekly_quest", new DAILY_WEEKLY_QUEST_ARRAY
+            {
+                items =
+                {
+                    // type 0 daily, 1 weekly; attr_enum the user attribute counted against target
+                    // (5003 the login days, 5201 the dispatch tasks started today); award REWARD ids.
+                    new DAILY_WEEKLY_QUEST { id = 9, type = 0, title_KEY = "Quest_Daily", name_KEY = "Quest_9", attr_enum = 5201, target = "1", award = "130101" },
+                    new DAILY_WEEKLY_QUEST { id = 21, type = 0, title_KEY = "Quest_Daily", name_KEY = "Quest_21", attr_enum = 5003, target = "1", award = "130102" },
+                    new DAILY_WEEKLY_QUEST { id = 11, type = 1, title_KEY = "Quest_Weekly", name_KEY = "Quest_11", attr_enum = 5003, target = "3", award = "130103" },
+                },
+            });
             Write("describe_text", new DESCRIBE_TEXT_ARRAY
             {
                 items =
@@ -67,6 +88,21 @@ namespace DataConfig
                     Text("Image_230001_desc", "The head every player starts with."),
                     Text("Image_240001", "Wooden Frame"),
                     Text("Image_240001_desc", "The frame every player starts with."),
+                    Text("Quest_Daily", "Daily"),
+                    Text("Quest_Weekly", "Weekly"),
+                    Text("Quest_9", "Send heroes on a dispatch task"),
+                    Text("Quest_21", "Log in today"),
+                    Text("Quest_11", "Log in on 3 days this week"),
+                    Text("Achieve_1", "Reach level {0}"),
+                    Text("Achieve_2", "Own {0} heroes"),
+                    Text("Achieve_3", "Clear {0} stages"),
+                    Text("Achieve_4", "Earn {0} stars"),
+                    Text("Send_250001", "Patrol the Village"),
+                    Text("Send_250002", "Escort the Merchant"),
+                    Text("Send_250003", "Scout the Pine Wood"),
+                    Text("Send_250004", "Guard the Ford"),
+                    Text("Send_250005", "Hold the Border Keep"),
+                    Text("Send_250006", "Search the Old Mill"),
                 },
             });
             Write("doll", new DOLL_ARRAY());
@@ -164,19 +200,52 @@ namespace DataConfig
             });
             Write("primary_path", new PRIMARY_PATH_ARRAY());
             Write("pvprobot", new PVPROBOT_ARRAY());
-            Write("reward", new REWARD_ARRAY());
+            Write("reward", new REWARD_ARRAY
+            {
+                items =
+                {
+                    // type 1 an item (item, reward_num), 2 gold, 3 diamonds (reward_num).
+                    // The quests' awards.
+                    new REWARD { ID = 130101, type = 2, reward_num = "100" },
+                    new REWARD { ID = 130102, type = 3, reward_num = "20" },
+                    new REWARD { ID = 130103, type = 2, reward_num = "1000" },
+                    // The dispatch tasks' rewards.
+                    new REWARD { ID = 130111, type = 2, reward_num = "500" },
+                    new REWARD { ID = 130112, type = 3, reward_num = "20" },
+                    new REWARD { ID = 130113, type = 1, item = "127008", reward_num = "5" },
+                    new REWARD { ID = 130114, type = 2, reward_num = "300" },
+                    new REWARD { ID = 130115, type = 3, reward_num = "50" },
+                    new REWARD { ID = 130116, type = 2, reward_num = "2000" },
+                },
+            });
             Write("roguelike", new ROGUELIKE_ARRAY());
             Write("rune", new RUNE_ARRAY());
             Write("runelevel", new RUNELEVEL_ARRAY());
             Write("scenario", new SCENARIO_ARRAY());
-            Write("send", new SEND_ARRAY());
+            Write("send", new SEND_ARRAY
+            {
+                items =
+                {
+                    // The dispatch board's tasks (250001-250004) and the tasks of the two tickets
+                    // (250005, 250006): time in seconds, num heroes, their power, racenum of race.
+                    Dispatch(250001, 1, 3600, 1, 50, 0, 0, 130111),
+                    Dispatch(250002, 2, 7200, 2, 100, 1, 1, 130112),
+                    Dispatch(250003, 3, 14400, 3, 200, 0, 0, 130113),
+                    Dispatch(250004, 1, 3600, 1, 50, 0, 0, 130114),
+                    Dispatch(250005, 4, 28800, 2, 300, 0, 0, 130115),
+                    Dispatch(250006, 2, 7200, 1, 100, 0, 0, 130116),
+                },
+            });
             Write("setting", new SETTING_ARRAY
             {
                 items =
                 {
                     new SETTING { id = 1, value = "120" },            // stamina cap
                     new SETTING { id = 2, value = "6" },              // minutes per stamina point
+                    new SETTING { id = 18, value = "10" },            // dispatch speed-up: minutes per diamond
+                    new SETTING { id = 21, value = "10" },            // dispatch board refresh: diamonds per open task
                     new SETTING { id = 24, value = "3;3;3;2;2;2;2;1;1" }, // daily attempts per copy slot
+                    new SETTING { id = 31, value = "8" },             // dispatch tasks at most
                     new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
                     new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
                     new SETTING { id = 65, value = "5" },             // stamina purchases a day
@@ -229,6 +298,11 @@ namespace DataConfig
                 coordinate = coordinate, preview = "0", monster = 0, type_str = 1, miaoshu = "0", cartoon = "0", stage_bg = "0",
                 after_bg = "0", item_show = "0", item_reward = "0", hang_reward = "0", cost_day = 6, unlock_map = unlock, BGname = "map_bg_1",
             };
+        }
+
+        static SEND Dispatch(uint id, uint star, uint time, uint num, uint power, uint race, uint racenum, uint rewards)
+        {
+            return new SEND { id = id, namekey = "Send_" + id, star = star, time = time, num = num, power = power, super = power * 10, race = race, racenum = racenum, rewards = rewards };
         }
 
         static MODELSIZE Model(uint id, string name)
