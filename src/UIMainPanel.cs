@@ -983,6 +983,7 @@ public class UIMainPanel : GameUISession
     void MainLineTaskClick()
     {
         Globals.Instance.AudioMgr.PlaySound("Click");
+        GUIPopupManager.Instance.CreatePopup<UIMainLineTaskPopup>();
     }
 
     // 肉鸽副本

@@ -129,6 +129,8 @@ namespace StandIn
                 if (c.Role == null) reply.error = (int)BadDynamicPass;
                 else c.Role.Attrs[AttrGuideStep] = req.id;
                 c.Send(User, GuideStepAck, reply);
+                // The client learns the stored step from the attribute notification (Tasks.cs).
+                if (reply.error == 0) c.Send(User, AttrChangeNtf, new CMD_GS_S_UserAttrChangeNtf { o_attr_list = { new msgUserAttr { attr_key = AttrGuideStep, attr_value = req.id } } });
             });
         }
 

@@ -1,7 +1,8 @@
 // Stand-in game server: the daily and weekly quests' rewards and the dispatch board (the tasks a
 // role sends its heroes on). Each reply is filled from the request and the role: a task's state,
 // heroes and start time, the diamonds a refresh or a speed-up costs, the ticket spent, the reward
-// given. The novice guide's step is stored by InitialData.cs.
+// given. The novice guide's step is stored by InitialData.cs, which tells the client with the
+// attribute notification.
 using System;
 using System.Collections.Generic;
 using CMD_GameServer;
@@ -12,6 +13,8 @@ namespace StandIn
     public partial class StandInServer
     {
         const int Quest = (int)Command_Main.MAIN_C_QUEST;
+        // The user info and user attribute notifications (module 203, NTFManager).
+        const int UpdateUserInfoNtf = 82, AttrChangeNtf = 83;
         // The client shows these as ESessionError_<code> (StringTable.txt).
         public const uint QuestClaimed = 1301, NoSuchDispatchTask = 1302, DispatchNotDone = 1303, NotEnoughDiamonds = 1304, NoSuchTicket = 1305;
         // The claimed flag of a quest: user attribute 2001 + id (daily) or 4002 + id (weekly), as
@@ -30,7 +33,7 @@ namespace StandIn
             { 250002, 7200, 0, 20, 0, 0 },
             { 250003, 14400, 0, 0, 127008, 5 },
             { 250004, 3600, 300, 0, 0, 0 },
-            { 250005, 28800, 0, 50, 0, 0 },
+            { 250005, 259200, 3000, 0, 0, 0 },
             { 250006, 7200, 2000, 0, 0, 0 },
         };
         const int BoardTaskCount = 4;
@@ -274,7 +277,6 @@ namespace StandIn
         /// <summary>The role's gold and diamonds, pushed as the user info notification (203/82).</summary>
         static void SendCurrencies(Client c)
         {
-            const int UpdateUserInfoNtf = 82;
             ulong mask = (1UL << (int)msgUserInfo.UserInfoType.GOLD) | (1UL << (int)msgUserInfo.UserInfoType.DIAMOND);
             c.Send(User, UpdateUserInfoNtf, new CMD_GS_S_UpdateUserInfoNtf { user_info = c.Role.Info, mask = mask });
         }

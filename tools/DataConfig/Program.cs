@@ -97,6 +97,19 @@ namespace DataConfig
                     Text("Achieve_2", "Own {0} heroes"),
                     Text("Achieve_3", "Clear {0} stages"),
                     Text("Achieve_4", "Earn {0} stars"),
+                    Text("Path_1", "Runes"),
+                    Text("Path_1_des", "Equip runes on your team"),
+                    Text("Path_2", "Levels"),
+                    Text("Path_2_des", "Win stages to level up"),
+                    Text("Path_3", "New heroes"),
+                    Text("Path_3_des", "Summon heroes for your team"),
+                    Text("Path_4", "Hero levels"),
+                    Text("Path_4_des", "Level your heroes up to yours"),
+                    Text("14yindaoKEY", "Rune equipment"),
+                    Text("15yindaoKEY", "The idle map"),
+                    Text("10yindaoKEY", "Draw cards"),
+                    Text("5yindaoKEY", "The item shop"),
+                    Text("4yindaoKEY", "The hero list"),
                     Text("Send_250001", "Patrol the Village"),
                     Text("Send_250002", "Escort the Merchant"),
                     Text("Send_250003", "Scout the Pine Wood"),
@@ -198,7 +211,19 @@ namespace DataConfig
                     new NEWPLAYER { id = 131, file_name = "UIMainPanel", next = 0 },
                 },
             });
-            Write("primary_path", new PRIMARY_PATH_ARRAY());
+            Write("primary_path", new PRIMARY_PATH_ARRAY
+            {
+                items =
+                {
+                    // "Get stronger" tips: each open_type condition (1 level at least, 14 level
+                    // below, 5 a team hero below the player's level) with its type_value; guidance
+                    // the screens offered (14 rune equip, 15 idle map, 10 draw cards, 5 item shop).
+                    new PRIMARY_PATH { primary_id = 1, open_type = "1", type_value = "1", guidance = "14;15", typeKEY = "Path_1", typeDECKEY = "Path_1_des", weight = "10" },
+                    new PRIMARY_PATH { primary_id = 2, open_type = "14", type_value = "10", guidance = "15", typeKEY = "Path_2", typeDECKEY = "Path_2_des", weight = "10" },
+                    new PRIMARY_PATH { primary_id = 3, open_type = "1;14", type_value = "1;10", guidance = "10;5", typeKEY = "Path_3", typeDECKEY = "Path_3_des", weight = "10" },
+                    new PRIMARY_PATH { primary_id = 4, open_type = "5", type_value = "0", guidance = "4", typeKEY = "Path_4", typeDECKEY = "Path_4_des", weight = "10" },
+                },
+            });
             Write("pvprobot", new PVPROBOT_ARRAY());
             Write("reward", new REWARD_ARRAY
             {
@@ -214,7 +239,7 @@ namespace DataConfig
                     new REWARD { ID = 130112, type = 3, reward_num = "20" },
                     new REWARD { ID = 130113, type = 1, item = "127008", reward_num = "5" },
                     new REWARD { ID = 130114, type = 2, reward_num = "300" },
-                    new REWARD { ID = 130115, type = 3, reward_num = "50" },
+                    new REWARD { ID = 130115, type = 2, reward_num = "3000" },
                     new REWARD { ID = 130116, type = 2, reward_num = "2000" },
                 },
             });
@@ -232,7 +257,7 @@ namespace DataConfig
                     Dispatch(250002, 2, 7200, 2, 100, 1, 1, 130112),
                     Dispatch(250003, 3, 14400, 3, 200, 0, 0, 130113),
                     Dispatch(250004, 1, 3600, 1, 50, 0, 0, 130114),
-                    Dispatch(250005, 4, 28800, 2, 300, 0, 0, 130115),
+                    Dispatch(250005, 4, 259200, 2, 300, 0, 0, 130115),
                     Dispatch(250006, 2, 7200, 1, 100, 0, 0, 130116),
                 },
             });
@@ -247,6 +272,7 @@ namespace DataConfig
                     new SETTING { id = 24, value = "3;3;3;2;2;2;2;1;1" }, // daily attempts per copy slot
                     new SETTING { id = 31, value = "8" },             // dispatch tasks at most
                     new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
+                    new SETTING { id = 61, value = "10" },            // seconds before a "get stronger" tip can be rerolled again
                     new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
                     new SETTING { id = 65, value = "5" },             // stamina purchases a day
                 },
