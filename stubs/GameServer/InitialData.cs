@@ -127,6 +127,8 @@ namespace StandIn
                 if (c.Role == null) reply.error = (int)BadDynamicPass;
                 else c.Role.Attrs[AttrGuideStep] = req.id;
                 c.Send(User, GuideStepAck, reply);
+                // The client learns the stored step from the attribute notification (Tasks.cs).
+                if (reply.error == 0) c.Send(User, AttrChangeNtf, new CMD_GS_S_UserAttrChangeNtf { o_attr_list = { new msgUserAttr { attr_key = AttrGuideStep, attr_value = req.id } } });
             });
         }
 
@@ -167,6 +169,8 @@ namespace StandIn
         /// first stage of the first chapter played with three stars and the idle team hooking on
         /// it, one login day, the guide step not yet reported, the tower not climbed, no dispatch
         /// task, no payment, no guild, a welcome mail.
+        /// it, one login day, the guide step not yet reported, the tower not climbed, the dispatch
+        /// board and the achievement stages reached (Tasks.cs), no payment, no guild.
         /// </summary>
         void FillNewRole(Role role)
         {
@@ -195,6 +199,7 @@ namespace StandIn
             role.WaterDropTime = Now();
             role.Mails.Add(WelcomeMail(role));
             FillNewRoleItems(role);
+            FillNewRoleTasks(role);
         }
     }
 }

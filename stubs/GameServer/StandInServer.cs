@@ -38,6 +38,7 @@ namespace StandIn
             RegisterSocial();
             RegisterHub();
             RegisterItems();
+            RegisterTasks();
         }
 
         // Port 0: a free port, tried until the listener holds it.
