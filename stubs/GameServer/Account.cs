@@ -44,6 +44,9 @@ namespace StandIn
 
         /// <summary>A unique id for a hero or an item of this role.</summary>
         public ulong NewUid() { return ((ulong)Info.u_userid << 32) | m_NextUid++; }
+
+        // The claw machine (Minigames.cs): coins, plays, free play time, resets and dolls.
+        public CMD_GameServer.msgKursaalInfo Kursaal;
     }
 
     public partial class StandInServer

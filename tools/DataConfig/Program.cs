@@ -69,7 +69,20 @@ namespace DataConfig
                     Text("Image_240001_desc", "The frame every player starts with."),
                 },
             });
-            Write("doll", new DOLL_ARRAY());
+            Write("doll", new DOLL_ARRAY
+            {
+                items =
+                {
+                    // The claw machine's prizes; type picks the doll's look and how the prize
+                    // shows (3 doll coins, 4 gold, else the item `rewards`). The fallback doll
+                    // of an empty grab is an id from 1 to the row count less one.
+                    new DOLL { id = 1, type = 0, rewards = 127008, num = 1, weight = 30 },
+                    new DOLL { id = 2, type = 1, rewards = 127016, num = 1, weight = 30 },
+                    new DOLL { id = 3, type = 2, rewards = 127008, num = 5, weight = 20 },
+                    new DOLL { id = 4, type = 3, rewards = 0, num = 10, weight = 10 },
+                    new DOLL { id = 5, type = 4, rewards = 0, num = 500, weight = 10 },
+                },
+            });
             Write("effect", new EFFECT_ARRAY());
             Write("equiplevel", new EQUIPLEVEL_ARRAY());
             Write("equipmerge", new EQUIPMERGE_ARRAY());
@@ -177,7 +190,10 @@ namespace DataConfig
                     new SETTING { id = 1, value = "120" },            // stamina cap
                     new SETTING { id = 2, value = "6" },              // minutes per stamina point
                     new SETTING { id = 24, value = "3;3;3;2;2;2;2;1;1" }, // daily attempts per copy slot
+                    new SETTING { id = 32, value = "5" },             // diamonds per claw machine coin
                     new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
+                    new SETTING { id = 34, value = "1440" },          // minutes between free claw plays
+                    new SETTING { id = 35, value = "10;90" },         // claw machine coins for one play; for ten
                     new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
                     new SETTING { id = 65, value = "5" },             // stamina purchases a day
                 },
