@@ -47,6 +47,9 @@ namespace StandIn
 
         // The claw machine (Minigames.cs): coins, plays, free play time, resets and dolls.
         public CMD_GameServer.msgKursaalInfo Kursaal;
+        // Poker (Minigames.cs): the card info, and the match waiting for an opponent.
+        public CMD_ActiveServer.msgUserCardInfo Poker = new CMD_ActiveServer.msgUserCardInfo { u_score = 1000 };
+        public System.Threading.Timer PokerMatch;
     }
 
     public partial class StandInServer

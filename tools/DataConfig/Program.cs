@@ -67,6 +67,15 @@ namespace DataConfig
                     Text("Image_230001_desc", "The head every player starts with."),
                     Text("Image_240001", "Wooden Frame"),
                     Text("Image_240001_desc", "The frame every player starts with."),
+                    Text("Item_127019", "Card Ticket"),
+                    Text("Item_127019_desc", "A seat at the card table."),
+                    Text("Jeu_1", "Bronze "),
+                    Text("paishenname1", "Knight"),
+                    Text("paishenname2", "Mage"),
+                    Text("paishenname3", "Hunter"),
+                    Text("paishenname4", "Rogue"),
+                    Text("paishenname5", "Priest"),
+                    Text("paishenname6", "King"),
                 },
             });
             Write("doll", new DOLL_ARRAY
@@ -105,6 +114,7 @@ namespace DataConfig
                     // bag_type 1 equipment (part 5 the weapon), 2 consumables.
                     new GOODSITEM_INFO { ID = 120001, name_str = "Item_120001", desc = "Item_120001_desc", story_desc = "0", icon = "item_120001", sale = 100, part = 5, stack = 1, bag_type = 1, star = 1, order = 1, attack = 30, falling_type = "0", falling_value = "0", inc = "0" },
                     new GOODSITEM_INFO { ID = 127008, name_str = "Item_127008", desc = "Item_127008_desc", story_desc = "0", icon = "item_127008", sale = 10, stack = 999, bag_type = 2, star = 1, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
+                    new GOODSITEM_INFO { ID = 127019, name_str = "Item_127019", desc = "Item_127019_desc", story_desc = "0", icon = "item_127019", sale = 0, stack = 999, bag_type = 2, star = 1, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
                     new GOODSITEM_INFO { ID = 127016, name_str = "Item_127016", desc = "Item_127016_desc", story_desc = "0", icon = "item_127016", sale = 0, stack = 999, bag_type = 2, star = 2, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
                 },
             });
@@ -124,9 +134,9 @@ namespace DataConfig
             {
                 items =
                 {
-                    new HERO_INFO { id = 110001, career = 1, name_key = "Hero_110001", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 120, mattck = 20, def = 80, mdef = 50, hp = 1200, speed = 95, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 12f, mattck_add = 2f, def_add = 8f, mdef_add = 5f, hp_add = 120f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
-                    new HERO_INFO { id = 110002, career = 2, name_key = "Hero_110002", race = 2, icon = "hero_110002", file = 1002, card = "card_110002", intro = "Hero_110002_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 20, mattck = 130, def = 40, mdef = 70, hp = 850, speed = 100, hit = 95, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 2f, mattck_add = 13f, def_add = 4f, mdef_add = 7f, hp_add = 85f, speed_add = 1f, fetter = "0", skill_str = "310021;310022;310023", aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
-                    new HERO_INFO { id = 110003, career = 3, name_key = "Hero_110003", race = 3, icon = "hero_110003", file = 1003, card = "card_110003", intro = "Hero_110003_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 110, mattck = 20, def = 50, mdef = 40, hp = 950, speed = 110, hit = 100, baoji = 10, baojidm = 150, shanbi = 8, energy = 100, attack_add = 11f, mattck_add = 2f, def_add = 5f, mdef_add = 4f, hp_add = 95f, speed_add = 1f, fetter = "0", skill_str = "310031;310032;310033", aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
+                    new HERO_INFO { id = 110001, career = 1, name_key = "Hero_110001", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 120, mattck = 20, def = 80, mdef = 50, hp = 1200, speed = 95, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 12f, mattck_add = 2f, def_add = 8f, mdef_add = 5f, hp_add = 120f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", aidatexiao = "0", pugongtexiao = "0", player_design = "0", poker = 1 },
+                    new HERO_INFO { id = 110002, career = 2, name_key = "Hero_110002", race = 2, icon = "hero_110002", file = 1002, card = "card_110002", intro = "Hero_110002_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 20, mattck = 130, def = 40, mdef = 70, hp = 850, speed = 100, hit = 95, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 2f, mattck_add = 13f, def_add = 4f, mdef_add = 7f, hp_add = 85f, speed_add = 1f, fetter = "0", skill_str = "310021;310022;310023", aidatexiao = "0", pugongtexiao = "0", player_design = "0", poker = 12 },
+                    new HERO_INFO { id = 110003, career = 3, name_key = "Hero_110003", race = 3, icon = "hero_110003", file = 1003, card = "card_110003", intro = "Hero_110003_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 110, mattck = 20, def = 50, mdef = 40, hp = 950, speed = 110, hit = 100, baoji = 10, baojidm = 150, shanbi = 8, energy = 100, attack_add = 11f, mattck_add = 2f, def_add = 5f, mdef_add = 4f, hp_add = 95f, speed_add = 1f, fetter = "0", skill_str = "310031;310032;310033", aidatexiao = "0", pugongtexiao = "0", player_design = "0", poker = 13 },
                 },
             });
             Write("heroeat", new HEROEAT_ARRAY());
@@ -143,7 +153,14 @@ namespace DataConfig
                 },
             });
             Write("itemshop", new ITEMSHOP_ARRAY());
-            Write("jeu", new JEU_ARRAY());
+            Write("jeu", new JEU_ARRAY
+            {
+                items =
+                {
+                    // Poker grades: grade n is row n + 1.
+                    new JEU { id = 1, start = 0, item_show = "0", namekey = "Jeu_1" },
+                },
+            });
             Write("map_info", new MAP_INFO_ARRAY
             {
                 items =
@@ -196,6 +213,7 @@ namespace DataConfig
                     new SETTING { id = 35, value = "10;90" },         // claw machine coins for one play; for ten
                     new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
                     new SETTING { id = 65, value = "5" },             // stamina purchases a day
+                    new SETTING { id = 98, value = "1000" },          // gold per poker ticket
                 },
             });
             Write("skill_info", new SKILL_INFO_ARRAY
