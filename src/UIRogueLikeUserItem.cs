@@ -363,6 +363,7 @@ public class UIRogueLikeUserItem : MonoBehaviour
             mHeroLevelLabel.text = mHeroInfo.u_level.ToString();
             mHeroNameLabel.text = Singleton<ExcelReadManager>.Instance.GetTextStringByKey(mHeroResInfo.name_key);
             // Stars come from the hero table's star count, not from the room data.
+            NGUITools.DestroyChildren(mStarTable.transform);
             GameUtils.CreateStarItem(mHeroResInfo.star, mStarItemPrefab, mStarTable.gameObject);
         }
         else

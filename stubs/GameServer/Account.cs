@@ -50,6 +50,8 @@ namespace StandIn
         // Poker (Minigames.cs): the card info, and the match waiting for an opponent.
         public CMD_ActiveServer.msgUserCardInfo Poker = new CMD_ActiveServer.msgUserCardInfo { u_score = 1000 };
         public System.Threading.Timer PokerMatch;
+        // The rogue-like room the role is in (Minigames.cs), 0 for none.
+        public uint RoomId;
     }
 
     public partial class StandInServer

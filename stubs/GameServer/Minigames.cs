@@ -1,11 +1,15 @@
 // Stand-in game server: the minigames. The claw machine (KursaalManager, main 210): its coins,
 // plays, dolls and free play, each answer filled from the request and the role's machine. Poker
 // (PokerManager, main 503, errors on 501): the card info, tickets bought with gold, and a match
-// that a stand-in opponent takes after a moment, with the deal.
+// that a stand-in opponent takes after a moment, with the deal. The rogue-like rooms (UIRogueLikeMgr,
+// main 304): rooms of five slots that the stand-in's players fill where a job needs another member
+// (one joins the player's new room after a moment; a match or an invite leads into a stand-in's
+// room), a hero, ready, lock, kick, the lead, leaving, and the start of a run.
 using System.Collections.Generic;
 using System.Threading;
 using CMD_ActiveServer;
 using CMD_GameServer;
+using CMD_PVPServer;
 using PublicMessage;
 
 namespace StandIn
@@ -14,7 +18,7 @@ namespace StandIn
     {
         // The error codes of the minigames (ESessionError_<code>).
         public const uint NoGameCoins = 1401, NoFreePlay = 1402, NoClaws = 1403, NoDollResets = 1404, NoDiamonds = 1405,
-            NoGold = 1406, NoCardTicket = 1407;
+            NoGold = 1406, NoCardTicket = 1407, RoomGone = 1408, RoomClosed = 1409, NotLeader = 1410;
 
         const int Kursaal = 210;
         // The machine's dolls (DataConfig doll ids), its resets of a day, and the prices of
@@ -34,6 +38,7 @@ namespace StandIn
         {
             RegisterKursaal();
             RegisterPoker();
+            RegisterRogueLike();
         }
 
         void RegisterKursaal()
@@ -170,29 +175,255 @@ namespace StandIn
                 role.PokerMatch = null;
                 if (req.u_type != 1) return;
                 if (!role.Items.Exists(i => i.u_itemid == CardTicket && i.u_count > 0)) { PokerRefuse(c, NoCardTicket); return; }
-                role.PokerMatch = new Timer(_ =>
+                role.PokerMatch = Later(() =>
                 {
-                    lock (m_Lock)
+                    if (role.PokerMatch == null) return;
+                    role.PokerMatch.Dispose();
+                    role.PokerMatch = null;
+                    var start = new CMD_AT_S_StartCard();
+                    start.m_carduser.Add(new msgCardUser
                     {
-                        if (role.PokerMatch == null) return;
-                        role.PokerMatch.Dispose();
-                        role.PokerMatch = null;
-                        var start = new CMD_AT_S_StartCard();
-                        start.m_carduser.Add(new msgCardUser
-                        {
-                            u_userid = role.Info.u_userid, s_nickname = role.Info.s_nickname, u_score = role.Poker.u_score, u_grade = role.Poker.u_grade,
-                            u_headid = role.Info.u_headid, u_headframe = role.Info.u_headframe, u_level = role.Info.u_level, u_seat = 0,
-                        });
-                        start.m_carduser.Add(new msgCardUser { u_userid = 1, s_nickname = "Rival", u_score = role.Poker.u_score, u_grade = role.Poker.u_grade, u_headid = role.Info.u_headid, u_headframe = role.Info.u_headframe, u_level = role.Info.u_level, u_seat = 1 });
-                        c.Send(Poker, 4, start);
-                        var deal = new CMD_AT_S_SendCard { u_turn = role.Info.u_userid };
-                        deal.u_hand.AddRange(DealtHand);
-                        deal.u_public.AddRange(DealtPublic);
-                        c.Send(Poker, 5, deal);
-                    }
-                }, null, MatchDelayMs, Timeout.Infinite);
+                        u_userid = role.Info.u_userid, s_nickname = role.Info.s_nickname, u_score = role.Poker.u_score, u_grade = role.Poker.u_grade,
+                        u_headid = role.Info.u_headid, u_headframe = role.Info.u_headframe, u_level = role.Info.u_level, u_seat = 0,
+                    });
+                    start.m_carduser.Add(new msgCardUser { u_userid = 1, s_nickname = "Rival", u_score = role.Poker.u_score, u_grade = role.Poker.u_grade, u_headid = role.Info.u_headid, u_headframe = role.Info.u_headframe, u_level = role.Info.u_level, u_seat = 1 });
+                    c.Send(Poker, 4, start);
+                    var deal = new CMD_AT_S_SendCard { u_turn = role.Info.u_userid };
+                    deal.u_hand.AddRange(DealtHand);
+                    deal.u_public.AddRange(DealtPublic);
+                    c.Send(Poker, 5, deal);
+                });
             });
         }
+
+        const int Rogue = 304, RoomSlots = 5;
+        // The stand-in's players: the one who joins the player's room, and the leader of the room a
+        // match or an invite leads into. Each brings a hero of the DataConfig rows.
+        static readonly (uint id, string nick, uint hero)[] RogueMembers = { (101, "Bryn", 110002), (102, "Cora", 110003) };
+        // The map of a run: rows of cells (CellType: 1 walkable, 2 monster, 3 box, 4 buff, 6 boss),
+        // the team on the middle cell of row 0.
+        static readonly uint[][] RogueMap = { new uint[] { 0, 1, 0 }, new uint[] { 2, 1, 3 }, new uint[] { 4, 1, 2 }, new uint[] { 0, 6, 0 } };
+
+        readonly Dictionary<uint, CMD_PVP_S_RoomInfo> m_Rooms = new Dictionary<uint, CMD_PVP_S_RoomInfo>();
+        readonly Dictionary<uint, uint> m_OpenRooms = new Dictionary<uint, uint>();
+        uint m_NextRoomId = 1;
+
+        void RegisterRogueLike()
+        {
+            On<CMD_PVP_C_CreateRoom>(Rogue, 1, (c, req) =>
+            {
+                if (c.Role == null) { RogueRefuse(c, BadDynamicPass); return; }
+                LeaveRoom(c);
+                CMD_PVP_S_RoomInfo room = NewRoom(req.u_copyid, Brief(c.Role.Info));
+                c.Role.RoomId = room.u_roomid;
+                c.Send(Rogue, 2, room);
+                // Another player finds the open room a moment later and brings a hero.
+                Role role = c.Role;
+                Later(() =>
+                {
+                    if (role.RoomId != room.u_roomid || room.u_islock == (uint)RoomLockState.lock_in) return;
+                    int slot = FreeSlot(room);
+                    if (slot < 0) return;
+                    var member = RogueMembers[0];
+                    room.m_userinfo[slot] = new msgUserBriefInfo { user_id = member.id, nick = member.nick, level = role.Info.u_level, head_id = role.Info.u_headid };
+                    room.m_heroinfo[slot] = new msgHeroBriefInfo { u_uniqueid = ((ulong)member.id << 32) | 1, u_heroid = member.hero, u_level = 1 };
+                    c.Send(Rogue, 4, new CMD_PVP_S_UserEnter { m_userinfo = room.m_userinfo[slot] });
+                    c.Send(Rogue, 15, new CMD_PVP_S_SelectHero { u_userid = member.id, m_heroinfo = room.m_heroinfo[slot] });
+                });
+            });
+            On<CMD_PVP_C_EnterRoom>(Rogue, 3, (c, req) =>
+            {
+                if (c.Role == null) { RogueRefuse(c, BadDynamicPass); return; }
+                m_Rooms.TryGetValue(req.u_roomid, out CMD_PVP_S_RoomInfo room);
+                if (room == null) { RogueRefuse(c, RoomGone); return; }
+                if (room.u_islock == (uint)RoomLockState.lock_in || FreeSlot(room) < 0) { RogueRefuse(c, RoomClosed); return; }
+                JoinRoom(c, room);
+            });
+            On<CMD_PVP_C_AutoMatch>(Rogue, 5, (c, req) =>
+            {
+                // A match leads into a stand-in's open room of that copy.
+                if (c.Role == null) { RogueRefuse(c, BadDynamicPass); return; }
+                JoinRoom(c, StandInRoom(req.u_copyid));
+            });
+            // Cancelling a match: nothing is waiting on this stand-in.
+            OnEmpty(Rogue, 6, c => { });
+            OnEmpty(Rogue, 7, c =>
+            {
+                if (c.Role == null) { RogueRefuse(c, BadDynamicPass); return; }
+                uint userId = c.Role.Info.u_userid;
+                LeaveRoom(c);
+                c.Send(Rogue, 11, new CMD_PVP_S_KickUser { u_kickuserid = userId });
+            });
+            On<CMD_PVP_C_LockRoom>(Rogue, 8, (c, req) =>
+            {
+                CMD_PVP_S_RoomInfo room = LeadersRoom(c);
+                if (room == null) return;
+                room.u_islock = req.u_islock;
+                c.Send(Rogue, 9, new CMD_PVP_S_LockRoom { u_islock = room.u_islock });
+            });
+            On<CMD_PVP_C_KickUser>(Rogue, 10, (c, req) =>
+            {
+                CMD_PVP_S_RoomInfo room = LeadersRoom(c);
+                if (room == null) return;
+                int slot = room.m_userinfo.FindIndex(u => u.user_id == req.u_kickuserid && u.user_id != 0);
+                if (slot < 0) { RogueRefuse(c, RoomGone); return; }
+                room.m_userinfo[slot] = new msgUserBriefInfo();
+                room.m_heroinfo[slot] = new msgHeroBriefInfo();
+                c.Send(Rogue, 11, new CMD_PVP_S_KickUser { u_kickuserid = req.u_kickuserid });
+            });
+            On<CMD_PVP_C_GiveMaster>(Rogue, 12, (c, req) =>
+            {
+                CMD_PVP_S_RoomInfo room = LeadersRoom(c);
+                if (room == null) return;
+                if (!room.m_userinfo.Exists(u => u.user_id == req.u_giveuserid && u.user_id != 0)) { RogueRefuse(c, RoomGone); return; }
+                room.u_userid = req.u_giveuserid;
+                c.Send(Rogue, 13, new CMD_PVP_S_GiveMaster { u_masteruserid = room.u_userid });
+            });
+            On<CMD_PVP_C_SelectHero>(Rogue, 14, (c, req) =>
+            {
+                CMD_PVP_S_RoomInfo room = RoomOf(c);
+                msgBaseHeroInfo hero = c.Role?.Heroes.Find(h => h.u_uniqueid == req.u_herouid);
+                if (room == null) { RogueRefuse(c, RoomGone); return; }
+                if (hero == null) { RogueRefuse(c, BadDynamicPass); return; }
+                int slot = room.m_userinfo.FindIndex(u => u.user_id == c.Role.Info.u_userid);
+                room.m_heroinfo[slot] = new msgHeroBriefInfo { u_uniqueid = hero.u_uniqueid, u_heroid = hero.u_heroid, u_level = hero.u_level };
+                c.Send(Rogue, 15, new CMD_PVP_S_SelectHero { u_userid = c.Role.Info.u_userid, m_heroinfo = room.m_heroinfo[slot] });
+            });
+            On<CMD_PVP_C_Ready>(Rogue, 16, (c, req) =>
+            {
+                // Ready, or back to a member who has picked a hero.
+                if (RoomOf(c) == null) { RogueRefuse(c, RoomGone); return; }
+                uint state = req.u_ready == (uint)RogueLikeUserReadyState.Ready ? (uint)StaticValue.UITeamMode.RogueLikeUserState.Ready : (uint)StaticValue.UITeamMode.RogueLikeUserState.SelectHero;
+                c.Send(Rogue, 17, new CMD_PVP_S_UserState { u_userid = c.Role.Info.u_userid, u_state = state });
+            });
+            OnEmpty(Rogue, 18, c =>
+            {
+                // The run starts on the map, with each member's hero at full HP.
+                CMD_PVP_S_RoomInfo room = LeadersRoom(c);
+                if (room == null) return;
+                var start = new CMD_PVP_S_Start { u_row = 0, u_col = 1 };
+                foreach (uint[] row in RogueMap)
+                {
+                    var cells = new msgRowInfo();
+                    cells.u_cell.AddRange(row);
+                    start.m_rowinfo.Add(cells);
+                }
+                for (int i = 0; i < RoomSlots; i++)
+                {
+                    if (room.m_userinfo[i].user_id == 0) continue;
+                    msgHeroBriefInfo hero = room.m_heroinfo[i];
+                    start.m_heroinfo.Add(new msgHeroInfo { u_uniqueid = hero.u_uniqueid, u_heroid = hero.u_heroid, u_level = hero.u_level });
+                    start.d_herohp.Add(1000);
+                    start.d_fullhp.Add(1000);
+                }
+                c.Send(Rogue, 19, start);
+            });
+        }
+
+        static msgUserBriefInfo Brief(msgUserInfo info)
+        {
+            return new msgUserBriefInfo { user_id = info.u_userid, nick = info.s_nickname, level = info.u_level, head_id = info.u_headid };
+        }
+
+        /// <summary>A room of five slots, the leader in the first, the others empty (user id 0).</summary>
+        CMD_PVP_S_RoomInfo NewRoom(uint copyId, msgUserBriefInfo leader)
+        {
+            var room = new CMD_PVP_S_RoomInfo { u_roomid = m_NextRoomId++, u_copyid = copyId, u_userid = leader.user_id };
+            room.m_userinfo.Add(leader);
+            room.m_heroinfo.Add(new msgHeroBriefInfo());
+            for (int i = 1; i < RoomSlots; i++)
+            {
+                room.m_userinfo.Add(new msgUserBriefInfo());
+                room.m_heroinfo.Add(new msgHeroBriefInfo());
+            }
+            m_Rooms[room.u_roomid] = room;
+            return room;
+        }
+
+        /// <summary>
+        /// The open room of a stand-in player for the copy, who leads it with a hero picked: the
+        /// room a match leads into, and the one an invite names. It stays open while its leader is
+        /// the stand-in.
+        /// </summary>
+        CMD_PVP_S_RoomInfo StandInRoom(uint copyId)
+        {
+            if (m_OpenRooms.TryGetValue(copyId, out uint id) && m_Rooms.TryGetValue(id, out CMD_PVP_S_RoomInfo open)) return open;
+            var leader = RogueMembers[1];
+            CMD_PVP_S_RoomInfo room = NewRoom(copyId, new msgUserBriefInfo { user_id = leader.id, nick = leader.nick, level = 30 });
+            room.m_heroinfo[0] = new msgHeroBriefInfo { u_uniqueid = ((ulong)leader.id << 32) | 1, u_heroid = leader.hero, u_level = 1 };
+            m_OpenRooms[copyId] = room.u_roomid;
+            return room;
+        }
+
+        void JoinRoom(Client c, CMD_PVP_S_RoomInfo room)
+        {
+            LeaveRoom(c);
+            int slot = FreeSlot(room);
+            room.m_userinfo[slot] = Brief(c.Role.Info);
+            room.m_heroinfo[slot] = new msgHeroBriefInfo();
+            c.Role.RoomId = room.u_roomid;
+            c.Send(Rogue, 2, room);
+        }
+
+        static int FreeSlot(CMD_PVP_S_RoomInfo room)
+        {
+            return room.m_userinfo.FindIndex(u => u.user_id == 0);
+        }
+
+        CMD_PVP_S_RoomInfo RoomOf(Client c)
+        {
+            if (c.Role == null || !m_Rooms.TryGetValue(c.Role.RoomId, out CMD_PVP_S_RoomInfo room)) return null;
+            return room.m_userinfo.Exists(u => u.user_id == c.Role.Info.u_userid) ? room : null;
+        }
+
+        /// <summary>The player's room when the player leads it; else the refusal is sent and null.</summary>
+        CMD_PVP_S_RoomInfo LeadersRoom(Client c)
+        {
+            CMD_PVP_S_RoomInfo room = RoomOf(c);
+            if (room == null) RogueRefuse(c, RoomGone);
+            else if (room.u_userid != c.Role.Info.u_userid) { RogueRefuse(c, NotLeader); return null; }
+            return room;
+        }
+
+        /// <summary>The player's slot is emptied; a room that the player led is gone.</summary>
+        void LeaveRoom(Client c)
+        {
+            CMD_PVP_S_RoomInfo room = RoomOf(c);
+            c.Role.RoomId = 0;
+            if (room == null) return;
+            int slot = room.m_userinfo.FindIndex(u => u.user_id == c.Role.Info.u_userid);
+            room.m_userinfo[slot] = new msgUserBriefInfo();
+            room.m_heroinfo[slot] = new msgHeroBriefInfo();
+            if (room.u_userid == c.Role.Info.u_userid) m_Rooms.Remove(room.u_roomid);
+        }
+
+        static void RogueRefuse(Client c, uint error)
+        {
+            c.Send(Rogue, 26, new CMD_PVP_S_RogueError { u_errorcode = error });
+        }
+
+        /// <summary>
+        /// What a stand-in player does a moment later (MatchDelayMs), under the server's lock; a
+        /// client gone by then is left alone. The timers are held until they fire.
+        /// </summary>
+        Timer Later(System.Action action)
+        {
+            Timer timer = null;
+            timer = new Timer(_ =>
+            {
+                lock (m_Lock)
+                {
+                    m_Timers.Remove(timer);
+                    try { action(); }
+                    catch (System.Exception e) when (e is System.ObjectDisposedException || e is System.IO.IOException || e is System.InvalidOperationException) { }
+                }
+            });
+            lock (m_Lock) m_Timers.Add(timer);
+            timer.Change(MatchDelayMs, Timeout.Infinite);
+            return timer;
+        }
+
+        readonly HashSet<Timer> m_Timers = new HashSet<Timer>();
 
         static void PokerRefuse(Client c, uint error)
         {

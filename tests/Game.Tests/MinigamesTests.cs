@@ -14,30 +14,37 @@ namespace Game.Tests
         void LogInAt(uint level)
         {
             Start();
-            WaitToShow("RegisterBtn");
+            See("RegisterBtn");
             Do("click RegisterBtn");
-            WaitToShow("GUIRegisterPopUp(Clone)/AccountInput");
+            See("GUIRegisterPopUp(Clone)/AccountInput");
             Do("type GUIRegisterPopUp(Clone)/AccountInput ann");
             Do("type GUIRegisterPopUp(Clone)/PasswordInput pw");
             Do("type ConfirmPasswordInput pw");
             Do("click GUIRegisterPopUp(Clone)/ConfirmBtn");
-            WaitToShow("GUIRegister1PopUp(Clone)/LoginBtn");
+            See("GUIRegister1PopUp(Clone)/LoginBtn");
             Do("click GUIRegister1PopUp(Clone)/LoginBtn");
-            WaitToShow("EnterBtn");
+            See("EnterBtn");
             Do("click EnterBtn");
-            WaitToShow("NameInput");
+            See("NameInput");
             Do("type NameInput Hero");
             Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
-            WaitToShow("UIMainPanel(Clone)/NearBg");
-            Do("wait 1");
+            See("UIMainPanel(Clone)/NearBg");
             MainCtroller._instance.m_UserInfo.u_level = level;
+        }
+
+        // LogIn's pace: the screen, then a second of frames.
+        void See(string text)
+        {
+            WaitToShow(text);
+            Do("wait 1");
         }
 
         // Runs frames a few milliseconds apart until the screen shows the text: for what the
         // stand-in answers after a moment (a poker rival found) or over a busy loopback.
         void WaitToShow(string text)
         {
-            for (int i = 0; i < 200 && !Show().Contains(text); i++)
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (clock.Elapsed.TotalSeconds < 10 && !Show().Contains(text))
             {
                 Do("wait 0.1");
                 Thread.Sleep(10);
@@ -106,7 +113,7 @@ namespace Game.Tests
 
             Do("click AutoBtn");
             WaitToShow(ClawReward + "RewardScroll/Grid/9  [button]");
-            Do("wait 0.5");
+            Do("wait 1");
             Do("click OpenAllBtn");
             Do("wait 0.5");
             Assert.Contains("Money/NumLabel  [label \"500\"]", Show());
@@ -201,6 +208,131 @@ namespace Game.Tests
             Assert.DoesNotContain("UIPokerMatePopup", Show());
             Assert.DoesNotContain("UIPokerRoomPanel", Show());
             Assert.Contains(Poker + "MateBtn", Show());
+        }
+
+        const string Rogue = "UIRogueLikePanel(Clone)/", Room = "UIRogueLikeRoomPanel(Clone)/TeamBg/";
+        const string MySlot = Room + "UserInfoBg/UserTable/UIRogueLikeUserItem(Clone)/";
+
+        void OpenRogueLike()
+        {
+            LogInAt(25);
+            Do("click AlwaysCopy");
+            WaitToShow(Rogue + "CreateRoomPortion/RoomScroll/Grid/UIRogueLikeRoomItem(Clone)/TitleNameLabel  [label \"The Border Catacombs\"]");
+            Do("wait 0.5");
+        }
+
+        // The player's slot (the first) opens the hero bag; the first hero there is picked.
+        void PickHero()
+        {
+            Do("click " + MySlot + "EmptyHeroFrame");
+            WaitToShow("UIHeroBagPanel(Clone)/HeroItemShowBar/HeroScroll/ItemGrid/UICommonHeroItem(Clone)");
+            Do("click UIHeroBagPanel(Clone)/HeroItemShowBar/HeroScroll/ItemGrid/UICommonHeroItem(Clone)");
+            Do("wait 0.5");
+            Do("click ReturnMainPage_Btn");
+            WaitToShow(MySlot + "HeroQualityFrame/HeroNameLabel  [label \"Cale\"]");
+        }
+
+        [Fact]
+        public void ARogueLikeChapterShowsItsDropsAndItsNewRoomsLeaderStartsARunWithTheMemberWhoJoined()
+        {
+            OpenRogueLike();
+            Assert.Contains("RecommendLabel  [label \"Opens at level 25\"]", Show());
+            Assert.Contains(Rogue + "BossPortion/BossNameLabel  [label \"The Bone Warden\"]", Show());
+            Do("click RewardBtn");
+            Do("wait 0.5");
+            Assert.Contains("RewardBar/Scroll/Grid/CommonRewardItem(Clone)/Money/MoneyIcon  [sprite Money_Gold]", Show());
+            Assert.Contains("RewardBar/Scroll/Grid/CommonRewardItem(Clone)/QualityBoard/GoodsIcon  [sprite item_127016]", Show());
+
+            Do("click CreateRoomBtn");
+            WaitToShow(Room + "CopyInfoBg/StartBtn/Label  [label \"开始\"]");
+            Assert.Contains(MySlot + "UserIconFrame/CaptainSprite", Show());
+            // Another player finds the open room and brings a hero.
+            WaitToShow("UserIconFrame/UserNameLabel  [label \"Bryn\"]");
+            Assert.Contains("HeroQualityFrame/HeroNameLabel  [label \"Bren\"]", Show());
+            Do("click FriendInviteBtn");
+            WaitToShow("UIRogueInviteFriendPopup(Clone)/FriendCountLbael  [label \"当前好友数:0\"]");
+            Do("click FadeBg");
+            Do("wait 1");
+
+            PickHero();
+            Do("click RoomLockBtn");
+            WaitToShow(Room + "RoomLockBtn  [sprite 74__0006]");
+            Do("click RoomLockBtn");
+            WaitToShow(Room + "RoomLockBtn  [sprite 74__2_0007]");
+            Do("click StartBtn");
+            // The run's map: the cells of the next row around the team's column are the way on.
+            RunUntil(() => Singleton<UIRogueLikeMgr>.Instance.GetMapGridWay(1, 1) == 1);
+            Assert.Equal(1, Singleton<UIRogueLikeMgr>.Instance.GetMapGridWay(0, 1));
+            Assert.Equal(0, Singleton<UIRogueLikeMgr>.Instance.GetMapGridWay(1, 2));
+        }
+
+        [Fact]
+        public void ALeaderNeedsAHeroToStartAndRemovesAMember()
+        {
+            OpenRogueLike();
+            Do("click CreateRoomBtn");
+            WaitToShow("UserIconFrame/UserNameLabel  [label \"Bryn\"]");
+            Do("click StartBtn");
+            Do("wait 0.2");
+            Assert.Contains("AlertLabel  [label \"Pick a hero first.\"]", Show());
+
+            Do("click KickBtn");
+            WaitToShow("UIRogueLikeKickPopup(Clone)/TitleLabel  [label \"Remove Bryn from the room?\"]");
+            Do("click AffirmBtn");
+            Do("wait 1");
+            Assert.DoesNotContain("Bryn", Show());
+            Assert.DoesNotContain("KickBtn", Show());
+        }
+
+        [Fact]
+        public void ALeaderGivesTheLeadAndThenReadiesWithAHeroCancelsAndLeaves()
+        {
+            OpenRogueLike();
+            Do("click CreateRoomBtn");
+            WaitToShow("UserIconFrame/UserNameLabel  [label \"Bryn\"]");
+            Do("click TeamSprite");
+            WaitToShow("UIRogueLikeGiveMasterPopup(Clone)/InfoLabel  [label \"Make Bryn the room's leader?\"]");
+            Do("click AffirmBtn");
+            WaitToShow(Room + "CopyInfoBg/StartBtn/Label  [label \"准备\"]");
+            Assert.DoesNotContain("KickBtn", Show());
+            Do("wait 1");
+            Do("click StartBtn");
+            Do("wait 0.2");
+            Assert.Contains("AlertLabel  [label \"Pick a hero first.\"]", Show());
+
+            PickHero();
+            Do("click StartBtn");
+            WaitToShow(Room + "CopyInfoBg/StartBtn/Label  [label \"取消准备\"]");
+            Assert.Contains(MySlot + "PrepareBg", Show());
+            Do("click StartBtn");
+            WaitToShow(Room + "CopyInfoBg/StartBtn/Label  [label \"准备\"]");
+
+            Do("click UIRogueLikeRoomPanel(Clone)/CloseBtn");
+            WaitToShow(Rogue + "CreateRoomPortion");
+            Assert.DoesNotContain("UIRogueLikeRoomPanel", Show());
+        }
+
+        [Fact]
+        public void AMatchLeadsIntoAnOpenRoomThatAnInviteJoinsAgainAndAGoneRoomIsRefused()
+        {
+            OpenRogueLike();
+            Do("click MatchingBtn");
+            WaitToShow(MySlot + "UserIconFrame/UserNameLabel  [label \"Cora\"]");
+            Assert.Contains(Room + "CopyInfoBg/StartBtn/Label  [label \"准备\"]", Show());
+            Do("click FriendInviteBtn");
+            Do("wait 0.2");
+            Assert.Contains("AlertLabel  [label \"Only the leader can do that.\"]", Show());
+            Assert.DoesNotContain("UIRogueInviteFriendPopup", Show());
+
+            uint roomId = Singleton<UIRogueLikeMgr>.Instance.mRoomInfo.u_roomid;
+            Do("click UIRogueLikeRoomPanel(Clone)/CloseBtn");
+            WaitToShow(Rogue + "CreateRoomPortion");
+            Do("wait 2");
+            // An invite in the chat ("room:copy") joins as GUIChatMessageItem's click does.
+            Singleton<UIRogueLikeMgr>.Instance.RequestInviteFriend(roomId, () => GameUIManager.mInstance.ChangeSession<UIRogueLikeRoomPanel>(null, true, null, false, false));
+            WaitToShow(MySlot + "UserIconFrame/UserNameLabel  [label \"Cora\"]");
+            Singleton<UIRogueLikeMgr>.Instance.RequestInviteFriend(roomId + 100, () => { });
+            WaitToShow("AlertLabel  [label \"The room is gone.\"]");
         }
     }
 }

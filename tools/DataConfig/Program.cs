@@ -76,6 +76,8 @@ namespace DataConfig
                     Text("paishenname4", "Rogue"),
                     Text("paishenname5", "Priest"),
                     Text("paishenname6", "King"),
+                    Text("Rogue_1401", "The Border Catacombs"),
+                    Text("RogueBoss_1401", "The Bone Warden"),
                 },
             });
             Write("doll", new DOLL_ARRAY
@@ -194,8 +196,31 @@ namespace DataConfig
             });
             Write("primary_path", new PRIMARY_PATH_ARRAY());
             Write("pvprobot", new PVPROBOT_ARRAY());
-            Write("reward", new REWARD_ARRAY());
-            Write("roguelike", new ROGUELIKE_ARRAY());
+            Write("reward", new REWARD_ARRAY
+            {
+                items =
+                {
+                    // The rogue-like chapter's drops: gold (type 2) and two items (type 1).
+                    new REWARD { ID = 1400001, type = 2, item = "0", odds = "0", type_num = 1, reward_num = "500" },
+                    new REWARD { ID = 1400002, type = 1, item = "127008;127016", odds = "0", type_num = 1, reward_num = "1;1" },
+                },
+            });
+            Write("roguelike", new ROGUELIKE_ARRAY
+            {
+                items =
+                {
+                    // The rogue-like copy of chapter 1: open at level 25, six stamina a room.
+                    new ROGUELIKE
+                    {
+                        id = 1401, chapterid = 1, floor = 1, unlock = 25, cost_day = 6, unlock_map = 0, power = "1000", chessboard = "0",
+                        square_weight = "0", smog_weight = "0", smog_debuff = "0", debuff_weight = "0", debuff_twice = "0",
+                        smog_monster1 = "0", smog_monster2 = "0", smog_monster3 = "0", smog_reward = "1400001", smogreward_weight = "0",
+                        buff = "0", buff_weight = "0", buff_twice = "0", boss = "0", boss_reward = "1400002", boss_weight = "0",
+                        monster1 = "0", monster2 = "0", monster3 = "0", monster_reward = "1400001", monster_weight = "0",
+                        box_reward = "1400002", box_weight = "0", boss_picture = "boss_1401", mapname_key = "Rogue_1401", bosswname_key = "RogueBoss_1401",
+                    },
+                },
+            });
             Write("rune", new RUNE_ARRAY());
             Write("runelevel", new RUNELEVEL_ARRAY());
             Write("scenario", new SCENARIO_ARRAY());
@@ -214,6 +239,7 @@ namespace DataConfig
                     new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
                     new SETTING { id = 65, value = "5" },             // stamina purchases a day
                     new SETTING { id = 98, value = "1000" },          // gold per poker ticket
+                    new SETTING { id = 102, value = "30" },           // seconds a rogue-like match waits before making a room
                 },
             });
             Write("skill_info", new SKILL_INFO_ARRAY
