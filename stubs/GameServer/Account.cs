@@ -62,6 +62,13 @@ namespace StandIn
         public readonly List<msgGoddessBuff> GoddessBuffs = new List<msgGoddessBuff>();
         // The day (days since 1970) whose gold and stamina purchases the info's counts hold.
         public uint PurchaseDay;
+        // The claw machine (Minigames.cs): coins, plays, free play time, resets and dolls.
+        public CMD_GameServer.msgKursaalInfo Kursaal;
+        // Poker (Minigames.cs): the card info, and the match waiting for an opponent.
+        public CMD_ActiveServer.msgUserCardInfo Poker = new CMD_ActiveServer.msgUserCardInfo { u_score = 1000 };
+        public System.Threading.Timer PokerMatch;
+        // The rogue-like room the role is in (Minigames.cs), 0 for none.
+        public uint RoomId;
     }
 
     public partial class StandInServer

@@ -39,6 +39,7 @@ namespace StandIn
             RegisterHub();
             RegisterItems();
             RegisterTasks();
+            RegisterMinigames();
         }
 
         // Port 0: a free port, tried until the listener holds it.

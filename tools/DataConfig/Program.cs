@@ -147,9 +147,33 @@ namespace DataConfig
                     Text("Send_250004", "Guard the Ford"),
                     Text("Send_250005", "Hold the Border Keep"),
                     Text("Send_250006", "Search the Old Mill"),
+                    Text("Item_127019", "Card Ticket"),
+                    Text("Item_127019_desc", "A seat at the card table."),
+                    Text("Jeu_1", "Bronze "),
+                    Text("paishenname1", "Knight"),
+                    Text("paishenname2", "Mage"),
+                    Text("paishenname3", "Hunter"),
+                    Text("paishenname4", "Rogue"),
+                    Text("paishenname5", "Priest"),
+                    Text("paishenname6", "King"),
+                    Text("Rogue_1401", "The Border Catacombs"),
+                    Text("RogueBoss_1401", "The Bone Warden"),
                 },
             });
-            Write("doll", new DOLL_ARRAY());
+            Write("doll", new DOLL_ARRAY
+            {
+                items =
+                {
+                    // The claw machine's prizes; type picks the doll's look and how the prize
+                    // shows (3 doll coins, 4 gold, else the item `rewards`). The fallback doll
+                    // of an empty grab is an id from 1 to the row count less one.
+                    new DOLL { id = 1, type = 0, rewards = 127008, num = 1, weight = 30 },
+                    new DOLL { id = 2, type = 1, rewards = 127016, num = 1, weight = 30 },
+                    new DOLL { id = 3, type = 2, rewards = 127008, num = 5, weight = 20 },
+                    new DOLL { id = 4, type = 3, rewards = 0, num = 10, weight = 10 },
+                    new DOLL { id = 5, type = 4, rewards = 0, num = 500, weight = 10 },
+                },
+            });
             Write("effect", new EFFECT_ARRAY());
             Write("equiplevel", new EQUIPLEVEL_ARRAY
             {
@@ -212,6 +236,7 @@ namespace DataConfig
                     new GOODSITEM_INFO { ID = 130001, name_str = "Item_130001", desc = "Item_130001_desc", story_desc = "0", icon = "item_130001", sale = 20, stack = 999, bag_type = 3, star = 1, order = 1, camp_ef = 110001, camp_ef_num = 10, falling_type = "1", falling_value = "170001", inc = "0" },
                     new GOODSITEM_INFO { ID = 140001, name_str = "Item_140001", desc = "Item_140001_desc", story_desc = "0", icon = "item_140001", sale = 50, part = 9, stack = 1, bag_type = 4, star = 1, order = 2, attack = 10, attack_add = 2f, falling_type = "0", falling_value = "0", inc = "0" },
                     new GOODSITEM_INFO { ID = 140002, name_str = "Item_140002", desc = "Item_140002_desc", story_desc = "0", icon = "item_140002", sale = 30, part = 10, stack = 1, bag_type = 4, star = 1, order = 1, def = 8, def_add = 2f, falling_type = "0", falling_value = "0", inc = "0" },
+                    new GOODSITEM_INFO { ID = 127019, name_str = "Item_127019", desc = "Item_127019_desc", story_desc = "0", icon = "item_127019", sale = 0, stack = 999, bag_type = 2, star = 1, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
                     new GOODSITEM_INFO { ID = 127016, name_str = "Item_127016", desc = "Item_127016_desc", story_desc = "0", icon = "item_127016", sale = 0, stack = 999, bag_type = 2, star = 2, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
                 },
             });
@@ -279,9 +304,9 @@ namespace DataConfig
             {
                 items =
                 {
-                    new HERO_INFO { id = 110001, career = 1, name_key = "Hero_110001", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 120, mattck = 20, def = 80, mdef = 50, hp = 1200, speed = 95, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 12f, mattck_add = 2f, def_add = 8f, mdef_add = 5f, hp_add = 120f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
-                    new HERO_INFO { id = 110002, career = 2, name_key = "Hero_110002", race = 2, icon = "hero_110002", file = 1002, card = "card_110002", intro = "Hero_110002_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 20, mattck = 130, def = 40, mdef = 70, hp = 850, speed = 100, hit = 95, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 2f, mattck_add = 13f, def_add = 4f, mdef_add = 7f, hp_add = 85f, speed_add = 1f, fetter = "0", skill_str = "310021;310022;310023", aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
-                    new HERO_INFO { id = 110003, career = 3, name_key = "Hero_110003", race = 3, icon = "hero_110003", file = 1003, card = "card_110003", intro = "Hero_110003_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 110, mattck = 20, def = 50, mdef = 40, hp = 950, speed = 110, hit = 100, baoji = 10, baojidm = 150, shanbi = 8, energy = 100, attack_add = 11f, mattck_add = 2f, def_add = 5f, mdef_add = 4f, hp_add = 95f, speed_add = 1f, fetter = "0", skill_str = "310031;310032;310033", aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
+                    new HERO_INFO { id = 110001, career = 1, name_key = "Hero_110001", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 120, mattck = 20, def = 80, mdef = 50, hp = 1200, speed = 95, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 12f, mattck_add = 2f, def_add = 8f, mdef_add = 5f, hp_add = 120f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", aidatexiao = "0", pugongtexiao = "0", player_design = "0", poker = 1 },
+                    new HERO_INFO { id = 110002, career = 2, name_key = "Hero_110002", race = 2, icon = "hero_110002", file = 1002, card = "card_110002", intro = "Hero_110002_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 20, mattck = 130, def = 40, mdef = 70, hp = 850, speed = 100, hit = 95, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 2f, mattck_add = 13f, def_add = 4f, mdef_add = 7f, hp_add = 85f, speed_add = 1f, fetter = "0", skill_str = "310021;310022;310023", aidatexiao = "0", pugongtexiao = "0", player_design = "0", poker = 12 },
+                    new HERO_INFO { id = 110003, career = 3, name_key = "Hero_110003", race = 3, icon = "hero_110003", file = 1003, card = "card_110003", intro = "Hero_110003_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 110, mattck = 20, def = 50, mdef = 40, hp = 950, speed = 110, hit = 100, baoji = 10, baojidm = 150, shanbi = 8, energy = 100, attack_add = 11f, mattck_add = 2f, def_add = 5f, mdef_add = 4f, hp_add = 95f, speed_add = 1f, fetter = "0", skill_str = "310031;310032;310033", aidatexiao = "0", pugongtexiao = "0", player_design = "0", poker = 13 },
                 },
             });
             Write("heroeat", new HEROEAT_ARRAY());
@@ -303,7 +328,14 @@ namespace DataConfig
                 },
             });
             Write("itemshop", new ITEMSHOP_ARRAY());
-            Write("jeu", new JEU_ARRAY());
+            Write("jeu", new JEU_ARRAY
+            {
+                items =
+                {
+                    // Poker grades: grade n is row n + 1.
+                    new JEU { id = 1, start = 0, item_show = "0", namekey = "Jeu_1" },
+                },
+            });
             Write("map_info", new MAP_INFO_ARRAY
             {
                 items =
@@ -368,6 +400,27 @@ namespace DataConfig
                 },
             });
             Write("roguelike", new ROGUELIKE_ARRAY());
+                    // The rogue-like chapter's drops: gold (type 2) and two items (type 1).
+                    new REWARD { ID = 1400001, type = 2, item = "0", odds = "0", type_num = 1, reward_num = "500" },
+                    new REWARD { ID = 1400002, type = 1, item = "127008;127016", odds = "0", type_num = 1, reward_num = "1;1" },
+                },
+            });
+            Write("roguelike", new ROGUELIKE_ARRAY
+            {
+                items =
+                {
+                    // The rogue-like copy of chapter 1: open at level 25, six stamina a room.
+                    new ROGUELIKE
+                    {
+                        id = 1401, chapterid = 1, floor = 1, unlock = 25, cost_day = 6, unlock_map = 0, power = "1000", chessboard = "0",
+                        square_weight = "0", smog_weight = "0", smog_debuff = "0", debuff_weight = "0", debuff_twice = "0",
+                        smog_monster1 = "0", smog_monster2 = "0", smog_monster3 = "0", smog_reward = "1400001", smogreward_weight = "0",
+                        buff = "0", buff_weight = "0", buff_twice = "0", boss = "0", boss_reward = "1400002", boss_weight = "0",
+                        monster1 = "0", monster2 = "0", monster3 = "0", monster_reward = "1400001", monster_weight = "0",
+                        box_reward = "1400002", box_weight = "0", boss_picture = "boss_1401", mapname_key = "Rogue_1401", bosswname_key = "RogueBoss_1401",
+                    },
+                },
+            });
             Write("rune", new RUNE_ARRAY());
             Write("runelevel", new RUNELEVEL_ARRAY
             {
@@ -419,6 +472,14 @@ namespace DataConfig
                     new SETTING { id = 93, value = "goddessbuff_7" }, new SETTING { id = 94, value = "goddessbuff_8" },
                     // The item source icons (UIGetWayItem): shops 1-10, stages 11, event maps 12-15, floors 16.
                     new SETTING { id = 69, value = "way_1;way_2;way_3;way_4;way_5;way_6;way_7;way_8;way_9;way_10;way_stage;way_event1;way_event2;way_event3;way_event4;way_floor" },
+                    new SETTING { id = 32, value = "5" },             // diamonds per claw machine coin
+                    new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
+                    new SETTING { id = 34, value = "1440" },          // minutes between free claw plays
+                    new SETTING { id = 35, value = "10;90" },         // claw machine coins for one play; for ten
+                    new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
+                    new SETTING { id = 65, value = "5" },             // stamina purchases a day
+                    new SETTING { id = 98, value = "1000" },          // gold per poker ticket
+                    new SETTING { id = 102, value = "30" },           // seconds a rogue-like match waits before making a room
                 },
             });
             Write("skill_info", new SKILL_INFO_ARRAY

@@ -1,0 +1,338 @@
+using System.Threading;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The claw machine, poker, the rogue-like rooms and the arena, each reached from the main panel
+    // as a user does, with the GameServer stand-in answering.
+    public class MinigamesTests : GameRun
+    {
+        // LogIn's steps, each waiting for the screen it leads to (the update check and the logon go
+        // over loopback, slower on a busy machine). A new role is level 1 and these functions open
+        // later (FunctionOpenLevel_<n>): then the role has reached the level, as the server's user
+        // info would say.
+        void LogInAt(uint level)
+        {
+            Start();
+            See("RegisterBtn");
+            Do("click RegisterBtn");
+            See("GUIRegisterPopUp(Clone)/AccountInput");
+            Do("type GUIRegisterPopUp(Clone)/AccountInput ann");
+            Do("type GUIRegisterPopUp(Clone)/PasswordInput pw");
+            Do("type ConfirmPasswordInput pw");
+            Do("click GUIRegisterPopUp(Clone)/ConfirmBtn");
+            See("GUIRegister1PopUp(Clone)/LoginBtn");
+            Do("click GUIRegister1PopUp(Clone)/LoginBtn");
+            See("EnterBtn");
+            Do("click EnterBtn");
+            See("NameInput");
+            Do("type NameInput Hero");
+            Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
+            See("UIMainPanel(Clone)/NearBg");
+            MainCtroller._instance.m_UserInfo.u_level = level;
+        }
+
+        // LogIn's pace: the screen, then a second of frames.
+        void See(string text)
+        {
+            WaitToShow(text);
+            Do("wait 1");
+        }
+
+        // Runs frames a few milliseconds apart until the screen shows the text: for what the
+        // stand-in answers after a moment (a poker rival found) or over a busy loopback.
+        void WaitToShow(string text)
+        {
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (clock.Elapsed.TotalSeconds < 10 && !Show().Contains(text))
+            {
+                Do("wait 0.1");
+                Thread.Sleep(10);
+            }
+            Assert.Contains(text, Show());
+        }
+
+        const string Claw = "UICatchDollPanel(Clone)/", ClawReward = "UICatchDollRewardPopup(Clone)/";
+
+        [Fact]
+        public void TheClawMachineTakesAFreePlayAndAGrabGivesTheFallbackDollInTheRewardPopup()
+        {
+            LogInAt(10);
+            Do("click CatchDollBtn");
+            WaitToShow(Claw + "Top/HaveCoinNum  [label \"0\"]");
+            Assert.Contains(Claw + "InsertCoinOnce/FreeCount", Show());
+
+            Do("click InsertCoinOnce");
+            WaitToShow(Claw + "InsertCoinOnce  [button disabled]");
+            Assert.Contains("OnceNeedCoin  [label \"10\"]", Show());
+            Do("click BeginBtn");
+            Do("wait 1");
+            Do("click CatchBtn");
+            Do("wait 1");
+            Assert.Contains(Claw + "CatchBtn  [button disabled]", Show());
+            // The claw comes back through the physics, which the engine stand-in has none of: the
+            // event it raises then stands in for it. No doll left the trigger, so the code's own
+            // fallback doll is the catch.
+            Singleton<EventManager>.Instance.DispachEvent(EventId.CheckCatchOver);
+            Do("wait 3");
+            WaitToShow(ClawReward + "RewardScroll/Grid/0  [button]");
+
+            Do("click RewardScroll/Grid/0");
+            Do("wait 0.5");
+            Assert.Contains(ClawReward + "RewardScroll/Grid/CommonRewardItem(Clone)", Show());
+            Assert.Contains(ClawReward + "GoAhead/BackBtn", Show());
+            Do("click GoAhead/BackBtn");
+            Do("wait 0.5");
+            Assert.DoesNotContain("UICatchDollRewardPopup", Show());
+            Assert.Contains(Claw + "InsertCoinTen  [button]", Show());
+        }
+
+        [Fact]
+        public void BoughtCoinsPayForTenPlaysThatTheAutoGrabSpendsAfterAReset()
+        {
+            LogInAt(10);
+            Do("click CatchDollBtn");
+            WaitToShow(Claw + "Top/HaveCoinNum  [label \"0\"]");
+            Do("click AddCoinBtn");
+            Do("wait 0.5");
+            Do("type BuyNumInput 100");
+            Assert.Contains("ConvertDiamondNum  [label \"-500\"]", Show());
+            Do("click UIBuyCoinPopup(Clone)/ConfirmBtn");
+            WaitToShow(Claw + "Top/HaveCoinNum  [label \"100\"]");
+            Do("wait 0.5");
+            Assert.Contains(Claw + "Top/HaveDiamondNum  [label \"0\"]", Show());
+
+            Do("click InsertCoinTen");
+            WaitToShow(Claw + "Top/HaveCoinNum  [label \"10\"]");
+            Do("click ChangDolls");
+            Do("wait 0.5");
+            Assert.Contains("ContentLabel  [label \"Change the dolls in the machine?\"]", Show());
+            Do("click BothConfirm/ConfirmBtn");
+            RunUntil(() => MainCtroller._instance.kursaalManager.kursaalInfo.u_dollresetcount == 2);
+            Do("wait 0.5");
+
+            Do("click AutoBtn");
+            WaitToShow(ClawReward + "RewardScroll/Grid/9  [button]");
+            Do("wait 1");
+            Do("click OpenAllBtn");
+            Do("wait 0.5");
+            Assert.Contains("Money/NumLabel  [label \"500\"]", Show());
+            Assert.Contains(ClawReward + "GoAhead/CatchTenAgain/TenExpend  [label \"90\"]", Show());
+        }
+
+        [Fact]
+        public void PlaysWithoutCoinsOpenTheCoinShopForTheShortfallAndCoinsBeyondTheDiamondsAreRefused()
+        {
+            LogInAt(10);
+            Do("click CatchDollBtn");
+            WaitToShow(Claw + "Top/HaveCoinNum  [label \"0\"]");
+            Do("click AutoBtn");
+            Do("wait 0.2");
+            Assert.Contains("AlertLabel  [label \"请投币开始游戏\"]", Show());
+            Do("click InsertCoinTen");
+            Do("wait 0.5");
+            Assert.Contains("BuyNumInput  [input \"90\"]", Show());
+            Assert.Contains("ConvertDiamondNum  [label \"-450\"]", Show());
+
+            Do("type BuyNumInput 101");
+            Do("click UIBuyCoinPopup(Clone)/ConfirmBtn");
+            Do("wait 1");
+            Assert.DoesNotContain("UIBuyCoinPopup", Show());
+            Assert.Contains("UICommonPopup(Clone)/ContentLabel", Show());
+            Assert.Contains(Claw + "Top/HaveCoinNum  [label \"0\"]", Show());
+            Assert.Contains(Claw + "Top/HaveDiamondNum  [label \"500\"]", Show());
+        }
+
+        const string Poker = "UIPokerPopup(Clone)/", PokerRoom = "UIPokerRoomPanel(Clone)/";
+
+        [Fact]
+        public void PokerShowsTheCardInfoSellsATicketAndARivalsMatchDealsTheHand()
+        {
+            LogInAt(30);
+            Do("click CardGameBtn");
+            WaitToShow(Poker + "LadderSprite/ValueLabel  [label \"1000\"]");
+            Assert.Contains(Poker + "CardVolumeBar/CountLabel  [label \"0\"]", Show());
+
+            Do("click addSprite");
+            Do("wait 0.5");
+            Assert.Contains("BG/DesLabel  [label \"Costs [7CFC00]1000[-].\"]", Show());
+            Do("click BG/OK");
+            WaitToShow(Poker + "CardVolumeBar/CountLabel  [label \"1\"]");
+            WaitToShow("UIUserInfo/GoldValueLable  [label \"9000\"]");
+            Do("wait 0.5");
+
+            Do("click MateBtn");
+            Do("wait 0.5");
+            Assert.Contains("UIPokerMatePopup(Clone)/Scroll/Grid/UIPokerMateItem(Clone)/ValueLabel  [label \"Bronze ", Show());
+            WaitToShow(PokerRoom + "OtherUserBar/UserNameLabel  [label \"Rival\"]");
+            Do("wait 1");
+            string room = Show();
+            Assert.DoesNotContain("UIPokerMatePopup", room);
+            Assert.Contains(PokerRoom + "ThisUserBar/UserNameLabel  [label \"Hero\"]", room);
+            Assert.Contains("ThisUserTable/UIPokerCardItem(Clone)/HeroIcon  [sprite hero_110001]", room);
+            Assert.Contains("ThisUserTable/UIPokerCardItem(Clone)/NumLabel  [label \"[000000]12\"]", room);
+            Assert.Contains("OtherUserTable/UIPokerCardItem(Clone)  [sprite CardBg]", room);
+        }
+
+        [Fact]
+        public void APokerMatchNeedsATicketCanBeCancelledAndTicketsBeyondTheGoldAreRefused()
+        {
+            LogInAt(30);
+            Do("click CardGameBtn");
+            WaitToShow(Poker + "MateBtn");
+            Do("click MateBtn");
+            Do("wait 0.2");
+            Assert.Contains("AlertLabel  [label \"You have no card tickets.\"]", Show());
+            Assert.DoesNotContain("UIPokerMatePopup", Show());
+            Do("wait 2");
+
+            Do("click addSprite");
+            Do("wait 0.5");
+            for (int i = 0; i < 10; i++) Do("click BG/Add");
+            Assert.Contains("BG/DesLabel  [label \"Costs [FF0000]11000[-].\"]", Show());
+            Do("click BG/OK");
+            WaitToShow("AlertLabel  [label \"Not enough gold.\"]");
+            Assert.Contains(Poker + "CardVolumeBar/CountLabel  [label \"0\"]", Show());
+            Do("wait 2");
+
+            Do("click addSprite");
+            Do("wait 0.5");
+            for (int i = 0; i < 9; i++) Do("click BG/Add");
+            Do("click BG/OK");
+            WaitToShow(Poker + "CardVolumeBar/CountLabel  [label \"10\"]");
+            Do("wait 0.5");
+            Do("click MateBtn");
+            Do("click UIPokerMatePopup(Clone)/CloseBtn");
+            Thread.Sleep(800);
+            Do("wait 2");
+            Assert.DoesNotContain("UIPokerMatePopup", Show());
+            Assert.DoesNotContain("UIPokerRoomPanel", Show());
+            Assert.Contains(Poker + "MateBtn", Show());
+        }
+
+        const string Rogue = "UIRogueLikePanel(Clone)/", Room = "UIRogueLikeRoomPanel(Clone)/TeamBg/";
+        const string MySlot = Room + "UserInfoBg/UserTable/UIRogueLikeUserItem(Clone)/";
+
+        void OpenRogueLike()
+        {
+            LogInAt(25);
+            Do("click AlwaysCopy");
+            WaitToShow(Rogue + "CreateRoomPortion/RoomScroll/Grid/UIRogueLikeRoomItem(Clone)/TitleNameLabel  [label \"The Border Catacombs\"]");
+            Do("wait 0.5");
+        }
+
+        // The player's slot (the first) opens the hero bag; the first hero there is picked.
+        void PickHero()
+        {
+            Do("click " + MySlot + "EmptyHeroFrame");
+            WaitToShow("UIHeroBagPanel(Clone)/HeroItemShowBar/HeroScroll/ItemGrid/UICommonHeroItem(Clone)");
+            Do("click UIHeroBagPanel(Clone)/HeroItemShowBar/HeroScroll/ItemGrid/UICommonHeroItem(Clone)");
+            Do("wait 0.5");
+            Do("click ReturnMainPage_Btn");
+            WaitToShow(MySlot + "HeroQualityFrame/HeroNameLabel  [label \"Cale\"]");
+        }
+
+        [Fact]
+        public void ARogueLikeChapterShowsItsDropsAndItsNewRoomsLeaderStartsARunWithTheMemberWhoJoined()
+        {
+            OpenRogueLike();
+            Assert.Contains("RecommendLabel  [label \"Opens at level 25\"]", Show());
+            Assert.Contains(Rogue + "BossPortion/BossNameLabel  [label \"The Bone Warden\"]", Show());
+            Do("click RewardBtn");
+            Do("wait 0.5");
+            Assert.Contains("RewardBar/Scroll/Grid/CommonRewardItem(Clone)/Money/MoneyIcon  [sprite Money_Gold]", Show());
+            Assert.Contains("RewardBar/Scroll/Grid/CommonRewardItem(Clone)/QualityBoard/GoodsIcon  [sprite item_127016]", Show());
+
+            Do("click CreateRoomBtn");
+            WaitToShow(Room + "CopyInfoBg/StartBtn/Label  [label \"开始\"]");
+            Assert.Contains(MySlot + "UserIconFrame/CaptainSprite", Show());
+            // Another player finds the open room and brings a hero.
+            WaitToShow("UserIconFrame/UserNameLabel  [label \"Bryn\"]");
+            Assert.Contains("HeroQualityFrame/HeroNameLabel  [label \"Bren\"]", Show());
+            Do("click FriendInviteBtn");
+            WaitToShow("UIRogueInviteFriendPopup(Clone)/FriendCountLbael  [label \"当前好友数:0\"]");
+            Do("click FadeBg");
+            Do("wait 1");
+
+            PickHero();
+            Do("click RoomLockBtn");
+            WaitToShow(Room + "RoomLockBtn  [sprite 74__0006]");
+            Do("click RoomLockBtn");
+            WaitToShow(Room + "RoomLockBtn  [sprite 74__2_0007]");
+            Do("click StartBtn");
+            // The run's map: the cells of the next row around the team's column are the way on.
+            RunUntil(() => Singleton<UIRogueLikeMgr>.Instance.GetMapGridWay(1, 1) == 1);
+            Assert.Equal(1, Singleton<UIRogueLikeMgr>.Instance.GetMapGridWay(0, 1));
+            Assert.Equal(0, Singleton<UIRogueLikeMgr>.Instance.GetMapGridWay(1, 2));
+        }
+
+        [Fact]
+        public void ALeaderNeedsAHeroToStartAndRemovesAMember()
+        {
+            OpenRogueLike();
+            Do("click CreateRoomBtn");
+            WaitToShow("UserIconFrame/UserNameLabel  [label \"Bryn\"]");
+            Do("click StartBtn");
+            Do("wait 0.2");
+            Assert.Contains("AlertLabel  [label \"Pick a hero first.\"]", Show());
+
+            Do("click KickBtn");
+            WaitToShow("UIRogueLikeKickPopup(Clone)/TitleLabel  [label \"Remove Bryn from the room?\"]");
+            Do("click AffirmBtn");
+            Do("wait 1");
+            Assert.DoesNotContain("Bryn", Show());
+            Assert.DoesNotContain("KickBtn", Show());
+        }
+
+        [Fact]
+        public void ALeaderGivesTheLeadAndThenReadiesWithAHeroCancelsAndLeaves()
+        {
+            OpenRogueLike();
+            Do("click CreateRoomBtn");
+            WaitToShow("UserIconFrame/UserNameLabel  [label \"Bryn\"]");
+            Do("click TeamSprite");
+            WaitToShow("UIRogueLikeGiveMasterPopup(Clone)/InfoLabel  [label \"Make Bryn the room's leader?\"]");
+            Do("click AffirmBtn");
+            WaitToShow(Room + "CopyInfoBg/StartBtn/Label  [label \"准备\"]");
+            Assert.DoesNotContain("KickBtn", Show());
+            Do("wait 1");
+            Do("click StartBtn");
+            Do("wait 0.2");
+            Assert.Contains("AlertLabel  [label \"Pick a hero first.\"]", Show());
+
+            PickHero();
+            Do("click StartBtn");
+            WaitToShow(Room + "CopyInfoBg/StartBtn/Label  [label \"取消准备\"]");
+            Assert.Contains(MySlot + "PrepareBg", Show());
+            Do("click StartBtn");
+            WaitToShow(Room + "CopyInfoBg/StartBtn/Label  [label \"准备\"]");
+
+            Do("click UIRogueLikeRoomPanel(Clone)/CloseBtn");
+            WaitToShow(Rogue + "CreateRoomPortion");
+            Assert.DoesNotContain("UIRogueLikeRoomPanel", Show());
+        }
+
+        [Fact]
+        public void AMatchLeadsIntoAnOpenRoomThatAnInviteJoinsAgainAndAGoneRoomIsRefused()
+        {
+            OpenRogueLike();
+            Do("click MatchingBtn");
+            WaitToShow(MySlot + "UserIconFrame/UserNameLabel  [label \"Cora\"]");
+            Assert.Contains(Room + "CopyInfoBg/StartBtn/Label  [label \"准备\"]", Show());
+            Do("click FriendInviteBtn");
+            Do("wait 0.2");
+            Assert.Contains("AlertLabel  [label \"Only the leader can do that.\"]", Show());
+            Assert.DoesNotContain("UIRogueInviteFriendPopup", Show());
+
+            uint roomId = Singleton<UIRogueLikeMgr>.Instance.mRoomInfo.u_roomid;
+            Do("click UIRogueLikeRoomPanel(Clone)/CloseBtn");
+            WaitToShow(Rogue + "CreateRoomPortion");
+            Do("wait 2");
+            // An invite in the chat ("room:copy") joins as GUIChatMessageItem's click does.
+            Singleton<UIRogueLikeMgr>.Instance.RequestInviteFriend(roomId, () => GameUIManager.mInstance.ChangeSession<UIRogueLikeRoomPanel>(null, true, null, false, false));
+            WaitToShow(MySlot + "UserIconFrame/UserNameLabel  [label \"Cora\"]");
+            Singleton<UIRogueLikeMgr>.Instance.RequestInviteFriend(roomId + 100, () => { });
+            WaitToShow("AlertLabel  [label \"The room is gone.\"]");
+        }
+    }
+}
