@@ -50,6 +50,25 @@ namespace DataConfig
                     Text("Skill_310031", "Aimed Shot"),
                     Text("Skill_310032", "Keen Eye"),
                     Text("Skill_310033", "Arrow Rain"),
+                    Text("Hero_110011", "Aria"),
+                    Text("Hero_116001", "Dara"),
+                    Text("Hero_116001_intro", "A queen of the old dunes."),
+                    Text("Hero_116002", "Eske"),
+                    Text("Hero_116002_intro", "A storm caller of the north."),
+                    Text("Skill_316011", "Sand Lance"),
+                    Text("Skill_316012", "Dune Ward"),
+                    Text("Skill_316013", "Sandstorm"),
+                    Text("Skill_316021", "Gale"),
+                    Text("Skill_316022", "Cold Wind"),
+                    Text("Skill_316023", "Thunderhead"),
+                    Text("Item_127001", "Hero Exp Potion"),
+                    Text("Item_127001_desc", "Gives a hero a level."),
+                    Text("Item_127002", "Break Stone"),
+                    Text("Item_127002_desc", "Breaks a hero through its level."),
+                    Text("Item_127007", "Aura Stone"),
+                    Text("Item_127007_desc", "Feeds a hero's aura."),
+                    Text("Item_127018", "Draw Ticket"),
+                    Text("Item_127018_desc", "One draw of the hero pool."),
                     Text("Item_120001", "Iron Sword"),
                     Text("Item_120001_desc", "A plain blade of iron."),
                     Text("Item_127008", "Weapon Ore"),
@@ -81,8 +100,23 @@ namespace DataConfig
                     new FLOOR { mapid = 220001, name = "Floor_220001", monster = 0, miaoshu = "0", item_show = "0", power = 1000, cost_day = 1, unlock_map = 0 },
                 },
             });
-            Write("gamble", new GAMBLE_ARRAY());
-            Write("gamble_set", new GAMBLE_SET_ARRAY());
+            Write("gamble", new GAMBLE_ARRAY
+            {
+                items =
+                {
+                    // The hero pool's heroes (type 1), each shown in the pool's carousel.
+                    new GAMBLE { ID = 1, rewardid = 110001, type = 1, pool = 1, show = 1, weight = 1 },
+                    new GAMBLE { ID = 2, rewardid = 110002, type = 1, pool = 1, show = 1, weight = 1 },
+                    new GAMBLE { ID = 3, rewardid = 110003, type = 1, pool = 1, show = 1, weight = 1 },
+                },
+            });
+            Write("gamble_set", new GAMBLE_SET_ARRAY
+            {
+                items =
+                {
+                    new GAMBLE_SET { pool_id = 1, card_pool_img = "pool_1", card_pool_icon = "pool_icon_1", introduce_img = "pool_intro_1" },
+                },
+            });
             Write("goddess", new GODDESS_ARRAY());
             Write("goddesslevel", new GODDESSLEVEL_ARRAY());
             Write("goodsitem_info", new GOODSITEM_INFO_ARRAY
@@ -92,6 +126,11 @@ namespace DataConfig
                     // bag_type 1 equipment (part 5 the weapon), 2 consumables.
                     new GOODSITEM_INFO { ID = 120001, name_str = "Item_120001", desc = "Item_120001_desc", story_desc = "0", icon = "item_120001", sale = 100, part = 5, stack = 1, bag_type = 1, star = 1, order = 1, attack = 30, falling_type = "0", falling_value = "0", inc = "0" },
                     new GOODSITEM_INFO { ID = 127008, name_str = "Item_127008", desc = "Item_127008_desc", story_desc = "0", icon = "item_127008", sale = 10, stack = 999, bag_type = 2, star = 1, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
+                    // item_num 6 gives a hero experience, 8 feeds an aura (devour).
+                    new GOODSITEM_INFO { ID = 127001, name_str = "Item_127001", desc = "Item_127001_desc", story_desc = "0", icon = "item_127001", sale = 10, stack = 999, bag_type = 2, item_num = 6, star = 1, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
+                    new GOODSITEM_INFO { ID = 127002, name_str = "Item_127002", desc = "Item_127002_desc", story_desc = "0", icon = "item_127002", sale = 10, stack = 999, bag_type = 2, star = 2, order = 2, falling_type = "0", falling_value = "0", inc = "0" },
+                    new GOODSITEM_INFO { ID = 127007, name_str = "Item_127007", desc = "Item_127007_desc", story_desc = "0", icon = "item_127007", sale = 10, stack = 999, bag_type = 2, item_num = 8, star = 3, order = 3, falling_type = "0", falling_value = "0", inc = "0" },
+                    new GOODSITEM_INFO { ID = 127018, name_str = "Item_127018", desc = "Item_127018_desc", story_desc = "0", icon = "item_127018", sale = 0, stack = 999, bag_type = 2, star = 3, order = 3, falling_type = "0", falling_value = "0", inc = "0" },
                     new GOODSITEM_INFO { ID = 127016, name_str = "Item_127016", desc = "Item_127016_desc", story_desc = "0", icon = "item_127016", sale = 0, stack = 999, bag_type = 2, star = 2, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
                 },
             });
@@ -114,12 +153,49 @@ namespace DataConfig
                     new HERO_INFO { id = 110001, career = 1, name_key = "Hero_110001", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 120, mattck = 20, def = 80, mdef = 50, hp = 1200, speed = 95, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 12f, mattck_add = 2f, def_add = 8f, mdef_add = 5f, hp_add = 120f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", race_skill = 310014, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
                     new HERO_INFO { id = 110002, career = 2, name_key = "Hero_110002", race = 2, icon = "hero_110002", file = 1002, card = "card_110002", intro = "Hero_110002_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 20, mattck = 130, def = 40, mdef = 70, hp = 850, speed = 100, hit = 95, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 2f, mattck_add = 13f, def_add = 4f, mdef_add = 7f, hp_add = 85f, speed_add = 1f, fetter = "0", skill_str = "310021;310022;310023", race_skill = 310024, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
                     new HERO_INFO { id = 110003, career = 3, name_key = "Hero_110003", race = 3, icon = "hero_110003", file = 1003, card = "card_110003", intro = "Hero_110003_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 110, mattck = 20, def = 50, mdef = 40, hp = 950, speed = 110, hit = 100, baoji = 10, baojidm = 150, shanbi = 8, energy = 100, attack_add = 11f, mattck_add = 2f, def_add = 5f, mdef_add = 4f, hp_add = 95f, speed_add = 1f, fetter = "0", skill_str = "310031;310032;310033", race_skill = 310034, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
+                    // Aria one star up (heromerge), and two heroes of six stars whose auras can be
+                    // devoured.
+                    new HERO_INFO { id = 110011, career = 1, name_key = "Hero_110011", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", star = 2, order = 1, hero_type = 1, energy_slot = 1, attack = 140, mattck = 25, def = 95, mdef = 60, hp = 1400, speed = 96, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 14f, mattck_add = 2f, def_add = 9f, mdef_add = 6f, hp_add = 140f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", race_skill = 310014, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
+                    new HERO_INFO { id = 116001, career = 1, name_key = "Hero_116001", race = 4, icon = "hero_116001", file = 1601, card = "card_116001", intro = "Hero_116001_intro", un_lock_str = "0", star = 6, order = 3, heromutex = 1, hero_type = 1, energy_slot = 1, attack = 300, mattck = 50, def = 200, mdef = 120, hp = 3000, speed = 105, hit = 100, baoji = 10, baojidm = 160, shanbi = 8, energy = 100, attack_add = 30f, mattck_add = 5f, def_add = 20f, mdef_add = 12f, hp_add = 300f, speed_add = 1f, fetter = "0", skill_str = "316011;316012;316013", race_skill = 310014, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
+                    new HERO_INFO { id = 116002, career = 2, name_key = "Hero_116002", race = 5, icon = "hero_116002", file = 1602, card = "card_116002", intro = "Hero_116002_intro", un_lock_str = "0", star = 6, order = 3, heromutex = 2, hero_type = 1, energy_slot = 1, attack = 60, mattck = 320, def = 110, mdef = 190, hp = 2600, speed = 108, hit = 100, baoji = 10, baojidm = 160, shanbi = 8, energy = 100, attack_add = 6f, mattck_add = 32f, def_add = 11f, mdef_add = 19f, hp_add = 260f, speed_add = 1f, fetter = "0", skill_str = "316021;316022;316023", race_skill = 310024, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
                 },
             });
-            Write("heroeat", new HEROEAT_ARRAY());
+            Write("heroeat", new HEROEAT_ARRAY
+            {
+                items =
+                {
+                    // Each aura level: one hero, one aura stone and 1000 gold.
+                    new HEROEAT { id = 1, lv_ID = "127007", lv_num = "1", hero_num = 1, lv_gold = 1000, attack = 10f, mattck = 10f },
+                    new HEROEAT { id = 2, lv_ID = "127007", lv_num = "1", hero_num = 1, lv_gold = 1000, attack = 20f, mattck = 20f },
+                },
+            });
             Write("herogold", new HEROGOLD_ARRAY());
-            Write("herolevel", new HEROLEVEL_ARRAY());
-            Write("heromerge", new HEROMERGE_ARRAY());
+            Write("herolevel", new HEROLEVEL_ARRAY
+            {
+                items =
+                {
+                    // Level 1 is broken through with two break stones and 1000 gold.
+                    new HEROLEVEL { level = 1, exp = 100, lv_ID = "127002", lv_num = "2", lv_gold = 1000 },
+                    new HEROLEVEL { level = 2, exp = 200, lv_ID = "0", lv_num = "0" },
+                    new HEROLEVEL { level = 3, exp = 300, lv_ID = "0", lv_num = "0" },
+                    new HEROLEVEL { level = 4, exp = 400, lv_ID = "0", lv_num = "0" },
+                    new HEROLEVEL { level = 5, exp = 500, lv_ID = "0", lv_num = "0" },
+                    new HEROLEVEL { level = 6, exp = 600, lv_ID = "0", lv_num = "0" },
+                    new HEROLEVEL { level = 7, exp = 700, lv_ID = "0", lv_num = "0" },
+                    new HEROLEVEL { level = 8, exp = 800, lv_ID = "0", lv_num = "0" },
+                    new HEROLEVEL { level = 9, exp = 900, lv_ID = "0", lv_num = "0" },
+                    new HEROLEVEL { level = 10, exp = 1000, lv_ID = "0", lv_num = "0" },
+                    new HEROLEVEL { level = 11, exp = 1100, lv_ID = "0", lv_num = "0" },
+                },
+            });
+            Write("heromerge", new HEROMERGE_ARRAY
+            {
+                items =
+                {
+                    // Aria one star up: one more Aria, one other hero, 2000 gold.
+                    new HEROMERGE { ID = 110001, star = 110011, lv_num = "1", lv_gold = 2000, lv_item = "0", item_num = "0" },
+                },
+            });
             Write("image", new IMAGE_ARRAY
             {
                 items =
@@ -150,6 +226,8 @@ namespace DataConfig
                     Model(1001, "Aria"),
                     Model(1002, "Bren"),
                     Model(1003, "Cale"),
+                    Model(1601, "Dara"),
+                    Model(1602, "Eske"),
                 },
             });
             Write("monster_info", new MONSTER_INFO_ARRAY());
@@ -176,6 +254,10 @@ namespace DataConfig
                 {
                     new SETTING { id = 1, value = "120" },            // stamina cap
                     new SETTING { id = 2, value = "6" },              // minutes per stamina point
+                    new SETTING { id = 30, value = "30" },            // minutes between free draws
+                    new SETTING { id = 56, value = "100;100" },       // diamonds for one draw, by pool
+                    new SETTING { id = 57, value = "900;900" },       // diamonds for ten draws, by pool
+                    new SETTING { id = 60, value = "1" },             // level to comment in the hero archive
                     new SETTING { id = 24, value = "3;3;3;2;2;2;2;1;1" }, // daily attempts per copy slot
                     new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
                     new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
@@ -193,10 +275,24 @@ namespace DataConfig
                     Skill(310031, 1), Skill(310032, 1), Skill(310033, 2),
                     // The race skills (hero_info race_skill) the hero screens show.
                     Skill(310014, 3), Skill(310024, 3), Skill(310034, 3),
+                    // The six-star heroes' ultimates are auras (skl_type 6) adding to their attributes.
+                    Skill(316011, 1), Skill(316012, 1), Skill(316013, 6),
+                    Skill(316021, 1), Skill(316022, 1), Skill(316023, 6),
                 },
             });
             Write("skilladd", new SKILLADD_ARRAY());
-            Write("skilllevel", new SKILLLEVEL_ARRAY());
+            Write("skilllevel", new SKILLLEVEL_ARRAY
+            {
+                items =
+                {
+                    // A skill's next level costs 100 gold a level.
+                    new SKILLLEVEL { level = 1, lv_gold = 100 },
+                    new SKILLLEVEL { level = 2, lv_gold = 200 },
+                    new SKILLLEVEL { level = 3, lv_gold = 300 },
+                    new SKILLLEVEL { level = 4, lv_gold = 400 },
+                    new SKILLLEVEL { level = 5, lv_gold = 500 },
+                },
+            });
             Write("suit", new SUIT_ARRAY());
             Write("tokenshop", new TOKENSHOP_ARRAY());
             Write("userlevel", new USERLEVEL_ARRAY

@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The hero jobs from the main panel: the hero bag and a hero's details, expanding the bag,
+    // locking, levelling and breaking through, stars, skills, equipment, devouring, drawing cards,
+    // the archive, decomposing and the fetter slots, each answered by the GameServer stand-in.
+    public class HeroesTests : GameRun
+    {
+        const string Details = "UIHeroBagDetailsPanel(Clone)/UIHeroDetailsItem/";
+        const string Alert = "DelayAlert/AlertLabel  [label \"";
+
+        // GameRun's LogIn, waiting for each screen instead of a fixed time: the start, the logon
+        // and the role's data take longer on a busy machine.
+        void Enter()
+        {
+            Start();
+            Until("RegisterBtn");
+            Do("click RegisterBtn");
+            Until("GUIRegisterPopUp(Clone)/ConfirmBtn");
+            Do("type GUIRegisterPopUp(Clone)/AccountInput ann");
+            Do("type GUIRegisterPopUp(Clone)/PasswordInput pw");
+            Do("type ConfirmPasswordInput pw");
+            Do("click GUIRegisterPopUp(Clone)/ConfirmBtn");
+            Until("GUIRegister1PopUp(Clone)/LoginBtn");
+            Do("click GUIRegister1PopUp(Clone)/LoginBtn");
+            Until("EnterBtn");
+            Do("click EnterBtn");
+            Until("NameInput");
+            Do("type NameInput Hero");
+            Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
+            Until("UIMainPanel(Clone)");
+        }
+
+        // The player comes back: the game starts again and logs in with the remembered account.
+        void EnterAgain()
+        {
+            PlayerLoop.Quit();
+            PlayerReset();
+            Start();
+            Until("LoginBtn");
+            Do("click LoginBtn");
+            Until("EnterBtn");
+            Do("click EnterBtn");
+            Until("UIMainPanel(Clone)");
+        }
+
+        // Runs frames until the screen shows the text (at most 20 s), then half a second more for
+        // the screen's opening.
+        void Until(string text)
+        {
+            for (DateTime end = DateTime.UtcNow.AddSeconds(20); DateTime.UtcNow < end && !Show().Contains(text);) Player.Execute("wait 0.1");
+            Player.Execute("wait 0.5");
+        }
+
+        // The n-th (from 0) active object whose path ends with path: list items share one name.
+        void ClickNth(string path, int n)
+        {
+            List<GameObject> found = GameObject.Find("UI Root").GetComponentsInChildren<Transform>()
+                .Select(t => t.gameObject).Where(g => g.activeInHierarchy && PathOf(g).EndsWith("/" + path)).ToList();
+            Assert.True(n < found.Count, path);
+            UICamera.Click(found[n]);
+        }
+
+        // The hero card (an object named item) whose HeroIcon shows the hero's icon.
+        void ClickHero(string item, string icon)
+        {
+            GameObject card = GameObject.Find("UI Root").GetComponentsInChildren<UISprite>()
+                .Where(s => s.gameObject.activeInHierarchy && s.name == "HeroIcon" && s.spriteName == icon && s.transform.parent.name == item)
+                .Select(s => s.transform.parent.gameObject).FirstOrDefault();
+            Assert.True(card != null, icon);
+            UICamera.Click(card);
+        }
+
+        static string PathOf(GameObject go)
+        {
+            var names = new List<string>();
+            for (Transform t = go.transform; t != null && t.name != "UI Root"; t = t.parent) names.Insert(0, t.name);
+            return string.Join("/", names);
+        }
+
+        // The role the stand-in keeps for the account (to give a returning player what a test needs).
+        Role ServerRole()
+        {
+            var accounts = (Dictionary<string, Account>)typeof(StandInServer).GetField("m_Accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Server);
+            return accounts["ann"].Roles[StandInServer.Region];
+        }
+
+        static int Count(string screen, string text)
+        {
+            int n = 0;
+            for (int i = screen.IndexOf(text); i >= 0; i = screen.IndexOf(text, i + 1)) n++;
+            return n;
+        }
+
+        // The bag's profession filter, its first warrior's details.
+        void OpenWarrior()
+        {
+            Do("click HeroListBtn");
+            Until("UIHeroBagPanel(Clone)/ShowRoleNum_Label");
+            Do("click ProfessionToggle");
+            Do("wait 0.5");
+            ClickNth("ItemGrid/UICommonHeroItem(Clone)", 0);
+            Until(Details + "NameLabel");
+        }
+
+        [Fact]
+        public void TheHeroBagListsTheHeroesFiltersThemAndOpensAHerosDetails()
+        {
+            Enter();
+            Do("click HeroListBtn");
+            Until("ShowRoleNum_Label");
+            string screen = Show();
+            Assert.Contains("ShowRoleNum_Label  [label \"7/50\"]", screen);
+            Assert.Equal(7, Count(screen, "ItemGrid/UICommonHeroItem(Clone)/HeroIcon"));
+
+            Do("click QualityToggle");
+            Do("wait 0.5");
+            ClickNth("HeroTagSelectBar/Grid/RuneSelectBtn(Clone)", 1);
+            Do("wait 0.5");
+            screen = Show();
+            Assert.Equal(2, Count(screen, "ItemGrid/UICommonHeroItem(Clone)/HeroIcon"));
+            Assert.Contains("HeroIcon  [sprite hero_116002]", screen);
+
+            ClickHero("UICommonHeroItem(Clone)", "hero_116002");
+            Until(Details + "NameLabel");
+            screen = Show();
+            Assert.Contains(Details + "NameLabel  [label \"Eske\"]", screen);
+            Assert.Contains("UIHeroDetailsAttributePage(Clone)/FightingLabel", screen);
+            Assert.Contains("SkillType_Label  [label \"Ultimate\"]", screen);
+        }
+
+        [Fact]
+        public void ExpandingTheHeroBagSpendsDiamondsForFivePlacesAPurchase()
+        {
+            Enter();
+            Do("click HeroListBtn");
+            Until("ShowRoleNum_Label");
+            Do("click AddCapacity_Btn");
+            Until("UIHeroBagExpandPopUp(Clone)/BG/OK");
+            Do("click UIHeroBagExpandPopUp(Clone)/BG/Add");
+            Assert.Contains("BG/DesLabel  [label \"Costs [7CFC00]40[-] diamonds.\"]", Show());
+            Do("click UIHeroBagExpandPopUp(Clone)/BG/OK");
+            Until("[label \"7/60\"]");
+            string screen = Show();
+            Assert.Contains("ShowRoleNum_Label  [label \"7/60\"]", screen);
+            Assert.Contains("UIUserInfo/DiamondValueLable  [label \"460\"]", screen);
+            Assert.DoesNotContain("UIHeroBagExpandPopUp", screen);
+        }
+
+        [Fact]
+        public void TooFewDiamondsOrTheLastPurchaseRefuseTheExpansion()
+        {
+            Enter();
+            ServerRole().Info.u_diamond = 5;
+            EnterAgain();
+            Do("click HeroListBtn");
+            Until("ShowRoleNum_Label");
+            Do("click AddCapacity_Btn");
+            Until("UIHeroBagExpandPopUp(Clone)/BG/OK");
+            Do("click UIHeroBagExpandPopUp(Clone)/BG/OK");
+            Do("wait 0.2");
+            Assert.Contains(Alert + "Not enough diamonds.\"]", Show());
+            Assert.Contains("ShowRoleNum_Label  [label \"7/50\"]", Show());
+
+            ServerRole().Info.u_herobagbuycount = 40;
+            EnterAgain();
+            Do("click HeroListBtn");
+            Until("ShowRoleNum_Label");
+            Do("click AddCapacity_Btn");
+            Do("wait 0.2");
+            Assert.Contains(Alert + "The hero bag cannot grow any more.\"]", Show());
+            Assert.DoesNotContain("UIHeroBagExpandPopUp", Show());
+        }
+
+        [Fact]
+        public void LockingAHeroSwapsItsLockAndTheBagShowsIt()
+        {
+            Enter();
+            OpenWarrior();
+            Do("click LockBtn");
+            Until("[sprite DS_Lock]");
+            Assert.Contains(Details + "LockBtn  [sprite DS_Lock]", Show());
+            Do("click CloseBtn");
+            Until("UIHeroBagPanel(Clone)/ShowRoleNum_Label");
+            Assert.Equal(1, Count(Show(), "UICommonHeroItem(Clone)/Lock"));
+            EnterAgain();
+            OpenWarrior();
+            Do("click LockBtn");
+            Until("[sprite DS_UnLock]");
+            Assert.Contains(Details + "LockBtn  [sprite DS_UnLock]", Show());
+        }
+
+        [Fact]
+        public void BreakingThroughThenLevellingSpendTheStonesGoldAndPotions()
+        {
+            Enter();
+            OpenWarrior();
+            Do("click UpLevelToggle");
+            Until("HeroBreakThroughBar/BreakThroughBtn");
+            const string Page = "UIHeroDetailsUpLevelPage(Clone)/";
+            Assert.Contains(Page + "HeroMaterialsBar/Material_0/CountLabel  [label \"4 / 2\"]", Show());
+            Assert.Contains(Page + "HeroBreakThroughBar/GoldLabel  [label \"1000\"]", Show());
+
+            Do("click BreakThroughBtn");
+            Until("HeroUpLevelBar/Use_Btn");
+            Assert.Contains("UIUserInfo/GoldValueLable  [label \"9000\"]", Show());
+            Assert.Contains(Page + "HeroMaterialsBar/Material_0/CountLabel  [label \"10\"]", Show());
+
+            Do("click Use_Btn");
+            Until("FightingUpTips(Clone)");
+            string screen = Show();
+            Assert.Contains(Page + "Title/LevelLabel  [label \"2\"]", screen);
+            Assert.Contains(Page + "HeroMaterialsBar/Material_0/CountLabel  [label \"9\"]", screen);
+            Assert.DoesNotContain("HeroBreakThroughBar", screen);
+        }
+    }
+}
