@@ -490,6 +490,7 @@ public class UIHeroBagDetailsPanel : GameUISession
 
     private void RefreshHeroStar()
     {
+        NGUITools.DestroyChildren(mStarTabel.transform);
         GameUtils.CreateStarItem((uint)mHeroItemInfo.star, mStarPrefab, mStarTabel.gameObject, 1.0f);
     }
 

@@ -99,6 +99,26 @@ namespace Game.Tests
             return n;
         }
 
+        // The text of the label at the end of that path.
+        static string Label(string path)
+        {
+            string line = Show().Split('\n').First(l => l.Contains(path + "  [label"));
+            return line.Substring(line.IndexOf("[label \"") + 8).TrimEnd('\r', ']', '"');
+        }
+
+        // The bag's profession filter (a warrior's profession), the details of its n-th hero with that icon.
+        void OpenHero(int n, string icon)
+        {
+            Do("click HeroListBtn");
+            Until("UIHeroBagPanel(Clone)/ShowRoleNum_Label");
+            Do("click ProfessionToggle");
+            Do("wait 0.5");
+            GameObject card = GameObject.Find("UI Root").GetComponentsInChildren<UISprite>()
+                .Where(s => s.gameObject.activeInHierarchy && s.name == "HeroIcon" && s.spriteName == icon).Select(s => s.transform.parent.gameObject).ElementAt(n);
+            UICamera.Click(card);
+            Until(Details + "NameLabel");
+        }
+
         // The bag's profession filter, its first warrior's details.
         void OpenWarrior()
         {
@@ -219,6 +239,97 @@ namespace Game.Tests
             Assert.Contains(Page + "Title/LevelLabel  [label \"2\"]", screen);
             Assert.Contains(Page + "HeroMaterialsBar/Material_0/CountLabel  [label \"9\"]", screen);
             Assert.DoesNotContain("HeroBreakThroughBar", screen);
+        }
+
+        [Fact]
+        public void StarringUpTakesAnotherAriaAndAnotherHeroAndGoldAndRemovesThem()
+        {
+            Enter();
+            OpenHero(1, "hero_110001");
+            Do("click UpStarToggle");
+            Until("MaterialBar/UpStarBtn");
+            const string Page = "UIHeroDetailsUpStarPage(Clone)/MaterialBar/";
+            Assert.Contains(Page + "GoldLabel  [label \"2000\"]", Show());
+            Do("click UpStarBtn");
+            Do("wait 0.2");
+            Assert.Contains(Alert + "Not enough materials.\"]", Show());
+
+            Do("click TheSameHeroBtn");
+            Until("UILStarSelectHeroPopup(Clone)/SelectBtn");
+            Assert.Equal(1, Count(Show(), "Grid/CommonGoodsAndHero(Clone)/CommonHeroItem/HeroIcon  [sprite hero_110001]"));
+            ClickNth("Grid/CommonGoodsAndHero(Clone)/CommonHeroItem", 0);
+            Do("click SelectBtn");
+            Do("wait 0.5");
+            Do("click OtherHeroBtn");
+            Until("UILStarSelectHeroPopup(Clone)/SelectBtn");
+            Assert.Equal(1, Count(Show(), "Grid/CommonGoodsAndHero(Clone)/CommonHeroItem/HeroIcon  [sprite hero_110002]"));
+            ClickNth("Grid/CommonGoodsAndHero(Clone)/CommonHeroItem", 0);
+            Do("click SelectBtn");
+            Do("wait 0.5");
+            Assert.Contains(Page + "TheSameHeroBtn/TheSameLabel  [label \"1 / 1\"]", Show());
+            Assert.Contains(Page + "OtherHeroBtn/OtherLabel  [label \"1 / 1\"]", Show());
+
+            Do("click UpStarBtn");
+            Until("UIComposeShowPopup(Clone)/Content/ConfirmBtn");
+            string screen = Show();
+            Assert.Contains("UIUserInfo/GoldValueLable  [label \"8000\"]", screen);
+            Assert.Contains("UIHeroDetailsUpStarPage(Clone)/MaxStarTips", screen);
+            Assert.Equal(2, Count(screen, Details + "StarTable/StarItem(Clone)"));
+            Do("click UIComposeShowPopup(Clone)/Content/ConfirmBtn");
+            Do("click CloseBtn");
+            Until("UIHeroBagPanel(Clone)/ShowRoleNum_Label");
+            Assert.Contains("ShowRoleNum_Label  [label \"5/50\"]", Show());
+            Assert.Equal(5, ServerRole().Heroes.Count);
+        }
+
+        [Fact]
+        public void UpgradingASkillSpendsGoldAndRaisesItsLevelUpToTheHerosLevel()
+        {
+            Enter();
+            ServerRole().Heroes.Find(h => h.u_heroid == 116001).u_level = 2;
+            EnterAgain();
+            OpenHero(0, "hero_116001");
+            Do("click UpSkillToggle");
+            Until("SkillGrid/Skill_2/UpBtn");
+            const string Skill = "UIHeroDetailsUpSkillLevelPage(Clone)/SkillGrid/Skill_0/";
+            Assert.Contains(Skill + "NameLabel  [label \"Sand Lance\"]", Show());
+            Assert.Contains(Skill + "GoldLabel  [label \"100\"]", Show());
+
+            Do("click Skill_0/UpBtn");
+            Until("Skill_0/LevelLabel  [label \"Lv.2\"]");
+            Assert.Contains("UIUserInfo/GoldValueLable  [label \"9900\"]", Show());
+            Assert.Contains(Skill + "GoldLabel  [label \"200\"]", Show());
+            Assert.Equal(2u, ServerRole().Heroes.Find(h => h.u_heroid == 116001).u_skilllevel_exclusive);
+
+            Do("click Skill_0/UpBtn");
+            Do("wait 0.2");
+            Assert.Contains(Alert + "The hero cannot pass the player's level.\"]", Show());
+            Assert.Contains(Skill + "LevelLabel  [label \"Lv.2\"]", Show());
+        }
+
+        [Fact]
+        public void EquippingAWeaponAndTakingItOffChangeTheSlotAndTheFightingValue()
+        {
+            Enter();
+            OpenHero(1, "hero_110001");
+            const string Page = "UIHeroDetailsAttributePage(Clone)/";
+            string before = Label(Page + "FightingLabel");
+            ClickNth("EquipGrid/EquipSlotItem(Clone)", 0);
+            Until("UIHeroEquipShowPopup(Clone)/Scroll View/Grid/CommonGoodsItem(Clone)");
+            ClickNth("Grid/CommonGoodsItem(Clone)", 0);
+            Do("click EquipBtn");
+            Until("EquipSlotItem(Clone)/CommonGoodsItem(Clone)");
+            Assert.Contains("EquipSlotItem(Clone)/CommonGoodsItem(Clone)/Equipment/Equip_Icon  [sprite item_120001]", Show());
+            Assert.NotEqual(before, Label(Page + "FightingLabel"));
+
+            Do("click EquipSlotItem(Clone)/CommonGoodsItem(Clone)");
+            Until("UIShowEquipInfoPopup(Clone)/UnLoadEquipBtn");
+            Assert.Contains("UIShowEquipInfoPopup(Clone)/Name_Lable  [label \"Iron Sword\"]", Show());
+            Do("click UnLoadEquipBtn");
+            Until("EquipSlotItem(Clone)/PlusSprite  [sprite EquipPlus]");
+            Assert.DoesNotContain("EquipSlotItem(Clone)/CommonGoodsItem(Clone)", Show());
+            Assert.Equal(before, Label(Page + "FightingLabel"));
+            Assert.Equal(0ul, ServerRole().Items.Find(i => i.u_itemid == 120001).u_equipherouid);
         }
     }
 }

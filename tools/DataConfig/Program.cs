@@ -124,7 +124,7 @@ namespace DataConfig
                 items =
                 {
                     // bag_type 1 equipment (part 5 the weapon), 2 consumables.
-                    new GOODSITEM_INFO { ID = 120001, name_str = "Item_120001", desc = "Item_120001_desc", story_desc = "0", icon = "item_120001", sale = 100, part = 5, stack = 1, bag_type = 1, star = 1, order = 1, attack = 30, falling_type = "0", falling_value = "0", inc = "0" },
+                    new GOODSITEM_INFO { ID = 120001, name_str = "Item_120001", desc = "Item_120001_desc", story_desc = "0", icon = "item_120001", sale = 100, part = 5, hero_type = 1, stack = 1, bag_type = 1, star = 1, order = 1, attack = 30, falling_type = "0", falling_value = "0", inc = "0" },
                     new GOODSITEM_INFO { ID = 127008, name_str = "Item_127008", desc = "Item_127008_desc", story_desc = "0", icon = "item_127008", sale = 10, stack = 999, bag_type = 2, star = 1, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
                     // item_num 6 gives a hero experience, 8 feeds an aura (devour).
                     new GOODSITEM_INFO { ID = 127001, name_str = "Item_127001", desc = "Item_127001_desc", story_desc = "0", icon = "item_127001", sale = 10, stack = 999, bag_type = 2, item_num = 6, star = 1, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
@@ -150,12 +150,12 @@ namespace DataConfig
             {
                 items =
                 {
-                    new HERO_INFO { id = 110001, career = 1, name_key = "Hero_110001", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 120, mattck = 20, def = 80, mdef = 50, hp = 1200, speed = 95, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 12f, mattck_add = 2f, def_add = 8f, mdef_add = 5f, hp_add = 120f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", race_skill = 310014, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
-                    new HERO_INFO { id = 110002, career = 2, name_key = "Hero_110002", race = 2, icon = "hero_110002", file = 1002, card = "card_110002", intro = "Hero_110002_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 20, mattck = 130, def = 40, mdef = 70, hp = 850, speed = 100, hit = 95, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 2f, mattck_add = 13f, def_add = 4f, mdef_add = 7f, hp_add = 85f, speed_add = 1f, fetter = "0", skill_str = "310021;310022;310023", race_skill = 310024, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
-                    new HERO_INFO { id = 110003, career = 3, name_key = "Hero_110003", race = 3, icon = "hero_110003", file = 1003, card = "card_110003", intro = "Hero_110003_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 110, mattck = 20, def = 50, mdef = 40, hp = 950, speed = 110, hit = 100, baoji = 10, baojidm = 150, shanbi = 8, energy = 100, attack_add = 11f, mattck_add = 2f, def_add = 5f, mdef_add = 4f, hp_add = 95f, speed_add = 1f, fetter = "0", skill_str = "310031;310032;310033", race_skill = 310034, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
+                    new HERO_INFO { id = 110001, career = 1, name_key = "Hero_110001", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", star = 1, heromutex = 11, order = 1, hero_type = 1, energy_slot = 1, attack = 120, mattck = 20, def = 80, mdef = 50, hp = 1200, speed = 95, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 12f, mattck_add = 2f, def_add = 8f, mdef_add = 5f, hp_add = 120f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", race_skill = 310014, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
+                    new HERO_INFO { id = 110002, career = 2, name_key = "Hero_110002", race = 2, icon = "hero_110002", file = 1002, card = "card_110002", intro = "Hero_110002_intro", un_lock_str = "0", star = 1, heromutex = 12, order = 1, hero_type = 1, energy_slot = 1, attack = 20, mattck = 130, def = 40, mdef = 70, hp = 850, speed = 100, hit = 95, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 2f, mattck_add = 13f, def_add = 4f, mdef_add = 7f, hp_add = 85f, speed_add = 1f, fetter = "0", skill_str = "310021;310022;310023", race_skill = 310024, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
+                    new HERO_INFO { id = 110003, career = 3, name_key = "Hero_110003", race = 3, icon = "hero_110003", file = 1003, card = "card_110003", intro = "Hero_110003_intro", un_lock_str = "0", star = 1, heromutex = 13, order = 1, hero_type = 1, energy_slot = 1, attack = 110, mattck = 20, def = 50, mdef = 40, hp = 950, speed = 110, hit = 100, baoji = 10, baojidm = 150, shanbi = 8, energy = 100, attack_add = 11f, mattck_add = 2f, def_add = 5f, mdef_add = 4f, hp_add = 95f, speed_add = 1f, fetter = "0", skill_str = "310031;310032;310033", race_skill = 310034, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
                     // Aria one star up (heromerge), and two heroes of six stars whose auras can be
                     // devoured.
-                    new HERO_INFO { id = 110011, career = 1, name_key = "Hero_110011", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", star = 2, order = 1, hero_type = 1, energy_slot = 1, attack = 140, mattck = 25, def = 95, mdef = 60, hp = 1400, speed = 96, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 14f, mattck_add = 2f, def_add = 9f, mdef_add = 6f, hp_add = 140f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", race_skill = 310014, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
+                    new HERO_INFO { id = 110011, career = 1, name_key = "Hero_110011", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", star = 2, heromutex = 11, order = 1, hero_type = 1, energy_slot = 1, attack = 140, mattck = 25, def = 95, mdef = 60, hp = 1400, speed = 96, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 14f, mattck_add = 2f, def_add = 9f, mdef_add = 6f, hp_add = 140f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", race_skill = 310014, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
                     new HERO_INFO { id = 116001, career = 1, name_key = "Hero_116001", race = 4, icon = "hero_116001", file = 1601, card = "card_116001", intro = "Hero_116001_intro", un_lock_str = "0", star = 6, order = 3, heromutex = 1, hero_type = 1, energy_slot = 1, attack = 300, mattck = 50, def = 200, mdef = 120, hp = 3000, speed = 105, hit = 100, baoji = 10, baojidm = 160, shanbi = 8, energy = 100, attack_add = 30f, mattck_add = 5f, def_add = 20f, mdef_add = 12f, hp_add = 300f, speed_add = 1f, fetter = "0", skill_str = "316011;316012;316013", race_skill = 310014, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
                     new HERO_INFO { id = 116002, career = 2, name_key = "Hero_116002", race = 5, icon = "hero_116002", file = 1602, card = "card_116002", intro = "Hero_116002_intro", un_lock_str = "0", star = 6, order = 3, heromutex = 2, hero_type = 1, energy_slot = 1, attack = 60, mattck = 320, def = 110, mdef = 190, hp = 2600, speed = 108, hit = 100, baoji = 10, baojidm = 160, shanbi = 8, energy = 100, attack_add = 6f, mattck_add = 32f, def_add = 11f, mdef_add = 19f, hp_add = 260f, speed_add = 1f, fetter = "0", skill_str = "316021;316022;316023", race_skill = 310024, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
                 },
@@ -280,7 +280,28 @@ namespace DataConfig
                     Skill(316021, 1), Skill(316022, 1), Skill(316023, 6),
                 },
             });
-            Write("skilladd", new SKILLADD_ARRAY());
+            Write("skilladd", new SKILLADD_ARRAY
+            {
+                items =
+                {
+                    // What each hero skill gains a level (nothing but its level here).
+                    new SKILLADD { ID = 310011, buff_nature_value = "0" },
+                    new SKILLADD { ID = 310012, buff_nature_value = "0" },
+                    new SKILLADD { ID = 310013, buff_nature_value = "0" },
+                    new SKILLADD { ID = 310021, buff_nature_value = "0" },
+                    new SKILLADD { ID = 310022, buff_nature_value = "0" },
+                    new SKILLADD { ID = 310023, buff_nature_value = "0" },
+                    new SKILLADD { ID = 310031, buff_nature_value = "0" },
+                    new SKILLADD { ID = 310032, buff_nature_value = "0" },
+                    new SKILLADD { ID = 310033, buff_nature_value = "0" },
+                    new SKILLADD { ID = 316011, buff_nature_value = "0" },
+                    new SKILLADD { ID = 316012, buff_nature_value = "0" },
+                    new SKILLADD { ID = 316013, buff_nature_value = "0" },
+                    new SKILLADD { ID = 316021, buff_nature_value = "0" },
+                    new SKILLADD { ID = 316022, buff_nature_value = "0" },
+                    new SKILLADD { ID = 316023, buff_nature_value = "0" },
+                },
+            });
             Write("skilllevel", new SKILLLEVEL_ARRAY
             {
                 items =
