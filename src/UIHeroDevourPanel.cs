@@ -99,6 +99,7 @@ public class UIHeroDevourPanel : GameUISession
 		MainCtroller._instance.heroBagManager.GetDevourHero();
 		mHeroInfoList = MainCtroller._instance.heroBagManager.HeroDevourList;
 		GetGameObject();
+		affirmLabel.text = "光环献祭";
 		if (mHeroInfoList == null || mHeroInfoList.Count == 0)
 		{
 			OnInitEmptyHero();

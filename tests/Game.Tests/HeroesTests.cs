@@ -331,5 +331,43 @@ namespace Game.Tests
             Assert.Equal(before, Label(Page + "FightingLabel"));
             Assert.Equal(0ul, ServerRole().Items.Find(i => i.u_itemid == 120001).u_equipherouid);
         }
+
+        [Fact]
+        public void DevouringASixStarHeroGivesTheTargetAnAuraLevelForAStoneAndGold()
+        {
+            Enter();
+            Do("click HeroDevourBtn");
+            Do("wait 0.2");
+            Assert.Contains(Alert + "Opens at level 28: Hero Aura.\"]", Show());
+            ServerRole().Info.u_level = 28;
+            EnterAgain();
+            Do("click HeroDevourBtn");
+            Until("UIHeroDevourPanel(Clone)/Affirm_Btn");
+            ClickHero("UICommonHeroItem(Clone)", "hero_116001");
+            Do("wait 0.2");
+            Do("click Affirm_Btn");
+            Until("GatherPage/MaterialsPage");
+            const string Materials = "UIHeroDevourPanel(Clone)/GatherPage/MaterialsPage/";
+            Assert.Contains(Materials + "ConsumableItemBG/Count_Label  [label \"[FFFFFF]([00FF00]2 / 1[-][FFFFFF])\"]", Show());
+            Assert.Contains(Materials + "GoldItem/Count_Label  [label \"1000\"]", Show());
+            Do("click Affirm_Btn");
+            Do("wait 0.2");
+            Assert.Contains(Alert + "英雄材料不足!\"]", Show());
+
+            Do("click HeroMaterialsItem");
+            Until("UIDevourSelectHeroPopup(Clone)/SelectBtn");
+            Assert.Equal(1, Count(Show(), "UIDevourSelectHeroPopup(Clone)/ScrollView/Grid/UICommonHeroItem(Clone)/HeroIcon"));
+            ClickHero("UICommonHeroItem(Clone)", "hero_116002");
+            Do("click UIDevourSelectHeroPopup(Clone)/SelectBtn");
+            Do("wait 0.5");
+            Assert.Contains(Materials + "HeroMaterialsItem/Count_Label  [label \"[FFFFFF]([00FF00]1 / 1[-][FFFFFF])\"]", Show());
+            Do("click Affirm_Btn");
+            Until("NameLabel  [label \"Dara[ffff00] +1\"]");
+            string screen = Show();
+            Assert.Equal(9000ul, MainCtroller._instance.m_UserInfo.u_gold);
+            Assert.Contains(Materials + "ConsumableItemBG/Count_Label  [label \"[FFFFFF]([00FF00]1 / 1[-][FFFFFF])\"]", screen);
+            Assert.Null(ServerRole().Heroes.Find(h => h.u_heroid == 116002));
+            Assert.Equal(new uint[] { 116002 }, ServerRole().Heroes.Find(h => h.u_heroid == 116001).u_devourhero);
+        }
     }
 }
