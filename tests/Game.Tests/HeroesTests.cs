@@ -369,5 +369,30 @@ namespace Game.Tests
             Assert.Null(ServerRole().Heroes.Find(h => h.u_heroid == 116002));
             Assert.Equal(new uint[] { 116002 }, ServerRole().Heroes.Find(h => h.u_heroid == 116001).u_devourhero);
         }
+
+        [Fact]
+        public void DrawingCardsUsesTheFreeDrawThenATicketThenDiamondsAndAddsTheHeroes()
+        {
+            Enter();
+            Do("click DrawCards");
+            Until("UIDrawCardsPanel(Clone)/OneDrawBtn");
+            Assert.Contains("UIDrawCardsPanel(Clone)/TicketNum  [label \"1\"]", Show());
+            Assert.Contains("UIDrawCardsPanel(Clone)/FreeLabel", Show());
+            string[] drawn = { "hero_110001", "hero_110002", "hero_110003" };
+            for (int i = 0; i < 3; i++)
+            {
+                Do("click OneDrawBtn");
+                Until("UIDrawCardsSucceedPanel(Clone)/Btn/ConfirmBtn");
+                Assert.Contains("OneDrawReward/CommonHeroItem/HeroIcon  [sprite " + drawn[i] + "]", Show());
+                Assert.Contains("UIDrawCardsSucceedPanel(Clone)/TicketNum  [label \"" + (i == 0 ? 1 : 0) + "\"]", Show());
+                Assert.Contains("UIDrawCardsSucceedPanel(Clone)/DiamondNum  [label \"" + (i == 2 ? 400 : 500) + "\"]", Show());
+                Do("click ConfirmBtn");
+                Until("UIDrawCardsPanel(Clone)/OneDrawBtn");
+            }
+            Assert.DoesNotContain("UIDrawCardsPanel(Clone)/FreeLabel", Show());
+            Assert.Contains("UIDrawCardsPanel(Clone)/FreeCountdown", Show());
+            Assert.Equal(10, ServerRole().Heroes.Count);
+            Assert.Equal(10, MainCtroller._instance.AllHeroInfoDic.Count);
+        }
     }
 }
