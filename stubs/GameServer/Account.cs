@@ -40,6 +40,8 @@ namespace StandIn
         public ulong WaterDropTime;
         // The RMB shop items bought (payment records): a payment answers unpaid, so none.
         public readonly List<uint> PaidShopItems = new List<uint>();
+        // The heroes the role has owned (Heroes.cs): its hero collection in the archive.
+        public readonly HashSet<uint> HeroesCollected = new HashSet<uint>();
         ulong m_NextUid = 1;
 
         /// <summary>A unique id for a hero or an item of this role.</summary>

@@ -233,6 +233,7 @@ namespace StandIn
                         role.Heroes.Add(hero);
                         reply.m_heroinfo.Add(HeroInfoOf(role, hero));
                     }
+                    HeroCollect(role);
                     reply.u_diamond = role.Info.u_diamond;
                     reply.u_freedrawherotime = role.Info.u_freedrawherotime;
                     reply.u_freedrawequiptime = role.Info.u_freedrawequiptime;
@@ -319,6 +320,30 @@ namespace StandIn
         }
 
         const int ItemBagMain = (int)MsgType.MSG_S2C_ITEM_BAG;
+        // The hero collection notification (NTFManager) and the handbook entry of each hero
+        // (hero_info's handbook).
+        const int HeroCollectionNtf = 84;
+        static readonly Dictionary<uint, int> HeroHandbook = new Dictionary<uint, int> { { 110001, 1 }, { 110011, 1 }, { 110002, 2 }, { 110003, 3 }, { 116001, 4 }, { 116002, 5 } };
+
+        static void HeroCollect(Role role)
+        {
+            foreach (msgBaseHeroInfo hero in role.Heroes) role.HeroesCollected.Add(hero.u_heroid);
+        }
+
+        /// <summary>
+        /// The role's collection: a digit a handbook entry, the last entry first, and one more
+        /// character that the client drops.
+        /// </summary>
+        void HeroSendCollection(Client c, Role role)
+        {
+            HeroCollect(role);
+            var owned = new HashSet<int>(role.HeroesCollected.Where(HeroHandbook.ContainsKey).Select(id => HeroHandbook[id]));
+            var digits = new System.Text.StringBuilder();
+            for (int entry = HeroHandbook.Values.Max(); entry >= 1; entry--) digits.Append(owned.Contains(entry) ? '1' : '0');
+            var ntf = new CMD_GS_S_UserColloctInfoNtf();
+            ntf.collect_info.Add(new msgUserCollectInfo { type = enumCollectType.CollectType_Hero, collect_info = digits.Append('0').ToString() });
+            c.Send(HeroUserMain, HeroCollectionNtf, ntf);
+        }
 
         static uint HeroBagPrice(uint purchase)
         {

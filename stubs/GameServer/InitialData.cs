@@ -34,6 +34,7 @@ namespace StandIn
                 Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
                 if (role != null) reply.m_baseheroinfo.AddRange(role.Heroes);
                 c.Send(Hero, (int)CMD_HeroBag.HeroBag_Query_S, reply);
+                if (role != null) HeroSendCollection(c, role);
             });
             On<CMD_GS_C_QueryItemBag>(ItemBag, (int)MsgDataType.QueryItemBag, (c, req) =>
             {

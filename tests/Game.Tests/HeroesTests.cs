@@ -394,5 +394,42 @@ namespace Game.Tests
             Assert.Equal(10, ServerRole().Heroes.Count);
             Assert.Equal(10, MainCtroller._instance.AllHeroInfoDic.Count);
         }
+
+        [Fact]
+        public void TheArchiveShowsTheCollectionAndTakesLikesAndComments()
+        {
+            Enter();
+            Do("click HeroArchiveBtn");
+            Until("UIHeroArchivePanel(Clone)/HeroTypeBar");
+            Do("click HeroTypeBar/Grid/All");
+            Do("wait 0.5");
+            Assert.Contains("HeroGatherBar/HeroCountLabel  [label \"5/5\"]", Show());
+            Assert.Equal(5, Count(Show(), "Grid/ArchiveHeroItem(Clone)/NameBG/NameLabel"));
+            ClickNth("Grid/ArchiveHeroItem(Clone)", 0);
+            Until("UIHeroArchivePopup(Clone)/HeroIntroBar/LikeBtn");
+            const string Intro = "UIHeroArchivePopup(Clone)/HeroIntroBar/";
+            Assert.Contains(Intro + "NameLabel  [label \"名称:Aria\"]", Show());
+
+            Do("click LikeBtn");
+            Until("LikeBtn/Label  [label \"点赞:1\"]");
+            Do("click CommentBtn");
+            Until("CommentBar/SendCommentBar/SendBtn");
+            Do("click SendBtn");
+            Do("wait 0.2");
+            Assert.Contains(Alert + "Write a comment first.\"]", Show());
+            Do("type InputBox Brave knight");
+            Do("click SendBtn");
+            Until("CommentLabel  [label \"Brave knight\"]");
+            Assert.DoesNotContain("SendCommentBar/SendBtn", Show());
+
+            Do("click UIHeroArchiveCommentItem(Clone)/LikeBtn");
+            Until("LikeBtn/LikeLabel  [label \"1\"]");
+            Do("click CommentBtn");
+            Do("wait 0.3");
+            Do("click CommentBtn");
+            Until("UIHeroArchiveCommentItem(Clone)/LikeBtn/LikeLabel");
+            Assert.Contains("UIHeroArchiveCommentItem(Clone)/LikeBtn/LikeLabel  [label \"1\"]", Show());
+            Assert.Contains(Intro + "CommentBtn/Label  [label \"故事\"]", Show());
+        }
     }
 }
