@@ -43,6 +43,8 @@ namespace StandIn
         public readonly List<uint> PaidShopItems = new List<uint>();
         // The next of the dispatch board's tasks that a board refresh brings (Tasks.cs).
         public int DispatchBoardNext;
+        // The heroes the role has owned (Heroes.cs): its hero collection in the archive.
+        public readonly HashSet<uint> HeroesCollected = new HashSet<uint>();
         ulong m_NextUid = 1;
 
         /// <summary>A unique id for a hero or an item of this role.</summary>

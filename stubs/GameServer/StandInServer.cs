@@ -40,6 +40,7 @@ namespace StandIn
             RegisterItems();
             RegisterTasks();
             RegisterMinigames();
+            RegisterHeroes();
         }
 
         // Port 0: a free port, tried until the listener holds it.
