@@ -63,6 +63,9 @@ namespace DataConfig
                     Text("Map_170004", "River Ford"),
                     Text("Map_170005", "Border Keep"),
                     Text("Floor_220001", "Corridor 1"),
+                    Text("Monster_180001", "Gate Guard"),
+                    Text("Monster_180002", "Mill Archer"),
+                    Text("Monster_180003", "Keep Captain"),
                     Text("Image_230001", "Squire"),
                     Text("Image_230001_desc", "The head every player starts with."),
                     Text("Image_240001", "Wooden Frame"),
@@ -150,9 +153,22 @@ namespace DataConfig
                     Model(1001, "Aria"),
                     Model(1002, "Bren"),
                     Model(1003, "Cale"),
+                    Model(2001, "Gate Guard"),
+                    Model(2002, "Mill Archer"),
+                    Model(2003, "Keep Captain"),
                 },
             });
-            Write("monster_info", new MONSTER_INFO_ARRAY());
+            Write("monster_info", new MONSTER_INFO_ARRAY
+            {
+                items =
+                {
+                    // The enemies of the first chapter's stages (map_info position1..3): two
+                    // soldiers and their captain, a boss.
+                    Monster(180001, "Monster_180001", 2001, 40, 30, 400, 0),
+                    Monster(180002, "Monster_180002", 2002, 50, 20, 350, 0),
+                    Monster(180003, "Monster_180003", 2003, 60, 40, 900, 1),
+                },
+            });
             Write("newplayer", new NEWPLAYER_ARRAY
             {
                 items =
@@ -164,7 +180,19 @@ namespace DataConfig
             });
             Write("primary_path", new PRIMARY_PATH_ARRAY());
             Write("pvprobot", new PVPROBOT_ARRAY());
-            Write("reward", new REWARD_ARRAY());
+            Write("reward", new REWARD_ARRAY
+            {
+                items =
+                {
+                    // A stage's idle gains a minute (type 4 user exp, type 2 gold; map_info
+                    // hang_reward), its drop preview (type 1 items; item_show, item_reward) and
+                    // the hero exp of a sweep (type 6).
+                    new REWARD { ID = 517001, type = 4, item = "0", odds = "0", type_num = 1, reward_num = "10" },
+                    new REWARD { ID = 517002, type = 2, item = "0", odds = "0", type_num = 1, reward_num = "20" },
+                    new REWARD { ID = 517003, type = 1, item = "127008", odds = "100", type_num = 1, reward_num = "1" },
+                    new REWARD { ID = 517004, type = 6, item = "0", odds = "0", type_num = 1, reward_num = "50" },
+                },
+            });
             Write("roguelike", new ROGUELIKE_ARRAY());
             Write("rune", new RUNE_ARRAY());
             Write("runelevel", new RUNELEVEL_ARRAY());
@@ -176,6 +204,10 @@ namespace DataConfig
                 {
                     new SETTING { id = 1, value = "120" },            // stamina cap
                     new SETTING { id = 2, value = "6" },              // minutes per stamina point
+                    new SETTING { id = 7, value = "5" },              // attempts a day at a stage of type 1
+                    new SETTING { id = 8, value = "3" },              // … of type 2
+                    new SETTING { id = 9, value = "3" },              // … of type 3
+                    new SETTING { id = 13, value = "20;50;100" },     // diamonds an attempt, by stage type
                     new SETTING { id = 24, value = "3;3;3;2;2;2;2;1;1" }, // daily attempts per copy slot
                     new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
                     new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
@@ -218,7 +250,16 @@ namespace DataConfig
 
         static SKILL_INFO Skill(uint id, int type)
         {
-            return new SKILL_INFO { ID = id, skl_type = type, integrated_skl = "0", name_str = "Skill_" + id, desc = "0", space_skill = "0", buff_nature = "0", buff_nature_value = "0", special_takedamage = "0" };
+            // In a fight each hits the nearest foe in reach: the first (slot 0) is the plain
+            // attack, once a second; the others hit harder on a cooldown. The second hero's hits
+            // are magic (base_type 2), the others' physical.
+            int slot = (int)(id % 10) - 1;
+            return new SKILL_INFO
+            {
+                ID = id, skl_type = type, integrated_skl = "0", name_str = "Skill_" + id, desc = "0", space_skill = "0", buff_nature = "0", buff_nature_value = "0", special_takedamage = "0",
+                target = 2, range = 1, attack_range = 2, skl_num = 1, hurt_times = 1, base_type = id / 10 % 10 == 2 ? 2 : 1, hurt_from = 3, basehurt_type = 2,
+                base_value = 100 + 50 * slot, skill_CD = 1f + 4f * slot, play_skill = 0.5f, ready_skill = 0.2f,
+            };
         }
 
         static MAP_INFO Stage(uint mapid, uint node, string coordinate, string unlock)
@@ -227,7 +268,18 @@ namespace DataConfig
             {
                 mapid = mapid, chapterid = 1, node = node, prefabs = "Map_" + mapid, name = "Map_" + mapid, icon = "map_" + mapid,
                 coordinate = coordinate, preview = "0", monster = 0, type_str = 1, miaoshu = "0", cartoon = "0", stage_bg = "0",
-                after_bg = "0", item_show = "0", item_reward = "0", hang_reward = "0", cost_day = 6, unlock_map = unlock, BGname = "map_bg_1",
+                after_bg = "0", item_show = "517003;517004", item_reward = "517003", hang_reward = "517001;517002", cost_day = 6, unlock_map = unlock, BGname = "map_bg_1",
+                position1 = 180001, position2 = 180002, position3 = node == 5 ? 180003u : 0u,
+            };
+        }
+
+        static MONSTER_INFO Monster(uint id, string name, uint file, int attack, int def, int hp, uint boss)
+        {
+            return new MONSTER_INFO
+            {
+                monsterid = id, name_key = name, icon = "monster_" + id, file = file, level = 1f, hero_type = 1, attack = attack, mattck = attack,
+                def = def, mdef = def, hp = hp, speed = 90f, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy_slot = 1, skill_str = "0",
+                aidatexiao = "0", pugongtexiao = "0", if_boos = boss,
             };
         }
 

@@ -1,0 +1,205 @@
+// Stand-in game server: the map module (MapManager, SceneCombatSubSystem) — the idle hook, its
+// gains and team, the chapters' star chests, sweeping, buying attempts and the fights of a stage —
+// each reply filled from the request and the role (Role, Account.cs). The fights themselves run on
+// the client; the server records what the client reports.
+using System;
+using System.Collections.Generic;
+using CMD_GameServer;
+using PublicMessage;
+
+namespace StandIn
+{
+    public partial class StandInServer
+    {
+        // The error codes the client shows as ESessionError_<code> (StringTable.txt).
+        public const uint NoStamina = 71, NoDiamonds = 72, TooFewStars = 73, NoAttempts = 74;
+
+        // What the stage rows (tools/DataConfig: map_info, reward, setting) give, as the client
+        // reads them: the idle gains a minute (hang_reward 517001, 517002), at most 8 hours of
+        // them, the stamina a fight or a sweep costs (cost_day), the gold and hero exp of a win or
+        // a sweep (item_show 517004), the attempts a day (setting 7) and the diamonds an attempt
+        // costs (setting 13), and the diamonds of a chapter's star chest.
+        const uint HookExpPerMinute = 10, HookGoldPerMinute = 20, HookMaxMinutes = 480;
+        const uint StageStamina = 6, StageGold = 100, StageHeroExp = 50, StageAttempts = 5, AttemptPrice = 20, ChestDiamonds = 20;
+
+        void RegisterMapCombat()
+        {
+            On<CMD_GS_C_MapHookStart>(Map, (int)GameServerSubCmd.CMD_SUB_GS_C_MAP_HOOK_START, (c, req) =>
+            {
+                var reply = new CMD_GS_S_MapHookStart { u_mapid = req.u_mapid };
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else { role.HookMap = req.u_mapid; role.HookTime = Now(); }
+                c.Send(Map, (int)GameServerSubCmd.CMD_SUB_GS_S_MAP_HOOK_START, reply);
+            });
+            // The whole minutes hooked (at most 8 hours) give their exp and gold; the hook clock
+            // keeps the part of a minute left.
+            On<CMD_GS_C_MapHookAward>(Map, (int)GameServerSubCmd.CMD_SUB_GS_C_MAP_HOOK_AWARD, (c, req) =>
+            {
+                var reply = new CMD_GS_S_MapHookAward { m_mapaward = new msgMapAward() };
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else
+                {
+                    ulong now = Now();
+                    ulong minutes = now > role.HookTime ? (now - role.HookTime) / 60 : 0;
+                    role.HookTime = minutes >= HookMaxMinutes ? now : role.HookTime + minutes * 60;
+                    minutes = Math.Min(minutes, HookMaxMinutes);
+                    reply.m_mapaward.u_addexp = (uint)minutes * HookExpPerMinute;
+                    reply.m_mapaward.u_addgold = (uint)minutes * HookGoldPerMinute;
+                    role.Info.u_exp += reply.m_mapaward.u_addexp;
+                    role.Info.u_gold += reply.m_mapaward.u_addgold;
+                    reply.u_treasurehooktime = reply.u_itemhooktime = role.HookTime;
+                }
+                c.Send(Map, (int)GameServerSubCmd.CMD_SUB_GS_S_MAP_HOOK_AWARD, reply);
+            });
+            On<CMD_GS_C_ModifyHookHero>(Map, (int)GameServerSubCmd.CMD_SUB_GS_C_MODIFY_HOOK_HERO, (c, req) =>
+            {
+                var reply = new CMD_GS_S_ModifyHookHero();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else
+                {
+                    role.HookHeroes.Clear();
+                    role.BattleArray.u_hook.Clear();
+                    foreach (ulong uid in req.u_herouid)
+                    {
+                        msgBaseHeroInfo hero = role.Heroes.Find(h => h.u_uniqueid == uid);
+                        if (hero == null) continue;
+                        role.HookHeroes.Add(hero.u_heroid);
+                        role.BattleArray.u_hook.Add(uid);
+                    }
+                    reply.u_herouid.AddRange(role.BattleArray.u_hook);
+                    reply.u_heroid.AddRange(role.HookHeroes);
+                }
+                c.Send(Map, (int)GameServerSubCmd.CMD_SUB_GS_S_MODIFY_HOOK_HERO, reply);
+            });
+            // A star chest (u_star 10, 20 or 30) is marked claimed and gives its diamonds.
+            On<CMD_GS_C_ChapterAward>(Map, (int)GameServerSubCmd.CMD_SUB_GS_C_CHAPTER_AWARD, (c, req) =>
+            {
+                var reply = new CMD_GS_S_ChapterAward { m_mapaward = new msgMapAward() };
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else
+                {
+                    msgUserChapterInfo chapter = role.Chapters.Find(ch => ch.u_chapterid == req.u_chapterid);
+                    if (chapter == null) role.Chapters.Add(chapter = new msgUserChapterInfo { u_chapterid = req.u_chapterid });
+                    if (req.u_star == 10) chapter.u_star10 = 1;
+                    else if (req.u_star == 20) chapter.u_star20 = 1;
+                    else if (req.u_star == 30) chapter.u_star30 = 1;
+                    reply.m_mapaward.u_adddiamond = ChestDiamonds;
+                    role.Info.u_diamond += ChestDiamonds;
+                }
+                c.Send(Map, (int)GameServerSubCmd.CMD_SUB_GS_S_CHAPTER_AWARD, reply);
+            });
+            // Each sweep of a three-star stage costs its stamina and an attempt, and gives a win's
+            // gold.
+            On<CMD_GS_C_MapSweep>(Map, (int)GameServerSubCmd.CMD_SUB_GS_C_MAP_SWEEP, (c, req) =>
+            {
+                var reply = new CMD_GS_S_MapSweep();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                msgUserMapInfo stage = role?.Maps.Find(m => m.u_mapid == req.u_mapid);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (stage == null || stage.u_star < 3) reply.u_errorcode = TooFewStars;
+                else if (stage.u_fightcount + req.u_sweepcount > StageAttempts + stage.u_buycount) reply.u_errorcode = NoAttempts;
+                else if (role.Info.u_physicalpower < StageStamina * req.u_sweepcount) reply.u_errorcode = NoStamina;
+                else
+                {
+                    role.Info.u_physicalpower -= StageStamina * req.u_sweepcount;
+                    stage.u_fightcount += req.u_sweepcount;
+                    for (uint i = 0; i < req.u_sweepcount; i++)
+                    {
+                        reply.m_mapaward.Add(new msgMapAward { u_addgold = StageGold, u_addheroexp = StageHeroExp });
+                        role.Info.u_gold += StageGold;
+                    }
+                    reply.u_physicalpower = role.Info.u_physicalpower;
+                    reply.u_physicalpowertime = role.Info.u_physicalpowertime;
+                }
+                c.Send(Map, (int)GameServerSubCmd.CMD_SUB_GS_S_MAP_SWEEP, reply);
+            });
+            On<CMD_GS_C_BuyMapFight>(Map, (int)GameServerSubCmd.CMD_SUB_GS_C_BUY_MAP_FIGHT, (c, req) =>
+            {
+                var reply = new CMD_GS_S_BuyMapFight();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                msgUserMapInfo stage = role?.Maps.Find(m => m.u_mapid == req.u_mapid);
+                if (role == null || stage == null) reply.u_errorcode = BadDynamicPass;
+                else if (role.Info.u_diamond < AttemptPrice * req.u_buycount) reply.u_errorcode = NoDiamonds;
+                else
+                {
+                    role.Info.u_diamond -= AttemptPrice * req.u_buycount;
+                    stage.u_buycount += req.u_buycount;
+                    reply.u_addcount = req.u_buycount;
+                }
+                if (role != null) reply.u_diamond = role.Info.u_diamond;
+                c.Send(Map, (int)GameServerSubCmd.CMD_SUB_GS_S_BUY_MAP_FIGHT, reply);
+            });
+            // A fight takes the stage's stamina and answers with the chosen heroes.
+            On<CMD_GS_C_MapFightStart>((int)EClientOrder.OrderID_BattleMap, (int)EMapBattleSubCmd_C.SubCmd_MapFightStart, (c, req) =>
+            {
+                var reply = new CMD_GS_S_MapFightStart();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (role.Info.u_physicalpower < StageStamina) reply.u_errorcode = NoStamina;
+                else
+                {
+                    role.Info.u_physicalpower -= StageStamina;
+                    foreach (ulong uid in req.u_herouid)
+                    {
+                        msgBaseHeroInfo hero = role.Heroes.Find(h => h.u_uniqueid == uid);
+                        if (hero != null) reply.m_heroinfo.Add(HeroInfo(role, hero));
+                    }
+                    reply.u_physicalpower = role.Info.u_physicalpower;
+                    reply.u_physicalpowertime = role.Info.u_physicalpowertime;
+                }
+                c.Send((int)EClientOrder.OrderID_BattleMap, (int)EMapBattleSubCmd_S.SubCmd_MapFightStart, reply);
+            });
+            // The client reports its heroes' HP: some standing is a win, with 3 stars less one for
+            // each fallen hero (at least 1), kept when better than the stage's record; a win gives
+            // the stage's gold. Every fight counts an attempt.
+            On<CMD_GS_C_MapFightEnd>((int)EClientOrder.OrderID_BattleMap, (int)EMapBattleSubCmd_C.SubCmd_MapFightEnd, (c, req) =>
+            {
+                var reply = new CMD_GS_S_MapFightEnd { m_mapaward = new msgMapAward() };
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else
+                {
+                    int standing = req.d_herohp.FindAll(hp => hp > 0).Count;
+                    msgUserMapInfo stage = role.Maps.Find(m => m.u_mapid == req.u_mapid);
+                    if (stage == null && standing > 0) role.Maps.Add(stage = new msgUserMapInfo { u_mapid = req.u_mapid });
+                    if (stage != null) stage.u_fightcount++;
+                    if (standing > 0)
+                    {
+                        reply.u_iswin = 1;
+                        stage.u_star = Math.Max(stage.u_star, (uint)Math.Max(1, 3 - (req.d_herohp.Count - standing)));
+                        reply.m_mapaward.u_addgold = StageGold;
+                        role.Info.u_gold += StageGold;
+                    }
+                    reply.u_usergold = role.Info.u_gold;
+                    reply.u_userexp = role.Info.u_exp;
+                    reply.u_userlevel = role.Info.u_level;
+                }
+                c.Send((int)EClientOrder.OrderID_BattleMap, (int)EMapBattleSubCmd_S.SubCmd_MapFightEnd, reply);
+            });
+        }
+
+        /// <summary>A hero of the role with its equipment and runes as items.</summary>
+        static msgHeroInfo HeroInfo(Role role, msgBaseHeroInfo b)
+        {
+            msgItemInfo Item(ulong uid) => uid == 0 ? null : role.Items.Find(i => i.u_uniqueid == uid);
+            var hero = new msgHeroInfo
+            {
+                u_uniqueid = b.u_uniqueid, u_heroid = b.u_heroid, u_level = b.u_level, u_devour = b.u_devour, u_breaklevel = b.u_breaklevel, u_exp = b.u_exp,
+                m_weapon = Item(b.u_weapon), m_helmet = Item(b.u_helmet), m_clothes = Item(b.u_clothes), m_glove = Item(b.u_glove),
+                m_pants = Item(b.u_pants), m_shoe = Item(b.u_shoe), m_necklace = Item(b.u_necklace), m_special = Item(b.u_special),
+                u_skilllevel_exclusive = b.u_skilllevel_exclusive, u_skilllevel_passive = b.u_skilllevel_passive, u_skilllevel_ultimate = b.u_skilllevel_ultimate,
+                u_levelgold = b.u_levelgold, u_islock = b.u_islock,
+                d_extraattack = b.d_extraattack, d_extramattack = b.d_extramattack, d_extradef = b.d_extradef, d_extramdef = b.d_extramdef,
+                d_extrahp = b.d_extrahp, d_extraspeed = b.d_extraspeed, d_extrahit = b.d_extrahit, d_extrabaoji = b.d_extrabaoji,
+                d_extrabaojidm = b.d_extrabaojidm, d_extrashanbi = b.d_extrashanbi, d_extraxixue = b.d_extraxixue,
+                d_extrazhenshidm = b.d_extrazhenshidm, d_extraenergy = b.d_extraenergy, d_extrabaojidef = b.d_extrabaojidef,
+            };
+            foreach (ulong rune in b.u_rune) { msgItemInfo item = Item(rune); if (item != null) hero.m_rune.Add(item); }
+            return hero;
+        }
+    }
+}
