@@ -28,6 +28,28 @@ namespace Game.Tests
             Until("UIMainPanel(Clone)/NearBg/LevelBtn");
         }
 
+        // A player whose role the server has changed (stages played, ...) since the last session:
+        // the role is made, changed, and the player logs in again.
+        void EnterAgainWith(Action<StandIn.Role> change)
+        {
+            Enter();
+            change(RoleOf());
+            PlayerReset();
+            Start();
+            Until("GUILoginPanel(Clone)/LoginBtn");
+            Do("click LoginBtn");
+            Until("EnterBtn");
+            Do("click EnterBtn");
+            Until("UIMainPanel(Clone)/NearBg/LevelBtn");
+        }
+
+        // The first chapter's stages 170001 to 170000 + count played with three stars.
+        static void Cleared(StandIn.Role role, int count)
+        {
+            role.Maps.Clear();
+            for (uint i = 1; i <= count; i++) role.Maps.Add(new CMD_GameServer.msgUserMapInfo { u_mapid = 170000 + i, u_star = 3, u_fightcount = 1 });
+        }
+
         // Runs frames until the text shows on screen (10 s of real time at most, for the
         // network), then half a second more for the screen to settle.
         void Until(string text)
@@ -40,6 +62,26 @@ namespace Game.Tests
             }
             Assert.True(Show().Contains(text), "no " + text + " on screen:\n" + Show());
             Do("wait 0.5");
+        }
+
+        // Clicks the index-th (from 0) active object, in the screen's order, whose path ends with
+        // path: the items of a list share their names.
+        void ClickNth(string path, int index)
+        {
+            var found = new System.Collections.Generic.List<UnityEngine.GameObject>();
+            void Walk(UnityEngine.Transform t, string at)
+            {
+                foreach (UnityEngine.Transform child in t)
+                {
+                    if (!child.gameObject.activeInHierarchy) continue;
+                    string p = at == null ? child.name : at + "/" + child.name;
+                    if (p == path || p.EndsWith("/" + path)) found.Add(child.gameObject);
+                    Walk(child, p);
+                }
+            }
+            Walk(UnityEngine.GameObject.Find("UI Root").transform, null);
+            Assert.True(found.Count > index, "no " + path + " #" + index);
+            UICamera.Click(found[index]);
         }
 
         // The role of the account on the stand-in server, as it keeps it.
@@ -116,15 +158,234 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheIdleTeamIsChangedOnTheHeroSelectScreen()
+        {
+            Enter();
+            OpenIdleScreen();
+            Do("click HangTeamBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/EditBtn");
+            Assert.Contains("HeroBG/Title/Label  [label \"Choose the idle team\"]", Show());
+            Assert.Contains("HeroSelectLow/2/Slot/CommonIconItem(Clone)/HeroIcon  [sprite hero_110003]", Show());
+            // The grid lists the heroes by level, the last made first: Cale leaves the team.
+            ClickNth("UIGrid/GUICombatSelectItem(Clone)", 0);
+            Do("wait 0.5");
+            Assert.DoesNotContain("HeroSelectLow/2/Slot/CommonIconItem(Clone)", Show());
+            Do("click EditBtn");
+            Until("UIMapHangPanel(Clone)/GetAwardBtn");
+            Assert.Equal(new uint[] { 110001, 110002 }, RoleOf().HookHeroes);
+            Assert.Equal(2, Globals.Instance.ActorMgr.Actors.FindAll(a => a != null && a.FactionType == IActorController.EFactionType.EBlue).Count);
+        }
+
+        [Fact]
+        public void AnEmptyIdleTeamIsRefused()
+        {
+            Enter();
+            OpenIdleScreen();
+            Do("click HangTeamBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/EditBtn");
+            for (int i = 0; i < 3; i++)
+            {
+                ClickNth("UIGrid/GUICombatSelectItem(Clone)", i);
+                Do("wait 0.5");
+            }
+            Do("click EditBtn");
+            Do("wait 0.5");
+            Assert.Contains("AlertLabel  [label \"请选择挂机英雄\"]", Show());
+            Assert.Contains("GUICombatSelectPanel(Clone)", Show());
+            Assert.Equal(3, RoleOf().HookHeroes.Count);
+        }
+
+        // The chapter map, opened from the idle screen.
+        void OpenChapterMap()
+        {
+            OpenIdleScreen();
+            Do("click MapBtn");
+            Until("UILevelMapPanel(Clone)/WorldMapBtn");
+        }
+
+        // The details of the chapter's index-th stage (from 0), opened from its marker.
+        void OpenStage(int index)
+        {
+            ClickNth("LevelChooseList/LevelItem(Clone)", index);
+            Until("UILevelDetailsPopup(Clone)/HookBtn");
+        }
+
+        [Fact]
+        public void TheChapterMapShowsTheStagesStarsAndClaimsAStarChest()
+        {
+            EnterAgainWith(r => Cleared(r, 4));
+            OpenChapterMap();
+            string screen = Show();
+            Assert.Contains("UILevelMapPanel(Clone)/LevelName  [label \"The Border Road\"]", screen);
+            Assert.Equal(5, Count(screen, "LevelChooseList/LevelItem(Clone)/LevelIcon"));
+            Assert.Equal(12, Count(screen, "LevelStarGrid/LevelStar(Clone)"));
+            Assert.Contains("LevelMapItem(Clone)/ProgressBar  [progress 0.4]", screen);
+            Do("click RewardBtn1");
+            Until("CommonGetRewardPopup(Clone)/ConfirmBtn");
+            screen = Show();
+            Assert.Contains("GetRewardItem(Clone)/Count  [label \"x20\"]", screen);
+            Assert.Contains("UIUserInfo/DiamondValueLable  [label \"520\"]", screen);
+            Assert.Contains("LevelMapItem(Clone)/ReceiveOver1", screen);
+            Assert.DoesNotContain("LevelMapItem(Clone)/RewardBtn1", screen);
+            Assert.Equal(1u, RoleOf().Chapters[0].u_star10);
+            Assert.Equal(520u, RoleOf().Info.u_diamond);
+        }
+
+        [Fact]
+        public void AChestOfMoreStarsThanTheChapterHasOnlyShowsItsRewards()
+        {
+            EnterAgainWith(r => Cleared(r, 4));
+            OpenChapterMap();
+            Do("click RewardBtn2");
+            Do("wait 1");
+            Assert.DoesNotContain("CommonGetRewardPopup", Show());
+            Assert.Contains("ShowRewardPopup(Clone)/RewardFrame/Grid/CommonRewardItem(Clone)/Money/NumLabel  [label \"20\"]", Show());
+            Assert.Equal(0u, RoleOf().Chapters[0].u_star20);
+        }
+
+        [Fact]
+        public void SwitchingToTheNextWorldCollectsTheGainsAndHooksItsFirstStage()
+        {
+            EnterAgainWith(r => { Cleared(r, 5); r.HookTime -= 5 * 60; });
+            OpenChapterMap();
+            Do("click WorldMapBtn");
+            Until("UIWorldMapPanel(Clone)/World2Btn");
+            Assert.Contains("UIWorldMapPanel(Clone)/World3UnLock", Show());
+            Do("click World2Btn");
+            Until("UICommonPopup(Clone)/BothConfirm/ConfirmBtn");
+            Do("click BothConfirm/ConfirmBtn");
+            Until("UIMapHangPanel(Clone)/LevelName  [label \"Marsh Path\"]");
+            Assert.Contains("UIReceiveAwardPopup(Clone)/GoldNumLabel  [label \"x100\"]", Show());
+            Assert.Equal(170006u, RoleOf().HookMap);
+        }
+
+        [Fact]
+        public void AStageIsSetAsTheIdleStageFromItsDetails()
+        {
+            Enter();
+            OpenChapterMap();
+            OpenStage(1);
+            string screen = Show();
+            Assert.Contains("UILevelDetailsPopup(Clone)/LevelName  [label \"Old Mill\"]", screen);
+            Assert.Contains("UILevelDetailsPopup(Clone)/ExpNumLabel  [label \"10/min\"]", screen);
+            Assert.Contains("ResidueDegreeLabel  [label \"Attempts today: 5/5\"]", screen);
+            Assert.DoesNotContain("PassedCustom/MopUp", screen);
+            Do("click HookBtn");
+            Until("UIMapHangPanel(Clone)/LevelName  [label \"Old Mill\"]");
+            Assert.Equal(170002u, RoleOf().HookMap);
+        }
+
+        [Fact]
+        public void AStageNotYetOpenShowsItIsLocked()
+        {
+            Enter();
+            OpenChapterMap();
+            OpenStage(2);
+            Assert.Contains("UILevelDetailsPopup(Clone)/NotUnlocked", Show());
+            Assert.DoesNotContain("UILevelDetailsPopup(Clone)/PassedCustom", Show());
+        }
+
+        [Fact]
+        public void AThreeStarStageIsSweptAfterTheExpWarningWithItsRewardsAndCosts()
+        {
+            Enter();
+            OpenChapterMap();
+            OpenStage(0);
+            Assert.Contains("RepeatMopUpLabel  [label \"Sweep 4×\"]", Show());
+            Do("click MopUpOnce");
+            // The heroes are at the user's level: the hero exp of a sweep would be lost.
+            Until("UISweepExpOverflowPopup(Clone)/ConfirmBtn");
+            Do("click UISweepExpOverflowPopup(Clone)/ConfirmBtn");
+            Until("UISweepAwardPopup(Clone)/ConfirmBtn");
+            string screen = Show();
+            Assert.Contains("DropAward(Clone)/GoldOutput/GoldNumLabel  [label \"x100\"]", screen);
+            Assert.Contains("DropAward(Clone)/HeroExpOutput/HeroExpNumLabel  [label \"x50\"]", screen);
+            Assert.Contains("UIUserInfo/VitValueLable  [label \"54/120\"]", screen);
+            Assert.Contains("ResidueDegreeLabel  [label \"Attempts today: 3/5\"]", screen);
+            Assert.Equal(54u, RoleOf().Info.u_physicalpower);
+            Assert.Equal(2u, RoleOf().Maps[0].u_fightcount);
+        }
+
+        [Fact]
+        public void SweepingWithoutTheStaminaIsRefused()
+        {
+            EnterAgainWith(r => r.Info.u_physicalpower = 5);
+            OpenChapterMap();
+            OpenStage(0);
+            Do("click MopUpOnce");
+            Do("wait 0.5");
+            Assert.Contains("AlertLabel  [label \"Not enough stamina.\"]", Show());
+            Assert.DoesNotContain("UISweep", Show());
+            Assert.Equal(1u, RoleOf().Maps[0].u_fightcount);
+        }
+
+        [Fact]
+        public void AStageWithoutThreeStarsOffersNoSweep()
+        {
+            EnterAgainWith(r => r.Maps[0].u_star = 2);
+            OpenChapterMap();
+            OpenStage(0);
+            Assert.Contains("ResidueDegreeLabel  [label \"Attempts today: 4/5\"]", Show());
+            Assert.DoesNotContain("PassedCustom/MopUp", Show());
+        }
+
+        [Fact]
+        public void AttemptsAreBoughtWithDiamonds()
+        {
+            Enter();
+            OpenChapterMap();
+            OpenStage(0);
+            Do("click AddDegreeBtn");
+            Until("GUIBuyWaterPopUp(Clone)/BG/OK");
+            Assert.Contains("BG/TitleLabel  [label \"Buy attempts\"]", Show());
+            Do("click BG/Add");
+            Assert.Contains("BG/DesLabel  [label \"Cost: [7CFC00]40[-] diamonds\"]", Show());
+            Do("click BG/OK");
+            Until("Attempts today: 6/5");
+            Assert.Contains("UIUserInfo/DiamondValueLable  [label \"460\"]", Show());
+            Assert.DoesNotContain("PassedCustom/AddDegreeBtn", Show());
+            Assert.Equal(2u, RoleOf().Maps[0].u_buycount);
+        }
+
+        [Fact]
+        public void AttemptsBeyondTheDiamondsAreRefused()
+        {
+            EnterAgainWith(r => r.Info.u_diamond = 30);
+            OpenChapterMap();
+            OpenStage(0);
+            Do("click AddDegreeBtn");
+            Until("GUIBuyWaterPopUp(Clone)/BG/OK");
+            Do("click BG/Add");
+            Assert.Contains("BG/DesLabel  [label \"Cost: [FF0000]40[-] diamonds\"]", Show());
+            Do("click BG/OK");
+            Do("wait 0.5");
+            Assert.Contains("AlertLabel  [label \"Not enough diamonds.\"]", Show());
+            Assert.Contains("GUIBuyWaterPopUp(Clone)", Show());
+            Assert.Equal(0u, RoleOf().Maps[0].u_buycount);
+        }
+
+        static int Count(string screen, string text)
+        {
+            int n = 0;
+            for (int at = screen.IndexOf(text); at >= 0; at = screen.IndexOf(text, at + 1)) n++;
+            return n;
+        }
+
+        [Fact]
         public void Scratch()
         {
             Enter();
-            RoleOf().HookTime -= 12 * 60 + 30;
             var log = new StreamWriter("/tmp/mapscratch/log.txt") { AutoFlush = true };
             Console.SetOut(log);
             foreach (string line in File.ReadAllLines("/tmp/mapscratch/script.txt"))
             {
                 Console.WriteLine("> " + line);
+                if (line.StartsWith("nth "))
+                {
+                    string[] parts = line.Split(' ');
+                    ClickNth(parts[2], int.Parse(parts[1]));
+                    continue;
+                }
                 if (line == "actors")
                 {
                     foreach (var a in Globals.Instance.ActorMgr.Actors)

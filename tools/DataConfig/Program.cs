@@ -27,7 +27,9 @@ namespace DataConfig
             {
                 items =
                 {
-                    new CHAPTER { ID = 1, world = 1, type = 1, name = "Chapter_1", prefabs = "Chapter_1", star10 = "0", star20 = "0", star30 = "0" },
+                    new CHAPTER { ID = 1, world = 1, type = 1, name = "Chapter_1", prefabs = "Chapter_1", star10 = "517005", star20 = "517005", star30 = "517005" },
+                    // The second world's first chapter, opened by the first chapter's last stage.
+                    new CHAPTER { ID = 2, world = 2, type = 1, name = "Chapter_2", prefabs = "Chapter_2", star10 = "517005", star20 = "517005", star30 = "517005" },
                 },
             });
             Write("daily_weekly_quest", new DAILY_WEEKLY_QUEST_ARRAY());
@@ -62,6 +64,9 @@ namespace DataConfig
                     Text("Map_170003", "Pine Wood"),
                     Text("Map_170004", "River Ford"),
                     Text("Map_170005", "Border Keep"),
+                    Text("Chapter_2", "The Salt Marsh"),
+                    Text("Map_170006", "Marsh Path"),
+                    Text("Map_170007", "Heron Tower"),
                     Text("Floor_220001", "Corridor 1"),
                     Text("Monster_180001", "Gate Guard"),
                     Text("Monster_180002", "Mill Archer"),
@@ -143,7 +148,9 @@ namespace DataConfig
                     Stage(170002, 2, "-200;40", "170003"),
                     Stage(170003, 3, "0;-40", "170004"),
                     Stage(170004, 4, "200;60", "170005"),
-                    Stage(170005, 5, "400;0", "0"),
+                    Stage(170005, 5, "400;0", "170006"),
+                    Stage(170006, 1, "-300;0", "170007", 2),
+                    Stage(170007, 2, "300;0", "0", 2),
                 },
             });
             Write("modelsize", new MODELSIZE_ARRAY
@@ -191,6 +198,8 @@ namespace DataConfig
                     new REWARD { ID = 517002, type = 2, item = "0", odds = "0", type_num = 1, reward_num = "20" },
                     new REWARD { ID = 517003, type = 1, item = "127008", odds = "100", type_num = 1, reward_num = "1" },
                     new REWARD { ID = 517004, type = 6, item = "0", odds = "0", type_num = 1, reward_num = "50" },
+                    // A chapter's star chest (chapter star10, star20, star30): diamonds.
+                    new REWARD { ID = 517005, type = 3, item = "0", odds = "0", type_num = 1, reward_num = "20" },
                 },
             });
             Write("roguelike", new ROGUELIKE_ARRAY());
@@ -262,11 +271,11 @@ namespace DataConfig
             };
         }
 
-        static MAP_INFO Stage(uint mapid, uint node, string coordinate, string unlock)
+        static MAP_INFO Stage(uint mapid, uint node, string coordinate, string unlock, uint chapter = 1)
         {
             return new MAP_INFO
             {
-                mapid = mapid, chapterid = 1, node = node, prefabs = "Map_" + mapid, name = "Map_" + mapid, icon = "map_" + mapid,
+                mapid = mapid, chapterid = chapter, node = node, prefabs = "Map_" + mapid, name = "Map_" + mapid, icon = "map_" + mapid,
                 coordinate = coordinate, preview = "0", monster = 0, type_str = 1, miaoshu = "0", cartoon = "0", stage_bg = "0",
                 after_bg = "0", item_show = "517003;517004", item_reward = "517003", hang_reward = "517001;517002", cost_day = 6, unlock_map = unlock, BGname = "map_bg_1",
                 position1 = 180001, position2 = 180002, position3 = node == 5 ? 180003u : 0u,
