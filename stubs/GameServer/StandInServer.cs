@@ -41,6 +41,7 @@ namespace StandIn
             RegisterTasks();
             RegisterMinigames();
             RegisterHeroes();
+            RegisterMapCombat();
         }
 
         // Port 0: a free port, tried until the listener holds it.

@@ -38,7 +38,9 @@ namespace DataConfig
             {
                 items =
                 {
-                    new CHAPTER { ID = 1, world = 1, type = 1, name = "Chapter_1", prefabs = "Chapter_1", star10 = "0", star20 = "0", star30 = "0" },
+                    new CHAPTER { ID = 1, world = 1, type = 1, name = "Chapter_1", prefabs = "Chapter_1", star10 = "517005", star20 = "517005", star30 = "517005" },
+                    // The second world's first chapter, opened by the first chapter's last stage.
+                    new CHAPTER { ID = 2, world = 2, type = 1, name = "Chapter_2", prefabs = "Chapter_2", star10 = "517005", star20 = "517005", star30 = "517005" },
                 },
             });
             Write("daily_weekly_quest", new DAILY_WEEKLY_QUEST_ARRAY
@@ -113,7 +115,13 @@ namespace DataConfig
                     Text("Map_170003", "Pine Wood"),
                     Text("Map_170004", "River Ford"),
                     Text("Map_170005", "Border Keep"),
+                    Text("Chapter_2", "The Salt Marsh"),
+                    Text("Map_170006", "Marsh Path"),
+                    Text("Map_170007", "Heron Tower"),
                     Text("Floor_220001", "Corridor 1"),
+                    Text("Monster_180001", "Gate Guard"),
+                    Text("Monster_180002", "Mill Archer"),
+                    Text("Monster_180003", "Keep Captain"),
                     Text("Image_230001", "Squire"),
                     Text("Image_230001_desc", "The head every player starts with."),
                     Text("Image_240001", "Wooden Frame"),
@@ -428,7 +436,9 @@ namespace DataConfig
                     Stage(170002, 2, "-200;40", "170003"),
                     Stage(170003, 3, "0;-40", "170004"),
                     Stage(170004, 4, "200;60", "170005"),
-                    Stage(170005, 5, "400;0", "0"),
+                    Stage(170005, 5, "400;0", "170006"),
+                    Stage(170006, 1, "-300;0", "170007", 2),
+                    Stage(170007, 2, "300;0", "0", 2),
                 },
             });
             Write("modelsize", new MODELSIZE_ARRAY
@@ -440,9 +450,22 @@ namespace DataConfig
                     Model(1003, "Cale"),
                     Model(1601, "Dara"),
                     Model(1602, "Eske"),
+                    Model(2001, "Gate Guard"),
+                    Model(2002, "Mill Archer"),
+                    Model(2003, "Keep Captain"),
                 },
             });
-            Write("monster_info", new MONSTER_INFO_ARRAY());
+            Write("monster_info", new MONSTER_INFO_ARRAY
+            {
+                items =
+                {
+                    // The enemies of the first chapter's stages (map_info position1..3): two
+                    // soldiers and their captain, a boss.
+                    Monster(180001, "Monster_180001", 2001, 40, 30, 400, 0),
+                    Monster(180002, "Monster_180002", 2002, 50, 20, 350, 0),
+                    Monster(180003, "Monster_180003", 2003, 60, 40, 900, 1),
+                },
+            });
             Write("newplayer", new NEWPLAYER_ARRAY
             {
                 items =
@@ -482,6 +505,15 @@ namespace DataConfig
                     new REWARD { ID = 130114, type = 2, reward_num = "300" },
                     new REWARD { ID = 130115, type = 2, reward_num = "3000" },
                     new REWARD { ID = 130116, type = 2, reward_num = "2000" },
+                    // A stage's idle gains a minute (type 4 user exp, type 2 gold; map_info
+                    // hang_reward), its drop preview (type 1 items; item_show, item_reward) and
+                    // the hero exp of a sweep (type 6).
+                    new REWARD { ID = 517001, type = 4, item = "0", odds = "0", type_num = 1, reward_num = "10" },
+                    new REWARD { ID = 517002, type = 2, item = "0", odds = "0", type_num = 1, reward_num = "20" },
+                    new REWARD { ID = 517003, type = 1, item = "127008", odds = "100", type_num = 1, reward_num = "1" },
+                    new REWARD { ID = 517004, type = 6, item = "0", odds = "0", type_num = 1, reward_num = "50" },
+                    // A chapter's star chest (chapter star10, star20, star30): diamonds.
+                    new REWARD { ID = 517005, type = 3, item = "0", odds = "0", type_num = 1, reward_num = "20" },
                 },
             });
             Write("roguelike", new ROGUELIKE_ARRAY());
@@ -545,6 +577,10 @@ namespace DataConfig
                     new SETTING { id = 56, value = "100;100" },       // diamonds for one draw, by pool
                     new SETTING { id = 57, value = "900;900" },       // diamonds for ten draws, by pool
                     new SETTING { id = 60, value = "1" },             // level to comment in the hero archive
+                    new SETTING { id = 7, value = "5" },              // attempts a day at a stage of type 1
+                    new SETTING { id = 8, value = "3" },              // … of type 2
+                    new SETTING { id = 9, value = "3" },              // … of type 3
+                    new SETTING { id = 13, value = "20;50;100" },     // diamonds an attempt, by stage type
                     new SETTING { id = 24, value = "3;3;3;2;2;2;2;1;1" }, // daily attempts per copy slot
                     new SETTING { id = 31, value = "8" },             // dispatch tasks at most
                     new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
@@ -645,16 +681,36 @@ namespace DataConfig
 
         static SKILL_INFO Skill(uint id, int type)
         {
-            return new SKILL_INFO { ID = id, skl_type = type, integrated_skl = "0", name_str = "Skill_" + id, desc = "0", space_skill = "0", buff_nature = "0", buff_nature_value = "0", special_takedamage = "0" };
+            // In a fight each hits the nearest foe in reach: the first (slot 0) is the plain
+            // attack, once a second; the others hit harder on a cooldown. The second hero's hits
+            // are magic (base_type 2), the others' physical.
+            int slot = (int)(id % 10) - 1;
+            return new SKILL_INFO
+            {
+                ID = id, skl_type = type, integrated_skl = "0", name_str = "Skill_" + id, desc = "0", space_skill = "0", buff_nature = "0", buff_nature_value = "0", special_takedamage = "0",
+                target = 2, range = 1, attack_range = 2, skl_num = 1, hurt_times = 1, base_type = id / 10 % 10 == 2 ? 2 : 1, hurt_from = 3, basehurt_type = 2,
+                base_value = 100 + 50 * slot, skill_CD = 1f + 4f * slot, play_skill = 0.5f, ready_skill = 0.2f,
+            };
         }
 
-        static MAP_INFO Stage(uint mapid, uint node, string coordinate, string unlock)
+        static MAP_INFO Stage(uint mapid, uint node, string coordinate, string unlock, uint chapter = 1)
         {
             return new MAP_INFO
             {
-                mapid = mapid, chapterid = 1, node = node, prefabs = "Map_" + mapid, name = "Map_" + mapid, icon = "map_" + mapid,
+                mapid = mapid, chapterid = chapter, node = node, prefabs = "Map_" + mapid, name = "Map_" + mapid, icon = "map_" + mapid,
                 coordinate = coordinate, preview = "0", monster = 0, type_str = 1, miaoshu = "0", cartoon = "0", stage_bg = "0",
-                after_bg = "0", item_show = "0", item_reward = "0", hang_reward = "0", cost_day = 6, unlock_map = unlock, BGname = "map_bg_1",
+                after_bg = "0", item_show = "517003;517004", item_reward = "517003", hang_reward = "517001;517002", cost_day = 6, unlock_map = unlock, BGname = "map_bg_1",
+                position1 = 180001, position2 = 180002, position3 = node == 5 ? 180003u : 0u,
+            };
+        }
+
+        static MONSTER_INFO Monster(uint id, string name, uint file, int attack, int def, int hp, uint boss)
+        {
+            return new MONSTER_INFO
+            {
+                monsterid = id, name_key = name, icon = "monster_" + id, file = file, level = 1f, hero_type = 1, attack = attack, mattck = attack,
+                def = def, mdef = def, hp = hp, speed = 90f, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy_slot = 1, skill_str = "0",
+                aidatexiao = "0", pugongtexiao = "0", if_boos = boss,
             };
         }
 
