@@ -1,7 +1,9 @@
 /// <summary>
-/// Main codes of the game server modules that ActivityManager talks to. The task-activity and rank
-/// modules have no number written in the code; the charge module is 214, the main code that
-/// RMBShopManager writes as a literal for the real-money shop (214/6..10).
+/// Main codes of the game server modules that ActivityManager talks to. The task-activity module
+/// has no number written in the code; the charge module is 214, the main code that RMBShopManager
+/// writes as a literal for the real-money shop (214/6..10). The rank query is the one that
+/// CommonRankSubSystem sends (Command_Main.MAIN_C_EQUIP 205, subs 25/26): the same request and the
+/// same reply, so the same pair.
 /// </summary>
 [global::ProtoBuf.ProtoContract(Name = "MainCmdID")]
 public enum MainCmdID
@@ -17,10 +19,10 @@ public enum MainCmdID
     [global::ProtoBuf.ProtoEnum(Name = "SUB_GS_TASK_ACTIVITY", Value = 215)]
     SUB_GS_TASK_ACTIVITY = 215,
     /// <summary>
-    /// Rank lists of the rank races (SUB_GS_RANK).
+    /// Rank lists of the rank races (SUB_GS_RANK), Command_Main.MAIN_C_EQUIP.
     /// </summary>
-    [global::ProtoBuf.ProtoEnum(Name = "SUB_GS_RANK", Value = 216)]
-    SUB_GS_RANK = 216,
+    [global::ProtoBuf.ProtoEnum(Name = "SUB_GS_RANK", Value = 205)]
+    SUB_GS_RANK = 205,
 }
 
 /// <summary>
@@ -42,15 +44,16 @@ public enum SUB_GS_TASK_ACTIVITY
 }
 
 /// <summary>
-/// Sub codes under MainCmdID.SUB_GS_RANK: CMD_GS_C_QueryRankReq 1, CMD_GS_S_QueryRankAck 2.
+/// Sub codes under MainCmdID.SUB_GS_RANK, those of Command_Described.SUB_GS_C_QUERYRANK and
+/// SUB_GS_S_RANKINFO: CMD_GS_C_QueryRankReq 25, CMD_GS_S_QueryRankAck 26.
 /// </summary>
 [global::ProtoBuf.ProtoContract(Name = "SUB_GS_RANK")]
 public enum SUB_GS_RANK
 {
-    [global::ProtoBuf.ProtoEnum(Name = "SUB_GS_C_RANK", Value = 1)]
-    SUB_GS_C_RANK = 1,
-    [global::ProtoBuf.ProtoEnum(Name = "SUB_GS_S_RANK", Value = 2)]
-    SUB_GS_S_RANK = 2,
+    [global::ProtoBuf.ProtoEnum(Name = "SUB_GS_C_RANK", Value = 25)]
+    SUB_GS_C_RANK = 25,
+    [global::ProtoBuf.ProtoEnum(Name = "SUB_GS_S_RANK", Value = 26)]
+    SUB_GS_S_RANK = 26,
 }
 
 /// <summary>

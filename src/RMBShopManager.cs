@@ -22,7 +22,7 @@ public class RMBShopManager
     public RMBShopManager()
     {
         // Handlers are keyed by main and sub command: 214/7 buy item, 214/10 payment record, 214/8
-        // deal order, 203/71 order ID, 203/73 order status.
+        // deal order, 203/71 order ID (asked for on 203/70), 203/73 order status.
         Globals.Instance.CliSession.Register(214, 7, new ClientSession.MsgHandler(HandleQueryBuyRMBShopItemResponse));
         Globals.Instance.CliSession.Register(214, 10, new ClientSession.MsgHandler(HandleQueryBuyRMBShopResponse));
         Globals.Instance.CliSession.Register(214, 8, new ClientSession.MsgHandler(HandleQueryBuyRMBShopDealOrderResponse));
@@ -119,8 +119,22 @@ public class RMBShopManager
         UserDealOrder userOrder = new UserDealOrder(cMD_GS_S_DealOrder.u_userid, cMD_GS_S_DealOrder.u_orderid, cMD_GS_S_DealOrder.u_result, cMD_GS_S_DealOrder.u_shopitemid);
     }
 
+    /// <summary>
+    /// Asks the game server for a payment order for the goods (203/70); its reply (203/71) hands
+    /// the order to the store SDK. payCount goes to the SDK with it, and action runs once the SDK
+    /// reports the payment done (SDKManager.OnPaySuccess).
+    /// </summary>
     public void QueryBuyOrderID(uint goodsID, string goodName, int payCount = 1, Action action = null)
     {
+        CMD_GameServer.CMD_GS_C_PayOrderIdReq obj = new CMD_GameServer.CMD_GS_C_PayOrderIdReq();
+        obj.goods_id = goodsID;
+        obj.goods_name = goodName;
+        this.mPayCount = payCount;
+        this.mRefreshPayItemState = action;
+        if (Globals.Instance.CliSession.SendPacket(203, 70, obj))
+        {
+            Debug.Log(new object[] { "QueryBuyOrderID Success!" });
+        }
     }
 
     private void HandleQueryBuyOrderID(MemoryStream stream)

@@ -41,6 +41,11 @@ namespace StandIn
         // The RMB shop items bought (payment records): a payment answers unpaid, so none.
         public readonly List<uint> PaidShopItems = new List<uint>();
         ulong m_NextUid = 1;
+        // Activities and shops (Activities.cs): each shop's bought counts and restocks by shop
+        // type, the payment orders issued (order id → goods id) and those already granted.
+        public readonly Dictionary<uint, RoleShop> Shops = new Dictionary<uint, RoleShop>();
+        public readonly Dictionary<ulong, uint> Orders = new Dictionary<ulong, uint>();
+        public readonly HashSet<ulong> PaidOrders = new HashSet<ulong>();
 
         /// <summary>A unique id for a hero or an item of this role.</summary>
         public ulong NewUid() { return ((ulong)Info.u_userid << 32) | m_NextUid++; }

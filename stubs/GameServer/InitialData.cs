@@ -195,6 +195,8 @@ namespace StandIn
             role.HookTime = Now();
             role.Attrs[AttrLoginDays] = 1;
             role.WaterDropTime = Now();
+            // Five firecrackers, the festival counter of the festival materials activity.
+            role.Attrs[(int)GameCmd.enumUserAttribute.ATTRIBUTE_14] = 5;
         }
     }
 }

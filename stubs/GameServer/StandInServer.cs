@@ -35,6 +35,7 @@ namespace StandIn
             m_Http = StartHttp(ref HttpPort);
             RegisterLogon();
             RegisterInitialData();
+            RegisterActivities();
         }
 
         // Port 0: a free port, tried until the listener holds it.
