@@ -208,6 +208,8 @@ namespace StandIn
             role.Mails.Add(WelcomeMail(role));
             FillNewRoleItems(role);
             FillNewRoleTasks(role);
+            // Five firecrackers, the festival counter of the festival materials activity.
+            role.Attrs[(int)GameCmd.enumUserAttribute.ATTRIBUTE_14] = 5;
         }
     }
 }

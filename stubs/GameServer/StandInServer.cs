@@ -42,6 +42,7 @@ namespace StandIn
             RegisterMinigames();
             RegisterHeroes();
             RegisterMapCombat();
+            RegisterActivities();
         }
 
         // Port 0: a free port, tried until the listener holds it.
