@@ -28,7 +28,7 @@ namespace StandIn
         const int PayOrderReq = 70, PayOrderAck = 71, PayStatusReq = 72, PayStatusAck = 73,
             UserInfoNtf = 82, AttrChangeNtf = 83, NewTimeShopNtf = 85;
         // The error codes the client shows (ESessionError_<code>, the server string table).
-        const uint NoDiamonds = 41, NoGold = 42, NoCoins = 43, SoldOut = 44, AlreadyClaimed = 45, NotReached = 46, NoItems = 47;
+        const uint NoCoins = 1203, SoldOut = 1204, AlreadyClaimed = 1205, NotReached = 1206, NoItems = 1207;
         // User attributes the activities read: paid total, paid today, the continuous recharge
         // (last day, days, days for the buttons), the growth fund, the signed-in days, the month
         // cards' expiry (small, big) and their last daily claims.
@@ -71,7 +71,7 @@ namespace StandIn
                 uint price = uint.Parse(Setting(GrowthFundPrice));
                 if (role == null) reply.errcode = BadDynamicPass;
                 else if (Attr(role, AttrGrowthFund) != 0) reply.errcode = AlreadyClaimed;
-                else if (role.Info.u_diamond < price) reply.errcode = NoDiamonds;
+                else if (role.Info.u_diamond < price) reply.errcode = NotEnoughDiamonds;
                 else
                 {
                     role.Info.u_diamond -= price;
@@ -179,7 +179,7 @@ namespace StandIn
                     times = Math.Max(subIndex, 1);
                     uint price = uint.Parse(entry[0]) * times;
                     if (Slot(role, activity.id, (int)mainIndex) + times > uint.Parse(entry[2])) return SoldOut;
-                    if (role.Info.u_diamond < price) return NoDiamonds;
+                    if (role.Info.u_diamond < price) return NotEnoughDiamonds;
                     role.Info.u_diamond -= price;
                     changed.Add(msgUserInfo.UserInfoType.DIAMOND);
                     AddSlot(role, activity.id, (int)mainIndex, times);
@@ -295,7 +295,7 @@ namespace StandIn
             else
             {
                 uint price = uint.Parse(prices[Math.Min((int)shop.PaidRestocks, prices.Length - 1)]);
-                if (role.Info.u_diamond < price) return new CMD_GS_S_QueryShopInfo { u_errorcode = NoDiamonds };
+                if (role.Info.u_diamond < price) return new CMD_GS_S_QueryShopInfo { u_errorcode = NotEnoughDiamonds };
                 role.Info.u_diamond -= price;
                 shop.PaidRestocks++;
                 SendUserInfo(c, msgUserInfo.UserInfoType.DIAMOND);
@@ -316,8 +316,8 @@ namespace StandIn
             msgUserInfo info = role.Info;
             switch (goods.pricetype)
             {
-                case 1: if (info.u_gold < price) return NoGold; info.u_gold -= price; break;
-                case 2: if (info.u_diamond < price) return NoDiamonds; info.u_diamond -= price; break;
+                case 1: if (info.u_gold < price) return NotEnoughGold; info.u_gold -= price; break;
+                case 2: if (info.u_diamond < price) return NotEnoughDiamonds; info.u_diamond -= price; break;
                 case 3: if (info.u_honor < price) return NoCoins; info.u_honor -= price; break;
                 case 4: if (info.u_runechip < price) return NoCoins; info.u_runechip -= price; break;
                 case 5: if (info.u_equipcoin < price) return NoCoins; info.u_equipcoin -= price; break;

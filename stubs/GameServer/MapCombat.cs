@@ -12,7 +12,7 @@ namespace StandIn
     public partial class StandInServer
     {
         // The error codes the client shows as ESessionError_<code> (StringTable.txt).
-        public const uint NoStamina = 71, NoDiamonds = 72, TooFewStars = 73, NoAttempts = 74;
+        public const uint NoStamina = 71, TooFewStars = 73, NoAttempts = 74;
 
         // What the stage rows (tools/DataConfig: map_info, reward, setting) give, as the client
         // reads them: the idle gains a minute (hang_reward 517001, 517002), at most 8 hours of
@@ -123,7 +123,7 @@ namespace StandIn
                 Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
                 msgUserMapInfo stage = role?.Maps.Find(m => m.u_mapid == req.u_mapid);
                 if (role == null || stage == null) reply.u_errorcode = BadDynamicPass;
-                else if (role.Info.u_diamond < AttemptPrice * req.u_buycount) reply.u_errorcode = NoDiamonds;
+                else if (role.Info.u_diamond < AttemptPrice * req.u_buycount) reply.u_errorcode = NotEnoughDiamonds;
                 else
                 {
                     role.Info.u_diamond -= AttemptPrice * req.u_buycount;

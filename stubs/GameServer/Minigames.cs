@@ -17,8 +17,8 @@ namespace StandIn
     public partial class StandInServer
     {
         // The error codes of the minigames (ESessionError_<code>).
-        public const uint NoGameCoins = 1401, NoFreePlay = 1402, NoClaws = 1403, NoDollResets = 1404, NoDiamonds = 1405,
-            NoGold = 1406, NoCardTicket = 1407, RoomGone = 1408, RoomClosed = 1409, NotLeader = 1410;
+        public const uint NoGameCoins = 1401, NoFreePlay = 1402, NoClaws = 1403, NoDollResets = 1404,
+            NoCardTicket = 1407, RoomGone = 1408, RoomClosed = 1409, NotLeader = 1410;
 
         const int Kursaal = 210;
         // The machine's dolls (DataConfig doll ids), its resets of a day, and the prices of
@@ -57,7 +57,7 @@ namespace StandIn
                 Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
                 uint cost = req.u_count * DiamondsPerCoin;
                 if (role == null) reply.u_errorcode = BadDynamicPass;
-                else if (role.Info.u_diamond < cost) reply.u_errorcode = NoDiamonds;
+                else if (role.Info.u_diamond < cost) reply.u_errorcode = NotEnoughDiamonds;
                 else
                 {
                     role.Info.u_diamond -= cost;
@@ -149,7 +149,7 @@ namespace StandIn
             {
                 ulong cost = (ulong)req.u_count * TicketGold;
                 if (c.Role == null) { PokerRefuse(c, BadDynamicPass); return; }
-                if (c.Role.Info.u_gold < cost) { PokerRefuse(c, NoGold); return; }
+                if (c.Role.Info.u_gold < cost) { PokerRefuse(c, NotEnoughGold); return; }
                 c.Role.Info.u_gold -= cost;
                 msgItemInfo tickets = c.Role.Items.Find(i => i.u_itemid == CardTicket);
                 if (tickets == null)

@@ -14,9 +14,8 @@ namespace StandIn
     {
         const int Quest = (int)Command_Main.MAIN_C_QUEST;
         // The user info and user attribute notifications (module 203, NTFManager).
-        const int UpdateUserInfoNtf = 82, AttrChangeNtf = 83;
         // The client shows these as ESessionError_<code> (StringTable.txt).
-        public const uint QuestClaimed = 1301, NoSuchDispatchTask = 1302, DispatchNotDone = 1303, NotEnoughDiamonds = 1304, NoSuchTicket = 1305;
+        public const uint QuestClaimed = 1301, NoSuchDispatchTask = 1302, DispatchNotDone = 1303, NoSuchTicket = 1305;
         // The claimed flag of a quest: user attribute 2001 + id (daily) or 4002 + id (weekly), as
         // GUITaskItemData reads it.
         const int DailyClaimedAttr = 2001, WeeklyClaimedAttr = 4002;
@@ -265,13 +264,6 @@ namespace StandIn
             var task = new msgDispatchTaskInfo { u_uniqueid = role.NewUid(), u_taskid = taskId, u_state = TaskOpen };
             role.DispatchTasks.Add(task);
             return task;
-        }
-
-        void AddItem(Role role, uint itemId, uint count)
-        {
-            msgItemInfo stack = role.Items.Find(i => i.u_itemid == itemId);
-            if (stack != null) stack.u_count += count;
-            else role.Items.Add(new msgItemInfo { u_uniqueid = role.NewUid(), u_itemid = itemId, u_count = count, u_collecttime = Now() });
         }
 
         /// <summary>The role's gold and diamonds, pushed as the user info notification (203/82).</summary>

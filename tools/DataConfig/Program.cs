@@ -228,20 +228,6 @@ namespace DataConfig
                     Text("paishenname6", "King"),
                     Text("Rogue_1401", "The Border Catacombs"),
                     Text("RogueBoss_1401", "The Bone Warden"),
-                },
-            });
-            Write("doll", new DOLL_ARRAY
-            {
-                items =
-                {
-                    // The claw machine's prizes; type picks the doll's look and how the prize
-                    // shows (3 doll coins, 4 gold, else the item `rewards`). The fallback doll
-                    // of an empty grab is an id from 1 to the row count less one.
-                    new DOLL { id = 1, type = 0, rewards = 127008, num = 1, weight = 30 },
-                    new DOLL { id = 2, type = 1, rewards = 127016, num = 1, weight = 30 },
-                    new DOLL { id = 3, type = 2, rewards = 127008, num = 5, weight = 20 },
-                    new DOLL { id = 4, type = 3, rewards = 0, num = 10, weight = 10 },
-                    new DOLL { id = 5, type = 4, rewards = 0, num = 500, weight = 10 },
                     Text("Item_2", "Stamina"),
                     Text("Item_2_desc", "Spent to fight on the map."),
                     Text("Activity_180907061", "Daily Sign-in"),
@@ -266,6 +252,20 @@ namespace DataConfig
                     Text("TokenShop_270002", "Big Month Card"),
                     Text("TokenShop_270003", "60 Diamonds"),
                     Text("TokenShop_280001", "Starter Pack"),
+                },
+            });
+            Write("doll", new DOLL_ARRAY
+            {
+                items =
+                {
+                    // The claw machine's prizes; type picks the doll's look and how the prize
+                    // shows (3 doll coins, 4 gold, else the item `rewards`). The fallback doll
+                    // of an empty grab is an id from 1 to the row count less one.
+                    new DOLL { id = 1, type = 0, rewards = 127008, num = 1, weight = 30 },
+                    new DOLL { id = 2, type = 1, rewards = 127016, num = 1, weight = 30 },
+                    new DOLL { id = 3, type = 2, rewards = 127008, num = 5, weight = 20 },
+                    new DOLL { id = 4, type = 3, rewards = 0, num = 10, weight = 10 },
+                    new DOLL { id = 5, type = 4, rewards = 0, num = 500, weight = 10 },
                 },
             });
             Write("effect", new EFFECT_ARRAY());
@@ -425,12 +425,9 @@ namespace DataConfig
             {
                 items =
                 {
-                    new HERO_INFO { id = 110001, career = 1, name_key = "Hero_110001", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 120, mattck = 20, def = 80, mdef = 50, hp = 1200, speed = 95, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 12f, mattck_add = 2f, def_add = 8f, mdef_add = 5f, hp_add = 120f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", aidatexiao = "0", pugongtexiao = "0", player_design = "0", poker = 1 },
-                    new HERO_INFO { id = 110002, career = 2, name_key = "Hero_110002", race = 2, icon = "hero_110002", file = 1002, card = "card_110002", intro = "Hero_110002_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 20, mattck = 130, def = 40, mdef = 70, hp = 850, speed = 100, hit = 95, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 2f, mattck_add = 13f, def_add = 4f, mdef_add = 7f, hp_add = 85f, speed_add = 1f, fetter = "0", skill_str = "310021;310022;310023", aidatexiao = "0", pugongtexiao = "0", player_design = "0", poker = 12 },
-                    new HERO_INFO { id = 110003, career = 3, name_key = "Hero_110003", race = 3, icon = "hero_110003", file = 1003, card = "card_110003", intro = "Hero_110003_intro", un_lock_str = "0", star = 1, order = 1, hero_type = 1, energy_slot = 1, attack = 110, mattck = 20, def = 50, mdef = 40, hp = 950, speed = 110, hit = 100, baoji = 10, baojidm = 150, shanbi = 8, energy = 100, attack_add = 11f, mattck_add = 2f, def_add = 5f, mdef_add = 4f, hp_add = 95f, speed_add = 1f, fetter = "0", skill_str = "310031;310032;310033", aidatexiao = "0", pugongtexiao = "0", player_design = "0", poker = 13 },
-                    new HERO_INFO { id = 110001, career = 1, name_key = "Hero_110001", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", handbook = 1, star = 1, heromutex = 11, order = 1, hero_type = 1, energy_slot = 1, attack = 120, mattck = 20, def = 80, mdef = 50, hp = 1200, speed = 95, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 12f, mattck_add = 2f, def_add = 8f, mdef_add = 5f, hp_add = 120f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", race_skill = 310014, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
-                    new HERO_INFO { id = 110002, career = 2, name_key = "Hero_110002", race = 2, icon = "hero_110002", file = 1002, card = "card_110002", intro = "Hero_110002_intro", un_lock_str = "0", handbook = 2, star = 1, heromutex = 12, order = 1, hero_type = 1, energy_slot = 1, attack = 20, mattck = 130, def = 40, mdef = 70, hp = 850, speed = 100, hit = 95, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 2f, mattck_add = 13f, def_add = 4f, mdef_add = 7f, hp_add = 85f, speed_add = 1f, fetter = "0", skill_str = "310021;310022;310023", race_skill = 310024, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
-                    new HERO_INFO { id = 110003, career = 3, name_key = "Hero_110003", race = 3, icon = "hero_110003", file = 1003, card = "card_110003", intro = "Hero_110003_intro", un_lock_str = "0", handbook = 3, star = 1, heromutex = 13, order = 1, hero_type = 1, energy_slot = 1, attack = 110, mattck = 20, def = 50, mdef = 40, hp = 950, speed = 110, hit = 100, baoji = 10, baojidm = 150, shanbi = 8, energy = 100, attack_add = 11f, mattck_add = 2f, def_add = 5f, mdef_add = 4f, hp_add = 95f, speed_add = 1f, fetter = "0", skill_str = "310031;310032;310033", race_skill = 310034, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
+                    new HERO_INFO { id = 110001, career = 1, name_key = "Hero_110001", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", handbook = 1, star = 1, heromutex = 11, order = 1, hero_type = 1, energy_slot = 1, attack = 120, mattck = 20, def = 80, mdef = 50, hp = 1200, speed = 95, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 12f, mattck_add = 2f, def_add = 8f, mdef_add = 5f, hp_add = 120f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", race_skill = 310014, aidatexiao = "0", pugongtexiao = "0", player_design = "0", poker = 1 },
+                    new HERO_INFO { id = 110002, career = 2, name_key = "Hero_110002", race = 2, icon = "hero_110002", file = 1002, card = "card_110002", intro = "Hero_110002_intro", un_lock_str = "0", handbook = 2, star = 1, heromutex = 12, order = 1, hero_type = 1, energy_slot = 1, attack = 20, mattck = 130, def = 40, mdef = 70, hp = 850, speed = 100, hit = 95, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 2f, mattck_add = 13f, def_add = 4f, mdef_add = 7f, hp_add = 85f, speed_add = 1f, fetter = "0", skill_str = "310021;310022;310023", race_skill = 310024, aidatexiao = "0", pugongtexiao = "0", player_design = "0", poker = 12 },
+                    new HERO_INFO { id = 110003, career = 3, name_key = "Hero_110003", race = 3, icon = "hero_110003", file = 1003, card = "card_110003", intro = "Hero_110003_intro", un_lock_str = "0", handbook = 3, star = 1, heromutex = 13, order = 1, hero_type = 1, energy_slot = 1, attack = 110, mattck = 20, def = 50, mdef = 40, hp = 950, speed = 110, hit = 100, baoji = 10, baojidm = 150, shanbi = 8, energy = 100, attack_add = 11f, mattck_add = 2f, def_add = 5f, mdef_add = 4f, hp_add = 95f, speed_add = 1f, fetter = "0", skill_str = "310031;310032;310033", race_skill = 310034, aidatexiao = "0", pugongtexiao = "0", player_design = "0", poker = 13 },
                     // Aria one star up (heromerge), and two heroes of six stars whose auras can be
                     // devoured.
                     new HERO_INFO { id = 110011, career = 1, name_key = "Hero_110011", race = 1, icon = "hero_110001", file = 1001, card = "card_110001", intro = "Hero_110001_intro", un_lock_str = "0", handbook = 1, star = 2, heromutex = 11, order = 1, hero_type = 1, energy_slot = 1, attack = 140, mattck = 25, def = 95, mdef = 60, hp = 1400, speed = 96, hit = 90, baoji = 5, baojidm = 150, shanbi = 5, energy = 100, attack_add = 14f, mattck_add = 2f, def_add = 9f, mdef_add = 6f, hp_add = 140f, speed_add = 1f, fetter = "0", skill_str = "310011;310012;310013", race_skill = 310014, aidatexiao = "0", pugongtexiao = "0", player_design = "0" },
@@ -611,9 +608,6 @@ namespace DataConfig
                     new REWARD { ID = 260008, type = 3, item = "0", odds = "0", reward_num = "300" },
                     new REWARD { ID = 260009, type = 3, item = "0", odds = "0", reward_num = "60" },
                     new REWARD { ID = 260010, type = 1, item = "120001", odds = "0", reward_num = "1" },
-                },
-            });
-            Write("roguelike", new ROGUELIKE_ARRAY());
                     // The rogue-like chapter's drops: gold (type 2) and two items (type 1).
                     new REWARD { ID = 1400001, type = 2, item = "0", odds = "0", type_num = 1, reward_num = "500" },
                     new REWARD { ID = 1400002, type = 1, item = "127008;127016", odds = "0", type_num = 1, reward_num = "1;1" },
@@ -699,11 +693,8 @@ namespace DataConfig
                     // The item source icons (UIGetWayItem): shops 1-10, stages 11, event maps 12-15, floors 16.
                     new SETTING { id = 69, value = "way_1;way_2;way_3;way_4;way_5;way_6;way_7;way_8;way_9;way_10;way_stage;way_event1;way_event2;way_event3;way_event4;way_floor" },
                     new SETTING { id = 32, value = "5" },             // diamonds per claw machine coin
-                    new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
                     new SETTING { id = 34, value = "1440" },          // minutes between free claw plays
                     new SETTING { id = 35, value = "10;90" },         // claw machine coins for one play; for ten
-                    new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
-                    new SETTING { id = 65, value = "5" },             // stamina purchases a day
                     new SETTING { id = 98, value = "1000" },          // gold per poker ticket
                     new SETTING { id = 102, value = "30" },           // seconds a rogue-like match waits before making a room
                 },
@@ -853,6 +844,8 @@ namespace DataConfig
         static EQUIPLEVEL EquipLevel(uint level)
         {
             return new EQUIPLEVEL { level = level, lv_ID = "127008", lv_num = "2", lv_gold = 100 };
+        }
+
         static SEND Dispatch(uint id, uint star, uint time, uint num, uint power, uint race, uint racenum, uint rewards)
         {
             return new SEND { id = id, namekey = "Send_" + id, star = star, time = time, num = num, power = power, super = power * 10, race = race, racenum = racenum, rewards = rewards };
