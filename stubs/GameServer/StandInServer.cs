@@ -96,6 +96,8 @@ namespace StandIn
             }
             catch (SocketException) { }
             catch (ObjectDisposedException) { }
+            // Stopped before the loop first waited.
+            catch (InvalidOperationException) { }
         }
 
         void Serve(Client client)
