@@ -114,7 +114,117 @@ namespace Game.Tests
             Assert.Equal("Common1_6", Row(materials, "Set off more than 10 firecrackers").Sprite("GetBtn"));
         }
 
+        [Fact]
+        public void TheRealMoneyShopStaysBehindTheTapStoreAndOnlyAPaidOrderIsGranted()
+        {
+            Enter();
+            string screen = Show();
+            Assert.DoesNotContain("UIMainPanel(Clone)/RMBShop", screen);
+            Assert.DoesNotContain("UIMainPanel(Clone)/TimeActivity", screen);
+            Assert.DoesNotContain("UIMainPanel(Clone)/FristShopin", screen);
+
+            // Topping up asks first, then the shop is refused on the Tap store.
+            Do("click UIUserInfo/DiamondAddBtn");
+            Until("UICommonPopup(Clone)/ContentLabel  [label \"Top up diamonds?\"]");
+            Do("click UICommonPopup(Clone)/BothConfirm/ConfirmBtn");
+            Until("AlertLabel  [label \"The shop is closed in this version.\"]");
+            Assert.DoesNotContain("UIRMBShopPopup", Show());
+
+            // The time-limited pack the server offered, opened with the call its hidden button
+            // makes: buying asks for an order, which the store SDK leaves unpaid.
+            GameUIManager.mInstance.ChangeSession<UITimeActivityPanel>();
+            Until("UITimeActivityPanel(Clone)/Content/LimitSellActivity(Clone)");
+            Do("wait 0.1");
+            Assert.Equal("Starter Pack", Row("UITimeActivityPanel(Clone)/BtnGrid", "Starter Pack").Label("ActivityName_N"));
+            screen = Show();
+            Assert.Contains("LimitSellActivity(Clone)/BuyBtn/SellPrice  [label \"￥6\"]", screen);
+            Assert.Contains("LimitSellActivity(Clone)/OldPrice  [label \"￥18\"]", screen);
+            Assert.Matches("LimitSellActivity\\(Clone\\)/CountDown  \\[label \"Ends in (24:00:00|23:59:[0-9]{2})\"\\]", screen);
+            Do("click LimitSellActivity(Clone)/BuyBtn");
+            Until(() => MainCtroller._instance.rmbShopManager.mOrderID != 0, "the order");
+            Do("wait 2");
+            Assert.Contains("DiamondValueLable  [label \"500\"]", Show());
+            Assert.DoesNotContain(280001u, MainCtroller._instance.rmbShopManager.MyRecordShop);
+
+            // Only a test's own call answers paid; then the order's status grants the pack.
+            SDKManager._instance.OnSDKPayCallBack("20001_280001");
+            Until("DiamondValueLable  [label \"520\"]");
+            Assert.True(SDKManager._instance.mPaySuccess);
+            Assert.Contains(280001u, MainCtroller._instance.rmbShopManager.MyRecordShop);
+
+            // The first recharge's popup (its button hidden too) now has its reward to claim.
+            GUIPopupManager.Instance.CreatePopup<FirstRechargePopup>();
+            Until("FirstRechargePopup(Clone)/ReceiveBtn/ReceiveLabel  [label \"领取\"]");
+            Do("click FirstRechargePopup(Clone)/ReceiveBtn");
+            Until("FirstRechargePopup(Clone)/ReceiveBtn/ReceiveLabel  [label \"已领取\"]");
+            Until("DiamondValueLable  [label \"540\"]");
+        }
+
+        [Fact]
+        public void TheRechargePagesClaimWhatAPaidOrderReached()
+        {
+            Enter();
+            Do("click RegularActivity");
+            Until(Regular + "/Content/SignInActivity(Clone)");
+            Open(Regular, "First Recharge", "FirstRechargeActivity");
+            Assert.Contains("FirstRechargeActivity(Clone)/ReceiveBtn/ReceiveLabel  [label \"Recharge 6\"]", Show());
+            Open(Regular, "Month Cards", "BackDiamondActivity");
+            Assert.All(Rows(Regular + "/Content/BackDiamondActivity(Clone)/Grid"), r => Assert.Equal("Common1_6", r.Sprite("ReceiveBtn")));
+
+            // The big month card and 60 diamonds, each paid by the test's own call.
+            Pay(270002);
+            Pay(270003);
+            Until("DiamondValueLable  [label \"626\"]");
+            Open(Regular, "Daily Sign-in", "SignInActivity");
+            Open(Regular, "Month Cards", "BackDiamondActivity");
+            const string cards = Regular + "/Content/BackDiamondActivity(Clone)/Grid";
+            Assert.Matches("^Big card days left: (29|30)$", Row(cards, "大月卡").Label("ResidueDays"));
+            Assert.Equal("Common1_6", Row(cards, "小月卡").Sprite("ReceiveBtn"));
+            ClickIn(cards, "大月卡", "ReceiveBtn");
+            Until(() => Row(cards, "大月卡").Label("ReceiveLabel") == "已领取", "the card's diamonds claimed");
+            Until("DiamondValueLable  [label \"926\"]");
+
+            Open(Regular, "First Recharge", "FirstRechargeActivity");
+            Do("click FirstRechargeActivity(Clone)/ReceiveBtn");
+            Until("FirstRechargeActivity(Clone)/ReceiveBtn/ReceiveLabel  [label \"已领取\"]");
+            Until("DiamondValueLable  [label \"946\"]");
+
+            // 104 paid today with a month card: the daily page's second tier.
+            Open(Regular, "Daily Recharge", "RechargePerDayActivity");
+            Assert.Contains("RechargePerDayActivity(Clone)/RechargeNum  [label \"104/30\"]", Show());
+            Do("click RechargePerDayActivity(Clone)/ReceiveBtn");
+            Until("RechargePerDayActivity(Clone)/ReceiveBtn/ReceiveLabel  [label \"已领取\"]");
+            Until("GoldValueLable  [label \"11000\"]");
+            Until("DiamondValueLable  [label \"966\"]");
+
+            Open(Regular, "Accumulated Recharge", "AddUpPayActivity");
+            const string addUp = Regular + "/Content/AddUpPayActivity(Clone)/Scroll View/Grid";
+            Assert.Equal("104/30", Row(addUp, "300").Label("ProgressLabel"));
+            ClickIn(addUp, "60", "ReceiveBtn");
+            Until(() => Row(addUp, "60").Label("ReceiveLabel") == "已领取", "the row claimed");
+            Until("DiamondValueLable  [label \"986\"]");
+            Assert.Equal("领取", Row(addUp, "300").Label("ReceiveLabel"));
+
+            // One day of the continuous recharge: its first button.
+            Open(Regular, "Continuous Recharge", "ContinuePayActivity");
+            Do("click ContinuePayActivity(Clone)/BtnParent/0/NormalReceive");
+            Until("ContinuePayActivity(Clone)/BtnParent/0/NormalReceiveOver");
+            Until("DiamondValueLable  [label \"1006\"]");
+            Assert.DoesNotContain("ContinuePayActivity(Clone)/BtnParent/1/NormalReceiveOver", Show());
+        }
+
         // ---- helpers ----
+
+        // Buys the real-money goods with the calls the shop's buy button makes, and answers the
+        // store SDK's payment as paid (the Tap SDK never does).
+        void Pay(uint goods)
+        {
+            ulong before = MainCtroller._instance.rmbShopManager.mOrderID;
+            MainCtroller._instance.rmbShopManager.QueryBuyOrderID(goods, "goods " + goods);
+            Until(() => MainCtroller._instance.rmbShopManager.mOrderID != before, "the order");
+            SDKManager._instance.OnSDKPayCallBack("20001_" + goods);
+            Until(() => SDKManager._instance.mPaySuccess, "the payment granted");
+        }
 
         static System.IO.StringWriter s_Log;
         static void Dump() { System.IO.File.WriteAllText("/tmp/act-tools/dump.txt", Show()); System.IO.File.WriteAllText("/tmp/act-tools/log.txt", s_Log.ToString()); }
