@@ -213,6 +213,71 @@ namespace Game.Tests
             Assert.DoesNotContain("ContinuePayActivity(Clone)/BtnParent/1/NormalReceiveOver", Show());
         }
 
+        [Fact]
+        public void TheGrowthFundNeedsTheBigMonthCardAndThenPaysItsTiers()
+        {
+            Enter();
+            Do("click RegularActivity");
+            Until(Regular + "/Content/SignInActivity(Clone)");
+            Open(Regular, "Growth Fund", "GrowthFundActivity");
+            Assert.Contains("GrowthFundActivity(Clone)/FundNum  [label \"300\"]", Show());
+            Assert.Contains("GrowthFundActivity(Clone)/PayBtn/PayLabel  [label \"充值大月卡\"]", Show());
+            const string tiers = Regular + "/Content/GrowthFundActivity(Clone)/Scroll View/Grid";
+            Assert.All(Rows(tiers), r => Assert.Equal("未激活", r.Label("ReceiveLabel")));
+
+            // Without the card: the way to the real-money shop, refused on the Tap store.
+            Do("click GrowthFundActivity(Clone)/PayBtn");
+            Until("UICommonPopup(Clone)/ContentLabel  [label \"Buy diamonds in the shop?\"]");
+            Do("click UICommonPopup(Clone)/BothConfirm/ConfirmBtn");
+            Until("AlertLabel  [label \"The shop is closed in this version.\"]");
+            Assert.DoesNotContain("UIRMBShopPopup", Show());
+
+            // With the big month card (the test's own paid order) the fund is bought with
+            // diamonds, and its reached tier pays out.
+            Pay(270002);
+            Until("DiamondValueLable  [label \"500\"]");
+            Open(Regular, "Daily Sign-in", "SignInActivity");
+            Open(Regular, "Growth Fund", "GrowthFundActivity");
+            Assert.Contains("GrowthFundActivity(Clone)/PayBtn/PayLabel  [label \"立即购买\"]", Show());
+            Do("click GrowthFundActivity(Clone)/PayBtn");
+            Until("UICommonPopup(Clone)/ContentLabel  [label \"Buy the growth fund for 300 diamonds?\"]");
+            Do("click UICommonPopup(Clone)/BothConfirm/ConfirmBtn");
+            Until("GrowthFundActivity(Clone)/PayBtn/PayLabel  [label \"已购买\"]");
+            Until("DiamondValueLable  [label \"200\"]");
+            Assert.Equal("领取", Row(tiers, "Level 1").Label("ReceiveLabel"));
+            Assert.Equal("Common1_6", Row(tiers, "Level 3").Sprite("ReceiveBtn"));
+            ClickIn(tiers, "Level 1", "ReceiveBtn");
+            Until(() => Row(tiers, "Level 1").Label("ReceiveLabel") == "已领取", "the tier claimed");
+            Until("DiamondValueLable  [label \"300\"]");
+        }
+
+        [Fact]
+        public void TheRankRacesListTheServersRolesWithTheOwnRowAndTheirCountdown()
+        {
+            Enter();
+            Do("click RegularActivity");
+            Until(Regular + "/Content/SignInActivity(Clone)");
+            Open(Regular, "Power Race", "StartCombatRankActivity");
+            Until(() => Rows("StartCombatRankActivity(Clone)/Scroll/ItemGrid").Count == 1, "the power list");
+            string screen = Show();
+            // The list from the server (its power: the role's hero levels), the own row with the
+            // power the client reckons, both ranked first with the first tier's reward.
+            Assert.Contains("ItemGrid/StartCombatRankActivityItem(Clone)/Name  [label \"Hero\"]", screen);
+            Assert.Contains("ItemGrid/StartCombatRankActivityItem(Clone)/CombatValue  [label \"3\"]", screen);
+            Assert.Contains("StartCombatRankActivity(Clone)/SelfItem/Rank  [label \"1\"]", screen);
+            Assert.Contains("StartCombatRankActivity(Clone)/SelfItem/CombatValue  [label \"715\"]", screen);
+            Assert.Contains("SelfItem/Grid/CommonRewardItem(Clone)/Money/NumLabel  [label \"20\"]", screen);
+            // Days, hours and minutes to the race's end (2099).
+            Assert.Matches("StartCombatRankActivity\\(Clone\\)/Time  \\[label \"[0-9]+天 [0-9]+时 [0-9]+分\"\\]", screen);
+
+            Open(Regular, "Level Race", "StartLevelRankActivity");
+            Until(() => Rows("StartLevelRankActivity(Clone)/Scroll/ItemGrid").Count == 1, "the level list");
+            screen = Show();
+            Assert.Contains("ItemGrid/StartLevelRankActivityItem(Clone)/LevelValue  [label \"1\"]", screen);
+            Assert.Contains("StartLevelRankActivity(Clone)/SelfItem/Rank  [label \"1\"]", screen);
+            Assert.Matches("StartLevelRankActivity\\(Clone\\)/Time  \\[label \"[0-9]+天 [0-9]+时 [0-9]+分\"\\]", screen);
+        }
+
         // ---- helpers ----
 
         // Buys the real-money goods with the calls the shop's buy button makes, and answers the
