@@ -64,6 +64,8 @@ public class SevenDayActivityMgr
     //兑换页面当前选中的标签和活动
     private UIToggle mSwopToggle;
     private ACTIVITY mSwopActivityInfo;
+    //上次兑换付出的物品
+    private List<stItemData> mExchangeItems = new List<stItemData>();
 
     public SevenDayActivityMgr()
     {
@@ -368,13 +370,14 @@ public class SevenDayActivityMgr
         request.u_index = index;
         request.o_item_data.AddRange(items);
         request.u_count = count;
+        mExchangeItems = new List<stItemData>(items);
 
         Globals.Instance.CliSession.SendPacket((ushort)MainCmdID.SUB_GS_TASK_ACTIVITY, (ushort)SUB_GS_TASK_ACTIVITY.SUB_GS_C_EXCHANGE_ITEM, request);
     }
 
     /// <summary>
-    /// An error is shown; on success the exchange rows count the bag again (the exchanged counts
-    /// arrive as an attribute change).
+    /// An error is shown; on success the stacks paid leave the bag and the exchange rows count
+    /// the bag again (the exchanged counts arrive as an attribute change).
     /// </summary>
     void HandleExchangeItem(MemoryStream stream)
     {
@@ -384,6 +387,7 @@ public class SevenDayActivityMgr
             Singleton<AlertManager>.Instance.DelayAlert(GameUITools.GetErrorContent(ack.u_errorcode), 1f, (int)ENUM_AlertLayer_Priority.PRIORITY_LAYER_FRONT);
             return;
         }
+        MainCtroller._instance.ExpendItemFromUidAndCount(mExchangeItems.ConvertAll(x => x.item_uid), mExchangeItems.ConvertAll(x => x.item_count));
         Singleton<EventManager>.Instance.DispachEvent(EventId.RefreshFestivalActivity);
     }
     #endregion

@@ -278,6 +278,52 @@ namespace Game.Tests
             Assert.Matches("StartLevelRankActivity\\(Clone\\)/Time  \\[label \"[0-9]+天 [0-9]+时 [0-9]+分\"\\]", screen);
         }
 
+        [Fact]
+        public void TheFestivalExchangesItemsAndItsShopAndTheSevenDayBuysSellForDiamonds()
+        {
+            Enter();
+            Do("click FestivalActivity");
+            Until("UIFestivalActivityPanel(Clone)/Content/FestivalSwopActivity(Clone)");
+            Do("wait 0.2");
+            // Two ore for a sword, five times at most: the bag pays.
+            const string swop = "FestivalSwopActivity(Clone)/Scroll View/ItemGrid";
+            ClickIn(swop, "20/2", "GetBtn");
+            Until("UIActivityBuyPopup(Clone)/TitleLabel  [label \"兑换\"]");
+            Do("click UIActivityBuyPopup(Clone)/ConfirmBtn");
+            Until(() => Row(swop, "18/2").Label("CountLabel") == "剩余兑换次数:4", "the exchange counted");
+
+            // The festival's diamond shop: a row for 100 diamonds, twice at most.
+            Open("UIFestivalActivityPanel(Clone)", "Festival Shop", "FestivalShopActivity");
+            const string shop = "FestivalShopActivity(Clone)/Scroll View/ItemGrid";
+            ClickIn(shop, "CountLabel=100", "GetBtn");
+            Until("UIActivityBuyPopup(Clone)/SelectBG/ConfirmCountLabel  [label \"确认使用100钻石购买\"]");
+            Do("click UIActivityBuyPopup(Clone)/ConfirmBtn");
+            Until("DiamondValueLable  [label \"400\"]");
+            Until("GoldValueLable  [label \"11000\"]");
+            Until(() => Row(shop, "CountLabel=100").Label("BuyCountLabel") == "剩余购买次数:1", "the buy counted");
+
+            // A row dearer than the diamonds held sends the player to top up, which the Tap store
+            // refuses.
+            Assert.Equal("Common1_6", Row(shop, "CountLabel=1000").Sprite("GetBtn"));
+            ClickIn(shop, "CountLabel=1000", "GetBtn");
+            Until("UICommonPopup(Clone)/ContentLabel  [label \"Not enough diamonds. Top up now?\"]");
+            Do("click UICommonPopup(Clone)/BothConfirm/ConfirmBtn");
+            Until("AlertLabel  [label \"The shop is closed in this version.\"]");
+            Do("click UIFestivalActivityPanel(Clone)/BackBtn");
+
+            // The seven-day buy, confirmed in its popup (opened with the call its page would make:
+            // no file of the first commit opens it).
+            Until("UIMainPanel(Clone)/SevenDayActivity");
+            Do("click SevenDayActivity");
+            Until("UISevenDayActivityPanel(Clone)/Content/FestivalShopActivity(Clone)");
+            GUIPopupManager.Instance.CreatePopup<UISevenDayActivityBuyPopup>(null, new ActivityItem { ActivityID = 180907091, MainIndex = 0 });
+            Until("UISevenDayActivityBuyPopup(Clone)/BuyConfirmLabel  [label \"Spend 50 diamonds on this offer?\"]");
+            Do("click UISevenDayActivityBuyPopup(Clone)/ConfirmBtn");
+            Until("DiamondValueLable  [label \"350\"]");
+            Until(() => !Show().Contains("UISevenDayActivityBuyPopup"), "the popup closed");
+            Until(() => Row("UISevenDayActivityPanel(Clone)/Content/" + shop, "CountLabel=50").Label("BuyCountLabel") == "剩余购买次数:0", "the buy counted");
+        }
+
         // ---- helpers ----
 
         // Buys the real-money goods with the calls the shop's buy button makes, and answers the
@@ -334,8 +380,10 @@ namespace Game.Tests
             Until(() => UnityPlayer.Find(pathOrText, out _) != null || Show().Contains(pathOrText), pathOrText);
         }
 
-        void Until(System.Func<bool> condition, string what = "the condition")
+        void Until(System.Func<bool> test, string what = "the condition")
         {
+            // A row not there yet is a condition not met.
+            System.Func<bool> condition = () => { try { return test(); } catch (Xunit.Sdk.XunitException) { return false; } };
             var watch = System.Diagnostics.Stopwatch.StartNew();
             while (!condition() && watch.Elapsed.TotalSeconds < 20) Player.Frame();
             if (!condition()) Dump();
@@ -392,9 +440,12 @@ namespace Game.Tests
             return rows;
         }
 
+        // The row with a label of that text (a label of that name, when given as "Name=text").
         static ListRow Row(string list, string text)
         {
-            ListRow row = Rows(list).FirstOrDefault(r => r.All().Any(g => g.activeInHierarchy && g.GetComponent<UILabel>() != null && g.GetComponent<UILabel>().text == text));
+            string name = text.Contains('=') ? text.Substring(0, text.IndexOf('=')) : null;
+            text = name == null ? text : text.Substring(name.Length + 1);
+            ListRow row = Rows(list).FirstOrDefault(r => r.All().Any(g => g.activeInHierarchy && (name == null || g.name == name) && g.GetComponent<UILabel>() != null && g.GetComponent<UILabel>().text == text));
             Assert.True(row != null, "no row with " + text + " in " + list);
             return row;
         }
