@@ -13,7 +13,7 @@ using UnityEngine;
 /// attribute (RefreshActivityItemInfo) redraws the open festival page; the red dots of the main
 /// panel come from RefreshActivityRemind. It also sends the festival exchange request.
 /// </summary>
-public class SevenDayActivityMgr
+public class SevenDayActivityMgr : Singleton<SevenDayActivityMgr>
 {
     /// <summary>
     /// ACTIVITY.festival_type of the seven-day event's activities.

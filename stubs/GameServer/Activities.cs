@@ -46,7 +46,7 @@ namespace StandIn
         {
             On<CMD_GS_C_QueryGetActivityAwardReq>(TaskActivity, (int)SUB_GS_TASK_ACTIVITY.SUB_GS_C_QUERY_GET_ACTIVITY_AWARD, (c, req) =>
             {
-                var reply = new CMD_GS_S_QueryGetActivityAwardAck(); Console.WriteLine("DBG claim " + req.u_activity_id + " " + req.u_main_index + " " + req.u_sub_index);
+                var reply = new CMD_GS_S_QueryGetActivityAwardAck();
                 Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
                 ACTIVITY activity = Table<ACTIVITY_ARRAY, ACTIVITY>("activity", a => a.items).FirstOrDefault(a => a.id == req.u_activity_id);
                 if (role == null) reply.u_errorcode = BadDynamicPass;

@@ -290,6 +290,7 @@ namespace Game.Tests
             ClickIn(swop, "20/2", "GetBtn");
             Until("UIActivityBuyPopup(Clone)/TitleLabel  [label \"兑换\"]");
             Do("click UIActivityBuyPopup(Clone)/ConfirmBtn");
+            Until(() => !Show().Contains("UIActivityBuyPopup"), "the popup closed");
             Until(() => Row(swop, "18/2").Label("CountLabel") == "剩余兑换次数:4", "the exchange counted");
 
             // The festival's diamond shop: a row for 100 diamonds, twice at most.
@@ -298,6 +299,7 @@ namespace Game.Tests
             ClickIn(shop, "CountLabel=100", "GetBtn");
             Until("UIActivityBuyPopup(Clone)/SelectBG/ConfirmCountLabel  [label \"确认使用100钻石购买\"]");
             Do("click UIActivityBuyPopup(Clone)/ConfirmBtn");
+            Until(() => !Show().Contains("UIActivityBuyPopup"), "the popup closed");
             Until("DiamondValueLable  [label \"400\"]");
             Until("GoldValueLable  [label \"11000\"]");
             Until(() => Row(shop, "CountLabel=100").Label("BuyCountLabel") == "剩余购买次数:1", "the buy counted");
@@ -324,7 +326,146 @@ namespace Game.Tests
             Until(() => Row("UISevenDayActivityPanel(Clone)/Content/" + shop, "CountLabel=50").Label("BuyCountLabel") == "剩余购买次数:0", "the buy counted");
         }
 
+        [Fact]
+        public void TheShopsListBuyAndRestockAndRefuseWhatIsSoldOutOrUnaffordable()
+        {
+            Enter();
+            Do("click ItemShop");
+            const string goods = "UIShopPopup(Clone)/Scroll View/Grid";
+            Until(goods + "/UIShopItem(Clone)");
+            Assert.Equal(new[] { "Weapon Ore X5", "Dispatch Ticket" }, Rows(goods).Select(r => r.Label("ItemName")));
+            Assert.Equal("Left: 2", Row(goods, "Dispatch Ticket").Label("LimitNum"));
+
+            // Five ore for 500 gold, confirmed in the buy popup.
+            Buy(goods, "Weapon Ore X5");
+            Until("UIShopPopup(Clone)/Gold/GoldNumber  [label \"9500\"]");
+            Assert.Contains("GoldValueLable  [label \"9500\"]", Show());
+
+            // The ticket sells twice: then it is sold out, until the shop is restocked.
+            Buy(goods, "Dispatch Ticket");
+            Until(() => Row(goods, "Dispatch Ticket").Label("LimitNum") == "Left: 1", "one bought");
+            Buy(goods, "Dispatch Ticket");
+            Until(() => Row(goods, "Dispatch Ticket").Find("SellOut") == "on", "sold out");
+            Assert.Equal("off", Row(goods, "Dispatch Ticket").Find("LimitBuy"));
+            Assert.Contains("UIShopPopup(Clone)/Money/MoneyNumber  [label \"400\"]", Show());
+            Do("click UIShopPopup(Clone)/RefreshBtn");
+            Until("UICommonPopup(Clone)/ContentLabel  [label \"Restock now for free?\"]");
+            Do("click UICommonPopup(Clone)/BothConfirm/ConfirmBtn");
+            Until(() => Row(goods, "Dispatch Ticket").Label("LimitNum") == "Left: 2", "restocked");
+            Assert.StartsWith("1/2 Restocks", Show().Split('\n').First(l => l.Contains("RefreshCount")).Split('"')[1]);
+            Do("click UIShopPopup(Clone)/BackBtn");
+            Until(() => !Show().Contains("UIShopPopup"), "the shop closed");
+
+            // The equipment shop's sword costs equipment coins the new player has none of.
+            Do("click EquipShop");
+            Until(goods + "/UIShopItem(Clone)");
+            Assert.Contains("UIShopPopup(Clone)/Money/MoneyNumber  [label \"0\"]", Show());
+            Buy(goods, "Iron Sword");
+            Until("AlertLabel  [label \"Not enough coins for this shop.\"]");
+            Do("click UIShopPopup(Clone)/BackBtn");
+            Until(() => !Show().Contains("UIShopPopup"), "the shop closed");
+
+            // The mystery shop opens at level 15.
+            Do("wait 2");
+            Do("click BlackShop");
+            Until("AlertLabel  [label \"Opens at level 15: Mystery Shop.\"]");
+            Assert.DoesNotContain("UIShopPopup", Show());
+        }
+
+        // ---- the rules and refusals these jobs rest on ----
+
+        [Fact]
+        public void ARepeatedClaimAnUnownedCardAndABuyPastItsLimitAreRefused()
+        {
+            Enter();
+            ActivityManager activities = Singleton<ActivityManager>.Instance;
+            // The requests the pages send, sent again where the page would not let the player.
+            activities.QueryGetActivityAwardRequest(180907061, 0);
+            Until("DiamondValueLable  [label \"520\"]");
+            activities.QueryGetActivityAwardRequest(180907061, 0);
+            Until("AlertLabel  [label \"Already claimed.\"]");
+            Assert.Contains("DiamondValueLable  [label \"520\"]", Show());
+            Do("wait 2");
+
+            activities.QueryGetActivityAwardRequest(180907070, 1);
+            Until("AlertLabel  [label \"Not reached yet.\"]");
+            Do("wait 2");
+
+            // The seven-day bargain sells once: two at a time is past its limit.
+            activities.QueryGetActivityAwardRequest(180907091, 0, 2);
+            Until("AlertLabel  [label \"Sold out.\"]");
+            Assert.Contains("DiamondValueLable  [label \"520\"]", Show());
+            Do("wait 2");
+
+            // The exchange of a ticket for ore, five times at most: three with the three tickets
+            // held, then one more without a ticket, then three more past the five.
+            var ticket = MainCtroller._instance.GetAllGoodsList(2).First(i => i.u_itemid == 127016);
+            SevenDayActivityMgr festival = Singleton<SevenDayActivityMgr>.Instance;
+            festival.QueryExchangeItemRequest(180907081, 1, new List<CMD_GameServer.stItemData> { new CMD_GameServer.stItemData { item_uid = ticket.u_uniqueid, item_count = 3 } }, 3);
+            Until(() => MainCtroller._instance.GetUserAttr(180907081) != 0, "the exchange");
+            Assert.DoesNotContain(MainCtroller._instance.GetAllGoodsList(2), i => i.u_itemid == 127016);
+            festival.QueryExchangeItemRequest(180907081, 1, new List<CMD_GameServer.stItemData>(), 1);
+            Until("AlertLabel  [label \"Not enough items to exchange.\"]");
+            Do("wait 2");
+            festival.QueryExchangeItemRequest(180907081, 1, new List<CMD_GameServer.stItemData>(), 3);
+            Until("AlertLabel  [label \"Sold out.\"]");
+        }
+
+        [Fact]
+        public void EachShopPaysInItsOwnCurrencyAndARestockPastTheFreeOnesCostsDiamonds()
+        {
+            Enter();
+            const string goods = "UIShopPopup(Clone)/Scroll View/Grid";
+            // The mystery, rune and hero shops, opened with the calls of the screens that open
+            // them (the main panel's rune and hero shop handlers are bound to no button).
+            GUIPopupManager.Instance.CreatePopup<UIShopPopup>(null, ShopEnum.BlackShop, false, false);
+            Until(goods + "/UIShopItem(Clone)");
+            Assert.Equal("on", Row(goods, "Iron Sword").Find("Hot"));
+            Buy(goods, "Iron Sword");
+            Until("AlertLabel  [label \"Not enough diamonds.\"]");
+            Assert.Contains("UIShopPopup(Clone)/Money/MoneyNumber  [label \"500\"]", Show());
+
+            // Two free restocks a day without a month card, then 20 diamonds.
+            for (int i = 0; i < 2; i++)
+            {
+                Do("click UIShopPopup(Clone)/RefreshBtn");
+                Until("UICommonPopup(Clone)/ContentLabel  [label \"Restock now for free?\"]");
+                Do("click UICommonPopup(Clone)/BothConfirm/ConfirmBtn");
+                Until(() => !Show().Contains("UICommonPopup"), "the restock confirmed");
+                Until("UIShopPopup(Clone)/RefreshCount  [label \"" + (1 - i) + "/2");
+            }
+            Do("click UIShopPopup(Clone)/RefreshBtn");
+            Until("UICommonPopup(Clone)/ContentLabel  [label \"Restock now for 20 diamonds?\"]");
+            Do("click UICommonPopup(Clone)/BothConfirm/ConfirmBtn");
+            Until("UIShopPopup(Clone)/Money/MoneyNumber  [label \"480\"]");
+            Do("click UIShopPopup(Clone)/BackBtn");
+            Until(() => !Show().Contains("UIShopPopup"), "the shop closed");
+            Do("wait 2");
+
+            GUIPopupManager.Instance.CreatePopup<UIShopPopup>(null, ShopEnum.RuneShop, false, false);
+            Until(goods + "/UIShopItem(Clone)");
+            Assert.Contains("UIShopPopup(Clone)/Money/MoneyIcon  [sprite " + GameUtils.MoneyIconSpriteName((uint)Bag_enmu.RuneChipItem) + "]", Show());
+            Buy(goods, "Weapon Ore");
+            Until("AlertLabel  [label \"Not enough coins for this shop.\"]");
+            Do("click UIShopPopup(Clone)/BackBtn");
+            Until(() => !Show().Contains("UIShopPopup"), "the shop closed");
+
+            GUIPopupManager.Instance.CreatePopup<UIShopPopup>(null, ShopEnum.HeroShop);
+            Until(goods + "/UIShopItem(Clone)");
+            Assert.Equal(new[] { "Dispatch Ticket" }, Rows(goods).Select(r => r.Label("ItemName")));
+            Assert.Contains("UIShopPopup(Clone)/Money/MoneyNumber  [label \"0\"]", Show());
+        }
+
         // ---- helpers ----
+
+        // An item of the shop, bought once in its buy popup.
+        void Buy(string goods, string name)
+        {
+            ClickIn(goods, name, "ItemBtn");
+            Until("UIShopRefreshPopup(Clone)/ItemName  [label \"" + name + "\"]");
+            Do("click UIShopRefreshPopup(Clone)/ConfirmBtn");
+            Until(() => !Show().Contains("UIShopRefreshPopup"), "the buy popup closed");
+        }
 
         // Buys the real-money goods with the calls the shop's buy button makes, and answers the
         // store SDK's payment as paid (the Tap SDK never does).
@@ -337,14 +478,12 @@ namespace Game.Tests
             Until(() => SDKManager._instance.mPaySuccess, "the payment granted");
         }
 
-        static System.IO.StringWriter s_Log;
-        static void Dump() { System.IO.File.WriteAllText("/tmp/act-tools/dump.txt", Show()); System.IO.File.WriteAllText("/tmp/act-tools/log.txt", s_Log.ToString()); }
+
 
         // LogIn's steps, each waiting for the screen it leads to: the machine may be slow to
         // answer within a fixed wait.
         void Enter()
         {
-            s_Log = new System.IO.StringWriter(); System.Console.SetOut(s_Log);
             Start();
             Until("RegisterBtn");
             Do("click RegisterBtn");
@@ -355,7 +494,7 @@ namespace Game.Tests
             Do("click GUIRegisterPopUp(Clone)/ConfirmBtn");
             Until("GUIRegister1PopUp(Clone)/LoginBtn");
             Do("click GUIRegister1PopUp(Clone)/LoginBtn");
-            Until("EnterBtn");
+            Until("CurServerName  [label \"S1\"]");
             Do("click EnterBtn");
             Until("NameInput");
             Do("type NameInput Hero");
@@ -386,7 +525,6 @@ namespace Game.Tests
             System.Func<bool> condition = () => { try { return test(); } catch (Xunit.Sdk.XunitException) { return false; } };
             var watch = System.Diagnostics.Stopwatch.StartNew();
             while (!condition() && watch.Elapsed.TotalSeconds < 20) Player.Frame();
-            if (!condition()) Dump();
             Assert.True(condition(), "timed out waiting for " + what);
             // A frame more: what was closed in this frame goes at its end, as a user sees it.
             Player.Frame();

@@ -46,7 +46,7 @@ namespace DataConfig
                     // materials (condition_type 3, the firecrackers counter; a row is claimable
                     // above its number), 14 diamond shop ("price|original|limit"). The exchange's
                     // rewards are items (its page names them).
-                    Activity(180907081, 12, 1, "5|2|127008;3|1|127016", "260010;260003"),
+                    Activity(180907081, 12, 1, "5|2|127008;5|1|127016", "260010;260003"),
                     Activity(180907082, 13, 1, "0;10", "260001;260002", "0", 3),
                     Activity(180907083, 14, 1, "100|200|2;1000|2000|1", "260002;260010"),
                     // The seven-day event (festival_type 2): a diamond buy. The festival panel
