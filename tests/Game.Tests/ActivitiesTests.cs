@@ -19,22 +19,26 @@ namespace Game.Tests
         public void TheActivityPanelsListTheRunningActivitiesAndOpenThePageOfTheOneSelected()
         {
             Enter();
+            // The hub's dots: rewards waiting among the regular activities and the festival's
+            // materials, none in the seven-day event.
+            string screen = Show();
+            Assert.Contains("UIMainPanel(Clone)/RegularActivity/Red", screen);
+            Assert.Contains("UIMainPanel(Clone)/FestivalActivity/Red", screen);
+            Assert.DoesNotContain("UIMainPanel(Clone)/SevenDayActivity/Red", screen);
+
             Do("click RegularActivity");
             Until(Regular + "/Content/SignInActivity(Clone)");
-            string screen = Show();
+            screen = Show();
             Assert.Equal(12, Rows(Regular + "/BtnGrid").Count);
             Assert.Contains(Regular + "/Content/SignInActivity(Clone)", screen);
             Assert.Equal("on", Row(Regular + "/BtnGrid", "Daily Sign-in").Find("Red"));
             Assert.Equal("off", Row(Regular + "/BtnGrid", "Growth Fund").Find("Red"));
 
-            ClickIn(Regular + "/BtnGrid", "Level Rewards", "ActivityItemBtn(Clone)");
-            Do("wait 0.5");
-            screen = Show();
-            Assert.Contains(Regular + "/Content/LevelActivity(Clone)", screen);
-            Assert.DoesNotContain("SignInActivity", screen);
+            Open(Regular, "Level Rewards", "LevelActivity");
+            Assert.DoesNotContain("SignInActivity", Show());
 
             Do("click " + Regular + "/BackBtn");
-            Do("wait 0.5");
+            Until("UIMainPanel(Clone)/FestivalActivity");
             Do("click FestivalActivity");
             Until("UIFestivalActivityPanel(Clone)/Content/FestivalSwopActivity(Clone)");
             Do("wait 0.2");
@@ -44,7 +48,7 @@ namespace Game.Tests
             Assert.Equal("on", Row("UIFestivalActivityPanel(Clone)/BtnGrid", "Festival Materials").Find("Red"));
 
             Do("click UIFestivalActivityPanel(Clone)/BackBtn");
-            Do("wait 0.5");
+            Until("UIMainPanel(Clone)/SevenDayActivity");
             Do("click SevenDayActivity");
             Until("UISevenDayActivityPanel(Clone)/Content/FestivalShopActivity(Clone)");
             Assert.Equal(new[] { "Seven-day Bargain" }, Rows("UISevenDayActivityPanel(Clone)/BtnGrid").Select(r => r.Label("ActivityName_N")));
