@@ -22,7 +22,7 @@ public class RMBShopManager
     public RMBShopManager()
     {
         // Handlers are keyed by main and sub command: 214/7 buy item, 214/10 payment record, 214/8
-        // deal order, 203/71 order ID (asked for on 203/70), 203/73 order status.
+        // deal order, 203/71 order ID, 203/73 order status.
         Globals.Instance.CliSession.Register(214, 7, new ClientSession.MsgHandler(HandleQueryBuyRMBShopItemResponse));
         Globals.Instance.CliSession.Register(214, 10, new ClientSession.MsgHandler(HandleQueryBuyRMBShopResponse));
         Globals.Instance.CliSession.Register(214, 8, new ClientSession.MsgHandler(HandleQueryBuyRMBShopDealOrderResponse));
