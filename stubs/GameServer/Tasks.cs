@@ -3,7 +3,6 @@
 // heroes and start time, the diamonds a refresh or a speed-up costs, the ticket spent, the reward
 // given. The novice guide's step is stored by InitialData.cs, which tells the client with the
 // attribute notification.
-using System;
 using System.Collections.Generic;
 using CMD_GameServer;
 using PublicMessage;
@@ -16,10 +15,12 @@ namespace StandIn
         // The user info and user attribute notifications (module 203, NTFManager).
         const int UpdateUserInfoNtf = 82, AttrChangeNtf = 83;
         // The client shows these as ESessionError_<code> (StringTable.txt).
-        public const uint QuestClaimed = 1301, NoSuchDispatchTask = 1302, DispatchNotDone = 1303, NotEnoughDiamonds = 1304, NoSuchTicket = 1305;
+        public const uint QuestClaimed = 1301, NoSuchDispatchTask = 1302, DispatchNotDone = 1303, NotEnoughDiamonds = 1304, NoSuchTicket = 1305, NoSuchQuest = 1306;
         // The claimed flag of a quest: user attribute 2001 + id (daily) or 4002 + id (weekly), as
         // GUITaskItemData reads it.
         const int DailyClaimedAttr = 2001, WeeklyClaimedAttr = 4002;
+        // The stages an achievement has reached: user attribute 3001 + id (AchievementManager).
+        const int AchieveAttr = 3001;
 
         // The DAILY_WEEKLY_QUEST rows (tools/DataConfig): id, type (0 daily, 1 weekly), and their
         // award (REWARD) as gold and diamonds.
@@ -52,7 +53,7 @@ namespace StandIn
                 var ack = new CMD_GS_S_DailyWeeklyQuestAwardAck();
                 int row = QuestRow(req.quest_id);
                 if (c.Role == null) ack.error = BadDynamicPass;
-                else if (row < 0) ack.error = QuestClaimed;
+                else if (row < 0) ack.error = NoSuchQuest;
                 else
                 {
                     int flag = (Quests[row, 1] == 0 ? DailyClaimedAttr : WeeklyClaimedAttr) + (int)req.quest_id;
@@ -267,7 +268,7 @@ namespace StandIn
             return task;
         }
 
-        void AddItem(Role role, uint itemId, uint count)
+        static void AddItem(Role role, uint itemId, uint count)
         {
             msgItemInfo stack = role.Items.Find(i => i.u_itemid == itemId);
             if (stack != null) stack.u_count += count;
@@ -282,15 +283,15 @@ namespace StandIn
         }
 
         /// <summary>
-        /// A new role's dispatch board, and the achievement stages its start already reaches
-        /// (user attribute 3001 + id: own 3 heroes, clear a stage, earn 3 stars).
+        /// A new role's dispatch board, and the first stage of the achievements its start
+        /// already reaches: own 3 heroes (2), clear a stage (3), earn 3 stars (4).
         /// </summary>
         void FillNewRoleTasks(Role role)
         {
             for (int i = 0; i < BoardTaskCount; i++) NewDispatchTask(role, DispatchTasks[i, 0]);
-            role.Attrs[3001 + 2] = 1;
-            role.Attrs[3001 + 3] = 1;
-            role.Attrs[3001 + 4] = 1;
+            role.Attrs[AchieveAttr + 2] = 1;
+            role.Attrs[AchieveAttr + 3] = 1;
+            role.Attrs[AchieveAttr + 4] = 1;
         }
     }
 }

@@ -44,12 +44,26 @@ namespace Game.Tests
             Await("GUIRegister1PopUp(Clone)/LoginBtn");
             Do("click GUIRegister1PopUp(Clone)/LoginBtn");
             Do("wait 1");
-            Await("EnterBtn");
+            Await("ServerGrid/ServerItem(Clone)/Name");
             Do("click EnterBtn");
             Do("wait 1");
             Await("NameInput");
             Do("type NameInput Hero");
             Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
+            Do("wait 2");
+            Await("UIMainPanel(Clone)/TaskBtn");
+        }
+
+        // The player's next session: the remembered account logs in and enters the server.
+        void EnterAgain()
+        {
+            Start();
+            Do("wait 2");
+            Await("LoginBtn");
+            Do("click LoginBtn");
+            Do("wait 1");
+            Await("ServerGrid/ServerItem(Clone)/Name");
+            Do("click EnterBtn");
             Do("wait 2");
             Await("UIMainPanel(Clone)/TaskBtn");
         }
@@ -141,10 +155,15 @@ namespace Game.Tests
             ClickRow("Log in today", "Reward");
             Await("Reward/Label  [label \"Claimed\"]");
             Assert.Contains("Label \"Claimed\"", Row("Log in today"));
-            Do("click BackBtn");
+            Do("click GUITaskPanel(Clone)/BackBtn");
             screen = Await("UIUserInfo/DiamondValueLable  [label \"520\"]");
             Assert.DoesNotContain("TaskBtn/Red", screen);
 
+            // The next session reads the claim back from the server.
+            PlayerLoop.Quit();
+            PlayerReset();
+            EnterAgain();
+            Assert.DoesNotContain("TaskBtn/Red", Show());
             Do("click TaskBtn");
             Await("Log in today");
             Assert.Contains("Label \"Claimed\"", Row("Log in today"));
@@ -172,7 +191,7 @@ namespace Game.Tests
             screen = Await("Clear 5 stages", false);
             Assert.Contains("Name  [label \"Earn 15 stars\"]", screen);
 
-            Do("click BackBtn");
+            Do("click UIAchievementPanel(Clone)/BackBtn");
             screen = Await("UIMainPanel(Clone)/TaskBtn");
             Assert.DoesNotContain("Achievement/Red", screen);
         }
@@ -234,7 +253,7 @@ namespace Game.Tests
                 ReachTheHub();
                 Do("click TaskBtn");
                 Await("GUITaskPanel(Clone)/BackBtn");
-                Do("click BackBtn");
+                Do("click GUITaskPanel(Clone)/BackBtn");
                 Await("UIMainPanel(Clone)/TaskBtn");
                 // Step 1 is on none of a new player's pages: the guide reports its end, once; the
                 // stored step comes back as user attribute 5060.
@@ -244,15 +263,7 @@ namespace Game.Tests
                 PlayerLoop.Quit();
                 PlayerReset();
                 log.GetStringBuilder().Clear();
-                Start();
-                Do("wait 2");
-                Await("LoginBtn");
-                Do("click LoginBtn");
-                Do("wait 1");
-                Await("EnterBtn");
-                Do("click EnterBtn");
-                Do("wait 2");
-                Await("UIMainPanel(Clone)/TaskBtn");
+                EnterAgain();
                 Do("click Achievement");
                 Await("UIAchievementPanel(Clone)/BackBtn");
             }
