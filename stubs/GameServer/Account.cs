@@ -52,6 +52,13 @@ namespace StandIn
         public System.Threading.Timer PokerMatch;
         // The rogue-like room the role is in (Minigames.cs), 0 for none.
         public uint RoomId;
+        // The arena (Minigames.cs): the role's arena info, the robots of its ladder, which of the
+        // players above it are its opponents, and its fights with their records.
+        public CMD_PVPServer.msgArenaInfo Arena;
+        public readonly List<CMD_PVPServer.msgArenaUserInfo> ArenaRobots = new List<CMD_PVPServer.msgArenaUserInfo>();
+        public int ArenaRivalOffset;
+        public readonly List<CMD_PVPServer.msgFightRecord> ArenaRecords = new List<CMD_PVPServer.msgFightRecord>();
+        public readonly List<CMD_PVPServer.msgFightData> ArenaFights = new List<CMD_PVPServer.msgFightData>();
     }
 
     public partial class StandInServer

@@ -4,7 +4,10 @@
 // that a stand-in opponent takes after a moment, with the deal. The rogue-like rooms (UIRogueLikeMgr,
 // main 304): rooms of five slots that the stand-in's players fill where a job needs another member
 // (one joins the player's new room after a moment; a match or an invite leads into a stand-in's
-// room), a hero, ready, lock, kick, the lead, leaving, and the start of a run.
+// room), a hero, ready, lock, kick, the lead, leaving, and the start of a run. The arena (the PVP
+// logon 301, PVPSubSystem 302): a ladder of the role and the stand-in's robots, where an attack wins
+// the rival's rank when it is better, with its fight to replay, the records, bought fights and the
+// wait between fights.
 using System.Collections.Generic;
 using System.Threading;
 using CMD_ActiveServer;
@@ -18,7 +21,8 @@ namespace StandIn
     {
         // The error codes of the minigames (ESessionError_<code>).
         public const uint NoGameCoins = 1401, NoFreePlay = 1402, NoClaws = 1403, NoDollResets = 1404, NoDiamonds = 1405,
-            NoGold = 1406, NoCardTicket = 1407, RoomGone = 1408, RoomClosed = 1409, NotLeader = 1410;
+            NoGold = 1406, NoCardTicket = 1407, RoomGone = 1408, RoomClosed = 1409, NotLeader = 1410,
+            NoArenaFights = 1411, ArenaWaiting = 1412, NoFightRecord = 1413;
 
         const int Kursaal = 210;
         // The machine's dolls (DataConfig doll ids), its resets of a day, and the prices of
@@ -39,6 +43,7 @@ namespace StandIn
             RegisterKursaal();
             RegisterPoker();
             RegisterRogueLike();
+            RegisterArena();
         }
 
         void RegisterKursaal()
@@ -400,6 +405,205 @@ namespace StandIn
         static void RogueRefuse(Client c, uint error)
         {
             c.Send(Rogue, 26, new CMD_PVP_S_RogueError { u_errorcode = error });
+        }
+
+        const int PVPLogon = 301, Arena = 302;
+        // Fights a day (setting 47), what a bought fight and clearing the wait cost in diamonds,
+        // the wait after a fight, and the role's first rank below the robots' (PVPROBOT rows by
+        // rank), each robot with two heroes.
+        const uint ArenaFights = 5, FightDiamonds = 50, ClearWaitDiamonds = 20, ArenaWaitSeconds = 600, ArenaStartRank = 7;
+        static readonly string[] RobotNames = { "Ivo", "Juna", "Kael", "Lise", "Moro", "Nell" };
+        static readonly uint[] RobotHeroes = { 110001, 110002 };
+        const double HeroHp = 1000, RobotHeroHp = 800;
+        const uint HitSkill = 310011;
+
+        void RegisterArena()
+        {
+            On<CMD_PVP_C_RegUser>(PVPLogon, 1, (c, req) =>
+            {
+                if (c.Role == null || c.Role.Info.u_userid != req.u_userid) c.Send(PVPLogon, 4, new CMD_PVP_S_LogonError { u_errorcode = BadDynamicPass });
+                else c.Send(PVPLogon, 2, new CMD_PVP_S_RegUser { u_userid = req.u_userid });
+            });
+            On<CMD_PVP_C_QueryArenaInfo>(Arena, 1, (c, req) =>
+            {
+                var reply = new CMD_PVP_S_QueryArenaInfo();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else reply.m_arenainfo = ArenaInfo(role);
+                c.Send(Arena, 2, reply);
+            });
+            On<CMD_PVP_C_AttackArenaUser>(Arena, 3, (c, req) =>
+            {
+                var reply = new CMD_PVP_S_AttackArenaUser { u_issendover = 1 };
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                msgArenaUserInfo rival = role == null ? null : ArenaRobots(role).Find(r => r.u_rank == req.u_attackrank);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (ArenaFights - role.Arena.u_fightcount + role.Arena.u_buycount == 0) reply.u_errorcode = NoArenaFights;
+                else if (role.Arena.u_fighttime > Now()) reply.u_errorcode = ArenaWaiting;
+                else if (rival == null) reply.u_errorcode = NoFightRecord;
+                else
+                {
+                    msgFightData fight = ArenaFight(role, req.u_herouid, rival);
+                    // The rival falls; a better rank is the attacker's now.
+                    uint oldRank = role.Arena.u_rank;
+                    if (rival.u_rank < oldRank)
+                    {
+                        role.Arena.u_rank = rival.u_rank;
+                        rival.u_rank = oldRank;
+                    }
+                    role.Arena.u_lastrank = oldRank;
+                    role.Arena.u_bestrank = System.Math.Min(role.Arena.u_bestrank, role.Arena.u_rank);
+                    role.Arena.u_fightcount++;
+                    role.Arena.u_fighttime = Now() + ArenaWaitSeconds;
+                    var record = new msgFightRecord
+                    {
+                        u_isatk = 1, u_oldrank = oldRank, u_newrank = role.Arena.u_rank, u_rivaluserid = rival.u_userid, u_headid = rival.u_headid,
+                        u_headframe = rival.u_headframe, u_level = rival.u_level, s_nickname = rival.s_nickname, u_datauniqueid = (ulong)role.ArenaFights.Count + 1, u_collecttime = Now(),
+                    };
+                    foreach (msgFightHero hero in fight.m_atkhero)
+                        record.m_herofightdata.Add(new msgHeroFightData { u_heroid = hero.u_heroid, u_side = 1, u_level = hero.u_level, d_atkdamage = RobotHeroHp * fight.m_defhero.Count / fight.m_atkhero.Count, d_lefthp = hero.d_hp });
+                    foreach (msgFightHero hero in fight.m_defhero)
+                        record.m_herofightdata.Add(new msgHeroFightData { u_heroid = hero.u_heroid, u_side = 2, u_level = hero.u_level, d_lefthp = 0 });
+                    role.ArenaRecords.Add(record);
+                    role.ArenaFights.Add(fight);
+                    reply.m_arenainfo = ArenaInfo(role);
+                    reply.m_fightdata = fight;
+                }
+                c.Send(Arena, 4, reply);
+            });
+            On<CMD_PVP_C_ChangeArenaDef>(Arena, 5, (c, req) =>
+            {
+                var reply = new CMD_PVP_S_ChangeArenaDef();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else
+                {
+                    role.BattleArray.u_arenadef.Clear();
+                    role.BattleArray.u_arenadef.AddRange(req.u_herouid);
+                    reply.u_herouid.AddRange(req.u_herouid);
+                }
+                c.Send(Arena, 6, reply);
+            });
+            On<CMD_PVP_C_RefreshArenaUser>(Arena, 7, (c, req) =>
+            {
+                // The next ones of the players ranked above.
+                var reply = new CMD_PVP_S_RefreshArenaUser();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else
+                {
+                    role.ArenaRivalOffset += 3;
+                    reply.m_arenauserinfo.AddRange(ArenaInfo(role).m_arenauserinfo);
+                }
+                c.Send(Arena, 8, reply);
+            });
+            On<CMD_PVP_C_QueryArenaRank>(Arena, 9, (c, req) =>
+            {
+                var reply = new CMD_PVP_S_QueryArenaRank();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else
+                {
+                    reply.m_arenauserinfo.AddRange(ArenaRobots(role));
+                    reply.m_arenauserinfo.Add(new msgArenaUserInfo
+                    {
+                        u_userid = role.Info.u_userid, s_nickname = role.Info.s_nickname, u_level = role.Info.u_level, u_headid = role.Info.u_headid,
+                        u_headframe = role.Info.u_headframe, u_rank = role.Arena.u_rank,
+                    });
+                }
+                c.Send(Arena, 10, reply);
+            });
+            On<CMD_PVP_C_QueryArenaFightRecord>(Arena, 11, (c, req) =>
+            {
+                var reply = new CMD_PVP_S_QueryArenaFightRecord();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else reply.m_fightrecord.AddRange(role.ArenaRecords);
+                c.Send(Arena, 12, reply);
+            });
+            On<CMD_PVP_C_QueryArenaFightInfo>(Arena, 13, (c, req) =>
+            {
+                var reply = new CMD_PVP_S_QueryArenaFightInfo { u_issendover = 1 };
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (req.u_recordid == 0 || req.u_recordid > (ulong)role.ArenaFights.Count) reply.u_errorcode = NoFightRecord;
+                else reply.m_fightdata = role.ArenaFights[(int)req.u_recordid - 1];
+                c.Send(Arena, 14, reply);
+            });
+            On<CMD_PVP_C_BuyArenaFight>(Arena, 15, (c, req) =>
+            {
+                var reply = new CMD_PVP_S_BuyArenaFight();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                uint cost = req.u_buycount * FightDiamonds;
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (role.Info.u_diamond < cost) reply.u_errorcode = NoDiamonds;
+                else
+                {
+                    role.Info.u_diamond -= cost;
+                    ArenaInfo(role).u_buycount += req.u_buycount;
+                    reply.u_buycount = role.Arena.u_buycount;
+                    reply.u_diamond = cost;
+                }
+                c.Send(Arena, 16, reply);
+            });
+            On<CMD_PVP_C_RefreshAttackTime>(Arena, 17, (c, req) =>
+            {
+                var reply = new CMD_PVP_S_RefreshAttackTime();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (role.Info.u_diamond < ClearWaitDiamonds) reply.u_errorcode = NoDiamonds;
+                else
+                {
+                    role.Info.u_diamond -= ClearWaitDiamonds;
+                    ArenaInfo(role).u_fighttime = 0;
+                    reply.u_diamond = ClearWaitDiamonds;
+                }
+                c.Send(Arena, 18, reply);
+            });
+        }
+
+        /// <summary>
+        /// The role's arena: its rank, fights and wait, with three of the players ranked above it
+        /// as opponents (the closest first; a refresh moves on to the next three).
+        /// </summary>
+        static msgArenaInfo ArenaInfo(Role role)
+        {
+            if (role.Arena == null) role.Arena = new msgArenaInfo { u_rank = ArenaStartRank, u_bestrank = ArenaStartRank, u_lastrank = ArenaStartRank };
+            List<msgArenaUserInfo> above = ArenaRobots(role).FindAll(r => r.u_rank < role.Arena.u_rank);
+            above.Sort((a, b) => b.u_rank.CompareTo(a.u_rank));
+            role.Arena.m_arenauserinfo.Clear();
+            for (int i = 0; i < 3 && i < above.Count; i++) role.Arena.m_arenauserinfo.Add(above[(role.ArenaRivalOffset + i) % above.Count]);
+            return role.Arena;
+        }
+
+        /// <summary>The robots of the role's ladder (user id 0), by their first ranks 1 to 6.</summary>
+        static List<msgArenaUserInfo> ArenaRobots(Role role)
+        {
+            if (role.ArenaRobots.Count == 0)
+                for (int i = 0; i < RobotNames.Length; i++)
+                    role.ArenaRobots.Add(new msgArenaUserInfo { u_rank = (uint)i + 1, s_nickname = RobotNames[i], u_level = 20, u_headid = 230001, u_headframe = 240001, u_fightpower = 9000 / ((uint)i + 1) });
+            return role.ArenaRobots;
+        }
+
+        /// <summary>
+        /// The attack's fight: the attackers' heroes against the rival's, each defender felled in
+        /// turn half a second apart by the attackers' hit skill.
+        /// </summary>
+        static msgFightData ArenaFight(Role role, List<ulong> heroUids, msgArenaUserInfo rival)
+        {
+            var fight = new msgFightData();
+            foreach (ulong uid in heroUids)
+            {
+                msgBaseHeroInfo hero = role.Heroes.Find(h => h.u_uniqueid == uid);
+                if (hero != null) fight.m_atkhero.Add(new msgFightHero { u_herouid = uid, u_heroid = hero.u_heroid, u_side = 1, d_hp = HeroHp, u_level = hero.u_level });
+            }
+            for (int i = 0; i < RobotHeroes.Length; i++)
+            {
+                ulong uid = ((ulong)rival.u_rank << 8) | (uint)i + 1;
+                fight.m_defhero.Add(new msgFightHero { u_herouid = uid, u_heroid = RobotHeroes[i], u_side = 2, d_hp = RobotHeroHp, u_level = rival.u_level });
+                fight.m_fightinfo.Add(new msgFightInfo { u_time = 1000 + 500 * (uint)i, u_herouid = uid, i_damage = (int)RobotHeroHp, u_sufferskillid = HitSkill, i_lefthp = 0, i_hplimit = (int)RobotHeroHp });
+            }
+            return fight;
         }
 
         /// <summary>

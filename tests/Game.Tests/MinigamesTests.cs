@@ -43,13 +43,19 @@ namespace Game.Tests
         // stand-in answers after a moment (a poker rival found) or over a busy loopback.
         void WaitToShow(string text)
         {
+            WaitUntil(() => Show().Contains(text));
+            Assert.Contains(text, Show());
+        }
+
+        void WaitUntil(System.Func<bool> condition)
+        {
             var clock = System.Diagnostics.Stopwatch.StartNew();
-            while (clock.Elapsed.TotalSeconds < 10 && !Show().Contains(text))
+            while (clock.Elapsed.TotalSeconds < 10 && !condition())
             {
                 Do("wait 0.1");
-                Thread.Sleep(10);
+                Thread.Sleep(2);
             }
-            Assert.Contains(text, Show());
+            Assert.True(condition(), "timed out");
         }
 
         const string Claw = "UICatchDollPanel(Clone)/", ClawReward = "UICatchDollRewardPopup(Clone)/";
@@ -108,7 +114,7 @@ namespace Game.Tests
             Do("wait 0.5");
             Assert.Contains("ContentLabel  [label \"Change the dolls in the machine?\"]", Show());
             Do("click BothConfirm/ConfirmBtn");
-            RunUntil(() => MainCtroller._instance.kursaalManager.kursaalInfo.u_dollresetcount == 2);
+            WaitUntil(() => MainCtroller._instance.kursaalManager.kursaalInfo.u_dollresetcount == 2);
             Do("wait 0.5");
 
             Do("click AutoBtn");
@@ -261,7 +267,7 @@ namespace Game.Tests
             WaitToShow(Room + "RoomLockBtn  [sprite 74__2_0007]");
             Do("click StartBtn");
             // The run's map: the cells of the next row around the team's column are the way on.
-            RunUntil(() => Singleton<UIRogueLikeMgr>.Instance.GetMapGridWay(1, 1) == 1);
+            WaitUntil(() => Singleton<UIRogueLikeMgr>.Instance.GetMapGridWay(1, 1) == 1);
             Assert.Equal(1, Singleton<UIRogueLikeMgr>.Instance.GetMapGridWay(0, 1));
             Assert.Equal(0, Singleton<UIRogueLikeMgr>.Instance.GetMapGridWay(1, 2));
         }
@@ -333,6 +339,138 @@ namespace Game.Tests
             WaitToShow(MySlot + "UserIconFrame/UserNameLabel  [label \"Cora\"]");
             Singleton<UIRogueLikeMgr>.Instance.RequestInviteFriend(roomId + 100, () => { });
             WaitToShow("AlertLabel  [label \"The room is gone.\"]");
+        }
+
+        const string Arena = "GUIPVPPanel(Clone)/", Opponent = Arena + "Players/PlayerGrid/PVPPlayerItem(Clone)/";
+
+        void OpenArena()
+        {
+            LogInAt(18);
+            Do("click PVP");
+            WaitToShow(Arena + "Info/RankLabel  [label \"7\"]");
+        }
+
+        // Challenges the first opponent with the team the picker offers, and waits for the fight's
+        // replay to end on the win.
+        void WinAFight()
+        {
+            Do("click " + Opponent + "Combat");
+            WaitToShow("GUICombatSelectPanel(Clone)/HeroBG/Title/Label  [label \"Attack team\"]");
+            Do("click Start");
+            WaitToShow("GUICombatPanel(Clone)");
+            WaitToShow("GUIPVPSuccessPanel(Clone)/Sure");
+        }
+
+        [Fact]
+        public void TheArenaShowsTheRankAndOpponentsAChallengeReplaysItsFightToTheWinAndTheRecordReplaysIt()
+        {
+            OpenArena();
+            Assert.Contains(Arena + "Info/FightCountLabel  [label \"5/5\"]", Show());
+            Assert.Contains(Opponent + "Name  [label \"Nell\"]", Show());
+            Assert.DoesNotContain("CoolTimeLabel", Show());
+
+            WinAFight();
+            Assert.Contains("GUIPVPSuccessPanel(Clone)/Rank/NewRank  [label \"6\"]", Show());
+            Assert.Contains("GUIPVPSuccessPanel(Clone)/Rank/OldRank  [label \"7\"]", Show());
+            Do("click Sure");
+            WaitToShow(Arena + "Info/RankLabel  [label \"6\"]");
+            Assert.Contains(Arena + "Info/FightCountLabel  [label \"4/5\"]", Show());
+            Assert.Contains(Arena + "Info/CoolTimeLabel  [label \"00:", Show());
+            Assert.Contains(Opponent + "Name  [label \"Moro\"]", Show());
+
+            Do("wait 1");
+            Do("click RecordBtn");
+            WaitToShow("PVPRecordItem(Clone)/ResultLabel  [label \"Won\"]");
+            Assert.Contains("PVPRecordItem(Clone)/NameLabel  [label \"Nell\"]", Show());
+            Do("click AnalysisBtn");
+            WaitToShow("GUIPVPAnalysisPopUp(Clone)/SelfGrid/HeroItem(Clone)/NameLabel  [label \"Aria\"]");
+            Assert.Contains("GUIPVPAnalysisPopUp(Clone)/RivalGrid/HeroItem(Clone)/HpLabel  [label \"0\"]", Show());
+            Do("click GUIPVPAnalysisPopUp(Clone)/CloseBtn");
+            Do("wait 1");
+            Do("click ReplayBtn");
+            WaitToShow("GUICombatPanel(Clone)");
+            WaitToShow("GUIPVPSuccessPanel(Clone)/Sure");
+        }
+
+        [Fact]
+        public void TheArenaBringsNewOpponentsListsTheRankingShowsItsRulesAndKeepsANewDefenceTeam()
+        {
+            OpenArena();
+            Do("click RefreshBtn");
+            WaitToShow(Opponent + "Name  [label \"Kael\"]");
+            Do("click RankBtn");
+            WaitToShow(Arena + "RankList/RankScroll/RankGrid/PVPPlayerItem(Clone)/Name  [label \"Ivo\"]");
+            Assert.Contains(Arena + "RankList/RankScroll/RankGrid/PVPPlayerItem(Clone)/Name  [label \"Hero\"]", Show());
+            Assert.DoesNotContain("RankGrid/PVPPlayerItem(Clone)/Combat", Show());
+            Do("click CloseRankBtn");
+            Do("wait 0.5");
+            Assert.DoesNotContain("RankList", Show());
+
+            Do("click RuleBtn");
+            WaitToShow("GUIPVPRuleInfoItem(Clone)/RankLabel  [label \"2-10\"]");
+            Do("click RuleEmpty");
+            Do("wait 0.5");
+            Assert.Contains("RulePanel/Label  [label \"Beat a player ranked above you to take their rank. Five fights a day.\"]", Show());
+            Do("click GUIPVPRuleInfoPopUp(Clone)/Close");
+            Do("wait 1");
+
+            Do("click DefenceBtn");
+            WaitToShow("GUICombatSelectPanel(Clone)/HeroBG/Title/Label  [label \"Defence team\"]");
+            Do("click Start");
+            WaitToShow(Arena + "Info/RankLabel");
+            Assert.Equal(3, MainCtroller._instance.PVPDefTeam.Count);
+        }
+
+        [Fact]
+        public void AChallengeDuringTheWaitIsRefusedAndDiamondsClearTheWaitAndBuyAFight()
+        {
+            OpenArena();
+            WinAFight();
+            Do("click Sure");
+            WaitToShow(Arena + "Info/CoolTimeLabel");
+            Do("wait 1");
+            Do("click " + Opponent + "Combat");
+            WaitToShow("GUICombatSelectPanel(Clone)");
+            Do("click Start");
+            WaitToShow("AlertLabel  [label \"The next fight is not ready yet.\"]");
+            Do("click GUICombatSelectPanel(Clone)/Back/Back");
+            WaitToShow(Arena + "Info/ClearTimeBtn");
+            Do("wait 2");
+
+            Do("click ClearTimeBtn");
+            WaitToShow("UICommonPopup(Clone)/ContentLabel  [label \"Clear the wait before the next fight with diamonds?\"]");
+            Do("click BothConfirm/ConfirmBtn");
+            WaitToShow("UIUserInfo/DiamondValueLable  [label \"480\"]");
+            Assert.DoesNotContain("CoolTimeLabel", Show());
+            Do("wait 1");
+            Do("click BuyBtn");
+            WaitToShow("UICommonPopup(Clone)/ContentLabel  [label \"Buy one more arena fight with diamonds?\"]");
+            Do("click BothConfirm/ConfirmBtn");
+            WaitToShow(Arena + "Info/FightCountLabel  [label \"5/5\"]");
+            Assert.Contains("UIUserInfo/DiamondValueLable  [label \"430\"]", Show());
+        }
+
+        [Fact]
+        public void AfterTheDaysFiveFightsAChallengeIsRefused()
+        {
+            OpenArena();
+            for (int fight = 1; fight <= 5; fight++)
+            {
+                WinAFight();
+                Do("click Sure");
+                WaitToShow(Arena + "Info/FightCountLabel  [label \"" + (5 - fight) + "/5\"]");
+                Do("wait 1");
+                if (fight == 5) break;
+                Do("click ClearTimeBtn");
+                WaitToShow("UICommonPopup(Clone)/BothConfirm/ConfirmBtn");
+                Do("click BothConfirm/ConfirmBtn");
+                WaitUntil(() => !Show().Contains("ClearTimeBtn"));
+                Do("wait 1");
+            }
+            Do("click " + Opponent + "Combat");
+            Do("wait 0.2");
+            Assert.Contains("AlertLabel  [label \"No arena fights left today.\"]", Show());
+            Assert.DoesNotContain("GUICombatSelectPanel", Show());
         }
     }
 }

@@ -22,7 +22,15 @@ namespace DataConfig
             Write("activemap", new ACTIVEMAP_ARRAY());
             Write("activity", new ACTIVITY_ARRAY());
             Write("activity_set", new ACTIVITY_SET_ARRAY());
-            Write("arenarank", new ARENARANK_ARRAY());
+            Write("arenarank", new ARENARANK_ARRAY
+            {
+                items =
+                {
+                    // The arena's daily rewards by rank band (reward ids).
+                    new ARENARANK { rankid = 1, rank_min = 1, rank_max = 1, award = "1400002" },
+                    new ARENARANK { rankid = 2, rank_min = 2, rank_max = 10, award = "1400001" },
+                },
+            });
             Write("chapter", new CHAPTER_ARRAY
             {
                 items =
@@ -76,6 +84,7 @@ namespace DataConfig
                     Text("paishenname4", "Rogue"),
                     Text("paishenname5", "Priest"),
                     Text("paishenname6", "King"),
+                    Text("PVP_Rule", "Beat a player ranked above you to take their rank. Five fights a day."),
                     Text("Rogue_1401", "The Border Catacombs"),
                     Text("RogueBoss_1401", "The Bone Warden"),
                 },
@@ -195,7 +204,14 @@ namespace DataConfig
                 },
             });
             Write("primary_path", new PRIMARY_PATH_ARRAY());
-            Write("pvprobot", new PVPROBOT_ARRAY());
+            Write("pvprobot", new PVPROBOT_ARRAY
+            {
+                items =
+                {
+                    // The arena's robots, by the rank they hold (robotid).
+                    Robot(1, "Ivo", 9000), Robot(2, "Juna", 7000), Robot(3, "Kael", 5000), Robot(4, "Lise", 3000), Robot(5, "Moro", 1500), Robot(6, "Nell", 800), Robot(7, "Oda", 500),
+                },
+            });
             Write("reward", new REWARD_ARRAY
             {
                 items =
@@ -236,8 +252,10 @@ namespace DataConfig
                     new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
                     new SETTING { id = 34, value = "1440" },          // minutes between free claw plays
                     new SETTING { id = 35, value = "10;90" },         // claw machine coins for one play; for ten
+                    new SETTING { id = 47, value = "5" },             // arena fights a day
                     new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
                     new SETTING { id = 65, value = "5" },             // stamina purchases a day
+                    new SETTING { id = 70, value = "PVP_Rule" },      // text key of the arena rules
                     new SETTING { id = 98, value = "1000" },          // gold per poker ticket
                     new SETTING { id = 102, value = "30" },           // seconds a rogue-like match waits before making a room
                 },
@@ -269,6 +287,11 @@ namespace DataConfig
                     new USERLEVEL { level = 5, exp = 800, givepower = 20 },
                 },
             });
+        }
+
+        static PVPROBOT Robot(uint rank, string name, uint capacity)
+        {
+            return new PVPROBOT { robotid = rank, teamicon = 230001, teamframe = 240001, robotname = Encoding.UTF8.GetBytes(name), robotlevel = 20, robothero = "110001;110002", herolevel = 10, capacity = capacity };
         }
 
         static DESCRIBE_TEXT Text(string key, string text)
