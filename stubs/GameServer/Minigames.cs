@@ -173,7 +173,7 @@ namespace StandIn
             On<CMD_AT_C_MatchOperate>(Poker, 3, (c, req) =>
             {
                 // u_type 1 starts a match, 0 cancels it. The match waits for the stand-in
-                // opponent, then the table starts and the cards are dealt.
+                // opponent, then the cards are dealt and the table starts.
                 Role role = c.Role;
                 if (role == null) { PokerRefuse(c, BadDynamicPass); return; }
                 role.PokerMatch?.Dispose();
@@ -185,6 +185,12 @@ namespace StandIn
                     if (role.PokerMatch == null) return;
                     role.PokerMatch.Dispose();
                     role.PokerMatch = null;
+                    // The deal goes first: the room shows the hand that PokerManager holds when it
+                    // opens, which can be on the frame the start arrives.
+                    var deal = new CMD_AT_S_SendCard { u_turn = role.Info.u_userid };
+                    deal.u_hand.AddRange(DealtHand);
+                    deal.u_public.AddRange(DealtPublic);
+                    c.Send(Poker, 5, deal);
                     var start = new CMD_AT_S_StartCard();
                     start.m_carduser.Add(new msgCardUser
                     {
@@ -193,10 +199,6 @@ namespace StandIn
                     });
                     start.m_carduser.Add(new msgCardUser { u_userid = 1, s_nickname = "Rival", u_score = role.Poker.u_score, u_grade = role.Poker.u_grade, u_headid = role.Info.u_headid, u_headframe = role.Info.u_headframe, u_level = role.Info.u_level, u_seat = 1 });
                     c.Send(Poker, 4, start);
-                    var deal = new CMD_AT_S_SendCard { u_turn = role.Info.u_userid };
-                    deal.u_hand.AddRange(DealtHand);
-                    deal.u_public.AddRange(DealtPublic);
-                    c.Send(Poker, 5, deal);
                 });
             });
         }
