@@ -1,6 +1,7 @@
 // Stand-in game server: the in-memory accounts and the role of each on a server region.
 using System;
 using System.Collections.Generic;
+using CMD_GameServer;
 using PublicMessage;
 
 namespace StandIn
@@ -40,11 +41,34 @@ namespace StandIn
         public ulong WaterDropTime;
         // The RMB shop items bought (payment records): a payment answers unpaid, so none.
         public readonly List<uint> PaidShopItems = new List<uint>();
+        // The next of the dispatch board's tasks that a board refresh brings (Tasks.cs).
+        public int DispatchBoardNext;
+        // The heroes the role has owned (Heroes.cs): its hero collection in the archive.
+        public readonly HashSet<uint> HeroesCollected = new HashSet<uint>();
         ulong m_NextUid = 1;
+        // Activities and shops (Activities.cs): each shop's bought counts and restocks by shop
+        // type, the payment orders issued (order id → goods id) and those already granted.
+        public readonly Dictionary<uint, RoleShop> Shops = new Dictionary<uint, RoleShop>();
+        public readonly Dictionary<ulong, uint> Orders = new Dictionary<ulong, uint>();
+        public readonly HashSet<ulong> PaidOrders = new HashSet<ulong>();
 
         /// <summary>A unique id for a hero or an item of this role.</summary>
         public ulong NewUid() { return ((ulong)Info.u_userid << 32) | m_NextUid++; }
 
+        // Social (Social.cs): the connection while online and when the role last left; friends,
+        // players asking to be friends, blocked players; the friends this role sent stamina to,
+        // whose stamina waits to be claimed or was claimed; the mail; the guild (0: none) and
+        // the day's sign-in; the goddess's level, exp and buffs.
+        public StandInServer.Client Online;
+        public uint LogoutTime;
+        public readonly List<uint> Friends = new List<uint>(), Applies = new List<uint>(), Blocked = new List<uint>();
+        public readonly HashSet<uint> StaminaSentTo = new HashSet<uint>(), StaminaWaiting = new HashSet<uint>(), StaminaClaimed = new HashSet<uint>();
+        public readonly List<msgEmailInfo> Mails = new List<msgEmailInfo>();
+        public uint GuildId;
+        public uint GoddessLevel = 1, GoddessExp;
+        public readonly List<msgGoddessBuff> GoddessBuffs = new List<msgGoddessBuff>();
+        // The day (days since 1970) whose gold and stamina purchases the info's counts hold.
+        public uint PurchaseDay;
         // The claw machine (Minigames.cs): coins, plays, free play time, resets and dolls.
         public CMD_GameServer.msgKursaalInfo Kursaal;
         // Poker (Minigames.cs): the card info, and the match waiting for an opponent.

@@ -34,6 +34,7 @@ namespace StandIn
                 Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
                 if (role != null) reply.m_baseheroinfo.AddRange(role.Heroes);
                 c.Send(Hero, (int)CMD_HeroBag.HeroBag_Query_S, reply);
+                if (role != null) HeroSendCollection(c, role);
             });
             On<CMD_GS_C_QueryItemBag>(ItemBag, (int)MsgDataType.QueryItemBag, (c, req) =>
             {
@@ -120,15 +121,15 @@ namespace StandIn
                 else reply.m_order_record.AddRange(role.PaidShopItems);
                 c.Send(RMBShop, PaymentAck, reply);
             });
-            // The guild info query has no message; the reply's m_info is absent for a role in no
-            // guild.
-            OnEmpty(Guild, GuildInfoReq, c => c.Send(Guild, GuildInfoAck, new CMD_PVP_S_UnionInfo()));
+            // The guild info query (232/1) is answered in Social.cs.
             On<CMD_GS_C_NewbeeProcessReq>(User, GuideStepReq, (c, req) =>
             {
                 var reply = new CMD_GS_S_NewbeeProcessAck();
                 if (c.Role == null) reply.error = (int)BadDynamicPass;
                 else c.Role.Attrs[AttrGuideStep] = req.id;
                 c.Send(User, GuideStepAck, reply);
+                // The client learns the stored step from the attribute notification (Tasks.cs).
+                if (reply.error == 0) c.Send(User, AttrChangeNtf, new CMD_GS_S_UserAttrChangeNtf { o_attr_list = { new msgUserAttr { attr_key = AttrGuideStep, attr_value = req.id } } });
             });
         }
 
@@ -152,7 +153,12 @@ namespace StandIn
         // (tools/DataConfig).
         static readonly uint[] StartHeroes = { 110001, 110002, 110003 };
         // Item id, count, bag type (goodsitem_info's bag_type).
-        static readonly uint[,] StartItems = { { 120001, 1, 1 }, { 127008, 20, 2 }, { 127016, 3, 2 } };
+        static readonly uint[,] StartItems = { { 120001, 1, 1 }, { 127008, 20, 2 }, { 127016, 3, 2 },
+            // The hero jobs' materials: exp potions, break stones, aura stones, a draw ticket.
+            { 127001, 10, 2 }, { 127002, 4, 2 }, { 127007, 2, 2 }, { 127018, 1, 2 } };
+        // Heroes on no team: a second Aria and Bren (star-up, decompose, fetters), and two heroes of
+        // six stars (devour).
+        static readonly uint[] StartSpareHeroes = { 110001, 110002, 116001, 116002 };
         const uint FirstStage = 170001, FirstChapter = 1;
         const uint StartHeadId = 230001, StartHeadFrame = 240001;
 
@@ -168,7 +174,9 @@ namespace StandIn
         /// level 1 in the map, idle and arena teams, a weapon and two stacks of materials, the
         /// first stage of the first chapter played with three stars and the idle team hooking on
         /// it, one login day, the guide step not yet reported, the tower not climbed, no dispatch
-        /// task, no payment, no guild.
+        /// task, no payment, no guild, a welcome mail.
+        /// it, one login day, the guide step not yet reported, the tower not climbed, the dispatch
+        /// board and the achievement stages reached (Tasks.cs), no payment, no guild.
         /// </summary>
         void FillNewRole(Role role)
         {
@@ -187,6 +195,8 @@ namespace StandIn
                 role.BattleArray.u_arenadef.Add(hero.u_uniqueid);
                 role.HookHeroes.Add(heroId);
             }
+            foreach (uint heroId in StartSpareHeroes)
+                role.Heroes.Add(new msgBaseHeroInfo { u_uniqueid = role.NewUid(), u_heroid = heroId, u_level = 1, u_skilllevel_exclusive = 1, u_skilllevel_passive = 1, u_skilllevel_ultimate = 1 });
             for (int i = 0; i < StartItems.GetLength(0); i++)
                 role.Items.Add(new msgItemInfo { u_uniqueid = role.NewUid(), u_itemid = StartItems[i, 0], u_count = StartItems[i, 1], u_level = StartItems[i, 2] == 1 ? 1u : 0u, u_collecttime = Now() });
             role.Maps.Add(new msgUserMapInfo { u_mapid = FirstStage, u_star = 3, u_fightcount = 1 });
@@ -195,6 +205,11 @@ namespace StandIn
             role.HookTime = Now();
             role.Attrs[AttrLoginDays] = 1;
             role.WaterDropTime = Now();
+            role.Mails.Add(WelcomeMail(role));
+            FillNewRoleItems(role);
+            FillNewRoleTasks(role);
+            // Five firecrackers, the festival counter of the festival materials activity.
+            role.Attrs[(int)GameCmd.enumUserAttribute.ATTRIBUTE_14] = 5;
         }
     }
 }

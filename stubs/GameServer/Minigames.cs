@@ -20,8 +20,8 @@ namespace StandIn
     public partial class StandInServer
     {
         // The error codes of the minigames (ESessionError_<code>).
-        public const uint NoGameCoins = 1401, NoFreePlay = 1402, NoClaws = 1403, NoDollResets = 1404, NoDiamonds = 1405,
-            NoGold = 1406, NoCardTicket = 1407, RoomGone = 1408, RoomClosed = 1409, NotLeader = 1410,
+        public const uint NoGameCoins = 1401, NoFreePlay = 1402, NoClaws = 1403, NoDollResets = 1404,
+            NoCardTicket = 1407, RoomGone = 1408, RoomClosed = 1409, NotLeader = 1410,
             NoArenaFights = 1411, ArenaWaiting = 1412, NoFightRecord = 1413;
 
         const int Kursaal = 210;
@@ -62,7 +62,7 @@ namespace StandIn
                 Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
                 uint cost = req.u_count * DiamondsPerCoin;
                 if (role == null) reply.u_errorcode = BadDynamicPass;
-                else if (role.Info.u_diamond < cost) reply.u_errorcode = NoDiamonds;
+                else if (role.Info.u_diamond < cost) reply.u_errorcode = NotEnoughDiamonds;
                 else
                 {
                     role.Info.u_diamond -= cost;
@@ -154,7 +154,7 @@ namespace StandIn
             {
                 ulong cost = (ulong)req.u_count * TicketGold;
                 if (c.Role == null) { PokerRefuse(c, BadDynamicPass); return; }
-                if (c.Role.Info.u_gold < cost) { PokerRefuse(c, NoGold); return; }
+                if (c.Role.Info.u_gold < cost) { PokerRefuse(c, NotEnoughGold); return; }
                 c.Role.Info.u_gold -= cost;
                 msgItemInfo tickets = c.Role.Items.Find(i => i.u_itemid == CardTicket);
                 if (tickets == null)
@@ -538,7 +538,7 @@ namespace StandIn
                 Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
                 uint cost = req.u_buycount * FightDiamonds;
                 if (role == null) reply.u_errorcode = BadDynamicPass;
-                else if (role.Info.u_diamond < cost) reply.u_errorcode = NoDiamonds;
+                else if (role.Info.u_diamond < cost) reply.u_errorcode = NotEnoughDiamonds;
                 else
                 {
                     role.Info.u_diamond -= cost;
@@ -553,7 +553,7 @@ namespace StandIn
                 var reply = new CMD_PVP_S_RefreshAttackTime();
                 Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
                 if (role == null) reply.u_errorcode = BadDynamicPass;
-                else if (role.Info.u_diamond < ClearWaitDiamonds) reply.u_errorcode = NoDiamonds;
+                else if (role.Info.u_diamond < ClearWaitDiamonds) reply.u_errorcode = NotEnoughDiamonds;
                 else
                 {
                     role.Info.u_diamond -= ClearWaitDiamonds;

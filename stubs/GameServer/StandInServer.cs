@@ -35,7 +35,14 @@ namespace StandIn
             m_Http = StartHttp(ref HttpPort);
             RegisterLogon();
             RegisterInitialData();
+            RegisterSocial();
+            RegisterHub();
+            RegisterItems();
+            RegisterTasks();
             RegisterMinigames();
+            RegisterHeroes();
+            RegisterMapCombat();
+            RegisterActivities();
         }
 
         // Port 0: a free port, tried until the listener holds it.
