@@ -76,7 +76,15 @@ namespace DataConfig
                     Running(180907091),
                 },
             });
-            Write("arenarank", new ARENARANK_ARRAY());
+            Write("arenarank", new ARENARANK_ARRAY
+            {
+                items =
+                {
+                    // The arena's daily rewards by rank band (reward ids).
+                    new ARENARANK { rankid = 1, rank_min = 1, rank_max = 1, award = "1400002" },
+                    new ARENARANK { rankid = 2, rank_min = 2, rank_max = 10, award = "1400001" },
+                },
+            });
             Write("chapter", new CHAPTER_ARRAY
             {
                 items =
@@ -226,6 +234,7 @@ namespace DataConfig
                     Text("paishenname4", "Rogue"),
                     Text("paishenname5", "Priest"),
                     Text("paishenname6", "King"),
+                    Text("PVP_Rule", "Beat a player ranked above you to take their rank. Five fights a day."),
                     Text("Rogue_1401", "The Border Catacombs"),
                     Text("RogueBoss_1401", "The Bone Warden"),
                     Text("Item_2", "Stamina"),
@@ -294,8 +303,6 @@ namespace DataConfig
                     new FLOOR { mapid = 220001, name = "Floor_220001", monster = 0, miaoshu = "0", item_show = "0", power = 1000, cost_day = 1, unlock_map = 0 },
                 },
             });
-            Write("gamble", new GAMBLE_ARRAY());
-            Write("gamble_set", new GAMBLE_SET_ARRAY());
             Write("goddess", new GODDESS_ARRAY
             {
                 items =
@@ -333,8 +340,6 @@ namespace DataConfig
                     new GAMBLE_SET { pool_id = 1, card_pool_img = "pool_1", card_pool_icon = "pool_icon_1", introduce_img = "pool_intro_1" },
                 },
             });
-            Write("goddess", new GODDESS_ARRAY());
-            Write("goddesslevel", new GODDESSLEVEL_ARRAY());
             Write("goodsitem_info", new GOODSITEM_INFO_ARRAY
             {
                 items =
@@ -485,7 +490,6 @@ namespace DataConfig
                     new IMAGE { id = 240002, type = 1, namekey = "Image_240002", deckey = "Image_240002_desc", path = "frame_240002" },
                 },
             });
-            Write("itemshop", new ITEMSHOP_ARRAY());
             Write("jeu", new JEU_ARRAY
             {
                 items =
@@ -509,7 +513,6 @@ namespace DataConfig
                     new ITEMSHOP { id = 250701, itemid = 127016, shoptype = 7, pricetype = 7, sellnum = 1, price = 20, limitbuy = 0, sort = 1 },
                 },
             });
-            Write("jeu", new JEU_ARRAY());
             Write("map_info", new MAP_INFO_ARRAY
             {
                 items =
@@ -571,7 +574,14 @@ namespace DataConfig
                     new PRIMARY_PATH { primary_id = 4, open_type = "5", type_value = "0", guidance = "4", typeKEY = "Path_4", typeDECKEY = "Path_4_des", weight = "10" },
                 },
             });
-            Write("pvprobot", new PVPROBOT_ARRAY());
+            Write("pvprobot", new PVPROBOT_ARRAY
+            {
+                items =
+                {
+                    // The arena's robots, by the rank they hold (robotid).
+                    Robot(1, "Ivo", 9000), Robot(2, "Juna", 7000), Robot(3, "Kael", 5000), Robot(4, "Lise", 3000), Robot(5, "Moro", 1500), Robot(6, "Nell", 800), Robot(7, "Oda", 500),
+                },
+            });
             Write("reward", new REWARD_ARRAY
             {
                 items =
@@ -695,6 +705,8 @@ namespace DataConfig
                     new SETTING { id = 32, value = "5" },             // diamonds per claw machine coin
                     new SETTING { id = 34, value = "1440" },          // minutes between free claw plays
                     new SETTING { id = 35, value = "10;90" },         // claw machine coins for one play; for ten
+                    new SETTING { id = 47, value = "5" },             // arena fights a day
+                    new SETTING { id = 70, value = "PVP_Rule" },      // text key of the arena rules
                     new SETTING { id = 98, value = "1000" },          // gold per poker ticket
                     new SETTING { id = 102, value = "30" },           // seconds a rogue-like match waits before making a room
                 },
@@ -775,6 +787,11 @@ namespace DataConfig
                     new USERLEVEL { level = 5, exp = 800, givepower = 20 },
                 },
             });
+        }
+
+        static PVPROBOT Robot(uint rank, string name, uint capacity)
+        {
+            return new PVPROBOT { robotid = rank, teamicon = 230001, teamframe = 240001, robotname = Encoding.UTF8.GetBytes(name), robotlevel = 20, robothero = "110001;110002", herolevel = 10, capacity = capacity };
         }
 
         static DESCRIBE_TEXT Text(string key, string text)
