@@ -431,5 +431,32 @@ namespace Game.Tests
             Assert.Contains("UIHeroArchiveCommentItem(Clone)/LikeBtn/LikeLabel  [label \"1\"]", Show());
             Assert.Contains(Intro + "CommentBtn/Label  [label \"故事\"]", Show());
         }
+
+        [Fact]
+        public void DecomposingAHeroOnNoTeamGivesHeroCoinAndRemovesIt()
+        {
+            Enter();
+            Do("click FurnaceBtn");
+            Until("UIFurnaceSelectionPanel(Clone)/HeroDecompose");
+            Do("click HeroDecompose");
+            Until("UIHeroDecomposePanel(Clone)/HeroChooseTitle");
+            const string Panel = "UIHeroDecomposePanel(Clone)/";
+            Assert.Contains(Panel + "HeroChooseTitle  [label \"0/7\"]", Show());
+            ClickNth("HeroChooseGrid/CommonHeroItem", 0);
+            Do("wait 0.2");
+            Assert.Contains(Alert + "The hero is on a team.\"]", Show());
+            Assert.DoesNotContain("Slot0/CommonHeroItem", Show());
+
+            ClickNth("HeroChooseGrid/CommonHeroItem", 3);
+            Do("wait 0.3");
+            Assert.Contains(Panel + "HeroDisplayGrid/Slot0/CommonHeroItem/HeroIcon  [sprite hero_110001]", Show());
+            Assert.Contains(Panel + "HeroChooseTitle  [label \"1/7\"]", Show());
+            Do("click DecomposeBtn");
+            Until(Panel + "HeroCoinNum  [label \"10\"]");
+            string screen = Show();
+            Assert.Contains(Panel + "HeroChooseTitle  [label \"0/6\"]", screen);
+            Assert.DoesNotContain("Slot0/CommonHeroItem", screen);
+            Assert.Equal(6, ServerRole().Heroes.Count);
+        }
     }
 }
