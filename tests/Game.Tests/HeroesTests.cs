@@ -106,11 +106,15 @@ namespace Game.Tests
             return line.Substring(line.IndexOf("[label \"") + 8).TrimEnd('\r', ']', '"');
         }
 
-        // The bag's profession filter (a warrior's profession), the details of its n-th hero with that icon.
+        // The bag (from the main panel, or the bag shown), its profession filter (the warriors), the
+        // details of its n-th hero with that icon.
         void OpenHero(int n, string icon)
         {
-            Do("click HeroListBtn");
-            Until("UIHeroBagPanel(Clone)/ShowRoleNum_Label");
+            if (!Show().Contains("UIHeroBagPanel(Clone)/ShowRoleNum_Label"))
+            {
+                Do("click HeroListBtn");
+                Until("UIHeroBagPanel(Clone)/ShowRoleNum_Label");
+            }
             Do("click ProfessionToggle");
             Do("wait 0.5");
             GameObject card = GameObject.Find("UI Root").GetComponentsInChildren<UISprite>()
@@ -457,6 +461,53 @@ namespace Game.Tests
             Assert.Contains(Panel + "HeroChooseTitle  [label \"0/6\"]", screen);
             Assert.DoesNotContain("Slot0/CommonHeroItem", screen);
             Assert.Equal(6, ServerRole().Heroes.Count);
+        }
+
+        // What the hero jobs refuse, with the game's message, before anything is sent.
+        [Fact]
+        public void LevellingWithoutPotionsBreakingWithoutGoldAndDrawingWithoutDiamondsAreRefused()
+        {
+            Enter();
+            Role role = ServerRole();
+            role.Info.u_gold = 500;
+            role.Info.u_diamond = 50;
+            role.Items.RemoveAll(i => i.u_itemid == 127001 || i.u_itemid == 127018);
+            role.Heroes.Find(h => h.u_heroid == 116001).u_breaklevel = 1;
+            EnterAgain();
+            OpenHero(0, "hero_116001");
+            Do("click UpLevelToggle");
+            Until("HeroUpLevelBar/Use_Btn");
+            Do("click Use_Btn");
+            Do("wait 0.2");
+            Assert.Contains(Alert + "Not enough materials.\"]", Show());
+            Assert.Contains("UIHeroDetailsUpLevelPage(Clone)/Title/LevelLabel  [label \"1\"]", Show());
+
+            Do("click CloseBtn");
+            Until("UIHeroBagPanel(Clone)/ShowRoleNum_Label");
+            OpenHero(1, "hero_110001");
+            Do("click UpLevelToggle");
+            Until("HeroBreakThroughBar/BreakThroughBtn");
+            Do("wait 1.5");
+            Do("click BreakThroughBtn");
+            Do("wait 0.2");
+            Assert.Contains(Alert + "Not enough gold.\"]", Show());
+            Assert.Contains("HeroBreakThroughBar/BreakThroughBtn", Show());
+
+            Do("click CloseBtn");
+            Until("UIHeroBagPanel(Clone)/ReturnMainPage_Btn");
+            Do("click ReturnMainPage_Btn");
+            Until("UIMainPanel(Clone)/NearBg/DrawCards");
+            Do("click DrawCards");
+            Until("UIDrawCardsPanel(Clone)/OneDrawBtn");
+            Do("click OneDrawBtn");
+            Until("UIDrawCardsSucceedPanel(Clone)/Btn/ConfirmBtn");
+            Do("click ConfirmBtn");
+            Until("UIDrawCardsPanel(Clone)/OneDrawBtn");
+            Assert.Contains("OneDraw/OneDrawExpend  [label \"100\"]", Show());
+            Do("click OneDrawBtn");
+            Until("UICommonPopup");
+            Assert.Contains("ContentLabel  [label \"Top up diamonds?\"]", Show());
+            Assert.Equal(8, ServerRole().Heroes.Count);
         }
     }
 }
