@@ -168,9 +168,9 @@ public class UIWorldMapPanel : GameUISession
 		List<cylemex.CHAPTER> unlockChapter = MainCtroller._instance.GetUnlockChapter(0u, 0u);
 		for (int i = 0; i < this.worldBtns.Count; i++)
 		{
-			// chapterNode.world is 1-based and i is 0-based, so this skips index world, the entry
-			// after the newly unlocked world, not that world itself.
-			if (this.chapterNode == null || (long)((ulong)this.chapterNode.world) != (long)i)
+			// chapterNode.world is 1-based and i is 0-based: the newly unlocked world is left to
+			// WorldUnlock's reveal.
+			if (this.chapterNode == null || (long)((ulong)this.chapterNode.world) != (long)(i + 1))
 			{
 				// i is declared in the for statement, so each lambda here and each click handler
 				// below reads its own iteration's value.

@@ -40,6 +40,9 @@ namespace StandIn
         public ulong WaterDropTime;
         // The RMB shop items bought (payment records): a payment answers unpaid, so none.
         public readonly List<uint> PaidShopItems = new List<uint>();
+        // The heroes of the fight the client runs (a stage, a copy or the tower), in the order
+        // the client chose them.
+        public readonly List<ulong> FightHeroes = new List<ulong>();
         ulong m_NextUid = 1;
 
         /// <summary>A unique id for a hero or an item of this role.</summary>

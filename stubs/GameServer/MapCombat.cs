@@ -143,11 +143,7 @@ namespace StandIn
                 else
                 {
                     role.Info.u_physicalpower -= StageStamina;
-                    foreach (ulong uid in req.u_herouid)
-                    {
-                        msgBaseHeroInfo hero = role.Heroes.Find(h => h.u_uniqueid == uid);
-                        if (hero != null) reply.m_heroinfo.Add(HeroInfo(role, hero));
-                    }
+                    reply.m_heroinfo.AddRange(FightTeam(role, req.u_herouid));
                     reply.u_physicalpower = role.Info.u_physicalpower;
                     reply.u_physicalpowertime = role.Info.u_physicalpowertime;
                 }
@@ -174,12 +170,33 @@ namespace StandIn
                         reply.m_mapaward.u_addgold = StageGold;
                         role.Info.u_gold += StageGold;
                     }
+                    reply.m_heroinfo.AddRange(FightTeam(role, role.FightHeroes));
                     reply.u_usergold = role.Info.u_gold;
                     reply.u_userexp = role.Info.u_exp;
                     reply.u_userlevel = role.Info.u_level;
                 }
                 c.Send((int)EClientOrder.OrderID_BattleMap, (int)EMapBattleSubCmd_S.SubCmd_MapFightEnd, reply);
             });
+        }
+
+        /// <summary>
+        /// The heroes of a fight the client starts, kept as the role's fight team: those of the
+        /// given ids that the role has, in that order.
+        /// </summary>
+        static List<msgHeroInfo> FightTeam(Role role, List<ulong> heroIds)
+        {
+            var team = new List<msgHeroInfo>();
+            foreach (ulong uid in heroIds)
+            {
+                msgBaseHeroInfo hero = role.Heroes.Find(h => h.u_uniqueid == uid);
+                if (hero != null) team.Add(HeroInfo(role, hero));
+            }
+            if (heroIds != role.FightHeroes)
+            {
+                role.FightHeroes.Clear();
+                team.ForEach(h => role.FightHeroes.Add(h.u_uniqueid));
+            }
+            return team;
         }
 
         /// <summary>A hero of the role with its equipment and runes as items.</summary>

@@ -364,6 +364,103 @@ namespace Game.Tests
             Assert.Equal(0u, RoleOf().Maps[0].u_buycount);
         }
 
+        // From a stage's details to the fight with the team as it stands.
+        void FightStage(int index)
+        {
+            OpenChapterMap();
+            OpenStage(index);
+            Do("click UILevelDetailsPopup(Clone)/ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/Start");
+            Do("click Low/Start");
+            Until("GUICombatPanel(Clone)/SpeedBtn");
+        }
+
+        static int Standing(IActorController.EFactionType side)
+        {
+            return Globals.Instance.ActorMgr.Actors.FindAll(a => a != null && a.FactionType == side && !a.IsDead).Count;
+        }
+
+        [Fact]
+        public void AStageIsFoughtToAWinThatTheServerRecordsAndTheNextStageOpens()
+        {
+            Enter();
+            FightStage(1);
+            string screen = Show();
+            Assert.Contains("GUICombatPanel(Clone)/Heroes/2/Head  [sprite hero_110003]", screen);
+            Assert.Contains("GUICombatPanel(Clone)/TimeLabel  [label \"03:00\"]", screen);
+            Assert.Equal(54u, RoleOf().Info.u_physicalpower);
+            Assert.Equal(2, Standing(IActorController.EFactionType.ERed));
+            Until("GUIWorldSuccess(Clone)/NextCombat");
+            screen = Show();
+            Assert.Equal(0, Standing(IActorController.EFactionType.ERed));
+            Assert.Contains("GUIWorldSuccess(Clone)/LV/Coin/Label  [label \"+100\"]", screen);
+            Assert.Equal(3u, RoleOf().Maps.Find(m => m.u_mapid == 170002).u_star);
+            Assert.Equal(10100UL, RoleOf().Info.u_gold);
+            Do("click NextCombat");
+            Until("UILevelMapPanel(Clone)/WorldMapBtn");
+            // The third stage is open now: its marker points the way.
+            Assert.Contains("LevelChooseList/LevelItem(Clone)/HandMap", Show());
+            Assert.Equal(6, Count(Show(), "LevelStarGrid/LevelStar(Clone)"));
+            Assert.Contains("UIUserInfo/GoldValueLable  [label \"10100\"]", Show());
+        }
+
+        [Fact]
+        public void WinningTheChaptersLastStageShowsTheNextWorldOpening()
+        {
+            EnterAgainWith(r => Cleared(r, 4));
+            FightStage(4);
+            Assert.Equal(3, Standing(IActorController.EFactionType.ERed));
+            Until("GUIWorldSuccess(Clone)/NextCombat");
+            Do("click NextCombat");
+            Until("ChapterUnlockPopup(Clone)/SureBtn");
+            Assert.Contains("ChapterUnlockPopup(Clone)/NextChapter/NextChapterName  [label \"The Salt Marsh\"]", Show());
+            Do("click SureBtn");
+            Until("UIWorldMapPanel(Clone)/World2Btn");
+            Assert.DoesNotContain("UIWorldMapPanel(Clone)/World3Btn", Show());
+            Assert.Contains("UIWorldMapPanel(Clone)/World3UnLock", Show());
+        }
+
+        [Fact]
+        public void ALostFightShowsTheFailureScreenAndRecordsNoStars()
+        {
+            EnterAgainWith(r => r.Heroes.ForEach(h => { h.d_extrahp = -1190; h.d_extraattack = h.d_extramattack = -1000; }));
+            FightStage(1);
+            Until("GUIWorldSceneFailure(Clone)/ReCombat");
+            Assert.Equal(0, Standing(IActorController.EFactionType.EBlue));
+            Assert.DoesNotContain(RoleOf().Maps, m => m.u_mapid == 170002);
+            Assert.Equal(10000UL, RoleOf().Info.u_gold);
+            Do("click GUIWorldSceneFailure(Clone)/Exit");
+            Until("UILevelMapPanel(Clone)/WorldMapBtn");
+        }
+
+        [Fact]
+        public void AFightWithoutTheStaminaIsRefused()
+        {
+            EnterAgainWith(r => r.Info.u_physicalpower = 5);
+            OpenChapterMap();
+            OpenStage(1);
+            Do("click UILevelDetailsPopup(Clone)/ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/Start");
+            Do("click Low/Start");
+            Until("AlertLabel  [label \"Not enough stamina.\"]");
+            Assert.Contains("GUICombatSelectPanel(Clone)", Show());
+            Assert.DoesNotContain("GUICombatPanel", Show());
+        }
+
+        [Fact]
+        public void TheBattleScreenDoublesTheFightsSpeed()
+        {
+            Enter();
+            FightStage(1);
+            Do("click SpeedBtn");
+            Assert.Contains("GUICombatPanel(Clone)/SpeedBtn/Label  [label \"x2\"]", Show());
+            Do("wait 1");
+            Assert.Contains("GUICombatPanel(Clone)/TimeLabel  [label \"02:58\"]", Show());
+            Do("click SpeedBtn");
+            Assert.Contains("GUICombatPanel(Clone)/SpeedBtn/Label  [label \"x1\"]", Show());
+            Assert.Equal(1f, UnityEngine.Time.timeScale);
+        }
+
         static int Count(string screen, string text)
         {
             int n = 0;
@@ -374,7 +471,7 @@ namespace Game.Tests
         [Fact]
         public void Scratch()
         {
-            Enter();
+            EnterAgainWith(r => r.Heroes.ForEach(h => { h.d_extrahp = -1190; h.d_extraattack = h.d_extramattack = -1000; }));
             var log = new StreamWriter("/tmp/mapscratch/log.txt") { AutoFlush = true };
             Console.SetOut(log);
             foreach (string line in File.ReadAllLines("/tmp/mapscratch/script.txt"))
