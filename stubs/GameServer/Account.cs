@@ -43,6 +43,9 @@ namespace StandIn
         // The heroes of the fight the client runs (a stage, a copy or the tower), in the order
         // the client chose them.
         public readonly List<ulong> FightHeroes = new List<ulong>();
+        // The copies: the attempts fought and bought by copy chapter, the best stars by copy map.
+        public readonly List<CMD_GameServer.msgCopyChapterInfo> CopyChapters = new List<CMD_GameServer.msgCopyChapterInfo>();
+        public readonly List<CMD_GameServer.msgCopyMapInfo> CopyMaps = new List<CMD_GameServer.msgCopyMapInfo>();
         ulong m_NextUid = 1;
 
         /// <summary>A unique id for a hero or an item of this role.</summary>

@@ -1,7 +1,8 @@
 // Stand-in game server: the map module (MapManager, SceneCombatSubSystem) — the idle hook, its
 // gains and team, the chapters' star chests, sweeping, buying attempts and the fights of a stage —
-// each reply filled from the request and the role (Role, Account.cs). The fights themselves run on
-// the client; the server records what the client reports.
+// and the copies (CopySubSystem), each reply filled from the request and the role (Role,
+// Account.cs). The fights themselves run on the client; the server records what the client
+// reports.
 using System;
 using System.Collections.Generic;
 using CMD_GameServer;
@@ -22,8 +23,19 @@ namespace StandIn
         const uint HookExpPerMinute = 10, HookGoldPerMinute = 20, HookMaxMinutes = 480;
         const uint StageStamina = 6, StageGold = 100, StageHeroExp = 50, StageAttempts = 5, AttemptPrice = 20, ChestDiamonds = 20;
 
+        // The copies (CopySubSystem, main Command_Main.MAIN_C_COPY): the chapter of each copy map
+        // (activemap rows), the gold of a won copy fight or a sweep, the diamonds of an attempt.
+        const int Copy = (int)Command_Main.MAIN_C_COPY;
+        const uint CopyGold = 200, CopyAttemptPrice = 50;
+        static readonly Dictionary<uint, uint> CopyChapterOf = new Dictionary<uint, uint>
+        {
+            { 230001, 301 }, { 230002, 301 }, { 230003, 301 }, { 230007, 302 }, { 230013, 303 },
+            { 230019, 304 }, { 230024, 305 }, { 230029, 306 }, { 230034, 307 }, { 230039, 308 }, { 230040, 309 },
+        };
+
         void RegisterMapCombat()
         {
+            RegisterCopies();
             On<CMD_GS_C_MapHookStart>(Map, (int)GameServerSubCmd.CMD_SUB_GS_C_MAP_HOOK_START, (c, req) =>
             {
                 var reply = new CMD_GS_S_MapHookStart { u_mapid = req.u_mapid };
@@ -177,6 +189,102 @@ namespace StandIn
                 }
                 c.Send((int)EClientOrder.OrderID_BattleMap, (int)EMapBattleSubCmd_S.SubCmd_MapFightEnd, reply);
             });
+        }
+
+        void RegisterCopies()
+        {
+            On<CMD_GS_C_QueryCopyInfo>(Copy, (int)Command_Described.SUB_GS_C_QUERYCOPYINFO, (c, req) =>
+            {
+                var reply = new CMD_GS_S_QueryCopyInfo();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else { reply.m_copychapterinfo.AddRange(role.CopyChapters); reply.m_copymapinfo.AddRange(role.CopyMaps); }
+                c.Send(Copy, (int)Command_Described.SUB_GS_S_QUERYCOPYINFO, reply);
+            });
+            On<CMD_GS_C_CopyFightStart>(Copy, (int)Command_Described.SUB_GS_C_COPYFIGHTSTART, (c, req) =>
+            {
+                var reply = new CMD_GS_S_CopyFightStart();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else reply.m_heroinfo.AddRange(FightTeam(role, req.u_herouid));
+                c.Send(Copy, (int)Command_Described.SUB_GS_S_COPYFIGHTSTART, reply);
+            });
+            // As a stage's end: some hero standing is a win, its stars kept when better, its gold
+            // given; every fight counts an attempt of the copy's chapter.
+            On<CMD_GS_C_CopyFightEnd>(Copy, (int)Command_Described.SUB_GS_C_COPYFIGHTEND, (c, req) =>
+            {
+                var reply = new CMD_GS_S_CopyFightEnd { m_mapaward = new msgMapAward() };
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else
+                {
+                    int standing = req.d_herohp.FindAll(hp => hp > 0).Count;
+                    CopyChapter(role, req.u_mapid).u_fightcount++;
+                    if (standing > 0)
+                    {
+                        reply.u_iswin = 1;
+                        msgCopyMapInfo map = role.CopyMaps.Find(m => m.u_mapid == req.u_mapid);
+                        if (map == null) role.CopyMaps.Add(map = new msgCopyMapInfo { u_mapid = req.u_mapid });
+                        map.u_star = Math.Max(map.u_star, (uint)Math.Max(1, 3 - (req.d_herohp.Count - standing)));
+                        reply.m_mapaward.u_addgold = CopyGold;
+                        role.Info.u_gold += CopyGold;
+                    }
+                    reply.m_heroinfo.AddRange(FightTeam(role, role.FightHeroes));
+                    reply.u_usergold = role.Info.u_gold;
+                    reply.u_userexp = role.Info.u_exp;
+                    reply.u_userlevel = role.Info.u_level;
+                    reply.u_physicalpower = role.Info.u_physicalpower;
+                    reply.u_physicalpowertime = role.Info.u_physicalpowertime;
+                }
+                c.Send(Copy, (int)Command_Described.SUB_GS_S_COPYFIGHTEND, reply);
+            });
+            // Each sweep of a three-star copy map counts an attempt and gives a win's gold.
+            On<CMD_GS_C_CopySweep>(Copy, (int)Command_Described.SUB_GS_C_COPYSWEEP, (c, req) =>
+            {
+                var reply = new CMD_GS_S_CopySweep();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                msgCopyMapInfo map = role?.CopyMaps.Find(m => m.u_mapid == req.u_mapid);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (map == null || map.u_star < 3) reply.u_errorcode = TooFewStars;
+                else
+                {
+                    CopyChapter(role, req.u_mapid).u_fightcount += req.u_sweepcount;
+                    for (uint i = 0; i < req.u_sweepcount; i++)
+                    {
+                        reply.m_mapaward.Add(new msgMapAward { u_addgold = CopyGold });
+                        role.Info.u_gold += CopyGold;
+                    }
+                    reply.u_physicalpower = role.Info.u_physicalpower;
+                    reply.u_physicalpowertime = role.Info.u_physicalpowertime;
+                }
+                c.Send(Copy, (int)Command_Described.SUB_GS_S_COPYSWEEP, reply);
+            });
+            On<CMD_GS_C_BuyCopyFight>(Copy, (int)Command_Described.SUB_GS_C_BUYCOPYFIGHT, (c, req) =>
+            {
+                var reply = new CMD_GS_S_BuyCopyFight();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (role.Info.u_diamond < CopyAttemptPrice * req.u_buycount) reply.u_errorcode = NoDiamonds;
+                else
+                {
+                    role.Info.u_diamond -= CopyAttemptPrice * req.u_buycount;
+                    msgCopyChapterInfo chapter = role.CopyChapters.Find(ch => ch.u_chapterid == req.u_chapterid);
+                    if (chapter == null) role.CopyChapters.Add(chapter = new msgCopyChapterInfo { u_chapterid = req.u_chapterid });
+                    chapter.u_buycount += req.u_buycount;
+                    reply.u_addcount = req.u_buycount;
+                }
+                if (role != null) reply.u_diamond = role.Info.u_diamond;
+                c.Send(Copy, (int)Command_Described.SUB_GS_S_BUYCOPYFIGHT, reply);
+            });
+        }
+
+        /// <summary>The role's record of the chapter of a copy map, made when missing.</summary>
+        static msgCopyChapterInfo CopyChapter(Role role, uint mapId)
+        {
+            CopyChapterOf.TryGetValue(mapId, out uint chapterId);
+            msgCopyChapterInfo chapter = role.CopyChapters.Find(ch => ch.u_chapterid == chapterId);
+            if (chapter == null) role.CopyChapters.Add(chapter = new msgCopyChapterInfo { u_chapterid = chapterId });
+            return chapter;
         }
 
         /// <summary>

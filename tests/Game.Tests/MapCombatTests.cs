@@ -461,6 +461,130 @@ namespace Game.Tests
             Assert.Equal(1f, UnityEngine.Time.timeScale);
         }
 
+        // A player at level 12, where the daily and the weekly copies are open.
+        void EnterAtCopyLevel(Action<StandIn.Role> change = null)
+        {
+            EnterAgainWith(r => { r.Info.u_level = 12; change?.Invoke(r); });
+        }
+
+        // The first daily copy's difficulty index, from the main panel's daily button.
+        void OpenDailyCopy(int difficulty)
+        {
+            Do("click DailyBtn");
+            Until("GUIAlwaysCopyPopUp(Clone)/Grid/Copy0");
+            Do("click Copy0");
+            Until("GUIDifficultySelectPopUp(Clone)/TimesLabel");
+            Do("click Difficulty" + difficulty);
+        }
+
+        [Fact]
+        public void ADailyCopyIsFoughtAndItsClearOpensTheNextDifficulty()
+        {
+            EnterAtCopyLevel();
+            OpenDailyCopy(0);
+            Until("GUIDifficultyDesPopUp(Clone)/ChallengeBtn");
+            Assert.Contains("GUIDifficultyDesPopUp(Clone)/NameLabel  [label \"Goblin Warren\"]", Show());
+            Assert.Contains("GUIDifficultyDesPopUp(Clone)/TimesLabel  [label \"3\"]", Show());
+            Do("click GUIDifficultyDesPopUp(Clone)/ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/SkinTowerStart");
+            Assert.Contains("HeroBG/Title/Label  [label \"Goblin Warren\"]", Show());
+            Do("click Low/SkinTowerStart");
+            Until("GUIAlwaysCopySuccess(Clone)/Sure");
+            Assert.Contains("GUIAlwaysCopySuccess(Clone)/Coin/Label  [label \"+200\"]", Show());
+            Assert.Contains("GUIAlwaysCopySuccess(Clone)/Star/Star3", Show());
+            Assert.Equal(3u, RoleOf().CopyMaps.Find(m => m.u_mapid == 230001).u_star);
+            Do("click Sure");
+            Until("GUIAlwaysCopyPopUp(Clone)/Grid/Copy0/Times  [label \"2\"]");
+            Do("click Copy0");
+            Until("GUIDifficultySelectPopUp(Clone)/TimesLabel  [label \"2\"]");
+            Assert.DoesNotContain("Difficulty1/Lock", Show());
+            Assert.Contains("Difficulty2/Lock", Show());
+            Assert.Contains("UIUserInfo/GoldValueLable  [label \"10200\"]", Show());
+        }
+
+        [Fact]
+        public void ALockedDifficultyIsRefused()
+        {
+            EnterAtCopyLevel();
+            OpenDailyCopy(1);
+            Until("AlertLabel  [label \"Clear the difficulty before with three stars first.\"]");
+            Assert.DoesNotContain("GUIDifficultyDesPopUp", Show());
+        }
+
+        [Fact]
+        public void ACopyWithoutAttemptsLeftIsNotFought()
+        {
+            EnterAtCopyLevel(r => r.CopyChapters.Add(new CMD_GameServer.msgCopyChapterInfo { u_chapterid = 301, u_fightcount = 3 }));
+            OpenDailyCopy(0);
+            Until("GUIDifficultyDesPopUp(Clone)/TimesLabel  [label \"0\"]");
+            Do("click GUIDifficultyDesPopUp(Clone)/ChallengeBtn");
+            Until("AlertLabel  [label \"No attempts left today.\"]");
+            Assert.DoesNotContain("GUICombatSelectPanel", Show());
+        }
+
+        [Fact]
+        public void ACopyClearedWithThreeStarsIsSwept()
+        {
+            // Cleared on an earlier day.
+            EnterAtCopyLevel(r =>
+            {
+                r.CopyMaps.Add(new CMD_GameServer.msgCopyMapInfo { u_mapid = 230001, u_star = 3 });
+                r.CopyChapters.Add(new CMD_GameServer.msgCopyChapterInfo { u_chapterid = 301 });
+            });
+            OpenDailyCopy(0);
+            Until("GUIDifficultyDesPopUp(Clone)/SweepBtn");
+            Do("click GUIDifficultyDesPopUp(Clone)/SweepBtn");
+            Until("UISweepAwardPopup(Clone)/ConfirmBtn");
+            Assert.Contains("DropAward(Clone)/GoldOutput/GoldNumLabel  [label \"x200\"]", Show());
+            Assert.Contains("GUIDifficultyDesPopUp(Clone)/TimesLabel  [label \"2\"]", Show());
+            Assert.Equal(1u, RoleOf().CopyChapters[0].u_fightcount);
+            Assert.Equal(10200UL, RoleOf().Info.u_gold);
+        }
+
+        [Fact]
+        public void ACopyWithoutThreeStarsIsNotSwept()
+        {
+            EnterAtCopyLevel();
+            OpenDailyCopy(0);
+            Until("GUIDifficultyDesPopUp(Clone)/SweepBtn");
+            Do("click GUIDifficultyDesPopUp(Clone)/SweepBtn");
+            Until("AlertLabel  [label \"Sweeping needs three stars.\"]");
+            Assert.DoesNotContain("UISweepAwardPopup", Show());
+        }
+
+        [Fact]
+        public void TheWeeklyCopiesShowWhichAreOpenTodayAndSellAttempts()
+        {
+            EnterAtCopyLevel();
+            Do("click TimeCopy");
+            Until("GUILoopCopyPanelPopUp(Clone)/Type1Btn/Times  [label \"2\"]");
+            Do("click Type1Btn");
+            Until("GUILoopCopyType1PopUp(Clone)/Grid/Copy0/Open");
+            // Tide Caves opens on Mondays and Thursdays.
+            int day = (int)System.DateTime.Now.DayOfWeek;
+            Assert.Contains("Grid/Copy1/" + (day == 1 || day == 4 ? "Open" : "Close"), Show());
+            Do("click Copy0");
+            Until("GUIDifficultySelectPopUp(Clone)/TitleLabel  [label \"Moon Shrine\"]");
+            Do("click Difficulty0");
+            Until("GUIDifficultyDesPopUp(Clone)/BuyBtn");
+            Do("click GUIDifficultyDesPopUp(Clone)/BuyBtn");
+            Until("UICommonPopup(Clone)/ContentLabel  [label \"Buy an attempt for 50 diamonds?\"]");
+            Do("click BothConfirm/ConfirmBtn");
+            Until("GUIDifficultyDesPopUp(Clone)/TimesLabel  [label \"3\"]");
+            Assert.Contains("GUILoopCopyType1PopUp(Clone)/TimesLabel  [label \"3\"]", Show());
+            Assert.Contains("UIUserInfo/DiamondValueLable  [label \"450\"]", Show());
+            Assert.Equal(1u, RoleOf().CopyChapters.Find(ch => ch.u_chapterid == 304).u_buycount);
+        }
+
+        [Fact]
+        public void TheCopiesAreClosedBelowTheirLevel()
+        {
+            Enter();
+            Do("click DailyBtn");
+            Until("AlertLabel  [label \"Opens at level 8: Daily Copies.\"]");
+            Assert.DoesNotContain("GUIAlwaysCopyPopUp", Show());
+        }
+
         static int Count(string screen, string text)
         {
             int n = 0;
@@ -471,7 +595,7 @@ namespace Game.Tests
         [Fact]
         public void Scratch()
         {
-            EnterAgainWith(r => r.Heroes.ForEach(h => { h.d_extrahp = -1190; h.d_extraattack = h.d_extramattack = -1000; }));
+            EnterAgainWith(r => r.Info.u_level = 12);
             var log = new StreamWriter("/tmp/mapscratch/log.txt") { AutoFlush = true };
             Console.SetOut(log);
             foreach (string line in File.ReadAllLines("/tmp/mapscratch/script.txt"))

@@ -19,7 +19,29 @@ namespace DataConfig
             s_Folder = args.Length > 0 ? args[0] : Path.Combine(FindRepo(), "src", "Resources", "DataConfig");
             Directory.CreateDirectory(s_Folder);
             Write("achieve", new ACHIEVE_ARRAY());
-            Write("activemap", new ACTIVEMAP_ARRAY());
+            Write("activemap", new ACTIVEMAP_ARRAY
+            {
+                items =
+                {
+                    // The three daily copies (activetype 1; their chains start at 230001, 230007
+                    // and 230013, as CopySubSystem knows them): the first has three difficulties,
+                    // each opened by the one before. Each copy's attempts are those of its chapter.
+                    Copy(230001, 301, 1, "1;2;3;4;5;6;7", 230002),
+                    Copy(230002, 301, 1, "1;2;3;4;5;6;7", 230003),
+                    Copy(230003, 301, 1, "1;2;3;4;5;6;7", 0),
+                    Copy(230007, 302, 1, "1;2;3;4;5;6;7", 0),
+                    Copy(230013, 303, 1, "1;2;3;4;5;6;7", 0),
+                    // The weekly copies (activetype 2): four that take turns through the week
+                    // (start: the weekdays, 7 Sunday), the first open every day, and two boss
+                    // copies.
+                    Copy(230019, 304, 2, "1;2;3;4;5;6;7", 0),
+                    Copy(230024, 305, 2, "1;4", 0),
+                    Copy(230029, 306, 2, "2;5", 0),
+                    Copy(230034, 307, 2, "3;6", 0),
+                    Copy(230039, 308, 2, "1;2;3;4;5;6;7", 0),
+                    Copy(230040, 309, 2, "1;2;3;4;5;6;7", 0),
+                },
+            });
             Write("activity", new ACTIVITY_ARRAY());
             Write("activity_set", new ACTIVITY_SET_ARRAY());
             Write("arenarank", new ARENARANK_ARRAY());
@@ -67,6 +89,17 @@ namespace DataConfig
                     Text("Chapter_2", "The Salt Marsh"),
                     Text("Map_170006", "Marsh Path"),
                     Text("Map_170007", "Heron Tower"),
+                    Text("Copy_230001", "Goblin Warren"),
+                    Text("Copy_230002", "Goblin Warren II"),
+                    Text("Copy_230003", "Goblin Warren III"),
+                    Text("Copy_230007", "Sunken Vault"),
+                    Text("Copy_230013", "Ash Quarry"),
+                    Text("Copy_230019", "Moon Shrine"),
+                    Text("Copy_230024", "Tide Caves"),
+                    Text("Copy_230029", "Ember Halls"),
+                    Text("Copy_230034", "Storm Peak"),
+                    Text("Copy_230039", "Bone Tyrant"),
+                    Text("Copy_230040", "Frost Wyrm"),
                     Text("Floor_220001", "Corridor 1"),
                     Text("Monster_180001", "Gate Guard"),
                     Text("Monster_180002", "Mill Archer"),
@@ -151,6 +184,19 @@ namespace DataConfig
                     Stage(170005, 5, "400;0", "170006"),
                     Stage(170006, 1, "-300;0", "170007", 2),
                     Stage(170007, 2, "300;0", "0", 2),
+                    // The copies' maps (ACTIVEMAP of the same id): their monsters, type 4 (no
+                    // chapter map shows them).
+                    CopyMap(230001, 180001, 180002, 0),
+                    CopyMap(230002, 180001, 180002, 180001),
+                    CopyMap(230003, 180002, 180002, 180003),
+                    CopyMap(230007, 180001, 180001, 0),
+                    CopyMap(230013, 180002, 180002, 0),
+                    CopyMap(230019, 180001, 180002, 0),
+                    CopyMap(230024, 180001, 180002, 0),
+                    CopyMap(230029, 180001, 180002, 0),
+                    CopyMap(230034, 180001, 180002, 0),
+                    CopyMap(230039, 180003, 0, 0),
+                    CopyMap(230040, 180003, 0, 0),
                 },
             });
             Write("modelsize", new MODELSIZE_ARRAY
@@ -280,6 +326,21 @@ namespace DataConfig
                 after_bg = "0", item_show = "517003;517004", item_reward = "517003", hang_reward = "517001;517002", cost_day = 6, unlock_map = unlock, BGname = "map_bg_1",
                 position1 = 180001, position2 = 180002, position3 = node == 5 ? 180003u : 0u,
             };
+        }
+
+        static ACTIVEMAP Copy(uint mapid, uint chapter, uint type, string start, uint unlock)
+        {
+            return new ACTIVEMAP { mapid = mapid, chapterid = chapter, activetype = type, name = "Copy_" + mapid, start = start, unlock_map = unlock };
+        }
+
+        static MAP_INFO CopyMap(uint mapid, uint monster1, uint monster2, uint monster3)
+        {
+            MAP_INFO map = Stage(mapid, 1, "0;0", "0", 300);
+            map.type_str = 4;
+            map.position1 = monster1;
+            map.position2 = monster2;
+            map.position3 = monster3;
+            return map;
         }
 
         static MONSTER_INFO Monster(uint id, string name, uint file, int attack, int def, int hp, uint boss)
