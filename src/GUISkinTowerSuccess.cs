@@ -66,9 +66,6 @@ public class GUISkinTowerSuccess : GameUISession
         mLv.text = MainCtroller._instance.m_UserInfo.u_level.ToString();
         mExp.text = Singleton<StringBuilderManager>.Instance.Require().Append("+").Append(award.u_addexp).ToString();
         mCoin.text = Singleton<StringBuilderManager>.Instance.Require().Append("+").Append(award.u_addgold).ToString();
-        // Gold is credited here, before any animation, so the displayed total already includes the
-        // award when the screen opens.
-        MainCtroller._instance.userManager.AddGold(award.u_addgold);
         var actorsList = Globals.Instance.ActorMgr.Actors;
         // Assumes Actors holds at least five slots; empty slots are null and get no hero row, so
         // row order follows only the non-null actors.

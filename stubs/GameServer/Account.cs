@@ -46,6 +46,8 @@ namespace StandIn
         // The copies: the attempts fought and bought by copy chapter, the best stars by copy map.
         public readonly List<CMD_GameServer.msgCopyChapterInfo> CopyChapters = new List<CMD_GameServer.msgCopyChapterInfo>();
         public readonly List<CMD_GameServer.msgCopyMapInfo> CopyMaps = new List<CMD_GameServer.msgCopyMapInfo>();
+        // The highest tower floor passed (0 for none) and the seconds its fight took.
+        public uint TowerPassed, TowerUseTime;
         ulong m_NextUid = 1;
 
         /// <summary>A unique id for a hero or an item of this role.</summary>

@@ -195,6 +195,8 @@ namespace StandIn
             role.HookTime = Now();
             role.Attrs[AttrLoginDays] = 1;
             role.WaterDropTime = Now();
+            // Five water drops for the skin tower's fights.
+            role.WaterDrop = 5;
         }
     }
 }

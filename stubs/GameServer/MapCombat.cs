@@ -1,6 +1,6 @@
 // Stand-in game server: the map module (MapManager, SceneCombatSubSystem) — the idle hook, its
 // gains and team, the chapters' star chests, sweeping, buying attempts and the fights of a stage —
-// and the copies (CopySubSystem), each reply filled from the request and the role (Role,
+// the copies (CopySubSystem) and the skin tower (SkinTowerSubSystem), each reply filled from the request and the role (Role,
 // Account.cs). The fights themselves run on the client; the server records what the client
 // reports.
 using System;
@@ -33,9 +33,18 @@ namespace StandIn
             { 230019, 304 }, { 230024, 305 }, { 230029, 306 }, { 230034, 307 }, { 230039, 308 }, { 230040, 309 },
         };
 
+        // The skin tower (SkinTowerSubSystem, main 207 with literal subs; the tower info query is
+        // InitialData's): its floors (floor rows 220001 to 220003, a floor 0 meaning the first),
+        // the water drop a fight costs, the gold of a floor passed, the diamonds of a drop.
+        public const uint NoWater = 75;
+        const int TowerFightStartReq = 3, TowerFightStartAck = 4, TowerFightEndReq = 5, TowerFightEndAck = 6,
+            TowerRankReq = 7, TowerRankAck = 8, BuyWaterReq = 9, BuyWaterAck = 10;
+        const uint FirstFloor = 220001, LastFloor = 220003, FloorWater = 1, FloorGold = 150, WaterPrice = 10;
+
         void RegisterMapCombat()
         {
             RegisterCopies();
+            RegisterSkinTower();
             On<CMD_GS_C_MapHookStart>(Map, (int)GameServerSubCmd.CMD_SUB_GS_C_MAP_HOOK_START, (c, req) =>
             {
                 var reply = new CMD_GS_S_MapHookStart { u_mapid = req.u_mapid };
@@ -275,6 +284,91 @@ namespace StandIn
                 }
                 if (role != null) reply.u_diamond = role.Info.u_diamond;
                 c.Send(Copy, (int)Command_Described.SUB_GS_S_BUYCOPYFIGHT, reply);
+            });
+        }
+
+        void RegisterSkinTower()
+        {
+            // A fight takes its water drop at the start.
+            On<CMD_GS_C_TowerFightStart>(Tower, TowerFightStartReq, (c, req) =>
+            {
+                var reply = new CMD_GS_S_TowerFightStart();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (role.WaterDrop < FloorWater) reply.u_errorcode = NoWater;
+                else
+                {
+                    role.WaterDrop -= FloorWater;
+                    reply.m_heroinfo.AddRange(FightTeam(role, req.u_herouid));
+                }
+                c.Send(Tower, TowerFightStartAck, reply);
+            });
+            // Some hero standing passes the floor: the next one is to climb, the floor and the
+            // fight's time are the role's best, and the floor's gold is given.
+            On<CMD_GS_C_TowerFightEnd>(Tower, TowerFightEndReq, (c, req) =>
+            {
+                var reply = new CMD_GS_S_TowerFightEnd { m_mapaward = new msgMapAward() };
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else
+                {
+                    uint floor = role.TowerFloor == 0 ? FirstFloor : role.TowerFloor;
+                    if (req.d_herohp.Exists(hp => hp > 0))
+                    {
+                        reply.u_iswin = 1;
+                        role.TowerPassed = floor;
+                        role.TowerUseTime = req.u_usetime;
+                        role.TowerFloor = Math.Min(floor + 1, LastFloor);
+                        reply.m_mapaward.u_addgold = FloorGold;
+                        role.Info.u_gold += FloorGold;
+                    }
+                    reply.m_heroinfo.AddRange(FightTeam(role, role.FightHeroes));
+                    reply.u_waterdrop = role.WaterDrop;
+                    reply.u_waterdroptime = role.WaterDropTime;
+                    reply.u_usergold = role.Info.u_gold;
+                    reply.u_userexp = role.Info.u_exp;
+                    reply.u_userlevel = role.Info.u_level;
+                }
+                c.Send(Tower, TowerFightEndAck, reply);
+            });
+            // The stand-in's roles that have passed a floor, the highest floor first, then the
+            // quicker.
+            On<CMD_GS_C_QueryTowerRank>(Tower, TowerRankReq, (c, req) =>
+            {
+                var reply = new CMD_GS_S_QueryTowerRank();
+                if (RoleOf(c, req.u_userid, req.s_dynamicpass) == null) reply.u_errorcode = BadDynamicPass;
+                else
+                {
+                    foreach (Account account in m_Accounts.Values)
+                        foreach (Role role in account.Roles.Values)
+                            if (role.TowerPassed != 0)
+                                reply.m_towerrank.Add(new msgTowerRank
+                                {
+                                    u_userid = role.Info.u_userid, u_headid = role.Info.u_headid, u_headframe = role.Info.u_headframe, s_nickname = role.Info.s_nickname,
+                                    u_level = role.Info.u_level, u_floor = role.TowerPassed, u_usetime = role.TowerUseTime,
+                                });
+                    reply.m_towerrank.Sort((a, b) => a.u_floor != b.u_floor ? b.u_floor.CompareTo(a.u_floor) : a.u_usetime.CompareTo(b.u_usetime));
+                }
+                c.Send(Tower, TowerRankAck, reply);
+            });
+            On<CMD_GS_C_BuyWaterDrop>(Tower, BuyWaterReq, (c, req) =>
+            {
+                var reply = new CMD_GS_S_BuyWaterDrop();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (role.Info.u_diamond < WaterPrice * req.u_count) reply.u_errorcode = NoDiamonds;
+                else
+                {
+                    role.Info.u_diamond -= WaterPrice * req.u_count;
+                    role.WaterDrop += req.u_count;
+                }
+                if (role != null)
+                {
+                    reply.u_waterdrop = role.WaterDrop;
+                    reply.u_waterdroptime = role.WaterDropTime;
+                    reply.u_diamond = role.Info.u_diamond;
+                }
+                c.Send(Tower, BuyWaterAck, reply);
             });
         }
 

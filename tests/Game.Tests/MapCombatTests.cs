@@ -1,11 +1,18 @@
 using System;
-using System.IO;
 using Xunit;
 
 namespace Game.Tests
 {
     public class MapCombatTests : GameRun
     {
+        // A fight's speed is the engine's time scale, which a test left at double speed would
+        // pass on.
+        public override void Dispose()
+        {
+            UnityEngine.Time.timeScale = 1f;
+            base.Dispose();
+        }
+
         // LogIn's steps, each waiting (frames, real time for the network) until its screen shows:
         // the first run after a build is slow to answer.
         void Enter(string account = "ann")
@@ -450,15 +457,28 @@ namespace Game.Tests
         [Fact]
         public void TheBattleScreenDoublesTheFightsSpeed()
         {
-            Enter();
+            // A team that hits for 1: the fight lasts.
+            EnterAgainWith(r => r.Heroes.ForEach(h => h.d_extraattack = h.d_extramattack = -1000));
             FightStage(1);
+            string before = TimeLeft();
             Do("click SpeedBtn");
-            Assert.Contains("GUICombatPanel(Clone)/SpeedBtn/Label  [label \"x2\"]", Show());
+            string speed = Show();
             Do("wait 1");
-            Assert.Contains("GUICombatPanel(Clone)/TimeLabel  [label \"02:58\"]", Show());
+            string after = TimeLeft();
             Do("click SpeedBtn");
+            Assert.Contains("GUICombatPanel(Clone)/SpeedBtn/Label  [label \"x2\"]", speed);
+            Assert.Equal(TimeSpan.ParseExact(before, @"mm\:ss", null) - TimeSpan.FromSeconds(2), TimeSpan.ParseExact(after, @"mm\:ss", null));
             Assert.Contains("GUICombatPanel(Clone)/SpeedBtn/Label  [label \"x1\"]", Show());
             Assert.Equal(1f, UnityEngine.Time.timeScale);
+        }
+
+        // The battle screen's clock.
+        static string TimeLeft()
+        {
+            string screen = Show();
+            const string label = "GUICombatPanel(Clone)/TimeLabel  [label \"";
+            int at = screen.IndexOf(label) + label.Length;
+            return screen.Substring(at, 5);
         }
 
         // A player at level 12, where the daily and the weekly copies are open.
@@ -585,37 +605,97 @@ namespace Game.Tests
             Assert.DoesNotContain("GUIAlwaysCopyPopUp", Show());
         }
 
+        // The skin tower from the main panel, for a player at level 14, where it opens.
+        void OpenSkinTower(Action<StandIn.Role> change = null)
+        {
+            EnterAgainWith(r => { r.Info.u_level = 14; change?.Invoke(r); });
+            Do("click SkinTower");
+            Until("GUISkinTowerPanel(Clone)/RankBtn");
+        }
+
+        [Fact]
+        public void ATowerFloorIsClimbedForAWaterDropAndTheRankShowsIt()
+        {
+            OpenSkinTower();
+            string screen = Show();
+            Assert.Contains("GUISkinTowerPanel(Clone)/Floor/FloorName  [label \"Corridor 1\"]", screen);
+            Assert.Contains("GUISkinTowerPanel(Clone)/Floor/BossName  [label \"Keep Captain\"]", screen);
+            Assert.Contains("GUISkinTowerPanel(Clone)/Water/WaterNum  [label \"5\"]", screen);
+            Do("click GUISkinTowerPanel(Clone)/ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/SkinTowerStart");
+            Assert.Contains("HeroBG/Title/Label  [label \"Corridor 1\"]", Show());
+            Do("click Low/SkinTowerStart");
+            Until("GUICombatPanel(Clone)/SpeedBtn");
+            Assert.Equal(4u, RoleOf().WaterDrop);
+            Until("GUISkinTowerSuccess(Clone)/Sure");
+            Assert.Contains("GUISkinTowerSuccess(Clone)/Coin/Label  [label \"+150\"]", Show());
+            Do("click Sure");
+            Until("GUISkinTowerPanel(Clone)/Floor/FloorName  [label \"Corridor 2\"]");
+            Assert.Contains("GUISkinTowerPanel(Clone)/Water/WaterNum  [label \"4\"]", Show());
+            Assert.Equal(10150UL, RoleOf().Info.u_gold);
+            Assert.Equal(10150UL, MainCtroller._instance.m_UserInfo.u_gold);
+            Do("click RankBtn");
+            Until("GUICommonRankPopUp(Clone)/Scroll View/Grid/RankItem(Clone)/Value  [label \"Corridor 1\"]");
+            Assert.Contains("GUICommonRankPopUp(Clone)/Self/Medal  [sprite rank_1]", Show());
+            Assert.Contains("GUICommonRankPopUp(Clone)/Self/Name  [label \"Hero\"]", Show());
+        }
+
+        [Fact]
+        public void AFailedFloorIsNotPassed()
+        {
+            OpenSkinTower(r => r.Heroes.ForEach(h => { h.d_extrahp = -1190; h.d_extraattack = h.d_extramattack = -1000; }));
+            Do("click GUISkinTowerPanel(Clone)/ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/SkinTowerStart");
+            Do("click Low/SkinTowerStart");
+            Until("GUIWorldSceneFailure(Clone)/Exit");
+            Assert.Equal(0u, RoleOf().TowerPassed);
+            Assert.Equal(4u, RoleOf().WaterDrop);
+        }
+
+        [Fact]
+        public void TheTowerRankWithNoFloorPassedShowsThePlayerUnranked()
+        {
+            OpenSkinTower();
+            Do("click RankBtn");
+            Until("GUICommonRankPopUp(Clone)/Self/Rank  [label \"Not ranked\"]");
+            Assert.Contains("GUICommonRankPopUp(Clone)/TitleLabel  [label \"Time Corridor\"]", Show());
+            Assert.DoesNotContain("RankItem(Clone)", Show());
+        }
+
+        [Fact]
+        public void WaterDropsAreBoughtWithDiamondsAndAFightNeedsOne()
+        {
+            OpenSkinTower(r => r.WaterDrop = 0);
+            Do("click GUISkinTowerPanel(Clone)/ChallengeBtn");
+            Until("AlertLabel  [label \"Not enough water drops.\"]");
+            Assert.DoesNotContain("GUICombatSelectPanel", Show());
+            Do("click AddWaterBtn");
+            Until("GUIBuyWaterPopUp(Clone)/BG/OK");
+            Assert.Contains("BG/TitleLabel  [label \"Buy water drops\"]", Show());
+            Do("click BG/Add");
+            Do("click BG/Add");
+            Assert.Contains("BG/DesLabel  [label \"Cost: [7CFC00]30[-] diamonds\"]", Show());
+            Do("click BG/OK");
+            Until("GUISkinTowerPanel(Clone)/Water/WaterNum  [label \"3\"]");
+            Assert.Equal(470u, RoleOf().Info.u_diamond);
+            Do("click GUISkinTowerPanel(Clone)/ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/SkinTowerStart");
+        }
+
+        [Fact]
+        public void TheTowerIsClosedBelowItsLevel()
+        {
+            Enter();
+            Do("click SkinTower");
+            Until("AlertLabel  [label \"Opens at level 14: Time Corridor.\"]");
+            Assert.DoesNotContain("GUISkinTowerPanel", Show());
+        }
+
         static int Count(string screen, string text)
         {
             int n = 0;
             for (int at = screen.IndexOf(text); at >= 0; at = screen.IndexOf(text, at + 1)) n++;
             return n;
-        }
-
-        [Fact]
-        public void Scratch()
-        {
-            EnterAgainWith(r => r.Info.u_level = 12);
-            var log = new StreamWriter("/tmp/mapscratch/log.txt") { AutoFlush = true };
-            Console.SetOut(log);
-            foreach (string line in File.ReadAllLines("/tmp/mapscratch/script.txt"))
-            {
-                Console.WriteLine("> " + line);
-                if (line.StartsWith("nth "))
-                {
-                    string[] parts = line.Split(' ');
-                    ClickNth(parts[2], int.Parse(parts[1]));
-                    continue;
-                }
-                if (line == "actors")
-                {
-                    foreach (var a in Globals.Instance.ActorMgr.Actors)
-                        Console.WriteLine(a == null ? "null" : a.name + " " + a.FactionType + " hp " + a.CurHP + "/" + a.MaxHP + " dead " + a.IsDead);
-                    continue;
-                }
-                Console.WriteLine(Player.Execute(line));
-            }
-            log.Flush();
         }
     }
 }

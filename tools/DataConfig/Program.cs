@@ -101,6 +101,9 @@ namespace DataConfig
                     Text("Copy_230039", "Bone Tyrant"),
                     Text("Copy_230040", "Frost Wyrm"),
                     Text("Floor_220001", "Corridor 1"),
+                    Text("Floor_220002", "Corridor 2"),
+                    Text("Floor_220003", "Corridor 3"),
+                    Text("Floor_220001_desc", "A captain guards the way up."),
                     Text("Monster_180001", "Gate Guard"),
                     Text("Monster_180002", "Mill Archer"),
                     Text("Monster_180003", "Keep Captain"),
@@ -119,7 +122,11 @@ namespace DataConfig
             {
                 items =
                 {
-                    new FLOOR { mapid = 220001, name = "Floor_220001", monster = 0, miaoshu = "0", item_show = "0", power = 1000, cost_day = 1, unlock_map = 0 },
+                    // The tower's floors, each opened by the one below; a fight costs a water
+                    // drop (cost_day). monster is the boss the panel shows.
+                    new FLOOR { mapid = 220001, name = "Floor_220001", monster = 180003, miaoshu = "Floor_220001_desc", item_show = "517002", power = 1000, cost_day = 1, unlock_map = 220002, position1 = 180001, position2 = 180003 },
+                    new FLOOR { mapid = 220002, name = "Floor_220002", monster = 180003, miaoshu = "Floor_220001_desc", item_show = "517002", power = 1500, cost_day = 1, unlock_map = 220003, position1 = 180002, position2 = 180003 },
+                    new FLOOR { mapid = 220003, name = "Floor_220003", monster = 180003, miaoshu = "Floor_220001_desc", item_show = "517002", power = 2000, cost_day = 1, unlock_map = 0, position1 = 180003, position2 = 180003 },
                 },
             });
             Write("gamble", new GAMBLE_ARRAY());
@@ -263,6 +270,7 @@ namespace DataConfig
                     new SETTING { id = 8, value = "3" },              // … of type 2
                     new SETTING { id = 9, value = "3" },              // … of type 3
                     new SETTING { id = 13, value = "20;50;100" },     // diamonds an attempt, by stage type
+                    new SETTING { id = 14, value = "10" },            // diamonds a water drop of the tower
                     new SETTING { id = 24, value = "3;3;3;2;2;2;2;1;1" }, // daily attempts per copy slot
                     new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
                     new SETTING { id = 63, value = "50;50;100;100;200" }, // diamonds per stamina purchase, by purchase of the day
