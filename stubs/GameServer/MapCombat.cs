@@ -1,8 +1,8 @@
 // Stand-in game server: the map module (MapManager, SceneCombatSubSystem) — the idle hook, its
 // gains and team, the chapters' star chests, sweeping, buying attempts and the fights of a stage —
-// the copies (CopySubSystem) and the skin tower (SkinTowerSubSystem), each reply filled from the request and the role (Role,
-// Account.cs). The fights themselves run on the client; the server records what the client
-// reports.
+// the copies (CopySubSystem) and the skin tower (SkinTowerSubSystem), each reply filled from the
+// request and the role (Role, Account.cs). The fights themselves run on the client; the server
+// records what the client reports.
 using System;
 using System.Collections.Generic;
 using CMD_GameServer;
@@ -17,8 +17,8 @@ namespace StandIn
 
         // What the stage rows (tools/DataConfig: map_info, reward, setting) give, as the client
         // reads them: the idle gains a minute (hang_reward 517001, 517002), at most 8 hours of
-        // them, the stamina a fight or a sweep costs (cost_day), the gold and hero exp of a win or
-        // a sweep (item_show 517004), the attempts a day (setting 7) and the diamonds an attempt
+        // them, the stamina a fight or a sweep costs (cost_day), the gold of a win or a sweep and
+        // the hero exp of a sweep (item_show 517004), the attempts a day (setting 7) and the diamonds an attempt
         // costs (setting 13), and the diamonds of a chapter's star chest.
         const uint HookExpPerMinute = 10, HookGoldPerMinute = 20, HookMaxMinutes = 480;
         const uint StageStamina = 6, StageGold = 100, StageHeroExp = 50, StageAttempts = 5, AttemptPrice = 20, ChestDiamonds = 20;

@@ -3,6 +3,9 @@ using Xunit;
 
 namespace Game.Tests
 {
+    // Map and combat from the main panel: the idle screen and its gains, the idle team, chapters
+    // and star chests, stage details, sweeps, bought attempts, fights of a stage, the copies and
+    // the skin tower, with the stand-in's role checked where the server keeps the result.
     public class MapCombatTests : GameRun
     {
         // A fight's speed is the engine's time scale, which a test left at double speed would
