@@ -6,7 +6,7 @@ using UnityEngine;
 /// description, boss, recommended power, rewards and the water drops a fight costs (cost_day),
 /// next to the player's water drops and the time until the next drop comes. Challenge opens the
 /// team select (SkinTower mode, titled with the floor) when the drops cover the cost; the water
-/// button buys drops (GUIBuyWaterPopUp, the price per drop being setting 14); Rank asks for the
+/// button buys drops (GUIBuyWaterPopUp, the price per drop being setting 105); Rank asks for the
 /// tower rank, whose reply opens GUICommonRankPopUp. Opened without tower data (from a get-way
 /// link) it asks for it, and it shows the subsystem's values again as they change.
 /// </summary>
@@ -15,7 +15,7 @@ public class GUISkinTowerPanel : GameUISession
     /// <summary>
     /// Setting that holds the diamonds one water drop costs.
     /// </summary>
-    private const uint WaterPriceSettingId = 14;
+    private const uint WaterPriceSettingId = 105;
     /// <summary>
     /// Seconds between two readings of the subsystem's values.
     /// </summary>

@@ -45,6 +45,14 @@ namespace StandIn
         public int DispatchBoardNext;
         // The heroes the role has owned (Heroes.cs): its hero collection in the archive.
         public readonly HashSet<uint> HeroesCollected = new HashSet<uint>();
+        // The heroes of the fight the client runs (a stage, a copy or the tower), in the order
+        // the client chose them.
+        public readonly List<ulong> FightHeroes = new List<ulong>();
+        // The copies: the attempts fought and bought by copy chapter, the best stars by copy map.
+        public readonly List<CMD_GameServer.msgCopyChapterInfo> CopyChapters = new List<CMD_GameServer.msgCopyChapterInfo>();
+        public readonly List<CMD_GameServer.msgCopyMapInfo> CopyMaps = new List<CMD_GameServer.msgCopyMapInfo>();
+        // The highest tower floor passed (0 for none) and the seconds its fight took.
+        public uint TowerPassed, TowerUseTime;
         ulong m_NextUid = 1;
         // Activities and shops (Activities.cs): each shop's bought counts and restocks by shop
         // type, the payment orders issued (order id → goods id) and those already granted.

@@ -210,6 +210,8 @@ namespace StandIn
             FillNewRoleTasks(role);
             // Five firecrackers, the festival counter of the festival materials activity.
             role.Attrs[(int)GameCmd.enumUserAttribute.ATTRIBUTE_14] = 5;
+            // Five water drops for the skin tower's fights.
+            role.WaterDrop = 5;
         }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in game server: the map module (MapManager, SceneCombatSubSystem) — the idle hook, its
 // gains and team, the chapters' star chests, sweeping, buying attempts and the fights of a stage —
-// each reply filled from the request and the role (Role, Account.cs). The fights themselves run on
-// the client; the server records what the client reports.
+// the copies (CopySubSystem) and the skin tower (SkinTowerSubSystem), each reply filled from the
+// request and the role (Role, Account.cs). The fights themselves run on the client; the server
+// records what the client reports.
 using System;
 using System.Collections.Generic;
 using CMD_GameServer;
@@ -16,14 +17,34 @@ namespace StandIn
 
         // What the stage rows (tools/DataConfig: map_info, reward, setting) give, as the client
         // reads them: the idle gains a minute (hang_reward 517001, 517002), at most 8 hours of
-        // them, the stamina a fight or a sweep costs (cost_day), the gold and hero exp of a win or
-        // a sweep (item_show 517004), the attempts a day (setting 7) and the diamonds an attempt
+        // them, the stamina a fight or a sweep costs (cost_day), the gold of a win or a sweep and
+        // the hero exp of a sweep (item_show 517004), the attempts a day (setting 7) and the diamonds an attempt
         // costs (setting 13), and the diamonds of a chapter's star chest.
         const uint HookExpPerMinute = 10, HookGoldPerMinute = 20, HookMaxMinutes = 480;
         const uint StageStamina = 6, StageGold = 100, StageHeroExp = 50, StageAttempts = 5, AttemptPrice = 20, ChestDiamonds = 20;
 
+        // The copies (CopySubSystem, main Command_Main.MAIN_C_COPY): the chapter of each copy map
+        // (activemap rows), the gold of a won copy fight or a sweep, the diamonds of an attempt.
+        const int Copy = (int)Command_Main.MAIN_C_COPY;
+        const uint CopyGold = 200, CopyAttemptPrice = 50;
+        static readonly Dictionary<uint, uint> CopyChapterOf = new Dictionary<uint, uint>
+        {
+            { 230001, 301 }, { 230002, 301 }, { 230003, 301 }, { 230007, 302 }, { 230013, 303 },
+            { 230019, 304 }, { 230024, 305 }, { 230029, 306 }, { 230034, 307 }, { 230039, 308 }, { 230040, 309 },
+        };
+
+        // The skin tower (SkinTowerSubSystem, main 207 with literal subs; the tower info query is
+        // InitialData's): its floors (floor rows 220001 to 220003, a floor 0 meaning the first),
+        // the water drop a fight costs, the gold of a floor passed, the diamonds of a drop.
+        public const uint NoWater = 75;
+        const int TowerFightStartReq = 3, TowerFightStartAck = 4, TowerFightEndReq = 5, TowerFightEndAck = 6,
+            TowerRankReq = 7, TowerRankAck = 8, BuyWaterReq = 9, BuyWaterAck = 10;
+        const uint FirstFloor = 220001, LastFloor = 220003, FloorWater = 1, FloorGold = 150, WaterPrice = 10;
+
         void RegisterMapCombat()
         {
+            RegisterCopies();
+            RegisterSkinTower();
             On<CMD_GS_C_MapHookStart>(Map, (int)GameServerSubCmd.CMD_SUB_GS_C_MAP_HOOK_START, (c, req) =>
             {
                 var reply = new CMD_GS_S_MapHookStart { u_mapid = req.u_mapid };
@@ -143,11 +164,7 @@ namespace StandIn
                 else
                 {
                     role.Info.u_physicalpower -= StageStamina;
-                    foreach (ulong uid in req.u_herouid)
-                    {
-                        msgBaseHeroInfo hero = role.Heroes.Find(h => h.u_uniqueid == uid);
-                        if (hero != null) reply.m_heroinfo.Add(HeroInfo(role, hero));
-                    }
+                    reply.m_heroinfo.AddRange(FightTeam(role, req.u_herouid));
                     reply.u_physicalpower = role.Info.u_physicalpower;
                     reply.u_physicalpowertime = role.Info.u_physicalpowertime;
                 }
@@ -174,12 +191,214 @@ namespace StandIn
                         reply.m_mapaward.u_addgold = StageGold;
                         role.Info.u_gold += StageGold;
                     }
+                    reply.m_heroinfo.AddRange(FightTeam(role, role.FightHeroes));
                     reply.u_usergold = role.Info.u_gold;
                     reply.u_userexp = role.Info.u_exp;
                     reply.u_userlevel = role.Info.u_level;
                 }
                 c.Send((int)EClientOrder.OrderID_BattleMap, (int)EMapBattleSubCmd_S.SubCmd_MapFightEnd, reply);
             });
+        }
+
+        void RegisterCopies()
+        {
+            On<CMD_GS_C_QueryCopyInfo>(Copy, (int)Command_Described.SUB_GS_C_QUERYCOPYINFO, (c, req) =>
+            {
+                var reply = new CMD_GS_S_QueryCopyInfo();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else { reply.m_copychapterinfo.AddRange(role.CopyChapters); reply.m_copymapinfo.AddRange(role.CopyMaps); }
+                c.Send(Copy, (int)Command_Described.SUB_GS_S_QUERYCOPYINFO, reply);
+            });
+            On<CMD_GS_C_CopyFightStart>(Copy, (int)Command_Described.SUB_GS_C_COPYFIGHTSTART, (c, req) =>
+            {
+                var reply = new CMD_GS_S_CopyFightStart();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else reply.m_heroinfo.AddRange(FightTeam(role, req.u_herouid));
+                c.Send(Copy, (int)Command_Described.SUB_GS_S_COPYFIGHTSTART, reply);
+            });
+            // As a stage's end: some hero standing is a win, its stars kept when better, its gold
+            // given; every fight counts an attempt of the copy's chapter.
+            On<CMD_GS_C_CopyFightEnd>(Copy, (int)Command_Described.SUB_GS_C_COPYFIGHTEND, (c, req) =>
+            {
+                var reply = new CMD_GS_S_CopyFightEnd { m_mapaward = new msgMapAward() };
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else
+                {
+                    int standing = req.d_herohp.FindAll(hp => hp > 0).Count;
+                    CopyChapter(role, req.u_mapid).u_fightcount++;
+                    if (standing > 0)
+                    {
+                        reply.u_iswin = 1;
+                        msgCopyMapInfo map = role.CopyMaps.Find(m => m.u_mapid == req.u_mapid);
+                        if (map == null) role.CopyMaps.Add(map = new msgCopyMapInfo { u_mapid = req.u_mapid });
+                        map.u_star = Math.Max(map.u_star, (uint)Math.Max(1, 3 - (req.d_herohp.Count - standing)));
+                        reply.m_mapaward.u_addgold = CopyGold;
+                        role.Info.u_gold += CopyGold;
+                    }
+                    reply.m_heroinfo.AddRange(FightTeam(role, role.FightHeroes));
+                    reply.u_usergold = role.Info.u_gold;
+                    reply.u_userexp = role.Info.u_exp;
+                    reply.u_userlevel = role.Info.u_level;
+                    reply.u_physicalpower = role.Info.u_physicalpower;
+                    reply.u_physicalpowertime = role.Info.u_physicalpowertime;
+                }
+                c.Send(Copy, (int)Command_Described.SUB_GS_S_COPYFIGHTEND, reply);
+            });
+            // Each sweep of a three-star copy map counts an attempt and gives a win's gold.
+            On<CMD_GS_C_CopySweep>(Copy, (int)Command_Described.SUB_GS_C_COPYSWEEP, (c, req) =>
+            {
+                var reply = new CMD_GS_S_CopySweep();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                msgCopyMapInfo map = role?.CopyMaps.Find(m => m.u_mapid == req.u_mapid);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (map == null || map.u_star < 3) reply.u_errorcode = TooFewStars;
+                else
+                {
+                    CopyChapter(role, req.u_mapid).u_fightcount += req.u_sweepcount;
+                    for (uint i = 0; i < req.u_sweepcount; i++)
+                    {
+                        reply.m_mapaward.Add(new msgMapAward { u_addgold = CopyGold });
+                        role.Info.u_gold += CopyGold;
+                    }
+                    reply.u_physicalpower = role.Info.u_physicalpower;
+                    reply.u_physicalpowertime = role.Info.u_physicalpowertime;
+                }
+                c.Send(Copy, (int)Command_Described.SUB_GS_S_COPYSWEEP, reply);
+            });
+            On<CMD_GS_C_BuyCopyFight>(Copy, (int)Command_Described.SUB_GS_C_BUYCOPYFIGHT, (c, req) =>
+            {
+                var reply = new CMD_GS_S_BuyCopyFight();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (role.Info.u_diamond < CopyAttemptPrice * req.u_buycount) reply.u_errorcode = NotEnoughDiamonds;
+                else
+                {
+                    role.Info.u_diamond -= CopyAttemptPrice * req.u_buycount;
+                    msgCopyChapterInfo chapter = role.CopyChapters.Find(ch => ch.u_chapterid == req.u_chapterid);
+                    if (chapter == null) role.CopyChapters.Add(chapter = new msgCopyChapterInfo { u_chapterid = req.u_chapterid });
+                    chapter.u_buycount += req.u_buycount;
+                    reply.u_addcount = req.u_buycount;
+                }
+                if (role != null) reply.u_diamond = role.Info.u_diamond;
+                c.Send(Copy, (int)Command_Described.SUB_GS_S_BUYCOPYFIGHT, reply);
+            });
+        }
+
+        void RegisterSkinTower()
+        {
+            // A fight takes its water drop at the start.
+            On<CMD_GS_C_TowerFightStart>(Tower, TowerFightStartReq, (c, req) =>
+            {
+                var reply = new CMD_GS_S_TowerFightStart();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (role.WaterDrop < FloorWater) reply.u_errorcode = NoWater;
+                else
+                {
+                    role.WaterDrop -= FloorWater;
+                    reply.m_heroinfo.AddRange(FightTeam(role, req.u_herouid));
+                }
+                c.Send(Tower, TowerFightStartAck, reply);
+            });
+            // Some hero standing passes the floor: the next one is to climb, the floor and the
+            // fight's time are the role's best, and the floor's gold is given.
+            On<CMD_GS_C_TowerFightEnd>(Tower, TowerFightEndReq, (c, req) =>
+            {
+                var reply = new CMD_GS_S_TowerFightEnd { m_mapaward = new msgMapAward() };
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else
+                {
+                    uint floor = role.TowerFloor == 0 ? FirstFloor : role.TowerFloor;
+                    if (req.d_herohp.Exists(hp => hp > 0))
+                    {
+                        reply.u_iswin = 1;
+                        role.TowerPassed = floor;
+                        role.TowerUseTime = req.u_usetime;
+                        role.TowerFloor = Math.Min(floor + 1, LastFloor);
+                        reply.m_mapaward.u_addgold = FloorGold;
+                        role.Info.u_gold += FloorGold;
+                    }
+                    reply.m_heroinfo.AddRange(FightTeam(role, role.FightHeroes));
+                    reply.u_waterdrop = role.WaterDrop;
+                    reply.u_waterdroptime = role.WaterDropTime;
+                    reply.u_usergold = role.Info.u_gold;
+                    reply.u_userexp = role.Info.u_exp;
+                    reply.u_userlevel = role.Info.u_level;
+                }
+                c.Send(Tower, TowerFightEndAck, reply);
+            });
+            // The stand-in's roles that have passed a floor, the highest floor first, then the
+            // quicker.
+            On<CMD_GS_C_QueryTowerRank>(Tower, TowerRankReq, (c, req) =>
+            {
+                var reply = new CMD_GS_S_QueryTowerRank();
+                if (RoleOf(c, req.u_userid, req.s_dynamicpass) == null) reply.u_errorcode = BadDynamicPass;
+                else
+                {
+                    foreach (Account account in m_Accounts.Values)
+                        foreach (Role role in account.Roles.Values)
+                            if (role.TowerPassed != 0)
+                                reply.m_towerrank.Add(new msgTowerRank
+                                {
+                                    u_userid = role.Info.u_userid, u_headid = role.Info.u_headid, u_headframe = role.Info.u_headframe, s_nickname = role.Info.s_nickname,
+                                    u_level = role.Info.u_level, u_floor = role.TowerPassed, u_usetime = role.TowerUseTime,
+                                });
+                    reply.m_towerrank.Sort((a, b) => a.u_floor != b.u_floor ? b.u_floor.CompareTo(a.u_floor) : a.u_usetime.CompareTo(b.u_usetime));
+                }
+                c.Send(Tower, TowerRankAck, reply);
+            });
+            On<CMD_GS_C_BuyWaterDrop>(Tower, BuyWaterReq, (c, req) =>
+            {
+                var reply = new CMD_GS_S_BuyWaterDrop();
+                Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
+                if (role == null) reply.u_errorcode = BadDynamicPass;
+                else if (role.Info.u_diamond < WaterPrice * req.u_count) reply.u_errorcode = NotEnoughDiamonds;
+                else
+                {
+                    role.Info.u_diamond -= WaterPrice * req.u_count;
+                    role.WaterDrop += req.u_count;
+                }
+                if (role != null)
+                {
+                    reply.u_waterdrop = role.WaterDrop;
+                    reply.u_waterdroptime = role.WaterDropTime;
+                    reply.u_diamond = role.Info.u_diamond;
+                }
+                c.Send(Tower, BuyWaterAck, reply);
+            });
+        }
+
+        /// <summary>The role's record of the chapter of a copy map, made when missing.</summary>
+        static msgCopyChapterInfo CopyChapter(Role role, uint mapId)
+        {
+            CopyChapterOf.TryGetValue(mapId, out uint chapterId);
+            msgCopyChapterInfo chapter = role.CopyChapters.Find(ch => ch.u_chapterid == chapterId);
+            if (chapter == null) role.CopyChapters.Add(chapter = new msgCopyChapterInfo { u_chapterid = chapterId });
+            return chapter;
+        }
+
+        /// <summary>
+        /// The heroes of a fight the client starts, kept as the role's fight team: those of the
+        /// given ids that the role has, in that order.
+        /// </summary>
+        static List<msgHeroInfo> FightTeam(Role role, List<ulong> heroIds)
+        {
+            var team = new List<msgHeroInfo>();
+            foreach (ulong uid in heroIds)
+            {
+                msgBaseHeroInfo hero = role.Heroes.Find(h => h.u_uniqueid == uid);
+                if (hero != null) team.Add(HeroInfo(role, hero));
+            }
+            if (heroIds != role.FightHeroes)
+            {
+                role.FightHeroes.Clear();
+                team.ForEach(h => role.FightHeroes.Add(h.u_uniqueid));
+            }
+            return team;
         }
 
         /// <summary>A hero of the role with its equipment and runes as items.</summary>

@@ -1,11 +1,21 @@
 using System;
-using System.IO;
 using Xunit;
 
 namespace Game.Tests
 {
+    // Map and combat from the main panel: the idle screen and its gains, the idle team, chapters
+    // and star chests, stage details, sweeps, bought attempts, fights of a stage, the copies and
+    // the skin tower, with the stand-in's role checked where the server keeps the result.
     public class MapCombatTests : GameRun
     {
+        // A fight's speed is the engine's time scale, which a test left at double speed would
+        // pass on.
+        public override void Dispose()
+        {
+            UnityEngine.Time.timeScale = 1f;
+            base.Dispose();
+        }
+
         // LogIn's steps, each waiting (frames, real time for the network) until its screen shows:
         // the first run after a build is slow to answer.
         void Enter(string account = "ann")
@@ -364,37 +374,331 @@ namespace Game.Tests
             Assert.Equal(0u, RoleOf().Maps[0].u_buycount);
         }
 
+        // From a stage's details to the fight with the team as it stands.
+        void FightStage(int index)
+        {
+            OpenChapterMap();
+            OpenStage(index);
+            Do("click UILevelDetailsPopup(Clone)/ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/Start");
+            Do("click Low/Start");
+            Until("GUICombatPanel(Clone)/SpeedBtn");
+        }
+
+        static int Standing(IActorController.EFactionType side)
+        {
+            return Globals.Instance.ActorMgr.Actors.FindAll(a => a != null && a.FactionType == side && !a.IsDead).Count;
+        }
+
+        [Fact]
+        public void AStageIsFoughtToAWinThatTheServerRecordsAndTheNextStageOpens()
+        {
+            Enter();
+            FightStage(1);
+            string screen = Show();
+            Assert.Contains("GUICombatPanel(Clone)/Heroes/2/Head  [sprite hero_110003]", screen);
+            Assert.Contains("GUICombatPanel(Clone)/TimeLabel  [label \"03:00\"]", screen);
+            Assert.Equal(54u, RoleOf().Info.u_physicalpower);
+            Assert.Equal(2, Standing(IActorController.EFactionType.ERed));
+            Until("GUIWorldSuccess(Clone)/NextCombat");
+            screen = Show();
+            Assert.Equal(0, Standing(IActorController.EFactionType.ERed));
+            Assert.Contains("GUIWorldSuccess(Clone)/LV/Coin/Label  [label \"+100\"]", screen);
+            Assert.Equal(3u, RoleOf().Maps.Find(m => m.u_mapid == 170002).u_star);
+            Assert.Equal(10100UL, RoleOf().Info.u_gold);
+            Do("click NextCombat");
+            Until("UILevelMapPanel(Clone)/WorldMapBtn");
+            // The third stage is open now: its marker points the way.
+            Assert.Contains("LevelChooseList/LevelItem(Clone)/HandMap", Show());
+            Assert.Equal(6, Count(Show(), "LevelStarGrid/LevelStar(Clone)"));
+            Assert.Contains("UIUserInfo/GoldValueLable  [label \"10100\"]", Show());
+        }
+
+        [Fact]
+        public void WinningTheChaptersLastStageShowsTheNextWorldOpening()
+        {
+            EnterAgainWith(r => Cleared(r, 4));
+            FightStage(4);
+            Assert.Equal(3, Standing(IActorController.EFactionType.ERed));
+            Until("GUIWorldSuccess(Clone)/NextCombat");
+            Do("click NextCombat");
+            Until("ChapterUnlockPopup(Clone)/SureBtn");
+            Assert.Contains("ChapterUnlockPopup(Clone)/NextChapter/NextChapterName  [label \"The Salt Marsh\"]", Show());
+            Do("click SureBtn");
+            Until("UIWorldMapPanel(Clone)/World2Btn");
+            Assert.DoesNotContain("UIWorldMapPanel(Clone)/World3Btn", Show());
+            Assert.Contains("UIWorldMapPanel(Clone)/World3UnLock", Show());
+        }
+
+        [Fact]
+        public void ALostFightShowsTheFailureScreenAndRecordsNoStars()
+        {
+            EnterAgainWith(r => r.Heroes.ForEach(h => { h.d_extrahp = -1190; h.d_extraattack = h.d_extramattack = -1000; }));
+            FightStage(1);
+            Until("GUIWorldSceneFailure(Clone)/ReCombat");
+            Assert.Equal(0, Standing(IActorController.EFactionType.EBlue));
+            Assert.DoesNotContain(RoleOf().Maps, m => m.u_mapid == 170002);
+            Assert.Equal(10000UL, RoleOf().Info.u_gold);
+            Do("click GUIWorldSceneFailure(Clone)/Exit");
+            Until("UILevelMapPanel(Clone)/WorldMapBtn");
+        }
+
+        [Fact]
+        public void AFightWithoutTheStaminaIsRefused()
+        {
+            EnterAgainWith(r => r.Info.u_physicalpower = 5);
+            OpenChapterMap();
+            OpenStage(1);
+            Do("click UILevelDetailsPopup(Clone)/ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/Start");
+            Do("click Low/Start");
+            Until("AlertLabel  [label \"Not enough stamina.\"]");
+            Assert.Contains("GUICombatSelectPanel(Clone)", Show());
+            Assert.DoesNotContain("GUICombatPanel", Show());
+        }
+
+        [Fact]
+        public void TheBattleScreenDoublesTheFightsSpeed()
+        {
+            // A team that hits for 1: the fight lasts.
+            EnterAgainWith(r => r.Heroes.ForEach(h => h.d_extraattack = h.d_extramattack = -1000));
+            FightStage(1);
+            string before = TimeLeft();
+            Do("click SpeedBtn");
+            string speed = Show();
+            Do("wait 1");
+            string after = TimeLeft();
+            Do("click SpeedBtn");
+            Assert.Contains("GUICombatPanel(Clone)/SpeedBtn/Label  [label \"x2\"]", speed);
+            Assert.Equal(TimeSpan.ParseExact(before, @"mm\:ss", null) - TimeSpan.FromSeconds(2), TimeSpan.ParseExact(after, @"mm\:ss", null));
+            Assert.Contains("GUICombatPanel(Clone)/SpeedBtn/Label  [label \"x1\"]", Show());
+            Assert.Equal(1f, UnityEngine.Time.timeScale);
+        }
+
+        // The battle screen's clock.
+        static string TimeLeft()
+        {
+            string screen = Show();
+            const string label = "GUICombatPanel(Clone)/TimeLabel  [label \"";
+            int at = screen.IndexOf(label) + label.Length;
+            return screen.Substring(at, 5);
+        }
+
+        // A player at level 12, where the daily and the weekly copies are open.
+        void EnterAtCopyLevel(Action<StandIn.Role> change = null)
+        {
+            EnterAgainWith(r => { r.Info.u_level = 12; change?.Invoke(r); });
+        }
+
+        // The first daily copy's difficulty index, from the main panel's daily button.
+        void OpenDailyCopy(int difficulty)
+        {
+            Do("click DailyBtn");
+            Until("GUIAlwaysCopyPopUp(Clone)/Grid/Copy0");
+            Do("click Copy0");
+            Until("GUIDifficultySelectPopUp(Clone)/TimesLabel");
+            Do("click Difficulty" + difficulty);
+        }
+
+        [Fact]
+        public void ADailyCopyIsFoughtAndItsClearOpensTheNextDifficulty()
+        {
+            EnterAtCopyLevel();
+            OpenDailyCopy(0);
+            Until("GUIDifficultyDesPopUp(Clone)/ChallengeBtn");
+            Assert.Contains("GUIDifficultyDesPopUp(Clone)/NameLabel  [label \"Goblin Warren\"]", Show());
+            Assert.Contains("GUIDifficultyDesPopUp(Clone)/TimesLabel  [label \"3\"]", Show());
+            Do("click GUIDifficultyDesPopUp(Clone)/ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/SkinTowerStart");
+            Assert.Contains("HeroBG/Title/Label  [label \"Goblin Warren\"]", Show());
+            Do("click Low/SkinTowerStart");
+            Until("GUIAlwaysCopySuccess(Clone)/Sure");
+            Assert.Contains("GUIAlwaysCopySuccess(Clone)/Coin/Label  [label \"+200\"]", Show());
+            Assert.Contains("GUIAlwaysCopySuccess(Clone)/Star/Star3", Show());
+            Assert.Equal(3u, RoleOf().CopyMaps.Find(m => m.u_mapid == 230001).u_star);
+            Do("click Sure");
+            Until("GUIAlwaysCopyPopUp(Clone)/Grid/Copy0/Times  [label \"2\"]");
+            Do("click Copy0");
+            Until("GUIDifficultySelectPopUp(Clone)/TimesLabel  [label \"2\"]");
+            Assert.DoesNotContain("Difficulty1/Lock", Show());
+            Assert.Contains("Difficulty2/Lock", Show());
+            Assert.Contains("UIUserInfo/GoldValueLable  [label \"10200\"]", Show());
+        }
+
+        [Fact]
+        public void ALockedDifficultyIsRefused()
+        {
+            EnterAtCopyLevel();
+            OpenDailyCopy(1);
+            Until("AlertLabel  [label \"Clear the difficulty before with three stars first.\"]");
+            Assert.DoesNotContain("GUIDifficultyDesPopUp", Show());
+        }
+
+        [Fact]
+        public void ACopyWithoutAttemptsLeftIsNotFought()
+        {
+            EnterAtCopyLevel(r => r.CopyChapters.Add(new CMD_GameServer.msgCopyChapterInfo { u_chapterid = 301, u_fightcount = 3 }));
+            OpenDailyCopy(0);
+            Until("GUIDifficultyDesPopUp(Clone)/TimesLabel  [label \"0\"]");
+            Do("click GUIDifficultyDesPopUp(Clone)/ChallengeBtn");
+            Until("AlertLabel  [label \"No attempts left today.\"]");
+            Assert.DoesNotContain("GUICombatSelectPanel", Show());
+        }
+
+        [Fact]
+        public void ACopyClearedWithThreeStarsIsSwept()
+        {
+            // Cleared on an earlier day.
+            EnterAtCopyLevel(r =>
+            {
+                r.CopyMaps.Add(new CMD_GameServer.msgCopyMapInfo { u_mapid = 230001, u_star = 3 });
+                r.CopyChapters.Add(new CMD_GameServer.msgCopyChapterInfo { u_chapterid = 301 });
+            });
+            OpenDailyCopy(0);
+            Until("GUIDifficultyDesPopUp(Clone)/SweepBtn");
+            Do("click GUIDifficultyDesPopUp(Clone)/SweepBtn");
+            Until("UISweepAwardPopup(Clone)/ConfirmBtn");
+            Assert.Contains("DropAward(Clone)/GoldOutput/GoldNumLabel  [label \"x200\"]", Show());
+            Assert.Contains("GUIDifficultyDesPopUp(Clone)/TimesLabel  [label \"2\"]", Show());
+            Assert.Equal(1u, RoleOf().CopyChapters[0].u_fightcount);
+            Assert.Equal(10200UL, RoleOf().Info.u_gold);
+        }
+
+        [Fact]
+        public void ACopyWithoutThreeStarsIsNotSwept()
+        {
+            EnterAtCopyLevel();
+            OpenDailyCopy(0);
+            Until("GUIDifficultyDesPopUp(Clone)/SweepBtn");
+            Do("click GUIDifficultyDesPopUp(Clone)/SweepBtn");
+            Until("AlertLabel  [label \"Sweeping needs three stars.\"]");
+            Assert.DoesNotContain("UISweepAwardPopup", Show());
+        }
+
+        [Fact]
+        public void TheWeeklyCopiesShowWhichAreOpenTodayAndSellAttempts()
+        {
+            EnterAtCopyLevel();
+            Do("click TimeCopy");
+            Until("GUILoopCopyPanelPopUp(Clone)/Type1Btn/Times  [label \"2\"]");
+            Do("click Type1Btn");
+            Until("GUILoopCopyType1PopUp(Clone)/Grid/Copy0/Open");
+            // Tide Caves opens on Mondays and Thursdays.
+            int day = (int)System.DateTime.Now.DayOfWeek;
+            Assert.Contains("Grid/Copy1/" + (day == 1 || day == 4 ? "Open" : "Close"), Show());
+            Do("click Copy0");
+            Until("GUIDifficultySelectPopUp(Clone)/TitleLabel  [label \"Moon Shrine\"]");
+            Do("click Difficulty0");
+            Until("GUIDifficultyDesPopUp(Clone)/BuyBtn");
+            Do("click GUIDifficultyDesPopUp(Clone)/BuyBtn");
+            Until("UICommonPopup(Clone)/ContentLabel  [label \"Buy an attempt for 50 diamonds?\"]");
+            Do("click BothConfirm/ConfirmBtn");
+            Until("GUIDifficultyDesPopUp(Clone)/TimesLabel  [label \"3\"]");
+            Assert.Contains("GUILoopCopyType1PopUp(Clone)/TimesLabel  [label \"3\"]", Show());
+            Assert.Contains("UIUserInfo/DiamondValueLable  [label \"450\"]", Show());
+            Assert.Equal(1u, RoleOf().CopyChapters.Find(ch => ch.u_chapterid == 304).u_buycount);
+        }
+
+        [Fact]
+        public void TheCopiesAreClosedBelowTheirLevel()
+        {
+            Enter();
+            Do("click DailyBtn");
+            Until("AlertLabel  [label \"Opens at level 8: Daily Copies.\"]");
+            Assert.DoesNotContain("GUIAlwaysCopyPopUp", Show());
+        }
+
+        // The skin tower from the main panel, for a player at level 14, where it opens.
+        void OpenSkinTower(Action<StandIn.Role> change = null)
+        {
+            EnterAgainWith(r => { r.Info.u_level = 14; change?.Invoke(r); });
+            Do("click SkinTower");
+            Until("GUISkinTowerPanel(Clone)/RankBtn");
+        }
+
+        [Fact]
+        public void ATowerFloorIsClimbedForAWaterDropAndTheRankShowsIt()
+        {
+            OpenSkinTower();
+            string screen = Show();
+            Assert.Contains("GUISkinTowerPanel(Clone)/Floor/FloorName  [label \"Corridor 1\"]", screen);
+            Assert.Contains("GUISkinTowerPanel(Clone)/Floor/BossName  [label \"Keep Captain\"]", screen);
+            Assert.Contains("GUISkinTowerPanel(Clone)/Water/WaterNum  [label \"5\"]", screen);
+            Do("click GUISkinTowerPanel(Clone)/ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/SkinTowerStart");
+            Assert.Contains("HeroBG/Title/Label  [label \"Corridor 1\"]", Show());
+            Do("click Low/SkinTowerStart");
+            Until("GUICombatPanel(Clone)/SpeedBtn");
+            Assert.Equal(4u, RoleOf().WaterDrop);
+            Until("GUISkinTowerSuccess(Clone)/Sure");
+            Assert.Contains("GUISkinTowerSuccess(Clone)/Coin/Label  [label \"+150\"]", Show());
+            Do("click Sure");
+            Until("GUISkinTowerPanel(Clone)/Floor/FloorName  [label \"Corridor 2\"]");
+            Assert.Contains("GUISkinTowerPanel(Clone)/Water/WaterNum  [label \"4\"]", Show());
+            Assert.Equal(10150UL, RoleOf().Info.u_gold);
+            Assert.Equal(10150UL, MainCtroller._instance.m_UserInfo.u_gold);
+            Do("click RankBtn");
+            Until("GUICommonRankPopUp(Clone)/Scroll View/Grid/RankItem(Clone)/Value  [label \"Corridor 1\"]");
+            Assert.Contains("GUICommonRankPopUp(Clone)/Self/Medal  [sprite rank_1]", Show());
+            Assert.Contains("GUICommonRankPopUp(Clone)/Self/Name  [label \"Hero\"]", Show());
+        }
+
+        [Fact]
+        public void AFailedFloorIsNotPassed()
+        {
+            OpenSkinTower(r => r.Heroes.ForEach(h => { h.d_extrahp = -1190; h.d_extraattack = h.d_extramattack = -1000; }));
+            Do("click GUISkinTowerPanel(Clone)/ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/SkinTowerStart");
+            Do("click Low/SkinTowerStart");
+            Until("GUIWorldSceneFailure(Clone)/Exit");
+            Assert.Equal(0u, RoleOf().TowerPassed);
+            Assert.Equal(4u, RoleOf().WaterDrop);
+        }
+
+        [Fact]
+        public void TheTowerRankWithNoFloorPassedShowsThePlayerUnranked()
+        {
+            OpenSkinTower();
+            Do("click RankBtn");
+            Until("GUICommonRankPopUp(Clone)/Self/Rank  [label \"Not ranked\"]");
+            Assert.Contains("GUICommonRankPopUp(Clone)/TitleLabel  [label \"Time Corridor\"]", Show());
+            Assert.DoesNotContain("RankItem(Clone)", Show());
+        }
+
+        [Fact]
+        public void WaterDropsAreBoughtWithDiamondsAndAFightNeedsOne()
+        {
+            OpenSkinTower(r => r.WaterDrop = 0);
+            Do("click GUISkinTowerPanel(Clone)/ChallengeBtn");
+            Until("AlertLabel  [label \"Not enough water drops.\"]");
+            Assert.DoesNotContain("GUICombatSelectPanel", Show());
+            Do("click AddWaterBtn");
+            Until("GUIBuyWaterPopUp(Clone)/BG/OK");
+            Assert.Contains("BG/TitleLabel  [label \"Buy water drops\"]", Show());
+            Do("click BG/Add");
+            Do("click BG/Add");
+            Assert.Contains("BG/DesLabel  [label \"Cost: [7CFC00]30[-] diamonds\"]", Show());
+            Do("click BG/OK");
+            Until("GUISkinTowerPanel(Clone)/Water/WaterNum  [label \"3\"]");
+            Assert.Equal(470u, RoleOf().Info.u_diamond);
+            Do("click GUISkinTowerPanel(Clone)/ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/SkinTowerStart");
+        }
+
+        [Fact]
+        public void TheTowerIsClosedBelowItsLevel()
+        {
+            Enter();
+            Do("click SkinTower");
+            Until("AlertLabel  [label \"Opens at level 14: Time Corridor.\"]");
+            Assert.DoesNotContain("GUISkinTowerPanel", Show());
+        }
+
         static int Count(string screen, string text)
         {
             int n = 0;
             for (int at = screen.IndexOf(text); at >= 0; at = screen.IndexOf(text, at + 1)) n++;
             return n;
-        }
-
-        [Fact]
-        public void Scratch()
-        {
-            Enter();
-            var log = new StreamWriter("/tmp/mapscratch/log.txt") { AutoFlush = true };
-            Console.SetOut(log);
-            foreach (string line in File.ReadAllLines("/tmp/mapscratch/script.txt"))
-            {
-                Console.WriteLine("> " + line);
-                if (line.StartsWith("nth "))
-                {
-                    string[] parts = line.Split(' ');
-                    ClickNth(parts[2], int.Parse(parts[1]));
-                    continue;
-                }
-                if (line == "actors")
-                {
-                    foreach (var a in Globals.Instance.ActorMgr.Actors)
-                        Console.WriteLine(a == null ? "null" : a.name + " " + a.FactionType + " hp " + a.CurHP + "/" + a.MaxHP + " dead " + a.IsDead);
-                    continue;
-                }
-                Console.WriteLine(Player.Execute(line));
-            }
-            log.Flush();
         }
     }
 }
