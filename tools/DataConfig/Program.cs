@@ -881,12 +881,13 @@ namespace DataConfig
         {
             // In a fight each hits the nearest foe in reach: the first (slot 0) is the plain
             // attack, once a second; the others hit harder on a cooldown. The second hero's hits
-            // are magic (base_type 2), the others' physical.
+            // are magic (base_type 2), the others' physical. An attribute skill (type 6) grows from
+            // the base attribute: from all of it, it would count its own addition.
             int slot = (int)(id % 10) - 1;
             return new SKILL_INFO
             {
                 ID = id, skl_type = type, integrated_skl = "0", name_str = "Skill_" + id, desc = "0", space_skill = "0", buff_nature = "0", buff_nature_value = "0", special_takedamage = "0",
-                target = 2, range = 1, attack_range = 2, skl_num = 1, hurt_times = 1, base_type = id / 10 % 10 == 2 ? 2 : 1, hurt_from = 3, basehurt_type = 2,
+                target = 2, range = 1, attack_range = 2, skl_num = 1, hurt_times = 1, base_type = id / 10 % 10 == 2 ? 2 : 1, hurt_from = type == 6 ? 1 : 3, basehurt_type = 2,
                 base_value = 100 + 50 * slot, skill_CD = 1f + 4f * slot, play_skill = 0.5f, ready_skill = 0.2f,
             };
         }
