@@ -161,7 +161,7 @@ namespace Game.Tests
 
             Do("click addSprite");
             Do("wait 0.5");
-            Assert.Contains("BG/DesLabel  [label \"Costs [7CFC00]1000[-].\"]", Show());
+            Assert.Contains("BG/DesLabel  [label \"Cost: [7CFC00]1000[-]", Show());
             Do("click BG/OK");
             WaitToShow(Poker + "CardVolumeBar/CountLabel  [label \"1\"]");
             WaitToShow("UIUserInfo/GoldValueLable  [label \"9000\"]");
@@ -195,7 +195,7 @@ namespace Game.Tests
             Do("click addSprite");
             Do("wait 0.5");
             for (int i = 0; i < 10; i++) Do("click BG/Add");
-            Assert.Contains("BG/DesLabel  [label \"Costs [FF0000]11000[-].\"]", Show());
+            Assert.Contains("BG/DesLabel  [label \"Cost: [FF0000]11000[-]", Show());
             Do("click BG/OK");
             WaitToShow("AlertLabel  [label \"Not enough gold.\"]");
             Assert.Contains(Poker + "CardVolumeBar/CountLabel  [label \"0\"]", Show());
@@ -227,15 +227,20 @@ namespace Game.Tests
             Do("wait 0.5");
         }
 
-        // The player's slot (the first) opens the hero bag; the first hero there is picked.
+        // The player's slot (the first) opens the hero bag; the first hero there is picked and
+        // comes back on the slot.
         void PickHero()
         {
             Do("click " + MySlot + "EmptyHeroFrame");
-            WaitToShow("UIHeroBagPanel(Clone)/HeroItemShowBar/HeroScroll/ItemGrid/UICommonHeroItem(Clone)");
-            Do("click UIHeroBagPanel(Clone)/HeroItemShowBar/HeroScroll/ItemGrid/UICommonHeroItem(Clone)");
+            const string FirstHero = "UIHeroBagPanel(Clone)/HeroItemShowBar/HeroScroll/ItemGrid/UICommonHeroItem(Clone)";
+            WaitToShow(FirstHero + "/HeroIcon  [sprite ");
+            string bag = Show();
+            int at = bag.IndexOf(FirstHero + "/HeroIcon  [sprite ") + FirstHero.Length + "/HeroIcon  [sprite ".Length;
+            string icon = bag.Substring(at, bag.IndexOf(']', at) - at);
+            Do("click " + FirstHero);
             Do("wait 0.5");
             Do("click ReturnMainPage_Btn");
-            WaitToShow(MySlot + "HeroQualityFrame/HeroNameLabel  [label \"Cale\"]");
+            WaitToShow(MySlot + "HeroQualityFrame/HeroIcon  [sprite " + icon + "]");
         }
 
         [Fact]
