@@ -3,7 +3,6 @@
 // heroes and start time, the diamonds a refresh or a speed-up costs, the ticket spent, the reward
 // given. The novice guide's step is stored by InitialData.cs, which tells the client with the
 // attribute notification.
-using System;
 using System.Collections.Generic;
 using CMD_GameServer;
 using PublicMessage;
@@ -13,12 +12,15 @@ namespace StandIn
     public partial class StandInServer
     {
         const int Quest = (int)Command_Main.MAIN_C_QUEST;
-        // The user info and user attribute notifications (module 203, NTFManager).
+        // The user attribute notification (module 203, NTFManager); the user info one is Social's.
+        const int AttrChangeNtf = 83;
         // The client shows these as ESessionError_<code> (StringTable.txt).
-        public const uint QuestClaimed = 1301, NoSuchDispatchTask = 1302, DispatchNotDone = 1303, NoSuchTicket = 1305;
+        public const uint QuestClaimed = 1301, NoSuchDispatchTask = 1302, DispatchNotDone = 1303, NoSuchTicket = 1305, NoSuchQuest = 1306;
         // The claimed flag of a quest: user attribute 2001 + id (daily) or 4002 + id (weekly), as
         // GUITaskItemData reads it.
         const int DailyClaimedAttr = 2001, WeeklyClaimedAttr = 4002;
+        // The stages an achievement has reached: user attribute 3001 + id (AchievementManager).
+        const int AchieveAttr = 3001;
 
         // The DAILY_WEEKLY_QUEST rows (tools/DataConfig): id, type (0 daily, 1 weekly), and their
         // award (REWARD) as gold and diamonds.
@@ -51,7 +53,7 @@ namespace StandIn
                 var ack = new CMD_GS_S_DailyWeeklyQuestAwardAck();
                 int row = QuestRow(req.quest_id);
                 if (c.Role == null) ack.error = BadDynamicPass;
-                else if (row < 0) ack.error = QuestClaimed;
+                else if (row < 0) ack.error = NoSuchQuest;
                 else
                 {
                     int flag = (Quests[row, 1] == 0 ? DailyClaimedAttr : WeeklyClaimedAttr) + (int)req.quest_id;
@@ -266,6 +268,13 @@ namespace StandIn
             return task;
         }
 
+        static void AddItem(Role role, uint itemId, uint count)
+        {
+            msgItemInfo stack = role.Items.Find(i => i.u_itemid == itemId);
+            if (stack != null) stack.u_count += count;
+            else role.Items.Add(new msgItemInfo { u_uniqueid = role.NewUid(), u_itemid = itemId, u_count = count, u_collecttime = Now() });
+        }
+
         /// <summary>The role's gold and diamonds, pushed as the user info notification (203/82).</summary>
         static void SendCurrencies(Client c)
         {
@@ -274,15 +283,15 @@ namespace StandIn
         }
 
         /// <summary>
-        /// A new role's dispatch board, and the achievement stages its start already reaches
-        /// (user attribute 3001 + id: own 3 heroes, clear a stage, earn 3 stars).
+        /// A new role's dispatch board, and the first stage of the achievements its start
+        /// already reaches: own 3 heroes (2), clear a stage (3), earn 3 stars (4).
         /// </summary>
         void FillNewRoleTasks(Role role)
         {
             for (int i = 0; i < BoardTaskCount; i++) NewDispatchTask(role, DispatchTasks[i, 0]);
-            role.Attrs[3001 + 2] = 1;
-            role.Attrs[3001 + 3] = 1;
-            role.Attrs[3001 + 4] = 1;
+            role.Attrs[AchieveAttr + 2] = 1;
+            role.Attrs[AchieveAttr + 3] = 1;
+            role.Attrs[AchieveAttr + 4] = 1;
         }
     }
 }

@@ -30,7 +30,6 @@ namespace DataConfig
                     new ACHIEVE { id = 4, tab_type = 2, tabsec_type = "3;4", name_KEY = "Achieve_4", target = "3;15" },
                 },
             });
-            Write("activemap", new ACTIVEMAP_ARRAY());
             Write("activity", new ACTIVITY_ARRAY
             {
                 items =
@@ -57,7 +56,7 @@ namespace DataConfig
                     // materials (condition_type 3, the firecrackers counter; a row is claimable
                     // above its number), 14 diamond shop ("price|original|limit"). The exchange's
                     // rewards are items (its page names them).
-                    Activity(180907081, 12, 1, "5|2|127008;3|1|127016", "260010;260003"),
+                    Activity(180907081, 12, 1, "5|2|127008;5|1|127016", "260010;260003"),
                     Activity(180907082, 13, 1, "0;10", "260001;260002", "0", 3),
                     Activity(180907083, 14, 1, "100|200|2;1000|2000|1", "260002;260010"),
                     // The seven-day event (festival_type 2): a diamond buy. The festival panel
@@ -83,6 +82,29 @@ namespace DataConfig
                     // The arena's daily rewards by rank band (reward ids).
                     new ARENARANK { rankid = 1, rank_min = 1, rank_max = 1, award = "1400002" },
                     new ARENARANK { rankid = 2, rank_min = 2, rank_max = 10, award = "1400001" },
+                },
+            });
+            Write("activemap", new ACTIVEMAP_ARRAY
+            {
+                items =
+                {
+                    // The three daily copies (activetype 1; their chains start at 230001, 230007
+                    // and 230013, as CopySubSystem knows them): the first has three difficulties,
+                    // each opened by the one before. Each copy's attempts are those of its chapter.
+                    Copy(230001, 301, 1, "1;2;3;4;5;6;7", 230002),
+                    Copy(230002, 301, 1, "1;2;3;4;5;6;7", 230003),
+                    Copy(230003, 301, 1, "1;2;3;4;5;6;7", 0),
+                    Copy(230007, 302, 1, "1;2;3;4;5;6;7", 0),
+                    Copy(230013, 303, 1, "1;2;3;4;5;6;7", 0),
+                    // The weekly copies (activetype 2): four that take turns through the week
+                    // (start: the weekdays, 7 Sunday), the first open every day, and two boss
+                    // copies.
+                    Copy(230019, 304, 2, "1;2;3;4;5;6;7", 0),
+                    Copy(230024, 305, 2, "1;4", 0),
+                    Copy(230029, 306, 2, "2;5", 0),
+                    Copy(230034, 307, 2, "3;6", 0),
+                    Copy(230039, 308, 2, "1;2;3;4;5;6;7", 0),
+                    Copy(230040, 309, 2, "1;2;3;4;5;6;7", 0),
                 },
             });
             Write("chapter", new CHAPTER_ARRAY
@@ -169,7 +191,21 @@ namespace DataConfig
                     Text("Chapter_2", "The Salt Marsh"),
                     Text("Map_170006", "Marsh Path"),
                     Text("Map_170007", "Heron Tower"),
+                    Text("Copy_230001", "Goblin Warren"),
+                    Text("Copy_230002", "Goblin Warren II"),
+                    Text("Copy_230003", "Goblin Warren III"),
+                    Text("Copy_230007", "Sunken Vault"),
+                    Text("Copy_230013", "Ash Quarry"),
+                    Text("Copy_230019", "Moon Shrine"),
+                    Text("Copy_230024", "Tide Caves"),
+                    Text("Copy_230029", "Ember Halls"),
+                    Text("Copy_230034", "Storm Peak"),
+                    Text("Copy_230039", "Bone Tyrant"),
+                    Text("Copy_230040", "Frost Wyrm"),
                     Text("Floor_220001", "Corridor 1"),
+                    Text("Floor_220002", "Corridor 2"),
+                    Text("Floor_220003", "Corridor 3"),
+                    Text("Floor_220001_desc", "A captain guards the way up."),
                     Text("Monster_180001", "Gate Guard"),
                     Text("Monster_180002", "Mill Archer"),
                     Text("Monster_180003", "Keep Captain"),
@@ -300,7 +336,11 @@ namespace DataConfig
             {
                 items =
                 {
-                    new FLOOR { mapid = 220001, name = "Floor_220001", monster = 0, miaoshu = "0", item_show = "0", power = 1000, cost_day = 1, unlock_map = 0 },
+                    // The tower's floors, each opened by the one below; a fight costs a water
+                    // drop (cost_day). monster is the boss the panel shows.
+                    new FLOOR { mapid = 220001, name = "Floor_220001", monster = 180003, miaoshu = "Floor_220001_desc", item_show = "517002", power = 1000, cost_day = 1, unlock_map = 220002, position1 = 180001, position2 = 180003 },
+                    new FLOOR { mapid = 220002, name = "Floor_220002", monster = 180003, miaoshu = "Floor_220001_desc", item_show = "517002", power = 1500, cost_day = 1, unlock_map = 220003, position1 = 180002, position2 = 180003 },
+                    new FLOOR { mapid = 220003, name = "Floor_220003", monster = 180003, miaoshu = "Floor_220001_desc", item_show = "517002", power = 2000, cost_day = 1, unlock_map = 0, position1 = 180003, position2 = 180003 },
                 },
             });
             Write("goddess", new GODDESS_ARRAY
@@ -525,6 +565,19 @@ namespace DataConfig
                     Stage(170005, 5, "400;0", "170006"),
                     Stage(170006, 1, "-300;0", "170007", 2),
                     Stage(170007, 2, "300;0", "0", 2),
+                    // The copies' maps (ACTIVEMAP of the same id): their monsters, type 4 (no
+                    // chapter map shows them).
+                    CopyMap(230001, 180001, 180002, 0),
+                    CopyMap(230002, 180001, 180002, 180001),
+                    CopyMap(230003, 180002, 180002, 180003),
+                    CopyMap(230007, 180001, 180001, 0),
+                    CopyMap(230013, 180002, 180002, 0),
+                    CopyMap(230019, 180001, 180002, 0),
+                    CopyMap(230024, 180001, 180002, 0),
+                    CopyMap(230029, 180001, 180002, 0),
+                    CopyMap(230034, 180001, 180002, 0),
+                    CopyMap(230039, 180003, 0, 0),
+                    CopyMap(230040, 180003, 0, 0),
                 },
             });
             Write("modelsize", new MODELSIZE_ARRAY
@@ -686,6 +739,7 @@ namespace DataConfig
                     new SETTING { id = 8, value = "3" },              // … of type 2
                     new SETTING { id = 9, value = "3" },              // … of type 3
                     new SETTING { id = 13, value = "20;50;100" },     // diamonds an attempt, by stage type
+                    new SETTING { id = 105, value = "10" },           // diamonds a water drop of the tower
                     new SETTING { id = 24, value = "3;3;3;2;2;2;2;1;1" }, // daily attempts per copy slot
                     new SETTING { id = 31, value = "8" },             // dispatch tasks at most
                     new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
@@ -846,6 +900,21 @@ namespace DataConfig
                 after_bg = "0", item_show = "517003;517004", item_reward = "517003", hang_reward = "517001;517002", cost_day = 6, unlock_map = unlock, BGname = "map_bg_1",
                 position1 = 180001, position2 = 180002, position3 = node == 5 ? 180003u : 0u,
             };
+        }
+
+        static ACTIVEMAP Copy(uint mapid, uint chapter, uint type, string start, uint unlock)
+        {
+            return new ACTIVEMAP { mapid = mapid, chapterid = chapter, activetype = type, name = "Copy_" + mapid, start = start, unlock_map = unlock };
+        }
+
+        static MAP_INFO CopyMap(uint mapid, uint monster1, uint monster2, uint monster3)
+        {
+            MAP_INFO map = Stage(mapid, 1, "0;0", "0", 300);
+            map.type_str = 4;
+            map.position1 = monster1;
+            map.position2 = monster2;
+            map.position3 = monster3;
+            return map;
         }
 
         static MONSTER_INFO Monster(uint id, string name, uint file, int attack, int def, int hp, uint boss)
