@@ -740,6 +740,7 @@ namespace DataConfig
                     new SETTING { id = 9, value = "3" },              // … of type 3
                     new SETTING { id = 13, value = "20;50;100" },     // diamonds an attempt, by stage type
                     new SETTING { id = 105, value = "10" },           // diamonds a water drop of the tower
+                    new SETTING { id = 23, value = "1;5;10;15;20;25" }, // level each outside-fetter slot opens at
                     new SETTING { id = 24, value = "3;3;3;2;2;2;2;1;1" }, // daily attempts per copy slot
                     new SETTING { id = 31, value = "8" },             // dispatch tasks at most
                     new SETTING { id = 33, value = "100" },           // diamonds for a new nickname
@@ -777,8 +778,8 @@ namespace DataConfig
                     // The race skills (hero_info race_skill) the hero screens show.
                     Skill(310014, 3), Skill(310024, 3), Skill(310034, 3),
                     // The six-star heroes' ultimates are auras (skl_type 6) adding to their attributes.
-                    Skill(316011, 1), Skill(316012, 1), Skill(316013, 6),
-                    Skill(316021, 1), Skill(316022, 1), Skill(316023, 6),
+                    Skill(316011, 1), Skill(316012, 1), Aura(316013),
+                    Skill(316021, 1), Skill(316022, 1), Aura(316023),
                 },
             });
             Write("skilladd", new SKILLADD_ARRAY
@@ -889,6 +890,14 @@ namespace DataConfig
                 target = 2, range = 1, attack_range = 2, skl_num = 1, hurt_times = 1, base_type = id / 10 % 10 == 2 ? 2 : 1, hurt_from = 3, basehurt_type = 2,
                 base_value = 100 + 50 * slot, skill_CD = 1f + 4f * slot, play_skill = 0.5f, ready_skill = 0.2f,
             };
+        }
+
+        // An aura (skl_type 6) adds to its hero's attributes and hits nothing.
+        static SKILL_INFO Aura(uint id)
+        {
+            SKILL_INFO skill = Skill(id, 6);
+            skill.base_type = 0;
+            return skill;
         }
 
         static MAP_INFO Stage(uint mapid, uint node, string coordinate, string unlock, uint chapter = 1)
