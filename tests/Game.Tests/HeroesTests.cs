@@ -509,5 +509,40 @@ namespace Game.Tests
             Assert.Contains("ContentLabel  [label \"Top up diamonds?\"]", Show());
             Assert.Equal(8, ServerRole().Heroes.Count);
         }
+
+        [Fact]
+        public void AnOutsideFetterSlotTakesAHeroOffTheTeamAndGivesItBack()
+        {
+            Enter();
+            Do("click LevelBtn");
+            Until("UIMapHangPanel(Clone)/MapBtn");
+            Do("click MapBtn");
+            Until("UILevelMapPanel(Clone)/WorldMapBtn");
+            ClickNth("LevelChooseList/LevelItem(Clone)", 0);
+            Until("UILevelDetailsPopup(Clone)/ChallengeBtn");
+            Do("click ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/FetterBtn");
+            Do("click FetterBtn");
+            Until("UIHeroFetterShowPopup(Clone)/SlotPositionParent/0/PlusSprite");
+            const string Slots = "UIHeroFetterShowPopup(Clone)/SlotPositionParent/";
+            Assert.Contains(Slots + "1/InactiveBG/Info_Label  [label \"5级开放!\"]", Show());
+
+            Do("click SlotPositionParent/0");
+            Until("UIHeroFetterSelectPopup(Clone)/Scroll View/Grid/CommonHeroItem");
+            Assert.Equal(2, Count(Show(), "UIHeroFetterSelectPopup(Clone)/Scroll View/Grid/CommonHeroItem/HeroIcon"));
+            ClickHero("CommonHeroItem", "hero_116001");
+            Until(Slots + "0/HeroItem");
+            Assert.DoesNotContain(Slots + "0/PlusSprite", Show());
+            ulong dara = ServerRole().Heroes.Find(h => h.u_heroid == 116001).u_uniqueid;
+            Assert.Equal(dara, ServerRole().OutsideFetter.u_map[0]);
+
+            Do("click SlotPositionParent/0");
+            Until("UIFetterItemToolTip(Clone)/BG/UnloadBtn");
+            Assert.Contains("UIFetterItemToolTip(Clone)/BG/HeroNameLabel  [label \"Dara\"]", Show());
+            Do("click UIFetterItemToolTip(Clone)/BG/UnloadBtn");
+            Until(Slots + "0/PlusSprite");
+            Assert.DoesNotContain(Slots + "0/HeroItem", Show());
+            Assert.Equal(0ul, ServerRole().OutsideFetter.u_map[0]);
+        }
     }
 }
