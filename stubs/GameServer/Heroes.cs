@@ -42,7 +42,7 @@ namespace StandIn
         // The draw (setting 30, 56, 57): the free draw comes back after 30 minutes; one draw and ten
         // draws cost these diamonds; the heroes drawn come from the pool's heroes (gamble) in turn.
         const uint HeroFreeDrawSeconds = 30 * 60, HeroOneDrawDiamond = 100, HeroTenDrawDiamond = 900;
-        static readonly uint[] HeroDrawPool = { 110001, 110002, 110003 };
+        static readonly uint[] HeroDrawPool = { 110001, 110002, 110003, 116001, 116002 };
         // Comments a page of the archive's comment list.
         const int HeroCommentPage = 10;
 

@@ -156,9 +156,6 @@ namespace StandIn
         static readonly uint[,] StartItems = { { 120001, 1, 1 }, { 127008, 20, 2 }, { 127016, 3, 2 },
             // The hero jobs' materials: exp potions, break stones, aura stones, a draw ticket.
             { 127001, 10, 2 }, { 127002, 4, 2 }, { 127007, 2, 2 }, { 127018, 1, 2 } };
-        // Heroes on no team: a second Aria and Bren (star-up, decompose, fetters), and two heroes of
-        // six stars (devour).
-        static readonly uint[] StartSpareHeroes = { 110001, 110002, 116001, 116002 };
         const uint FirstStage = 170001, FirstChapter = 1;
         const uint StartHeadId = 230001, StartHeadFrame = 240001;
 
@@ -195,8 +192,6 @@ namespace StandIn
                 role.BattleArray.u_arenadef.Add(hero.u_uniqueid);
                 role.HookHeroes.Add(heroId);
             }
-            foreach (uint heroId in StartSpareHeroes)
-                role.Heroes.Add(new msgBaseHeroInfo { u_uniqueid = role.NewUid(), u_heroid = heroId, u_level = 1, u_skilllevel_exclusive = 1, u_skilllevel_passive = 1, u_skilllevel_ultimate = 1 });
             for (int i = 0; i < StartItems.GetLength(0); i++)
                 role.Items.Add(new msgItemInfo { u_uniqueid = role.NewUid(), u_itemid = StartItems[i, 0], u_count = StartItems[i, 1], u_level = StartItems[i, 2] == 1 ? 1u : 0u, u_collecttime = Now() });
             role.Maps.Add(new msgUserMapInfo { u_mapid = FirstStage, u_star = 3, u_fightcount = 1 });

@@ -51,6 +51,15 @@ namespace Game.Tests
             Until("UIMainPanel(Clone)");
         }
 
+        // The heroes a player draws after the first three (Heroes.cs' pool): a second Aria and Bren
+        // and the six-star Dara and Eske, on no team. The client sees them at its next entry.
+        void AddSpareHeroes()
+        {
+            Role role = ServerRole();
+            foreach (uint heroId in new uint[] { 110001, 110002, 116001, 116002 })
+                role.Heroes.Add(new PublicMessage.msgBaseHeroInfo { u_uniqueid = role.NewUid(), u_heroid = heroId, u_level = 1, u_skilllevel_exclusive = 1, u_skilllevel_passive = 1, u_skilllevel_ultimate = 1 });
+        }
+
         // Runs frames until the screen shows the text (at most 20 s), then half a second more for
         // the screen's opening.
         void Until(string text)
@@ -138,6 +147,8 @@ namespace Game.Tests
         public void TheHeroBagListsTheHeroesFiltersThemAndOpensAHerosDetails()
         {
             Enter();
+            AddSpareHeroes();
+            EnterAgain();
             Do("click HeroListBtn");
             Until("ShowRoleNum_Label");
             string screen = Show();
@@ -171,9 +182,9 @@ namespace Game.Tests
             Do("click UIHeroBagExpandPopUp(Clone)/BG/Add");
             Assert.Contains("BG/DesLabel  [label \"Costs [7CFC00]40[-] diamonds.\"]", Show());
             Do("click UIHeroBagExpandPopUp(Clone)/BG/OK");
-            Until("[label \"7/60\"]");
+            Until("[label \"3/60\"]");
             string screen = Show();
-            Assert.Contains("ShowRoleNum_Label  [label \"7/60\"]", screen);
+            Assert.Contains("ShowRoleNum_Label  [label \"3/60\"]", screen);
             Assert.Contains("UIUserInfo/DiamondValueLable  [label \"460\"]", screen);
             Assert.DoesNotContain("UIHeroBagExpandPopUp", screen);
         }
@@ -191,7 +202,7 @@ namespace Game.Tests
             Do("click UIHeroBagExpandPopUp(Clone)/BG/OK");
             Do("wait 0.2");
             Assert.Contains(Alert + "Not enough diamonds.\"]", Show());
-            Assert.Contains("ShowRoleNum_Label  [label \"7/50\"]", Show());
+            Assert.Contains("ShowRoleNum_Label  [label \"3/50\"]", Show());
 
             ServerRole().Info.u_herobagbuycount = 40;
             EnterAgain();
@@ -249,6 +260,8 @@ namespace Game.Tests
         public void StarringUpTakesAnotherAriaAndAnotherHeroAndGoldAndRemovesThem()
         {
             Enter();
+            AddSpareHeroes();
+            EnterAgain();
             OpenHero(1, "hero_110001");
             Do("click UpStarToggle");
             Until("MaterialBar/UpStarBtn");
@@ -290,6 +303,7 @@ namespace Game.Tests
         public void UpgradingASkillSpendsGoldAndRaisesItsLevelUpToTheHerosLevel()
         {
             Enter();
+            AddSpareHeroes();
             ServerRole().Heroes.Find(h => h.u_heroid == 116001).u_level = 2;
             EnterAgain();
             OpenHero(0, "hero_116001");
@@ -315,7 +329,7 @@ namespace Game.Tests
         public void EquippingAWeaponAndTakingItOffChangeTheSlotAndTheFightingValue()
         {
             Enter();
-            OpenHero(1, "hero_110001");
+            OpenHero(0, "hero_110001");
             const string Page = "UIHeroDetailsAttributePage(Clone)/";
             string before = Label(Page + "FightingLabel");
             ClickNth("EquipGrid/EquipSlotItem(Clone)", 0);
@@ -343,6 +357,7 @@ namespace Game.Tests
             Do("click HeroDevourBtn");
             Do("wait 0.2");
             Assert.Contains(Alert + "Opens at level 28: Hero Aura.\"]", Show());
+            AddSpareHeroes();
             ServerRole().Info.u_level = 28;
             EnterAgain();
             Do("click HeroDevourBtn");
@@ -395,8 +410,8 @@ namespace Game.Tests
             }
             Assert.DoesNotContain("UIDrawCardsPanel(Clone)/FreeLabel", Show());
             Assert.Contains("UIDrawCardsPanel(Clone)/FreeCountdown", Show());
-            Assert.Equal(10, ServerRole().Heroes.Count);
-            Assert.Equal(10, MainCtroller._instance.AllHeroInfoDic.Count);
+            Assert.Equal(6, ServerRole().Heroes.Count);
+            Assert.Equal(6, MainCtroller._instance.AllHeroInfoDic.Count);
         }
 
         [Fact]
@@ -407,7 +422,7 @@ namespace Game.Tests
             Until("UIHeroArchivePanel(Clone)/HeroTypeBar");
             Do("click HeroTypeBar/Grid/All");
             Do("wait 0.5");
-            Assert.Contains("HeroGatherBar/HeroCountLabel  [label \"5/5\"]", Show());
+            Assert.Contains("HeroGatherBar/HeroCountLabel  [label \"3/5\"]", Show());
             Assert.Equal(5, Count(Show(), "Grid/ArchiveHeroItem(Clone)/NameBG/NameLabel"));
             ClickNth("Grid/ArchiveHeroItem(Clone)", 0);
             Until("UIHeroArchivePopup(Clone)/HeroIntroBar/LikeBtn");
@@ -440,6 +455,8 @@ namespace Game.Tests
         public void DecomposingAHeroOnNoTeamGivesHeroCoinAndRemovesIt()
         {
             Enter();
+            AddSpareHeroes();
+            EnterAgain();
             Do("click FurnaceBtn");
             Until("UIFurnaceSelectionPanel(Clone)/HeroDecompose");
             Do("click HeroDecompose");
@@ -472,6 +489,7 @@ namespace Game.Tests
             role.Info.u_gold = 500;
             role.Info.u_diamond = 50;
             role.Items.RemoveAll(i => i.u_itemid == 127001 || i.u_itemid == 127018);
+            AddSpareHeroes();
             role.Heroes.Find(h => h.u_heroid == 116001).u_breaklevel = 1;
             EnterAgain();
             OpenHero(0, "hero_116001");
@@ -514,6 +532,8 @@ namespace Game.Tests
         public void AnOutsideFetterSlotTakesAHeroOffTheTeamAndGivesItBack()
         {
             Enter();
+            AddSpareHeroes();
+            EnterAgain();
             Do("click LevelBtn");
             Until("UIMapHangPanel(Clone)/MapBtn");
             Do("click MapBtn");

@@ -371,6 +371,8 @@ namespace DataConfig
                     new GAMBLE { ID = 1, rewardid = 110001, type = 1, pool = 1, show = 1, weight = 1 },
                     new GAMBLE { ID = 2, rewardid = 110002, type = 1, pool = 1, show = 1, weight = 1 },
                     new GAMBLE { ID = 3, rewardid = 110003, type = 1, pool = 1, show = 1, weight = 1 },
+                    new GAMBLE { ID = 4, rewardid = 116001, type = 1, pool = 1, show = 1, weight = 1 },
+                    new GAMBLE { ID = 5, rewardid = 116002, type = 1, pool = 1, show = 1, weight = 1 },
                 },
             });
             Write("gamble_set", new GAMBLE_SET_ARRAY
