@@ -215,13 +215,17 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void LockingAHeroSwapsItsLockAndTheBagShowsIt()
+        public void LockingAHeroSwapsItsLockAndTheBagShowsItWhileGildingStaysClosed()
         {
             Enter();
             OpenWarrior();
             Do("click LockBtn");
             Until("[sprite DS_Lock]");
             Assert.Contains(Details + "LockBtn  [sprite DS_Lock]", Show());
+            Do("click OvergildToggle");
+            Do("wait 0.2");
+            Assert.Contains(Alert + "功能待开放\"]", Show());
+            Assert.Contains(Details + "Toggles/OvergildToggle  [toggle off]", Show());
             Do("click CloseBtn");
             Until("UIHeroBagPanel(Clone)/ShowRoleNum_Label");
             Assert.Equal(1, Count(Show(), "UICommonHeroItem(Clone)/Lock"));
