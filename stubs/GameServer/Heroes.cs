@@ -4,8 +4,9 @@
 // changed, the heroes and items used removed, the gold, diamonds and hero coin spent or gained. What
 // the role can't afford is refused with the error code the client shows (ESessionError_<code>).
 // Changed items and gold reach the client as an item bag page and a user info notification; the
-// role's hero collection goes with its hero bag (InitialData.cs). The costs are those of the DataConfig rows the client reads (tools/DataConfig): they stand below
-// as constants beside the rows they mirror.
+// role's hero collection goes with its hero bag (InitialData.cs). The costs are those of the
+// DataConfig rows the client reads (tools/DataConfig): they stand below as constants beside the
+// rows they mirror.
 using System;
 using System.Collections.Generic;
 using System.Linq;
