@@ -255,7 +255,7 @@ namespace Game.Tests
             Until("DiamondValueLable  [label \"300\"]");
         }
 
-        [Fact(Skip = "Fails since the areas' starting data were merged: the new role's spare heroes change the team and the counts it expects; to be reconciled.")]
+        [Fact]
         public void TheRankRacesListTheServersRolesWithTheOwnRowAndTheirCountdown()
         {
             Enter();

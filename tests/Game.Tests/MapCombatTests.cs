@@ -167,7 +167,7 @@ namespace Game.Tests
             Assert.Equal(10000UL, RoleOf().Info.u_gold);
         }
 
-        [Fact(Skip = "Fails since the areas' starting data were merged: the new role's spare heroes change the team and the counts it expects; to be reconciled.")]
+        [Fact]
         public void TheIdleTeamIsChangedOnTheHeroSelectScreen()
         {
             Enter();
@@ -186,7 +186,7 @@ namespace Game.Tests
             Assert.Equal(2, Globals.Instance.ActorMgr.Actors.FindAll(a => a != null && a.FactionType == IActorController.EFactionType.EBlue).Count);
         }
 
-        [Fact(Skip = "Fails since the areas' starting data were merged: the new role's spare heroes change the team and the counts it expects; to be reconciled.")]
+        [Fact]
         public void AnEmptyIdleTeamIsRefused()
         {
             Enter();

@@ -292,7 +292,7 @@ namespace Game.Tests
             Assert.Contains("Log in today", screen);
         }
 
-        [Fact(Skip = "Fails since the areas' starting data were merged: the new role's spare heroes change the team and the counts it expects; to be reconciled.")]
+        [Fact]
         public void TheHubsDispatchDoorOpensAtLevelFiveAndATeamMustMeetTheTasksConditions()
         {
             ReachTheHub();
