@@ -3,8 +3,10 @@
 // (collection info, likes, comments). Each reply is filled from the request and the role: the hero
 // changed, the heroes and items used removed, the gold, diamonds and hero coin spent or gained. What
 // the role can't afford is refused with the error code the client shows (ESessionError_<code>).
-// The costs are those of the DataConfig rows the client reads (tools/DataConfig): they stand below
-// as constants beside the rows they mirror.
+// Changed items and gold reach the client as an item bag page and a user info notification; the
+// role's hero collection goes with its hero bag (InitialData.cs). The costs are those of the
+// DataConfig rows the client reads (tools/DataConfig): they stand below as constants beside the
+// rows they mirror.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,7 +44,7 @@ namespace StandIn
         // The draw (setting 30, 56, 57): the free draw comes back after 30 minutes; one draw and ten
         // draws cost these diamonds; the heroes drawn come from the pool's heroes (gamble) in turn.
         const uint HeroFreeDrawSeconds = 30 * 60, HeroOneDrawDiamond = 100, HeroTenDrawDiamond = 900;
-        static readonly uint[] HeroDrawPool = { 110001, 110002, 110003 };
+        static readonly uint[] HeroDrawPool = { 110001, 110002, 110003, 116001, 116002 };
         // Comments a page of the archive's comment list.
         const int HeroCommentPage = 10;
 
