@@ -86,6 +86,10 @@ namespace StandIn
                     msgUserInfo info = role.Info;
                     reply.u_gold = info.u_gold; reply.u_diamond = info.u_diamond; reply.u_runechip = info.u_runechip;
                     reply.u_equipcoin = info.u_equipcoin; reply.u_honor = info.u_honor; reply.u_herocoin = info.u_herocoin;
+                    // The reply has no guild coins: the guild shop's price goes in the user
+                    // info notice, before the reply that redraws the shop.
+                    if (reply.u_errorcode == 0 && ActivityRules.Table<ITEMSHOP_ARRAY, ITEMSHOP>("itemshop", a => a.items).Any(g => g.id == req.u_shopitemid && g.pricetype == 6))
+                        ActivityRules.SendUserInfo(c, msgUserInfo.UserInfoType.UNION_COIN);
                 }
                 c.Send(ShopMain, (int)PacketDefine.Client2Game_Shop_SubCMD.A_GSC_S_BUYSHOP, reply);
             });

@@ -368,14 +368,19 @@ namespace StandIn
         const int GuildInfo = 2, GuildListReq = 3, GuildList = 4, GuildCreate = 5, GuildJoin = 7, GuildJoinAck = 8,
             GuildApplicantsReq = 9, GuildApplicants = 10, UserBriefReq = 11, UserBrief = 12, GuildJoinOperate = 13,
             GuildJoinOperateAck = 14, GuildTasksReq = 23, GuildTasks = 24, GuildSelectTasks = 25, GuildSelectTasksAck = 26,
-            GuildTaskAward = 27, GuildTaskAwardAck = 28, GuildBossReq = 29, GuildBoss = 30, GuildSkillsReq = 35,
+            GuildTaskAward = 27, GuildTaskAwardAck = 28, GuildBossReq = 29, GuildBoss = 30, GuildBossStart = 31,
+            GuildBossStartAck = 32, GuildBossEnd = 33, GuildBossEndAck = 34, GuildSkillsReq = 35,
             GuildSkills = 36, GuildSkillUp = 37, GuildSkillUpAck = 38, GuildCopiesReq = 39, GuildCopies = 40,
+            GuildCopyStart = 41, GuildCopyStartAck = 42, GuildCopyEnd = 43, GuildCopyEndAck = 44, GuildFightAwardNtf = 63,
             GuildBuff = 49, GuildBuffAck = 50, GuildInvest = 51, GuildInvestAck = 52, GuildBuildingUp = 53,
             GuildBuildingUpAck = 54, GuildExpNtf = 55, GuildSearch = 60, GuildError = 62;
         // Ranks (msgUnionMember.u_grade): 1 master, 4 member. The member cap is setting 72; the
         // buildings of a new guild (GUILDBUILD ids 1-6) start at level 1; the guild skills are the
         // GUILDPROPERTY rows 1-3.
         const uint GradeMaster = 1, GradeMember = 4, GuildMemberCap = 30, GuildBuildings = 6, GuildSkillCount = 3;
+        // The boss of a new guild (guildboss row 1, its monster's HP) and what every guild fight
+        // gives: gold, guild coins and contribution.
+        const uint GuildBossId = 1, GuildBossHP = 900, GuildFightGold = 100, GuildFightCoins = 20;
 
         class GuildState
         {
@@ -384,6 +389,8 @@ namespace StandIn
             public readonly List<uint> SkillLevels = new List<uint>();
             public readonly List<CMD_PVPServer.msgUnionCopyInfo> Copies = new List<CMD_PVPServer.msgUnionCopyInfo>();
             public readonly List<CMD_PVPServer.msgUnionBossRank> BossRank = new List<CMD_PVPServer.msgUnionBossRank>();
+            // Each member's boss fights (user id → fights).
+            public readonly Dictionary<uint, uint> BossFights = new Dictionary<uint, uint>();
         }
 
         // The GUILDBUILDCOST rows (tools/DataConfig): cost id → gold, diamonds and the building
@@ -503,6 +510,9 @@ namespace StandIn
                 var guild = new GuildState { Info = new CMD_PVPServer.msgUnionInfo { u_unionid = m_NextGuildId++, s_unionname = name, u_iconid = req.u_iconid, s_notice = req.s_notice ?? "", u_unionlevel = 1 } };
                 for (int i = 0; i < GuildBuildings; i++) { guild.Info.u_buildinglevel.Add(1); guild.Info.u_buildingexp.Add(0); }
                 for (int i = 0; i < GuildSkillCount; i++) guild.SkillLevels.Add(0);
+                guild.Info.u_bossid = GuildBossId;
+                foreach (cylemex.GUILDMAP map in ActivityRules.Table<cylemex.GUILDMAP_ARRAY, cylemex.GUILDMAP>("guildmap", a => a.items))
+                    guild.Copies.Add(new CMD_PVPServer.msgUnionCopyInfo { u_mapid = map.mapid });
                 guild.Info.m_member.Add(MemberOf(role, GradeMaster));
                 m_Guilds[guild.Info.u_unionid] = guild;
                 role.GuildId = guild.Info.u_unionid;
@@ -582,6 +592,8 @@ namespace StandIn
             {
                 var reply = new CMD_PVPServer.CMD_PVP_S_QueryUnionBoss { u_bossid = guild.Info.u_bossid, d_lefthp = guild.Info.d_bosslefthp };
                 reply.m_rank.AddRange(guild.BossRank);
+                guild.BossFights.TryGetValue(role.Info.u_userid, out uint fights);
+                reply.u_fightcount = fights;
                 c.Send(Guild, GuildBoss, reply);
                 return 0;
             });
@@ -590,6 +602,53 @@ namespace StandIn
                 var reply = new CMD_PVPServer.CMD_PVP_S_QueryUnionCopy();
                 reply.m_copyinfo.AddRange(guild.Copies);
                 c.Send(Guild, GuildCopies, reply);
+                return 0;
+            });
+            // A boss fight counts one of the member's fights; its end takes the damage off the
+            // boss's HP (none left recorded is a whole boss) and adds it to the member's rank.
+            OnGuild<CMD_PVPServer.CMD_PVP_C_UnionBossStart>(GuildBossStart, (c, role, guild, req) =>
+            {
+                guild.BossFights.TryGetValue(role.Info.u_userid, out uint fights);
+                guild.BossFights[role.Info.u_userid] = ++fights;
+                var reply = new CMD_PVPServer.CMD_PVP_S_UnionBossStart { u_fightcount = fights, u_physicalpower = role.Info.u_physicalpower, u_physicalpowertime = role.Info.u_physicalpowertime };
+                reply.m_heroinfo.AddRange(FightTeam(role, req.u_herouid));
+                c.Send(Guild, GuildBossStartAck, reply);
+                return 0;
+            });
+            OnGuild<CMD_PVPServer.CMD_PVP_C_UnionBossEnd>(GuildBossEnd, (c, role, guild, req) =>
+            {
+                double left = guild.Info.d_bosslefthp > 0 ? guild.Info.d_bosslefthp : GuildBossHP;
+                guild.Info.d_bosslefthp = Math.Max(0, left - req.d_damage);
+                CMD_PVPServer.msgUnionBossRank rank = guild.BossRank.Find(r => r.u_userid == role.Info.u_userid);
+                if (rank == null) guild.BossRank.Add(rank = new CMD_PVPServer.msgUnionBossRank { u_userid = role.Info.u_userid });
+                rank.s_nickname = role.Info.s_nickname;
+                rank.u_level = role.Info.u_level;
+                rank.d_damage += req.d_damage;
+                rank.d_last_damage = req.d_damage;
+                GuildFightAward(c, role, guild);
+                c.Send(Guild, GuildBossEndAck, new CMD_PVPServer.CMD_PVP_S_UnionBossEnd { d_bosslefthp = guild.Info.d_bosslefthp });
+                return 0;
+            });
+            // A copy fight counts a fight of the copy; some hero standing at its end is a win, with
+            // 3 stars less one for each fallen hero (at least 1), kept when better.
+            OnGuild<CMD_PVPServer.CMD_PVP_C_UnionCopyFightStart>(GuildCopyStart, (c, role, guild, req) =>
+            {
+                CMD_PVPServer.msgUnionCopyInfo copy = guild.Copies.Find(m => m.u_mapid == req.u_mapid);
+                if (copy == null) return NoSuchTask;
+                copy.u_fightcount++;
+                var reply = new CMD_PVPServer.CMD_PVP_S_UnionCopyFightStart { u_physicalpower = role.Info.u_physicalpower, u_physicalpowertime = role.Info.u_physicalpowertime };
+                reply.m_heroinfo.AddRange(FightTeam(role, req.u_herouid));
+                c.Send(Guild, GuildCopyStartAck, reply);
+                return 0;
+            });
+            OnGuild<CMD_PVPServer.CMD_PVP_C_UnionCopyFightEnd>(GuildCopyEnd, (c, role, guild, req) =>
+            {
+                CMD_PVPServer.msgUnionCopyInfo copy = guild.Copies.Find(m => m.u_mapid == req.u_mapid);
+                if (copy == null) return NoSuchTask;
+                int standing = req.d_herohp.FindAll(hp => hp > 0).Count;
+                if (standing > 0) copy.u_star = Math.Max(copy.u_star, (uint)Math.Max(1, 3 - (req.d_herohp.Count - standing)));
+                GuildFightAward(c, role, guild);
+                c.Send(Guild, GuildCopyEndAck, new CMD_PVPServer.CMD_PVP_S_UnionCopyFightEnd { u_iswin = standing > 0 ? 1u : 0u, m_copyinfo = copy });
                 return 0;
             });
             OnGuildEmpty(GuildSkillsReq, (c, role, guild) =>
@@ -650,6 +709,21 @@ namespace StandIn
                 reply.u_buildingexp.AddRange(guild.Info.u_buildingexp);
                 c.Send(Guild, GuildBuildingUpAck, reply);
                 return 0;
+            });
+        }
+
+        /// <summary>A guild fight's award, pushed before its end's reply: gold, guild coins and the
+        /// member's contribution, with the totals.</summary>
+        void GuildFightAward(Client c, Role role, GuildState guild)
+        {
+            role.Info.u_gold += GuildFightGold;
+            role.Info.u_unioncoin += GuildFightCoins;
+            CMD_PVPServer.msgUnionMember member = guild.Info.m_member.Find(m => m.u_userid == role.Info.u_userid);
+            if (member != null) member.u_contribution += GuildFightCoins;
+            c.Send(Guild, GuildFightAwardNtf, new CMD_PB_S_CommonAwardNotify
+            {
+                m_award = new msgMapAward { u_addgold = GuildFightGold }, u_gold = role.Info.u_gold, u_unioncoin = role.Info.u_unioncoin,
+                u_contribution = member != null ? member.u_contribution : 0,
             });
         }
 

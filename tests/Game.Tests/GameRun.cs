@@ -84,5 +84,13 @@ namespace Game.Tests
         }
 
         protected static string Show() { return UnityPlayer.Show(); }
+
+        // The role of the account on the stand-in server, as it keeps it.
+        protected Role RoleOf(string account = "ann")
+        {
+            var accounts = (System.Collections.Generic.Dictionary<string, Account>)typeof(StandInServer)
+                .GetField("m_Accounts", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Server);
+            return accounts[account].Roles[StandInServer.Region];
+        }
     }
 }

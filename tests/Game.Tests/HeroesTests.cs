@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -55,7 +54,7 @@ namespace Game.Tests
         // and the six-star Dara and Eske, on no team. The client sees them at its next entry.
         void AddSpareHeroes()
         {
-            Role role = ServerRole();
+            Role role = RoleOf();
             foreach (uint heroId in new uint[] { 110001, 110002, 116001, 116002 })
                 role.Heroes.Add(new PublicMessage.msgBaseHeroInfo { u_uniqueid = role.NewUid(), u_heroid = heroId, u_level = 1, u_skilllevel_exclusive = 1, u_skilllevel_passive = 1, u_skilllevel_ultimate = 1 });
         }
@@ -92,13 +91,6 @@ namespace Game.Tests
             var names = new List<string>();
             for (Transform t = go.transform; t != null && t.name != "UI Root"; t = t.parent) names.Insert(0, t.name);
             return string.Join("/", names);
-        }
-
-        // The role the stand-in keeps for the account (to give a returning player what a test needs).
-        Role ServerRole()
-        {
-            var accounts = (Dictionary<string, Account>)typeof(StandInServer).GetField("m_Accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Server);
-            return accounts["ann"].Roles[StandInServer.Region];
         }
 
         static int Count(string screen, string text)
@@ -193,7 +185,7 @@ namespace Game.Tests
         public void TooFewDiamondsOrTheLastPurchaseRefuseTheExpansion()
         {
             Enter();
-            ServerRole().Info.u_diamond = 5;
+            RoleOf().Info.u_diamond = 5;
             EnterAgain();
             Do("click HeroListBtn");
             Until("ShowRoleNum_Label");
@@ -204,7 +196,7 @@ namespace Game.Tests
             Assert.Contains(Alert + "Not enough diamonds.\"]", Show());
             Assert.Contains("ShowRoleNum_Label  [label \"3/50\"]", Show());
 
-            ServerRole().Info.u_herobagbuycount = 40;
+            RoleOf().Info.u_herobagbuycount = 40;
             EnterAgain();
             Do("click HeroListBtn");
             Until("ShowRoleNum_Label");
@@ -300,7 +292,7 @@ namespace Game.Tests
             Do("click CloseBtn");
             Until("UIHeroBagPanel(Clone)/ShowRoleNum_Label");
             Assert.Contains("ShowRoleNum_Label  [label \"5/50\"]", Show());
-            Assert.Equal(5, ServerRole().Heroes.Count);
+            Assert.Equal(5, RoleOf().Heroes.Count);
         }
 
         [Fact]
@@ -308,7 +300,7 @@ namespace Game.Tests
         {
             Enter();
             AddSpareHeroes();
-            ServerRole().Heroes.Find(h => h.u_heroid == 116001).u_level = 2;
+            RoleOf().Heroes.Find(h => h.u_heroid == 116001).u_level = 2;
             EnterAgain();
             OpenHero(0, "hero_116001");
             Do("click UpSkillToggle");
@@ -321,7 +313,7 @@ namespace Game.Tests
             Until("Skill_0/LevelLabel  [label \"Lv.2\"]");
             Assert.Contains("UIUserInfo/GoldValueLable  [label \"9900\"]", Show());
             Assert.Contains(Skill + "GoldLabel  [label \"200\"]", Show());
-            Assert.Equal(2u, ServerRole().Heroes.Find(h => h.u_heroid == 116001).u_skilllevel_exclusive);
+            Assert.Equal(2u, RoleOf().Heroes.Find(h => h.u_heroid == 116001).u_skilllevel_exclusive);
 
             Do("click Skill_0/UpBtn");
             Do("wait 0.2");
@@ -351,7 +343,7 @@ namespace Game.Tests
             Until("EquipSlotItem(Clone)/PlusSprite  [sprite EquipPlus]");
             Assert.DoesNotContain("EquipSlotItem(Clone)/CommonGoodsItem(Clone)", Show());
             Assert.Equal(before, Label(Page + "FightingLabel"));
-            Assert.Equal(0ul, ServerRole().Items.Find(i => i.u_itemid == 120001).u_equipherouid);
+            Assert.Equal(0ul, RoleOf().Items.Find(i => i.u_itemid == 120001).u_equipherouid);
         }
 
         [Fact]
@@ -362,7 +354,7 @@ namespace Game.Tests
             Do("wait 0.2");
             Assert.Contains(Alert + "Opens at level 28: Hero Aura.\"]", Show());
             AddSpareHeroes();
-            ServerRole().Info.u_level = 28;
+            RoleOf().Info.u_level = 28;
             EnterAgain();
             Do("click HeroDevourBtn");
             Until("UIHeroDevourPanel(Clone)/Affirm_Btn");
@@ -389,8 +381,8 @@ namespace Game.Tests
             string screen = Show();
             Assert.Equal(9000ul, MainCtroller._instance.m_UserInfo.u_gold);
             Assert.Contains(Materials + "ConsumableItemBG/Count_Label  [label \"[FFFFFF]([00FF00]1 / 1[-][FFFFFF])\"]", screen);
-            Assert.Null(ServerRole().Heroes.Find(h => h.u_heroid == 116002));
-            Assert.Equal(new uint[] { 116002 }, ServerRole().Heroes.Find(h => h.u_heroid == 116001).u_devourhero);
+            Assert.Null(RoleOf().Heroes.Find(h => h.u_heroid == 116002));
+            Assert.Equal(new uint[] { 116002 }, RoleOf().Heroes.Find(h => h.u_heroid == 116001).u_devourhero);
         }
 
         [Fact]
@@ -414,7 +406,7 @@ namespace Game.Tests
             }
             Assert.DoesNotContain("UIDrawCardsPanel(Clone)/FreeLabel", Show());
             Assert.Contains("UIDrawCardsPanel(Clone)/FreeCountdown", Show());
-            Assert.Equal(6, ServerRole().Heroes.Count);
+            Assert.Equal(6, RoleOf().Heroes.Count);
             Assert.Equal(6, MainCtroller._instance.AllHeroInfoDic.Count);
         }
 
@@ -481,7 +473,7 @@ namespace Game.Tests
             string screen = Show();
             Assert.Contains(Panel + "HeroChooseTitle  [label \"0/6\"]", screen);
             Assert.DoesNotContain("Slot0/CommonHeroItem", screen);
-            Assert.Equal(6, ServerRole().Heroes.Count);
+            Assert.Equal(6, RoleOf().Heroes.Count);
         }
 
         // What the hero jobs refuse, with the game's message, before anything is sent.
@@ -489,7 +481,7 @@ namespace Game.Tests
         public void LevellingWithoutPotionsBreakingWithoutGoldAndDrawingWithoutDiamondsAreRefused()
         {
             Enter();
-            Role role = ServerRole();
+            Role role = RoleOf();
             role.Info.u_gold = 500;
             role.Info.u_diamond = 50;
             role.Items.RemoveAll(i => i.u_itemid == 127001 || i.u_itemid == 127018);
@@ -529,7 +521,7 @@ namespace Game.Tests
             Do("click OneDrawBtn");
             Until("UICommonPopup");
             Assert.Contains("ContentLabel  [label \"Top up diamonds?\"]", Show());
-            Assert.Equal(8, ServerRole().Heroes.Count);
+            Assert.Equal(8, RoleOf().Heroes.Count);
         }
 
         [Fact]
@@ -557,8 +549,8 @@ namespace Game.Tests
             ClickHero("CommonHeroItem", "hero_116001");
             Until(Slots + "0/HeroItem");
             Assert.DoesNotContain(Slots + "0/PlusSprite", Show());
-            ulong dara = ServerRole().Heroes.Find(h => h.u_heroid == 116001).u_uniqueid;
-            Assert.Equal(dara, ServerRole().OutsideFetter.u_map[0]);
+            ulong dara = RoleOf().Heroes.Find(h => h.u_heroid == 116001).u_uniqueid;
+            Assert.Equal(dara, RoleOf().OutsideFetter.u_map[0]);
 
             Do("click SlotPositionParent/0");
             Until("UIFetterItemToolTip(Clone)/BG/UnloadBtn");
@@ -566,7 +558,7 @@ namespace Game.Tests
             Do("click UIFetterItemToolTip(Clone)/BG/UnloadBtn");
             Until(Slots + "0/PlusSprite");
             Assert.DoesNotContain(Slots + "0/HeroItem", Show());
-            Assert.Equal(0ul, ServerRole().OutsideFetter.u_map[0]);
+            Assert.Equal(0ul, RoleOf().OutsideFetter.u_map[0]);
         }
     }
 }

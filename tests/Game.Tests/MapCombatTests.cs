@@ -94,14 +94,6 @@ namespace Game.Tests
             UICamera.Click(found[index]);
         }
 
-        // The role of the account on the stand-in server, as it keeps it.
-        StandIn.Role RoleOf(string account = "ann")
-        {
-            var accounts = (System.Collections.IDictionary)typeof(StandIn.StandInServer)
-                .GetField("m_Accounts", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Server);
-            return ((StandIn.Account)accounts[account]).Roles[StandIn.StandInServer.Region];
-        }
-
         // The idle screen, opened from the main panel's level button.
         void OpenIdleScreen()
         {

@@ -386,7 +386,90 @@ namespace Game.Tests
             Do("click UIGuildPropertyPopUp(Clone)/BackBtn");
             Click("GuildBossBtn", "GUIGuildBossPanel(Clone)/BackBtn");
             Click("GUIGuildBossPanel(Clone)/BackBtn", "GuildCopyBtn");
-            Click("GuildCopyBtn", "GUIGuildCopyPanel(Clone)/NoCopyLabel");
+            Click("GuildCopyBtn", "GUIGuildCopyPanel(Clone)/CopyScroll/Grid/240001/Name  [label \"The Old Mine\"]");
+        }
+
+        /// <summary>A new guild's hall, reached from the hub.</summary>
+        void EnterNewGuildLobby()
+        {
+            LogInAt(20);
+            Click("GuildBtn", "CreateBtn");
+            Click("CreateBtn", "CreatePage/NameInput");
+            Do("type CreatePage/NameInput Lions");
+            Click("CreatePage/ConfirmBtn", "LobbyBtn");
+            Click("LobbyBtn", "GuildBossBtn");
+        }
+
+        /// <summary>From a challenge button, the team as it stands fights to the result screen.</summary>
+        void FightFrom(string challenge, string result)
+        {
+            Click(challenge, "GUICombatSelectPanel(Clone)/GameObject/Low/Start");
+            Click("Low/Start", "GUICombatPanel(Clone)/SpeedBtn");
+            for (int i = 0; i < 600 && !Show().Contains(result); i++) Do("wait 0.5");
+            Sees(result);
+        }
+
+        [Fact]
+        public void GuildBossIsFoughtItsDamageRankedAndItsFightsCounted()
+        {
+            EnterNewGuildLobby();
+            Click("GuildBossBtn", "GUIGuildBossPanel(Clone)/BossName  [label \"Marsh Troll\"]");
+            Assert.Contains("HPLabel  [label \"900/900\"]", Show());
+            Assert.Contains("FightCount  [label \"2/2\"]", Show());
+            FightFrom("GUIGuildBossPanel(Clone)/ChallengeBtn", "GUIGuildBossSuccess(Clone)/NextCombat");
+            Assert.Contains("GUIGuildBossSuccess(Clone)/LV/Coin/Label  [label \"+100\"]", Show());
+            Assert.Equal(20u, MainCtroller._instance.m_UserInfo.u_unioncoin);
+
+            // Back at the boss, whole again, with the damage ranked and a fight left.
+            Click("GUIGuildBossSuccess(Clone)/NextCombat", "GUIGuildBossPanel(Clone)/RankScroll/Grid/" + MyId + "/Damage  [label \"900\"]");
+            Assert.Contains("GUIGuildBossPanel(Clone)/MyDamage  [label \"900\"]", Show());
+            Assert.Contains("FightCount  [label \"1/2\"]", Show());
+            FightFrom("GUIGuildBossPanel(Clone)/ChallengeBtn", "GUIGuildBossSuccess(Clone)/NextCombat");
+            Click("GUIGuildBossSuccess(Clone)/NextCombat", "FightCount  [label \"0/2\"]");
+            Do("click GUIGuildBossPanel(Clone)/ChallengeBtn");
+            Sees("[label \"No boss fights left today.\"]");
+            Assert.DoesNotContain("GUICombatSelectPanel", Show());
+        }
+
+        [Fact]
+        public void GuildBossKeepsTheHPALostFightTookFromIt()
+        {
+            EnterNewGuildLobby();
+            // A team that hits weakly: the boss outlasts it.
+            RoleOf().Heroes.ForEach(h => h.d_extraattack = h.d_extramattack = -118);
+            Click("GuildBossBtn", "GUIGuildBossPanel(Clone)/ChallengeBtn");
+            FightFrom("GUIGuildBossPanel(Clone)/ChallengeBtn", "GUIWorldSceneFailure(Clone)/Exit");
+            // A lost fight still gives its award.
+            Assert.Equal(10100UL, MainCtroller._instance.m_UserInfo.u_gold);
+            Click("GUIWorldSceneFailure(Clone)/Exit", "GUIGuildBossPanel(Clone)/HPLabel");
+            double damage = 900 - MainCtroller._instance.guildManager.guildInfo.d_bosslefthp;
+            Assert.InRange(damage, 1, 899);
+            Assert.Contains("HPLabel  [label \"" + (900 - (long)damage) + "/900\"]", Show());
+            Assert.Contains("MyDamage  [label \"" + (long)damage + "\"]", Show());
+        }
+
+        [Fact]
+        public void GuildCopyIsWonWithItsStarsAndItsCoinsBuyFromTheGuildShop()
+        {
+            EnterNewGuildLobby();
+            Click("GuildCopyBtn", "GUIGuildCopyPanel(Clone)/CopyScroll/Grid/240001/Count  [label \"6/6\"]");
+            FightFrom("Grid/240001/ChallengeBtn", "GUIGuildCopySuccess(Clone)/NextCombat");
+            Assert.Contains("GUIGuildCopySuccess(Clone)/LV/Coin/Label  [label \"+100\"]", Show());
+            Click("GUIGuildCopySuccess(Clone)/NextCombat", "Grid/240001/Count  [label \"5/6\"]");
+            GameObject stars = GameObject.Find("UI Root/GUIGuildCopyPanel(Clone)/CopyScroll/Grid/240001/Star");
+            Assert.True(stars.transform.Find("Star3").gameObject.activeSelf);
+
+            // The fight's 20 guild coins buy the shop's goods once; a second buy is refused.
+            Do("click GUIGuildCopyPanel(Clone)/BackBtn");
+            Click("GuildShopBtn", "UIGuildShopPopUp(Clone)/ShopPage/MoneyLabel  [label \"20\"]");
+            Sees("UIShopItem(Clone)/ItemName  [label \"Weapon Ore\"]");
+            Click("UIShopItem(Clone)/ItemBtn", "UIShopRefreshPopup(Clone)/ConfirmBtn");
+            Do("click UIShopRefreshPopup(Clone)/ConfirmBtn");
+            Sees("UIGuildShopPopUp(Clone)/ShopPage/MoneyLabel  [label \"0\"]");
+            Do("wait 1");
+            Click("UIShopItem(Clone)/ItemBtn", "UIShopRefreshPopup(Clone)/ConfirmBtn");
+            Do("click UIShopRefreshPopup(Clone)/ConfirmBtn");
+            Sees("[label \"Not enough coins for this shop.\"]");
         }
 }
 }

@@ -216,6 +216,8 @@ namespace DataConfig
                     Text("Image_250001", "Lion"),
                     Text("Image_250002", "Tower"),
                     Text("Goddess_1", "Join a guild"),
+                    Text("GuildBoss_1", "Marsh Troll"),
+                    Text("GuildCopy_240001", "The Old Mine"),
                     Text("GuildBuff_1", "War Drums"),
                     Text("GuildBuff_1_desc", "Attack +5% for an hour."),
                     Text("GuildBuff_2", "Iron Wall"),
@@ -408,7 +410,11 @@ namespace DataConfig
                     new GOODSITEM_INFO { ID = 127016, name_str = "Item_127016", desc = "Item_127016_desc", story_desc = "0", icon = "item_127016", sale = 0, stack = 999, bag_type = 2, star = 2, order = 1, falling_type = "0", falling_value = "0", inc = "0" },
                 },
             });
-            Write("guildboss", new GUILDBOSS_ARRAY());
+            Write("guildboss", new GUILDBOSS_ARRAY
+            {
+                // The boss of every guild: its monster (position1) and the fights a day.
+                items = { new GUILDBOSS { mapid = 1, level = 10, name = "GuildBoss_1", icon = "guildboss_1", buildlevel = 1, cost_day = 2, position1 = 180003, reward = "0" } },
+            });
             Write("guildbossrank", new GUILDBOSSRANK_ARRAY());
             Write("guildbuff", new GUILDBUFF_ARRAY
             {
@@ -441,7 +447,11 @@ namespace DataConfig
                 },
             });
             Write("guildlevel", new GUILDLEVEL_ARRAY());
-            Write("guildmap", new GUILDMAP_ARRAY());
+            Write("guildmap", new GUILDMAP_ARRAY
+            {
+                // The guild copies; their monsters are the map_info row of the same id.
+                items = { new GUILDMAP { mapid = 240001, name = "GuildCopy_240001" } },
+            });
             Write("guildproperty", new GUILDPROPERTY_ARRAY
             {
                 items =
@@ -544,14 +554,15 @@ namespace DataConfig
             {
                 items =
                 {
-                    // shoptype = ShopEnum (1 items, 2 black market, 3 runes, 5 equipment, 7 heroes),
-                    // pricetype = Bag_enmu (1 gold, 2 diamonds, 4 rune chips, 5 equipment coins, 7
-                    // hero coins); limitbuy 0 is no limit.
+                    // shoptype = ShopEnum (1 items, 2 black market, 3 runes, 5 equipment, 6 guild,
+                    // 7 heroes), pricetype = Bag_enmu (1 gold, 2 diamonds, 4 rune chips, 5
+                    // equipment coins, 6 guild coins, 7 hero coins); limitbuy 0 is no limit.
                     new ITEMSHOP { id = 250101, itemid = 127008, shoptype = 1, pricetype = 1, sellnum = 5, price = 500, limitbuy = 0, sort = 1 },
                     new ITEMSHOP { id = 250102, itemid = 127016, shoptype = 1, pricetype = 2, sellnum = 1, price = 50, limitbuy = 2, sort = 2 },
                     new ITEMSHOP { id = 250201, itemid = 120001, shoptype = 2, pricetype = 2, sellnum = 1, price = 600, limitbuy = 1, sort = 1, hot = 1 },
                     new ITEMSHOP { id = 250301, itemid = 127008, shoptype = 3, pricetype = 4, sellnum = 1, price = 10, limitbuy = 0, sort = 1 },
                     new ITEMSHOP { id = 250501, itemid = 120001, shoptype = 5, pricetype = 5, sellnum = 1, price = 100, limitbuy = 0, sort = 1 },
+                    new ITEMSHOP { id = 250601, itemid = 127008, shoptype = 6, pricetype = 6, sellnum = 1, price = 20, limitbuy = 0, sort = 1 },
                     new ITEMSHOP { id = 250701, itemid = 127016, shoptype = 7, pricetype = 7, sellnum = 1, price = 20, limitbuy = 0, sort = 1 },
                 },
             });
@@ -580,6 +591,8 @@ namespace DataConfig
                     CopyMap(230034, 180001, 180002, 0),
                     CopyMap(230039, 180003, 0, 0),
                     CopyMap(230040, 180003, 0, 0),
+                    // The guild copy (guildmap of the same id).
+                    CopyMap(240001, 180001, 180002, 0),
                 },
             });
             Write("modelsize", new MODELSIZE_ARRAY
