@@ -277,7 +277,7 @@ namespace Game.Tests
             Open(Regular, "Level Race", "StartLevelRankActivity");
             Until(() => Rows("StartLevelRankActivity(Clone)/Scroll/ItemGrid").Count == 1, "the level list");
             screen = Show();
-            Assert.Contains("ItemGrid/StartLevelRankActivityItem(Clone)/LevelValue  [label \"1\"]", screen);
+            Assert.Contains("ItemGrid/StartLevelRankActivityItem(Clone)/CombatValue  [label \"1\"]", screen);
             Assert.Contains("StartLevelRankActivity(Clone)/SelfItem/Rank  [label \"1\"]", screen);
             Assert.Matches("StartLevelRankActivity\\(Clone\\)/Time  \\[label \"[0-9]+天 [0-9]+时 [0-9]+分\"\\]", screen);
         }
