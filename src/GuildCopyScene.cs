@@ -7,21 +7,13 @@ using cylemex;
 /// the heroes' HP goes to the server (GuildManager.RequestGuildCopyEnd), whose reply opens the
 /// result screen.
 /// </summary>
-public class GuildCopyScene : BaseScene
+public class GuildCopyScene : LocalFightScene
 {
     private MAP_INFO mapInfo = new MAP_INFO();
     private uint mapID;
 
     public GuildCopyScene(ActorManager actorManager) : base(actorManager)
     {
-    }
-
-    public override void Init()
-    {
-        status = (int)ESceneStatus.ESS_Init;
-        maxCombatTimer = 180f;
-        combatTimer = maxCombatTimer;
-        stopTimer = false;
     }
 
     /// <summary>
@@ -44,41 +36,8 @@ public class GuildCopyScene : BaseScene
         Singleton<CombatDownLoadManager>.Instance.DownLoadProgress(3);
     }
 
-    public override void ChangeStateToGame()
+    protected override void SendFightEnd()
     {
-        status = (int)ESceneStatus.ESS_Gaming;
-        actorMgr.UnlockAllActorAI();
-    }
-
-    /// <summary>
-    /// While the fight runs the clock goes down and the fight is judged; two seconds after its end
-    /// the result goes to the server.
-    /// </summary>
-    public override void Update(float elapse)
-    {
-        if (status == (int)ESceneStatus.ESS_Gaming)
-        {
-            if (!stopTimer)
-            {
-                combatTimer -= elapse;
-            }
-            ESceneStatus result = actorMgr.JudgeFight(combatTimer);
-            if (result != ESceneStatus.ESS_Gaming)
-            {
-                status = (int)result;
-                stopTimer = true;
-                timer = 2f;
-            }
-        }
-        else if (status == (int)ESceneStatus.ESS_Win || status == (int)ESceneStatus.ESS_Dead || status == (int)ESceneStatus.ESS_TimeUp)
-        {
-            timer -= elapse;
-            if (timer <= 0f)
-            {
-                status = (int)ESceneStatus.ESS_None;
-                actorMgr.EndCombatClearPool();
-                MainCtroller._instance.guildManager.RequestGuildCopyEnd(mapID, actorMgr.HeroHPList());
-            }
-        }
+        MainCtroller._instance.guildManager.RequestGuildCopyEnd(mapID, actorMgr.HeroHPList());
     }
 }

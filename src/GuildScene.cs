@@ -7,7 +7,7 @@ using cylemex;
 /// minutes. At the end the damage done goes to the server (GuildManager.RequestGuildBossEnd),
 /// whose reply opens the result screen.
 /// </summary>
-public class GuildScene : BaseScene
+public class GuildScene : LocalFightScene
 {
     private GUILDBOSS bossInfo;
     private int startHP;
@@ -18,10 +18,7 @@ public class GuildScene : BaseScene
 
     public override void Init()
     {
-        status = (int)ESceneStatus.ESS_Init;
-        maxCombatTimer = 180f;
-        combatTimer = maxCombatTimer;
-        stopTimer = false;
+        base.Init();
         CMD_PVPServer.msgUnionInfo guild = MainCtroller._instance.guildManager.guildInfo;
         bossInfo = guild != null ? Singleton<ExcelReadManager>.Instance.GetGuildBossInfoById(guild.u_bossid) : null;
         if (bossInfo == null)
@@ -60,42 +57,9 @@ public class GuildScene : BaseScene
         Singleton<CombatDownLoadManager>.Instance.DownLoadProgress(3);
     }
 
-    public override void ChangeStateToGame()
+    protected override void SendFightEnd()
     {
-        status = (int)ESceneStatus.ESS_Gaming;
-        actorMgr.UnlockAllActorAI();
-    }
-
-    /// <summary>
-    /// While the fight runs the clock goes down and the fight is judged; two seconds after its end
-    /// the boss's lost HP goes to the server.
-    /// </summary>
-    public override void Update(float elapse)
-    {
-        if (status == (int)ESceneStatus.ESS_Gaming)
-        {
-            if (!stopTimer)
-            {
-                combatTimer -= elapse;
-            }
-            ESceneStatus result = actorMgr.JudgeFight(combatTimer);
-            if (result != ESceneStatus.ESS_Gaming)
-            {
-                status = (int)result;
-                stopTimer = true;
-                timer = 2f;
-            }
-        }
-        else if (status == (int)ESceneStatus.ESS_Win || status == (int)ESceneStatus.ESS_Dead || status == (int)ESceneStatus.ESS_TimeUp)
-        {
-            timer -= elapse;
-            if (timer <= 0f)
-            {
-                status = (int)ESceneStatus.ESS_None;
-                actorMgr.EndCombatClearPool();
-                double damage = bossActor != null ? startHP - System.Math.Max(0, bossActor.CurHP) : 0;
-                MainCtroller._instance.guildManager.RequestGuildBossEnd(damage);
-            }
-        }
+        double damage = bossActor != null ? startHP - System.Math.Max(0, bossActor.CurHP) : 0;
+        MainCtroller._instance.guildManager.RequestGuildBossEnd(damage);
     }
 }

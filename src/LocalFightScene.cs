@@ -2,9 +2,10 @@ using System.Collections;
 using cylemex;
 
 /// <summary>
-/// What the fights judged here share (CopyScene, SkinTowerScene, WorldScene): three minutes
-/// against up to five monsters; while the fight runs the clock goes down and the fight is
-/// judged, and two seconds after its end the result goes to the server (SendFightEnd).
+/// What the fights judged here share (CopyScene, GuildCopyScene, GuildScene, SkinTowerScene,
+/// WorldScene): three minutes against up to five monsters; while the fight runs the clock goes
+/// down and the fight is judged, and two seconds after its end the result goes to the server
+/// (SendFightEnd).
 /// </summary>
 public abstract class LocalFightScene : BaseScene
 {
