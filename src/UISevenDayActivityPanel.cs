@@ -1,5 +1,3 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using cylemex;
@@ -12,79 +10,27 @@ using cylemex;
 /// such a tab gets a single button; SevenDayActivityMgr holds the grouping they read while the
 /// panel is open.
 /// </summary>
-public class UISevenDayActivityPanel : GameUISession
+public class UISevenDayActivityPanel : UIActivityTabPanel
 {
     /// <summary>
     /// ACTIVITY.festival_type of the seven-day event.
     /// </summary>
     private const uint SevenDayFestivalType = 2;
 
-    private UIButton backBtn;
-    private ActivityBtnGrid btnGrid;
-    private GameObject activityContent;
     //按钮集合: tab type → activity ids
     private Dictionary<uint, List<uint>> dic = new Dictionary<uint, List<uint>>();
 
-    protected override void OnPostLoadGUI(object data = null)
-    {
-        //资源条
-        MainCtroller._instance.userManager.DisplayUIUserInfo();
-
-        StartCoroutine(DelayExecute());
-    }
-
-    IEnumerator DelayExecute()
-    {
-        yield return 0;
-
-        StartInit();
-    }
-
-    private void StartInit()
+    protected override void StartInit()
     {
         Singleton<SevenDayActivityMgr>.Instance.ClearDic();
-
-        InitObject();
-        EventBind();
-        Singleton<EventManager>.Instance.AddEventListener<uint>(EventId.ActivityRefresh, HandleRefresh);
-        InitBtnGrid();
-    }
-
-    void InitObject()
-    {
-        backBtn = GameUtils.FindDeepChild<UIButton>(gameObject, "BackBtn");
-        activityContent = GameUtils.FindDeepChild(gameObject, "Content").gameObject;
-
         // The exchange and diamond shop pages build their cells from these.
         GameObject goodsItem = ResourcesLoader.Load<GameObject>("ActivityPanel/FestivalSwopGoodsItem");
         GameObject groupItem = ResourcesLoader.Load<GameObject>("ActivityPanel/FestivalSwopGroupItem");
         Singleton<SevenDayActivityMgr>.Instance.SetFestivalPrefabItem(goodsItem, groupItem);
+        base.StartInit();
     }
 
-    void EventBind()
-    {
-        EventDelegate.Add(backBtn.onClick, BackClick);
-    }
-
-    void HandleRefresh(uint id)
-    {
-        NGUITools.DestroyChildren(activityContent.transform);
-        Singleton<ActivityManager>.Instance.ChangeActivity(activityContent, id);
-    }
-
-    private void InitBtnGrid()
-    {
-        btnGrid = GameUtils.FindDeepChild(gameObject, "BtnGrid").gameObject.AddComponent<ActivityBtnGrid>();
-        btnGrid.arrangement = UICustomGrid.Arrangement.Vertical;
-        btnGrid.maxPerLine = 1;
-        btnGrid.cellHeight = 96;
-        btnGrid.yOffset = 50;
-        btnGrid.xOffset = 131;
-
-        InitBtnData();
-    }
-
-    private void InitBtnData()
+    protected override void InitBtnData()
     {
         List<ACTIVITY_SET> _set = Singleton<ExcelReadManager>.Instance.GetActivitySetList();
         for (int i = 0; i < _set.Count; i++)
@@ -139,37 +85,9 @@ public class UISevenDayActivityPanel : GameUISession
             || tabType == (uint)GameConst.EverydayActivityType.FestivalShopActivity;
     }
 
-    /// <summary>
-    /// Started and not ended in server time; a cached per-user expiry replaces the end date.
-    /// </summary>
-    private bool IsRunning(ACTIVITY_SET set)
-    {
-        DateTime _star = DateTime.Parse(set.date1);
-        DateTime _end = DateTime.Parse(set.date2);
-        DateTime _expiration = ActivityCache.GetExpirationDate(Globals.Instance.CliSession.userid, set.activity_id);
-        if (_expiration != DateTime.MinValue)
-        {
-            _end = _expiration;
-        }
-
-        TimeSpan st = GameUtils.GetServerTime() - _star;
-        TimeSpan et = _end - GameUtils.GetServerTime();
-        return st.TotalSeconds >= 0 && et.TotalSeconds >= 0;
-    }
-
-    private void BackClick()
-    {
-        GameUIManager.mInstance.GoBackSession();
-    }
-
     protected override void OnPreDestroyGUI()
     {
-        Singleton<EventManager>.Instance.RemoveEventListener<uint>(EventId.ActivityRefresh, HandleRefresh);
-
-        //资源条
-        MainCtroller._instance.userManager.HideUIUserInfo();
-
-        Singleton<ActivityManager>.Instance.ClearActivity();
+        base.OnPreDestroyGUI();
         Singleton<SevenDayActivityMgr>.Instance.ClearDic();
     }
 }

@@ -1,7 +1,4 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
 using CMD_GameServer;
 
 /// <summary>
@@ -10,69 +7,15 @@ using CMD_GameServer;
 /// one selected. The selected pack opens in Content as a LimitSellActivity page, whose buy button
 /// asks RMBShopManager for a payment order. The list is rebuilt on RefreshActivityList.
 /// </summary>
-public class UITimeActivityPanel : GameUISession
+public class UITimeActivityPanel : UIActivityTabPanel
 {
-    private UIButton backBtn;
-    private ActivityBtnGrid btnGrid;
-    private GameObject activityContent;
-
-    protected override void OnPostLoadGUI(object data = null)
+    protected override void StartInit()
     {
-        //资源条
-        MainCtroller._instance.userManager.DisplayUIUserInfo();
-
-        StartCoroutine(DelayExecute());
-    }
-
-    IEnumerator DelayExecute()
-    {
-        yield return 0;
-
-        StartInit();
-    }
-
-    private void StartInit()
-    {
-        InitObject();
-        EventBind();
-        Singleton<EventManager>.Instance.AddEventListener<uint>(EventId.ActivityRefresh, HandleRefresh);
         Singleton<EventManager>.Instance.AddEventListener(EventId.RefreshActivityList, RefreshBtnData);
-        InitBtnGrid();
+        base.StartInit();
     }
 
-    void InitObject()
-    {
-        backBtn = GameUtils.FindDeepChild<UIButton>(gameObject, "BackBtn");
-        activityContent = GameUtils.FindDeepChild(gameObject, "Content").gameObject;
-    }
-
-    void EventBind()
-    {
-        EventDelegate.Add(backBtn.onClick, BackClick);
-    }
-
-    /// <summary>
-    /// A pack button sends its token shop id, which ActivityManager opens as a LimitSellActivity.
-    /// </summary>
-    void HandleRefresh(uint id)
-    {
-        NGUITools.DestroyChildren(activityContent.transform);
-        Singleton<ActivityManager>.Instance.ChangeActivity(activityContent, id);
-    }
-
-    private void InitBtnGrid()
-    {
-        btnGrid = GameUtils.FindDeepChild(gameObject, "BtnGrid").gameObject.AddComponent<ActivityBtnGrid>();
-        btnGrid.arrangement = UICustomGrid.Arrangement.Vertical;
-        btnGrid.maxPerLine = 1;
-        btnGrid.cellHeight = 96;
-        btnGrid.yOffset = 50;
-        btnGrid.xOffset = 131;
-
-        InitBtnData();
-    }
-
-    private void InitBtnData()
+    protected override void InitBtnData()
     {
         List<msgTimeShopGoods> goodsList = MainCtroller._instance.GetTimeShopList();
         if (goodsList == null)
@@ -109,19 +52,9 @@ public class UITimeActivityPanel : GameUISession
         InitBtnData();
     }
 
-    private void BackClick()
-    {
-        GameUIManager.mInstance.GoBackSession();
-    }
-
     protected override void OnPreDestroyGUI()
     {
-        Singleton<EventManager>.Instance.RemoveEventListener<uint>(EventId.ActivityRefresh, HandleRefresh);
         Singleton<EventManager>.Instance.RemoveEventListener(EventId.RefreshActivityList, RefreshBtnData);
-
-        //资源条
-        MainCtroller._instance.userManager.HideUIUserInfo();
-
-        Singleton<ActivityManager>.Instance.ClearActivity();
+        base.OnPreDestroyGUI();
     }
 }
