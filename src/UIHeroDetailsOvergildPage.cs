@@ -9,20 +9,14 @@ using UnityEngine;
 /// of the item lv_ID and lv_gold. The button sends HeroPlateGoldRequest with the item's stacks. A
 /// gilded hero (gilding 1) shows GildedTips.
 /// </summary>
-public class UIHeroDetailsOvergildPage : UIHeroBaseDetails
+public class UIHeroDetailsOvergildPage : UIHeroChangePage
 {
-    private GameObject mNowHero;
-    private GameObject mNextHero;
-    private UIScrollView mAttributeScroll;
-    private UIGrid mAttributeGrid;
     private GameObject mCostBar;
     private UISprite mMaterialIcon;
     private UILabel mMaterialCountLabel;
     private UILabel mGoldLabel;
     private UIButton mOvergildBtn;
     private GameObject mGildedTips;
-
-    private GameObject mAttributeItemPrefab;
 
     private HEROGOLD mHeroGold;
     private uint mItemID;
@@ -96,35 +90,9 @@ public class UIHeroDetailsOvergildPage : UIHeroBaseDetails
         MainCtroller._instance.heroBagManager.SetUILabelValueAndColour(mGoldLabel, (int)mHeroGold.lv_gold, (int)MainCtroller._instance.m_UserInfo.u_gold, string.Empty, Color.white);
     }
 
-    private void ShowHero(GameObject parent, uint heroID)
+    protected override float AttributeGain(HeroAttributeType type)
     {
-        NGUITools.DestroyChildren(parent.transform);
-        CommonHeroItem heroItem = CommonHeroItem.Create(parent, 1f, null, true);
-        if (heroItem != null)
-        {
-            heroItem.RefreshHeroItemPropertyByHeroID(heroID, HeroInfo.u_level);
-        }
-    }
-
-    /// <summary>
-    /// One row per attribute gilding raises: its value now and the gain in green.
-    /// </summary>
-    private void RefreshAttribute()
-    {
-        for (int i = (int)HeroAttributeType.Attack; i <= (int)HeroAttributeType.BaoJiDef; i++)
-        {
-            HeroAttributeType type = (HeroAttributeType)i;
-            float addValue = MainCtroller._instance.heroBagManager.GetOvergildAttriAddValue(type, HeroInfo);
-            if (addValue < 1)
-            {
-                continue;
-            }
-            GameObject item = NGUITools.AddChild(mAttributeGrid.gameObject, mAttributeItemPrefab);
-            GameUtils.FindDeepChild<UILabel>(item, "Label", true).text = MainCtroller._instance.heroBagManager.GetAttributeName(type);
-            GameUtils.FindDeepChild<UILabel>(item, "BaseLabel", true).text = string.Format("{0}[00FF00]+{1}", (int)MainCtroller._instance.heroBagManager.GetHeroAttributeValue(type, HeroInfo), (int)addValue);
-        }
-        mAttributeGrid.repositionNow = true;
-        mAttributeScroll.ResetPosition();
+        return MainCtroller._instance.heroBagManager.GetOvergildAttriAddValue(type, HeroInfo);
     }
 
     private List<msgItemInfo> GetItemList()

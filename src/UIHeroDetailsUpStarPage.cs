@@ -11,12 +11,8 @@ using UnityEngine;
 /// heroBagManager's selection lists and rewrites the button's counter; the star-up button sends
 /// them (HeroUpgradeStarRequest). A hero without a next star (lv_num 0) shows MaxStarTips.
 /// </summary>
-public class UIHeroDetailsUpStarPage : UIHeroBaseDetails
+public class UIHeroDetailsUpStarPage : UIHeroChangePage
 {
-    private GameObject mNowHero;
-    private GameObject mNextHero;
-    private UIScrollView mAttributeScroll;
-    private UIGrid mAttributeGrid;
     private GameObject mMaterialBar;
     private UIButton mTheSameHeroBtn;
     private UILabel mTheSameLabel;
@@ -25,8 +21,6 @@ public class UIHeroDetailsUpStarPage : UIHeroBaseDetails
     private UILabel mGoldLabel;
     private UIButton mUpStarBtn;
     private GameObject mMaxStarTips;
-
-    private GameObject mAttributeItemPrefab;
 
     private HEROMERGE mHeroMerge;
     private int mNeedCount;
@@ -111,35 +105,9 @@ public class UIHeroDetailsUpStarPage : UIHeroBaseDetails
         MainCtroller._instance.heroBagManager.SetUILabelValueAndColour(mGoldLabel, (int)mNeedGold, (int)MainCtroller._instance.m_UserInfo.u_gold, string.Empty, Color.white);
     }
 
-    private void ShowHero(GameObject parent, uint heroID)
+    protected override float AttributeGain(HeroAttributeType type)
     {
-        NGUITools.DestroyChildren(parent.transform);
-        CommonHeroItem heroItem = CommonHeroItem.Create(parent, 1f, null, true);
-        if (heroItem != null)
-        {
-            heroItem.RefreshHeroItemPropertyByHeroID(heroID, HeroInfo.u_level);
-        }
-    }
-
-    /// <summary>
-    /// One row per attribute the next star raises: its value now and the gain in green.
-    /// </summary>
-    private void RefreshAttribute()
-    {
-        for (int i = (int)HeroAttributeType.Attack; i <= (int)HeroAttributeType.BaoJiDef; i++)
-        {
-            HeroAttributeType type = (HeroAttributeType)i;
-            float addValue = MainCtroller._instance.heroBagManager.GetUpStarAttriAddValue(type, HeroInfo);
-            if (addValue < 1)
-            {
-                continue;
-            }
-            GameObject item = NGUITools.AddChild(mAttributeGrid.gameObject, mAttributeItemPrefab);
-            GameUtils.FindDeepChild<UILabel>(item, "Label", true).text = MainCtroller._instance.heroBagManager.GetAttributeName(type);
-            GameUtils.FindDeepChild<UILabel>(item, "BaseLabel", true).text = string.Format("{0}[00FF00]+{1}", (int)MainCtroller._instance.heroBagManager.GetHeroAttributeValue(type, HeroInfo), (int)addValue);
-        }
-        mAttributeGrid.repositionNow = true;
-        mAttributeScroll.ResetPosition();
+        return MainCtroller._instance.heroBagManager.GetUpStarAttriAddValue(type, HeroInfo);
     }
 
     /// <summary>
