@@ -144,7 +144,7 @@ public class ActorManager : MonoBehaviour
     /// <summary>
     /// Loads a fight: the heroes the server gave, the scene of the kind, the loading screen. The
     /// scene's units are made in steps the loading screen shows; when it is full the combat screen
-    /// opens and the fight starts. A StartScene loads nothing.
+    /// opens and the fight starts.
     /// </summary>
     public void DoLoadScene(List<msgHeroInfo> heroes, BaseScene.SceneType type)
     {
@@ -171,6 +171,9 @@ public class ActorManager : MonoBehaviour
                 break;
             case BaseScene.SceneType.RogueLike:
                 scene = new RogueLikeScene(this);
+                break;
+            case BaseScene.SceneType.StartScene:
+                scene = new StartScene(this);
                 break;
             default:
                 Debug.LogWarning("DoLoadScene: no combat scene for " + type);

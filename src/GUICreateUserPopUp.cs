@@ -7,8 +7,8 @@ using UnityEngine;
 /// <summary>
 /// Makes the player's role on the game server logged on to, with the nickname typed;
 /// the server refuses an empty or taken name with its text. Made, the role enters the game the
-/// way a logon does (GUISelectServerPopUp.EnterGame). Opened when the game server finds no role,
-/// and by the novice guide.
+/// way a logon does (GUISelectServerPopUp.EnterGame). Opened by the novice guide (step 10 of the
+/// first fight, which an account with no role on the game server plays).
 /// </summary>
 public class GUICreateUserPopUp : GUIPopupBase
 {

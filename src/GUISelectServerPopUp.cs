@@ -11,7 +11,8 @@ using UnityEngine;
 /// each; a row chooses the server (GameSetting.Data.serverRegion), and EnterBtn enters it: the
 /// logon server gives its address, the client connects and logs on with the dynamic pass. With a
 /// role there, the player's info comes back and the initial data is asked for; MainCtroller opens
-/// UIMainPanel once it is in. Without one, GUICreateUserPopUp makes it first.
+/// UIMainPanel once it is in. Without one, the first fight and the novice guide come first, and
+/// GUICreateUserPopUp makes it.
 /// </summary>
 public class GUISelectServerPopUp : GUIPopupBase
 {
@@ -185,8 +186,9 @@ public class GUISelectServerPopUp : GUIPopupBase
     }
 
     /// <summary>
-    /// The game server refused the logon: without a role on it the role is made first
-    /// (GUICreateUserPopUp), any other code shows its text.
+    /// The game server refused the logon: without a role on it the first fight starts, the novice
+    /// guide over it, whose step 10 opens GUICreateUserPopUp to make the role; any other code shows
+    /// its text.
     /// </summary>
     private static void HandleLogonError(MemoryStream stream)
     {
@@ -194,10 +196,8 @@ public class GUISelectServerPopUp : GUIPopupBase
         GameUIManager.mInstance.HideNetWorkFade();
         if (error.u_errorcode == (uint)ESessionError.NoRole)
         {
-            if (!GUIPopupManager.Instance.ExistsPopUp<GUICreateUserPopUp>("GUICreateUserPopUp"))
-            {
-                GUIPopupManager.Instance.CreatePopup<GUICreateUserPopUp>();
-            }
+            GUIPopupManager.Instance.ClosePopUp<GUISelectServerPopUp>("GUISelectServerPopUp");
+            Singleton<CSGuideMgr>.Instance.InitFirstGuideInfo();
             return;
         }
         Singleton<AlertManager>.Instance.DelayAlert(Singleton<StringManager>.Instance.GetServerString("ESessionError_" + error.u_errorcode), 1.5f);

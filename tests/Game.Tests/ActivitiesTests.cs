@@ -500,7 +500,7 @@ namespace Game.Tests
             Do("click GUIRegister1PopUp(Clone)/LoginBtn");
             Until("CurServerName  [label \"S1\"]");
             Do("click EnterBtn");
-            Until("NameInput");
+            PassTheFirstFight();
             Do("type NameInput Hero");
             Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
             Until("UIMainPanel(Clone)");

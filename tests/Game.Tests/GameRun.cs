@@ -57,11 +57,23 @@ namespace Game.Tests
             Do("click GUIRegister1PopUp(Clone)/LoginBtn");
             WaitFor("ServerItem(Clone)/Name");
             Do("click EnterBtn");
-            WaitFor("GUICreateUserPopUp(Clone)/NameInput");
+            PassTheFirstFight();
             Do("type NameInput " + nickname);
             Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
             WaitFor("UIUserInfo/GoldValueLable");
             Do("wait 0.5");
+        }
+
+        // A new account's first logon: the first fight, the novice guide's talk over it tapped at
+        // each step, until the last tap opens the popup that makes the role.
+        protected void PassTheFirstFight()
+        {
+            foreach (string talk in new[] { "Demons are at the gate! Stand and fight.", "Their lord comes. A light breaks over the field!", "The light has driven them off, for now.", "Tap to enter the game." })
+            {
+                WaitFor("TalkLabel  [label \"" + talk + "\"]");
+                Do("click TalkControl");
+            }
+            WaitFor("GUICreateUserPopUp(Clone)/NameInput");
         }
 
         // Runs frames until the shown screen holds the text (up to the given seconds of game time,

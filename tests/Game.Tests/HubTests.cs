@@ -389,6 +389,7 @@ namespace Game.Tests
             Do("click GUIRegister1PopUp(Clone)/LoginBtn");
             Until(ServerListed);
             Do("click EnterBtn");
+            PassTheFirstFight();
         }
 
         // A new player with a role named Hero on the main panel.
@@ -408,7 +409,7 @@ namespace Game.Tests
             Do("click VisitorBtn");
             Until(ServerListed);
             Do("click EnterBtn");
-            Until("GUICreateUserPopUp(Clone)/NameInput");
+            PassTheFirstFight();
             Do("type NameInput Guest");
             Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
             Until("UIUserInfo/VitValueLable");

@@ -47,7 +47,8 @@ namespace Game.Tests
             Do("type ConfirmPasswordInput pw");
             Step("click GUIRegisterPopUp(Clone)/ConfirmBtn", "GUIRegister1PopUp(Clone)/LoginBtn");
             Step("click GUIRegister1PopUp(Clone)/LoginBtn", "EnterBtn");
-            Step("click EnterBtn", "NameInput");
+            Do("click EnterBtn");
+            PassTheFirstFight();
             Do("type NameInput Hero");
             Step("click GUICreateUserPopUp(Clone)/ConfirmBtn", "UIMainPanel(Clone)");
         }

@@ -69,7 +69,7 @@ namespace Game.Tests
             Do("click GUIRegister1PopUp(Clone)/LoginBtn");
             WaitFor("ServerItem(Clone)/Name");
             Do("click EnterBtn");
-            WaitFor("GUICreateUserPopUp(Clone)/NameInput");
+            PassTheFirstFight();
             Do("type NameInput Hero");
             Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
             WaitFor("AlertLabel  [label \"The nickname is taken.\"]");

@@ -32,7 +32,7 @@ namespace Game.Tests
             Do("click GUIRegister1PopUp(Clone)/LoginBtn");
             Until("EnterBtn");
             Do("click EnterBtn");
-            Until("NameInput");
+            PassTheFirstFight();
             Do("type NameInput Hero");
             Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
             Until("UIMainPanel(Clone)/NearBg/LevelBtn");

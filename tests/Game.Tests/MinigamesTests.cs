@@ -25,7 +25,7 @@ namespace Game.Tests
             Do("click GUIRegister1PopUp(Clone)/LoginBtn");
             See("EnterBtn");
             Do("click EnterBtn");
-            See("NameInput");
+            PassTheFirstFight();
             Do("type NameInput Hero");
             Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
             See("UIMainPanel(Clone)/NearBg");

@@ -27,7 +27,8 @@ namespace Game.Tests
             Do("type ConfirmPasswordInput pw");
             Click("GUIRegisterPopUp(Clone)/ConfirmBtn", "GUIRegister1PopUp(Clone)/LoginBtn");
             Click("GUIRegister1PopUp(Clone)/LoginBtn", "EnterBtn");
-            Click("EnterBtn", "NameInput");
+            Do("click EnterBtn");
+            PassTheFirstFight();
             Do("type NameInput " + nickname);
             Click("GUICreateUserPopUp(Clone)/ConfirmBtn", "UIMainPanel(Clone)/Mail");
             Do("wait 0.5");

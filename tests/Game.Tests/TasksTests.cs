@@ -30,6 +30,17 @@ namespace Game.Tests
         // GameRun's LogIn, each step given its time and then awaiting its screen.
         void ReachTheHub()
         {
+            ReachTheFirstFight();
+            PassTheFirstFight();
+            Do("type NameInput Hero");
+            Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
+            Do("wait 2");
+            Await("UIMainPanel(Clone)/TaskBtn");
+        }
+
+        // A new account registers, logs in and enters the server, where it has no role yet.
+        void ReachTheFirstFight()
+        {
             Start();
             Do("wait 2");
             Await("RegisterBtn");
@@ -46,12 +57,6 @@ namespace Game.Tests
             Do("wait 1");
             Await("ServerGrid/ServerItem(Clone)/Name");
             Do("click EnterBtn");
-            Do("wait 1");
-            Await("NameInput");
-            Do("type NameInput Hero");
-            Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
-            Do("wait 2");
-            Await("UIMainPanel(Clone)/TaskBtn");
         }
 
         // The player's next session: the remembered account logs in and enters the server.
@@ -243,26 +248,65 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ANewRolesGuideEndsAtOnceAndTheAccountPastItIsShownNoGuide()
+        public void ANewRolesFirstFightIsGuidedTapByTapAndItsNextStartEndsTheGuide()
         {
             var log = new StringWriter();
             TextWriter console = Console.Out;
             Console.SetOut(log);
             try
             {
-                ReachTheHub();
-                Do("click TaskBtn");
-                Await("GUITaskPanel(Clone)/BackBtn");
-                Do("click GUITaskPanel(Clone)/BackBtn");
+                ReachTheFirstFight();
+                string screen = Await("TalkLabel  [label \"Demons are at the gate! Stand and fight.\"]");
+                Assert.Contains("GUICombatPanel(Clone)/TimeLabel", screen);
+                // The fight waits for the first tap.
+                Assert.Equal(0f, Time.timeScale);
+                Do("click TalkControl");
+                Await("TalkLabel  [label \"Their lord comes. A light breaks over the field!\"]");
+                Assert.Equal(1f, Time.timeScale);
+                Do("click TalkControl");
+                Await("GUICombatPanel(Clone)/WhiteScreen");
+                Await("TalkLabel  [label \"The light has driven them off, for now.\"]");
+                Do("click TalkControl");
+                Await("TalkLabel  [label \"Tap to enter the game.\"]");
+                Do("click TalkControl");
+                Await("GUICreateUserPopUp(Clone)/NameInput");
+                Do("type NameInput Hero");
+                Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
                 Await("UIMainPanel(Clone)/TaskBtn");
-                // Step 1 is on none of a new player's pages: the guide reports its end, once; the
-                // stored step comes back as user attribute 5060.
-                Assert.Single(log.ToString().Split('\n'), l => l.Contains("SendGuideInfo Success! id is 131"));
-                Assert.Equal(131UL, Singleton<CSGuideMgr>.Instance.GuideID);
+                // The name popup's step waits for its open animation, which the engine stand-in
+                // never plays: no step was reported in this session.
+                Assert.DoesNotContain("SendGuideInfo", log.ToString());
 
+                // The next session ends the guide, once; the stored step comes back as user
+                // attribute 5060.
                 PlayerLoop.Quit();
                 PlayerReset();
-                log.GetStringBuilder().Clear();
+                EnterAgain();
+                Do("click TaskBtn");
+                Await("GUITaskPanel(Clone)/BackBtn");
+                Assert.Single(log.ToString().Split('\n'), l => l.Contains("SendGuideInfo Success! id is 131"));
+                Assert.Equal(131UL, Singleton<CSGuideMgr>.Instance.GuideID);
+            }
+            finally { Console.SetOut(console); }
+            Assert.DoesNotContain("UINoviceGuidePanel", Show());
+        }
+
+        // The rules and refusals these jobs rest on.
+
+        [Fact]
+        public void AnAccountPastTheGuideIsShownNoneAndReportsNothing()
+        {
+            ReachTheHub();
+            var accounts = (System.Collections.IDictionary)typeof(StandIn.StandInServer).GetField("m_Accounts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Server);
+            foreach (StandIn.Account account in accounts.Values)
+                foreach (StandIn.Role role in account.Roles.Values) role.Attrs[5060] = 131;
+            var log = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(log);
+            try
+            {
+                PlayerLoop.Quit();
+                PlayerReset();
                 EnterAgain();
                 Do("click Achievement");
                 Await("UIAchievementPanel(Clone)/BackBtn");
@@ -271,8 +315,6 @@ namespace Game.Tests
             Assert.DoesNotContain("SendGuideInfo", log.ToString());
             Assert.DoesNotContain("UINoviceGuidePanel", Show());
         }
-
-        // The rules and refusals these jobs rest on.
 
         [Fact]
         public void AQuestClaimedAgainIsRefusedAndTheWeeklyGoToLeadsToTheDailyTab()

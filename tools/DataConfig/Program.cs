@@ -238,6 +238,13 @@ namespace DataConfig
                     Text("Quest_9", "Send heroes on a dispatch task"),
                     Text("Quest_21", "Log in today"),
                     Text("Quest_11", "Log in on 3 days this week"),
+                    Text("Guide_1", "Demons are at the gate! Stand and fight."),
+                    Text("Guide_7", "Their lord comes. A light breaks over the field!"),
+                    Text("Guide_8", "The light has driven them off, for now."),
+                    Text("Guide_10", "Tap to enter the game."),
+                    Text("Guide_12", "Name your hero and confirm."),
+                    Text("Guide_13", "Welcome to your realm, hero."),
+                    Text("Guide_131", "The realm is yours. Good luck!"),
                     Text("Achieve_1", "Reach level {0}"),
                     Text("Achieve_2", "Own {0} heroes"),
                     Text("Achieve_3", "Clear {0} stages"),
@@ -611,9 +618,16 @@ namespace DataConfig
             {
                 items =
                 {
-                    new NEWPLAYER { id = 1, file_name = "UIMainPanel", next = 2 },
-                    // The step the client reports when the guide is over.
-                    new NEWPLAYER { id = 131, file_name = "UIMainPanel", next = 0 },
+                    // The first fight's steps (chapter 1): talk tapped on, then the new role's
+                    // name confirmed. 13, where a guide left below it goes on, and 131, the step
+                    // the client reports when the guide is over, greet the role on the main panel.
+                    Guide(1, 1, "GUICombatPanel", "0", 7),
+                    Guide(7, 1, "GUICombatPanel", "0", 8),
+                    Guide(8, 1, "GUICombatPanel", "0", 10),
+                    Guide(10, 1, "GUICombatPanel", "0", 12),
+                    Guide(12, 1, "GUICreateUserPopUp", "ConfirmBtn", 13),
+                    Guide(13, 2, "UIMainPanel", "0", 131),
+                    Guide(131, 2, "UIMainPanel", "0", 0),
                 },
             });
             Write("primary_path", new PRIMARY_PATH_ARRAY
@@ -849,6 +863,17 @@ namespace DataConfig
         static PVPROBOT Robot(uint rank, string name, uint capacity)
         {
             return new PVPROBOT { robotid = rank, teamicon = 230001, teamframe = 240001, robotname = Encoding.UTF8.GetBytes(name), robotlevel = 20, robothero = "110001;110002", herolevel = 10, capacity = capacity };
+        }
+
+        // A novice guide step: its talk at the bottom (text Guide_<id>), pointing at the target
+        // object of the page, or, with target "0", waiting for a tap on the talk.
+        static NEWPLAYER Guide(uint id, uint chapter, string page, string target, uint next)
+        {
+            return new NEWPLAYER
+            {
+                id = id, chapterid = chapter, talklocation = 1, file_name = page, pageType = page.EndsWith("PopUp") ? 2u : 1u,
+                architecture = target, microcheiria = target == "0" ? 0u : 1u, main_location = "0", str_cn = "Guide_" + id, next = next,
+            };
         }
 
         static DESCRIBE_TEXT Text(string key, string text)
