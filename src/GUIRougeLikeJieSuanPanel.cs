@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Result of a fight of a rogue-like run; the session data is true for a win. Its button leaves
-/// the fight for the room, or for the rogue-like chapters when the player is no longer in a room.
+/// the fight for the run's map while the map goes on past the team's row, else for the room, or
+/// for the rogue-like chapters when the player is no longer in a room.
 /// </summary>
 public class GUIRougeLikeJieSuanPanel : GameUISession
 {
@@ -25,7 +26,12 @@ public class GUIRougeLikeJieSuanPanel : GameUISession
     private void OnSureClicked(GameObject go)
     {
         Globals.Instance.AudioMgr.PlaySound("Click");
-        if (Singleton<UIRogueLikeMgr>.Instance.mRoomInfo != null)
+        UIRogueLikeMgr mgr = Singleton<UIRogueLikeMgr>.Instance;
+        if (mgr.mRoomInfo != null && mgr.mRowInfo != null && mgr.mRow + 1 < mgr.mRowInfo.Count)
+        {
+            GameUIManager.mInstance.ChangeSession<GUIRouGeLikeCombatSelectPanel>(null, false, null);
+        }
+        else if (mgr.mRoomInfo != null)
         {
             GameUIManager.mInstance.ChangeSession<UIRogueLikeRoomPanel>(null, false, null);
         }

@@ -54,10 +54,10 @@ public class UIRogueLikeMgr : Singleton<UIRogueLikeMgr>
     private bool mIsLeaving;
     private bool mIsReceivingFight;
 
-    // The run: the map's rows of cell types, the team's cell and its heroes' HP.
-    private List<msgRowInfo> mRowInfo;
-    private int mRow;
-    private int mCol;
+    // The run: the map's rows of cell types, the team's cell (row, column) and its heroes' HP.
+    public List<msgRowInfo> mRowInfo;
+    public int mRow;
+    public int mCol;
     private List<double> mHeroHpList = new List<double>();
 
     public UIRogueLikeMgr()
@@ -252,6 +252,17 @@ public class UIRogueLikeMgr : Singleton<UIRogueLikeMgr>
     }
 
     /// <summary>
+    /// Moves the team to the cell in column col of row row of the run's map.
+    /// </summary>
+    public void RequestMove(int row, int col)
+    {
+        CMD_PVP_C_Move msg = new CMD_PVP_C_Move();
+        msg.u_row = (uint)row;
+        msg.u_col = (uint)col;
+        Globals.Instance.CliSession.SendPacket(MainCmd, 20, msg);
+    }
+
+    /// <summary>
     /// Once a fight of the run has loaded, every member's state goes back to the one of a member
     /// who has (or has not) brought a hero, so the next step asks each of them again.
     /// </summary>
@@ -393,7 +404,8 @@ public class UIRogueLikeMgr : Singleton<UIRogueLikeMgr>
     }
 
     /// <summary>
-    /// The run has started: the map, the team's cell and its heroes' HP.
+    /// The run has started: the map, the team's cell and its heroes' HP. The map screen takes the
+    /// room screen's place.
     /// </summary>
     private void HandleStart(MemoryStream stream)
     {
@@ -403,6 +415,7 @@ public class UIRogueLikeMgr : Singleton<UIRogueLikeMgr>
         mCol = (int)msg.u_col;
         mHeroHpList = new List<double>(msg.d_herohp);
         mIsReceivingFight = false;
+        GameUIManager.mInstance.ChangeSession<GUIRouGeLikeCombatSelectPanel>(null, false);
     }
 
     private void HandleMove(MemoryStream stream)
@@ -410,6 +423,11 @@ public class UIRogueLikeMgr : Singleton<UIRogueLikeMgr>
         CMD_PVP_S_Move msg = Serializer.NonGeneric.Deserialize(typeof(CMD_PVP_S_Move), stream) as CMD_PVP_S_Move;
         mRow = (int)msg.u_row;
         mCol = (int)msg.u_col;
+        GUIRouGeLikeCombatSelectPanel map = GameUIManager.mInstance.CurUISession as GUIRouGeLikeCombatSelectPanel;
+        if (map != null)
+        {
+            map.Refresh();
+        }
     }
 
     private void HandleBuff(MemoryStream stream)

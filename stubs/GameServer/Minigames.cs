@@ -4,10 +4,10 @@
 // that a stand-in opponent takes after a moment, with the deal. The rogue-like rooms (UIRogueLikeMgr,
 // main 304): rooms of five slots that the stand-in's players fill where a job needs another member
 // (one joins the player's new room after a moment; a match or an invite leads into a stand-in's
-// room), a hero, ready, lock, kick, the lead, leaving, and the start of a run. The arena (the PVP
-// logon 301, PVPSubSystem 302): a ladder of the role and the stand-in's robots, where an attack wins
-// the rival's rank when it is better, with its fight to replay, the records, bought fights and the
-// wait between fights.
+// room), a hero, ready, lock, kick, the lead, leaving, the start of a run, and its moves on the
+// map, each fight a win to replay. The arena (the PVP logon 301, PVPSubSystem 302): a ladder of
+// the role and the stand-in's robots, where an attack wins the rival's rank when it is better,
+// with its fight to replay, the records, bought fights and the wait between fights.
 using System.Collections.Generic;
 using System.Threading;
 using CMD_ActiveServer;
@@ -210,6 +210,9 @@ namespace StandIn
         // The map of a run: rows of cells (CellType: 1 walkable, 2 monster, 3 box, 4 buff, 6 boss),
         // the team on the middle cell of row 0.
         static readonly uint[][] RogueMap = { new uint[] { 0, 1, 0 }, new uint[] { 2, 1, 3 }, new uint[] { 4, 1, 2 }, new uint[] { 0, 6, 0 } };
+        // What the team fights on a monster's cell and on the boss's (MONSTER_INFO rows, the
+        // chapter's monster1 and boss), with their HP.
+        static readonly (uint id, double hp) RogueMonster = (180001, 400), RogueBoss = (180003, 900);
 
         readonly Dictionary<uint, CMD_PVP_S_RoomInfo> m_Rooms = new Dictionary<uint, CMD_PVP_S_RoomInfo>();
         readonly Dictionary<uint, uint> m_OpenRooms = new Dictionary<uint, uint>();
@@ -325,6 +328,34 @@ namespace StandIn
                 }
                 c.Send(Rogue, 19, start);
             });
+            On<CMD_PVP_C_Move>(Rogue, 20, (c, req) =>
+            {
+                // The team goes to the cell asked for; on a monster's, the fog's or the boss's cell
+                // it fights, and wins.
+                CMD_PVP_S_RoomInfo room = RoomOf(c);
+                if (room == null) { RogueRefuse(c, RoomGone); return; }
+                c.Send(Rogue, 21, new CMD_PVP_S_Move { u_row = req.u_row, u_col = req.u_col });
+                uint cell = req.u_row < RogueMap.Length && req.u_col < RogueMap[req.u_row].Length ? RogueMap[req.u_row][req.u_col] : 0;
+                if (cell == (uint)CellType.CellType_Monster || cell == (uint)CellType.CellType_Smog || cell == (uint)CellType.CellType_Boss)
+                    c.Send(Rogue, 23, new CMD_PVP_S_FightEnd { u_issendover = 1, m_fightdata = RogueFight(room, cell == (uint)CellType.CellType_Boss ? RogueBoss : RogueMonster) });
+            });
+        }
+
+        /// <summary>
+        /// A fight of the run: the room's heroes at full HP against the cell's monster, which their
+        /// hit skill fells a second in.
+        /// </summary>
+        static msgFightData RogueFight(CMD_PVP_S_RoomInfo room, (uint id, double hp) monster)
+        {
+            var fight = new msgFightData();
+            for (int i = 0; i < RoomSlots; i++)
+            {
+                msgHeroBriefInfo hero = room.m_heroinfo[i];
+                if (room.m_userinfo[i].user_id != 0) fight.m_atkhero.Add(new msgFightHero { u_herouid = hero.u_uniqueid, u_heroid = hero.u_heroid, u_side = 1, d_hp = HeroHp, u_level = hero.u_level });
+            }
+            fight.m_defhero.Add(new msgFightHero { u_herouid = 1, u_heroid = monster.id, u_side = 2, d_hp = monster.hp, u_level = 1 });
+            fight.m_fightinfo.Add(new msgFightInfo { u_time = 1000, u_herouid = 1, i_damage = (int)monster.hp, u_sufferskillid = HitSkill, i_lefthp = 0, i_hplimit = (int)monster.hp });
+            return fight;
         }
 
         static msgUserBriefInfo Brief(msgUserInfo info)

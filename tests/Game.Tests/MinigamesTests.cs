@@ -244,7 +244,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ARogueLikeChapterShowsItsDropsAndItsNewRoomsLeaderStartsARunWithTheMemberWhoJoined()
+        public void ARogueLikeChapterShowsItsDropsAndItsNewRoomTakesAMemberAndLocks()
         {
             OpenRogueLike();
             Assert.Contains("RecommendLabel  [label \"Opens at level 25\"]", Show());
@@ -270,11 +270,39 @@ namespace Game.Tests
             WaitToShow(Room + "RoomLockBtn  [sprite 74__0006]");
             Do("click RoomLockBtn");
             WaitToShow(Room + "RoomLockBtn  [sprite 74__2_0007]");
+        }
+
+        const string Map = "GUIRouGeLikeCombatSelectPanel(Clone)/Map/";
+
+        [Fact]
+        public void ARunsLeaderMovesOnTheMapIntoAMonstersFightWhoseReplayEndsOnTheWinAndBackOnTheMap()
+        {
+            OpenRogueLike();
+            Do("click CreateRoomBtn");
+            WaitToShow("UserIconFrame/UserNameLabel  [label \"Bryn\"]");
+            PickHero();
             Do("click StartBtn");
-            // The run's map: the cells of the next row around the team's column are the way on.
-            WaitUntil(() => Singleton<UIRogueLikeMgr>.Instance.GetMapGridWay(1, 1) == 1);
-            Assert.Equal(1, Singleton<UIRogueLikeMgr>.Instance.GetMapGridWay(0, 1));
-            Assert.Equal(0, Singleton<UIRogueLikeMgr>.Instance.GetMapGridWay(1, 2));
+            // The map: the team's cell (row 0, column 1) marked, the walkable cell ahead offered,
+            // a monster on the cell ahead to the left, the boss on the last row.
+            WaitToShow(Map + "0_1/Green");
+            string map = Show();
+            Assert.DoesNotContain("UIRogueLikeRoomPanel", map);
+            Assert.Contains(Map + "1_1/Green", map);
+            Assert.Contains(Map + "1_0/Monster_180001", map);
+            Assert.Contains(Map + "3_1/Monster_180003", map);
+            Assert.DoesNotContain(Map + "2_1/Green", map);
+
+            Do("click " + Map + "1_0");
+            WaitToShow("GUICombatPanel(Clone)");
+            WaitToShow("GUIRougeLikeJieSuanPanel(Clone)/Win");
+            Assert.DoesNotContain("GUIRougeLikeJieSuanPanel(Clone)/Lose", Show());
+            Do("click GUIRougeLikeJieSuanPanel(Clone)/Sure");
+            WaitToShow(Map + "1_0/Green");
+            Do("wait 0.5");
+            map = Show();
+            Assert.DoesNotContain(Map + "1_0/Monster_180001", map);
+            Assert.Contains(Map + "2_1/Green", map);
+            Assert.DoesNotContain(Map + "0_1/Green", map);
         }
 
         [Fact]

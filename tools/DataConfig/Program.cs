@@ -682,14 +682,15 @@ namespace DataConfig
             {
                 items =
                 {
-                    // The rogue-like copy of chapter 1: open at level 25, six stamina a room.
+                    // The rogue-like copy of chapter 1: open at level 25, six stamina a room; the
+                    // monster and the boss that its map shows.
                     new ROGUELIKE
                     {
                         id = 1401, chapterid = 1, floor = 1, unlock = 25, cost_day = 6, unlock_map = 0, power = "1000", chessboard = "0",
                         square_weight = "0", smog_weight = "0", smog_debuff = "0", debuff_weight = "0", debuff_twice = "0",
                         smog_monster1 = "0", smog_monster2 = "0", smog_monster3 = "0", smog_reward = "1400001", smogreward_weight = "0",
-                        buff = "0", buff_weight = "0", buff_twice = "0", boss = "0", boss_reward = "1400002", boss_weight = "0",
-                        monster1 = "0", monster2 = "0", monster3 = "0", monster_reward = "1400001", monster_weight = "0",
+                        buff = "0", buff_weight = "0", buff_twice = "0", boss = "180003", boss_reward = "1400002", boss_weight = "0",
+                        monster1 = "180001", monster2 = "0", monster3 = "0", monster_reward = "1400001", monster_weight = "0",
                         box_reward = "1400002", box_weight = "0", boss_picture = "boss_1401", mapname_key = "Rogue_1401", bosswname_key = "RogueBoss_1401",
                     },
                 },
