@@ -291,6 +291,11 @@ namespace Game.Tests
             Assert.Contains(Map + "1_0/Monster_180001", map);
             Assert.Contains(Map + "3_1/Monster_180003", map);
             Assert.DoesNotContain(Map + "2_1/Green", map);
+            // Only a cell of the next row beside the team's is a way on: the boss's is not yet.
+            Do("click " + Map + "3_1");
+            Do("wait 1");
+            Assert.Contains(Map + "0_1/Green", Show());
+            Assert.DoesNotContain("GUICombatLoadingPanel", Show());
 
             Do("click " + Map + "1_0");
             WaitToShow("GUICombatPanel(Clone)");
