@@ -56,7 +56,7 @@ namespace StandIn
                 {
                     role.Info.u_diamond -= price;
                     role.Attrs[ActivityRules.AttrGrowthFund] = 1;
-                    ActivityRules.SendUserInfo(c, msgUserInfo.UserInfoType.DIAMOND);
+                    SendUserInfo(c, msgUserInfo.UserInfoType.DIAMOND);
                     ActivityRules.SendAttrs(c, ActivityRules.AttrGrowthFund);
                 }
                 c.Send(Charge, (int)SUB_GS_CHARGE.SUB_GS_S_BUY_GROW_FUND, reply);
@@ -89,7 +89,7 @@ namespace StandIn
                     // The reply has no guild coins: the guild shop's price goes in the user
                     // info notice, before the reply that redraws the shop.
                     if (reply.u_errorcode == 0 && ActivityRules.Table<ITEMSHOP_ARRAY, ITEMSHOP>("itemshop", a => a.items).Any(g => g.id == req.u_shopitemid && g.pricetype == 6))
-                        ActivityRules.SendUserInfo(c, msgUserInfo.UserInfoType.UNION_COIN);
+                        SendUserInfo(c, msgUserInfo.UserInfoType.UNION_COIN);
                 }
                 c.Send(ShopMain, (int)PacketDefine.Client2Game_Shop_SubCMD.A_GSC_S_BUYSHOP, reply);
             });
@@ -160,9 +160,10 @@ namespace StandIn
             public const int TaskActivity = (int)MainCmdID.SUB_GS_TASK_ACTIVITY, Charge = (int)MainCmdID.SUB_GS_CHARGE, RankMain = (int)MainCmdID.SUB_GS_RANK,
                 ShopMain = (int)PacketDefine.ClientToGame_Shop_CMD.D_GSC_SHOP_CMD;
             // The player module's (203) pairs that the client writes as literals or keeps private:
-            // the payment order (RMBShopManager) and the notifications (NTFManager).
+            // the payment order (RMBShopManager) and the notifications (NTFManager; the user
+            // info's is InitialData's).
             public const int PayOrderReq = 70, PayOrderAck = 71, PayStatusReq = 72, PayStatusAck = 73,
-                UserInfoNtf = 82, AttrChangeNtf = 83, NewTimeShopNtf = 85;
+                AttrChangeNtf = 83, NewTimeShopNtf = 85;
             // The error codes the client shows (ESessionError_<code>, the server string table).
             public const uint NoDiamonds = NotEnoughDiamonds, NoGold = NotEnoughGold, NoCoins = 1203, SoldOut = 1204, AlreadyClaimed = 1205, NotReached = 1206, NoItems = 1207;
             // User attributes the activities read: paid total, paid today, the continuous recharge
@@ -466,16 +467,6 @@ namespace StandIn
                 var ntf = new CMD_GS_S_UserAttrChangeNtf();
                 foreach (int key in keys.Distinct()) ntf.o_attr_list.Add(new msgUserAttr { attr_key = key, attr_value = Attr(c.Role, key) });
                 c.Send(User, AttrChangeNtf, ntf);
-            }
-
-            /// <summary>The user info fields changed, marked in the mask (NTFManager:
-            /// 203/82).</summary>
-            public static void SendUserInfo(Client c, params msgUserInfo.UserInfoType[] fields)
-            {
-                if (fields.Length == 0) return;
-                ulong mask = 0;
-                foreach (var field in fields) mask |= 1UL << (int)field;
-                c.Send(User, UserInfoNtf, new CMD_GS_S_UpdateUserInfoNtf { user_info = c.Role.Info, mask = mask });
             }
             #endregion
 

@@ -22,7 +22,7 @@ namespace StandIn
         // hero decomposition (HeroDecomposeManager), under the hero main code.
         const int HeroFetterModifyReq = 21, HeroFetterModifyAck = 22, HeroDecomposeReq = 23, HeroDecomposeAck = 24;
         // The user info notification (NTFManager): the fields of msgUserInfo marked in its mask.
-        const int HeroUserMain = 203, HeroUserInfoNtf = 82;
+        const int HeroUserMain = 203;
 
         public const uint HeroNoDiamond = 30, HeroBagCapped = 31, HeroNoGold = 32, HeroNoMaterials = 33, HeroNotOwned = 34, HeroNoFreeDraw = 35;
 
@@ -404,7 +404,7 @@ namespace StandIn
             if (gold > 0)
             {
                 role.Info.u_gold -= gold;
-                c.Send(HeroUserMain, HeroUserInfoNtf, new CMD_GS_S_UpdateUserInfoNtf { user_info = new msgUserInfo { u_gold = role.Info.u_gold }, mask = 1UL << (int)msgUserInfo.UserInfoType.GOLD });
+                SendUserInfo(c, msgUserInfo.UserInfoType.GOLD);
             }
         }
 

@@ -17,6 +17,8 @@ namespace StandIn
         // Main codes the client writes as literals: the guild (GuildManager) and the RMB shop
         // (RMBShopManager).
         const int Guild = 232, RMBShop = 214;
+        // The user info notice (NTFManager): the role's info with the changed fields marked.
+        const int UserInfoNtf = 82;
         // Sub codes the client writes as literals or keeps private: the outside fetter query
         // (HeroFetterManager), the guide step (CSGuideMgr), the guild info (GuildManager), the
         // payment records (RMBShopManager), the tower info (SkinTowerSubSystem).
@@ -208,5 +210,18 @@ namespace StandIn
             // Five water drops for the skin tower's fights.
             role.WaterDrop = 5;
         }
-    }
+    
+        static CMD_GS_S_UpdateUserInfoNtf UserInfoChange(Role role, msgUserInfo.UserInfoType[] fields)
+        {
+            var ntf = new CMD_GS_S_UpdateUserInfoNtf { user_info = role.Info };
+            foreach (msgUserInfo.UserInfoType field in fields) ntf.mask |= 1UL << (int)field;
+            return ntf;
+        }
+
+        /// <summary>Tells the client that these fields of its user info changed (203/82).</summary>
+        static void SendUserInfo(Client c, params msgUserInfo.UserInfoType[] fields)
+        {
+            if (fields.Length > 0) c.Send(User, UserInfoNtf, UserInfoChange(c.Role, fields));
+        }
+}
 }

@@ -130,7 +130,7 @@ namespace StandIn
                 }
                 c.Send(Forge, (int)SUB_S_C.SUB_GS_S_EQUIP_COMPOSE_RESULT, reply);
                 // The reply carries no gold: the player's gold follows as a notification.
-                if (reply.u_errorcode == 0) ItemRows.SendGold(c, role);
+                if (reply.u_errorcode == 0) SendUserInfo(c, msgUserInfo.UserInfoType.GOLD);
             });
             On<CMD_GS_C_EquipUpgrade>(Forge, (int)SUB_C_S.SUB_GS_C_EQUIP_UPGRADE_REQUEST, (c, req) =>
             {
@@ -323,13 +323,6 @@ namespace StandIn
                     case 3: return 3;
                     default: return -1;
                 }
-            }
-
-            /// <summary>The gold as it now stands, in the player's info notification (NTFManager).</summary>
-            public static void SendGold(Client c, Role role)
-            {
-                const int UpdateUserInfoNtf = 82;
-                c.Send(User, UpdateUserInfoNtf, new CMD_GS_S_UpdateUserInfoNtf { user_info = new msgUserInfo { u_gold = role.Info.u_gold }, mask = 1UL << (int)msgUserInfo.UserInfoType.GOLD });
             }
 
             public static msgItemInfo ItemOf(Role role, ulong uid)

@@ -168,7 +168,7 @@ namespace StandIn
                 reply.u_itemuid.Add(tickets.u_uniqueid);
                 reply.u_count.Add(tickets.u_count);
                 c.Send(Poker, 10, reply);
-                SendUserInfoChange(c, msgUserInfo.UserInfoType.GOLD);
+                SendUserInfo(c, msgUserInfo.UserInfoType.GOLD);
             });
             On<CMD_AT_C_MatchOperate>(Poker, 3, (c, req) =>
             {
@@ -665,14 +665,6 @@ namespace StandIn
         static void PokerRefuse(Client c, uint error)
         {
             c.Send(PokerError, 2, new CMD_AT_S_Error { u_errorcode = error });
-        }
-
-        /// <summary>Tells the client that these fields of its user info changed (NTFManager, 203/82).</summary>
-        static void SendUserInfoChange(Client c, params msgUserInfo.UserInfoType[] fields)
-        {
-            var ntf = new CMD_GS_S_UpdateUserInfoNtf { user_info = c.Role.Info };
-            foreach (msgUserInfo.UserInfoType field in fields) ntf.mask |= 1UL << (int)field;
-            c.Send(User, 82, ntf);
         }
 
         /// <summary>The role's claw machine: no coins, no plays, a free play ready, full dolls.</summary>

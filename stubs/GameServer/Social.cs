@@ -19,8 +19,8 @@ namespace StandIn
         // (MailSubSystem) and the goddess (CMD_GAME_SERVER); the guild's is InitialData's Guild.
         const int Chat = 230, Friend = 231, Mail = 212, Goddess = (int)CMD_GAME_SERVER.MDM_C_GS_GAME;
         const int ChatReq = 1, ChatAck = 2, MailReq = 1, MailAck = 2, MailNtf = 3;
-        // The user module's pushes (NTFManager): the login's extra data, changed user info.
-        const int UserExtraDataNtf = 81, UpdateUserInfoNtf = 82;
+        // The user module's push (NTFManager) of the login's extra data.
+        const int UserExtraDataNtf = 81;
         // The social error codes the client shows as ESessionError_<code> (StringTable.txt).
         public const uint NoSuchPlayer = 41, AlreadyFriends = 42, NoStaminaToClaim = 43, StaminaSent = 44,
             NoSuchMail = 45, NotEnoughGold = 47, NoSuchGuild = 48, GuildNameTaken = 49,
@@ -105,9 +105,7 @@ namespace StandIn
         /// <summary>The role's changed currencies (203/82): the bits of msgUserInfo.UserInfoType sent.</summary>
         static void PushUserInfo(Role role, params msgUserInfo.UserInfoType[] fields)
         {
-            var ntf = new CMD_GS_S_UpdateUserInfoNtf { user_info = role.Info };
-            foreach (var f in fields) ntf.mask |= 1UL << (int)f;
-            Push(role, User, UpdateUserInfoNtf, ntf);
+            Push(role, User, UserInfoNtf, UserInfoChange(role, fields));
         }
 
         /// <summary>

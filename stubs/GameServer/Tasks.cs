@@ -66,7 +66,7 @@ namespace StandIn
                     }
                 }
                 c.Send(Quest, (int)Command_Described.SUB_GS_S_DAILYWEEKLYQUESTAWARD, ack);
-                if (ack.error == 0) SendCurrencies(c);
+                if (ack.error == 0) SendUserInfo(c, msgUserInfo.UserInfoType.GOLD, msgUserInfo.UserInfoType.DIAMOND);
             });
 
             On<CMD_GS_C_DispatchStart>(Dispatch, (int)CMD_GC_DISPATCH.SUB_GC_STARTSEND, (c, req) =>
@@ -113,7 +113,7 @@ namespace StandIn
                     {
                         award.u_itemid.Add(DispatchTasks[row, 4]);
                         award.u_itemcount.Add(DispatchTasks[row, 5]);
-                        AddItem(role, DispatchTasks[row, 4], DispatchTasks[row, 5]);
+                        ActivityRules.AddItem(role, DispatchTasks[row, 4], DispatchTasks[row, 5]);
                     }
                     foreach (ulong uid in task.u_herouid)
                     {
@@ -266,20 +266,6 @@ namespace StandIn
             var task = new msgDispatchTaskInfo { u_uniqueid = role.NewUid(), u_taskid = taskId, u_state = TaskOpen };
             role.DispatchTasks.Add(task);
             return task;
-        }
-
-        static void AddItem(Role role, uint itemId, uint count)
-        {
-            msgItemInfo stack = role.Items.Find(i => i.u_itemid == itemId);
-            if (stack != null) stack.u_count += count;
-            else role.Items.Add(new msgItemInfo { u_uniqueid = role.NewUid(), u_itemid = itemId, u_count = count, u_collecttime = Now() });
-        }
-
-        /// <summary>The role's gold and diamonds, pushed as the user info notification (203/82).</summary>
-        static void SendCurrencies(Client c)
-        {
-            ulong mask = (1UL << (int)msgUserInfo.UserInfoType.GOLD) | (1UL << (int)msgUserInfo.UserInfoType.DIAMOND);
-            c.Send(User, UpdateUserInfoNtf, new CMD_GS_S_UpdateUserInfoNtf { user_info = c.Role.Info, mask = mask });
         }
 
         /// <summary>
