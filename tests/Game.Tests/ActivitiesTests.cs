@@ -18,7 +18,7 @@ namespace Game.Tests
         [Fact]
         public void TheActivityPanelsListTheRunningActivitiesAndOpenThePageOfTheOneSelected()
         {
-            Enter();
+            LogIn();
             // The hub's dots: rewards waiting among the regular activities and the festival's
             // materials, none in the seven-day event.
             string screen = Show();
@@ -58,7 +58,7 @@ namespace Game.Tests
         [Fact]
         public void EachPageKindClaimsItsRewardAndTheClaimedRowsStayClaimed()
         {
-            Enter();
+            LogIn();
             Do("click RegularActivity");
             Until(Regular + "/Content/SignInActivity(Clone)");
             const string signIn = Regular + "/Content/SignInActivity(Clone)/Scroll View/ItemGrid";
@@ -121,7 +121,7 @@ namespace Game.Tests
         [Fact]
         public void TheRealMoneyShopStaysBehindTheTapStoreAndOnlyAPaidOrderIsGranted()
         {
-            Enter();
+            LogIn();
             string screen = Show();
             Assert.DoesNotContain("UIMainPanel(Clone)/RMBShop", screen);
             Assert.DoesNotContain("UIMainPanel(Clone)/TimeActivity", screen);
@@ -167,7 +167,7 @@ namespace Game.Tests
         [Fact]
         public void TheRechargePagesClaimWhatAPaidOrderReached()
         {
-            Enter();
+            LogIn();
             Do("click RegularActivity");
             Until(Regular + "/Content/SignInActivity(Clone)");
             Open(Regular, "First Recharge", "FirstRechargeActivity");
@@ -220,7 +220,7 @@ namespace Game.Tests
         [Fact]
         public void TheGrowthFundNeedsTheBigMonthCardAndThenPaysItsTiers()
         {
-            Enter();
+            LogIn();
             Do("click RegularActivity");
             Until(Regular + "/Content/SignInActivity(Clone)");
             Open(Regular, "Growth Fund", "GrowthFundActivity");
@@ -258,7 +258,7 @@ namespace Game.Tests
         [Fact]
         public void TheRankRacesListTheServersRolesWithTheOwnRowAndTheirCountdown()
         {
-            Enter();
+            LogIn();
             Do("click RegularActivity");
             Until(Regular + "/Content/SignInActivity(Clone)");
             Open(Regular, "Power Race", "StartCombatRankActivity");
@@ -285,7 +285,7 @@ namespace Game.Tests
         [Fact]
         public void TheFestivalExchangesItemsAndItsShopAndTheSevenDayBuysSellForDiamonds()
         {
-            Enter();
+            LogIn();
             Do("click FestivalActivity");
             Until("UIFestivalActivityPanel(Clone)/Content/FestivalSwopActivity(Clone)");
             Do("wait 0.2");
@@ -333,7 +333,7 @@ namespace Game.Tests
         [Fact]
         public void TheShopsListBuyAndRestockAndRefuseWhatIsSoldOutOrUnaffordable()
         {
-            Enter();
+            LogIn();
             Do("click ItemShop");
             const string goods = "UIShopPopup(Clone)/Scroll View/Grid";
             Until(goods + "/UIShopItem(Clone)");
@@ -381,7 +381,7 @@ namespace Game.Tests
         [Fact]
         public void ARepeatedClaimAnUnownedCardAndABuyPastItsLimitAreRefused()
         {
-            Enter();
+            LogIn();
             ActivityManager activities = Singleton<ActivityManager>.Instance;
             // The requests the pages send, sent again where the page would not let the player.
             activities.QueryGetActivityAwardRequest(180907061, 0);
@@ -418,7 +418,7 @@ namespace Game.Tests
         [Fact]
         public void EachShopPaysInItsOwnCurrencyAndARestockPastTheFreeOnesCostsDiamonds()
         {
-            Enter();
+            LogIn();
             const string goods = "UIShopPopup(Clone)/Scroll View/Grid";
             // The mystery, rune and hero shops, opened with the calls of the screens that open
             // them (the main panel's rune and hero shop handlers are bound to no button).
@@ -483,29 +483,6 @@ namespace Game.Tests
         }
 
 
-
-        // LogIn's steps, each waiting for the screen it leads to: the machine may be slow to
-        // answer within a fixed wait.
-        void Enter()
-        {
-            Start();
-            Until("RegisterBtn");
-            Do("click RegisterBtn");
-            Until("GUIRegisterPopUp(Clone)/AccountInput");
-            Do("type GUIRegisterPopUp(Clone)/AccountInput ann");
-            Do("type GUIRegisterPopUp(Clone)/PasswordInput pw");
-            Do("type ConfirmPasswordInput pw");
-            Do("click GUIRegisterPopUp(Clone)/ConfirmBtn");
-            Until("GUIRegister1PopUp(Clone)/LoginBtn");
-            Do("click GUIRegister1PopUp(Clone)/LoginBtn");
-            Until("CurServerName  [label \"S1\"]");
-            Do("click EnterBtn");
-            PassTheFirstFight();
-            Do("type NameInput Hero");
-            Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
-            Until("UIMainPanel(Clone)");
-            Do("wait 1");
-        }
 
         // Selects the activity's button in the panel and waits for its page (a frame more: pages
         // start their timers on the next frame).

@@ -77,10 +77,11 @@ namespace Game.Tests
         }
 
         // Runs frames until the shown screen holds the text (up to the given seconds of game time,
-        // giving the network threads time between frames).
+        // and of real time on a busy machine, giving the network threads time between frames).
         protected void WaitFor(string text, float seconds = 10f)
         {
-            for (float t = 0f; t < seconds && !Show().Contains(text); t += UnityPlayer.FrameTime)
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            for (float t = 0f; (t < seconds || watch.Elapsed.TotalSeconds < seconds) && !Show().Contains(text); t += UnityPlayer.FrameTime)
             {
                 Player.Frame();
                 System.Threading.Thread.Sleep(2);

@@ -15,28 +15,6 @@ namespace Game.Tests
         const string Details = "UIHeroBagDetailsPanel(Clone)/UIHeroDetailsItem/";
         const string Alert = "DelayAlert/AlertLabel  [label \"";
 
-        // GameRun's LogIn, waiting for each screen instead of a fixed time: the start, the logon
-        // and the role's data take longer on a busy machine.
-        void Enter()
-        {
-            Start();
-            Until("RegisterBtn");
-            Do("click RegisterBtn");
-            Until("GUIRegisterPopUp(Clone)/ConfirmBtn");
-            Do("type GUIRegisterPopUp(Clone)/AccountInput ann");
-            Do("type GUIRegisterPopUp(Clone)/PasswordInput pw");
-            Do("type ConfirmPasswordInput pw");
-            Do("click GUIRegisterPopUp(Clone)/ConfirmBtn");
-            Until("GUIRegister1PopUp(Clone)/LoginBtn");
-            Do("click GUIRegister1PopUp(Clone)/LoginBtn");
-            Until("EnterBtn");
-            Do("click EnterBtn");
-            PassTheFirstFight();
-            Do("type NameInput Hero");
-            Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
-            Until("UIMainPanel(Clone)");
-        }
-
         // The player comes back: the game starts again and logs in with the remembered account.
         void EnterAgain()
         {
@@ -138,7 +116,7 @@ namespace Game.Tests
         [Fact]
         public void TheHeroBagListsTheHeroesFiltersThemAndOpensAHerosDetails()
         {
-            Enter();
+            LogIn();
             AddSpareHeroes();
             EnterAgain();
             Do("click HeroListBtn");
@@ -166,7 +144,7 @@ namespace Game.Tests
         [Fact]
         public void ExpandingTheHeroBagSpendsDiamondsForFivePlacesAPurchase()
         {
-            Enter();
+            LogIn();
             Do("click HeroListBtn");
             Until("ShowRoleNum_Label");
             Do("click AddCapacity_Btn");
@@ -184,7 +162,7 @@ namespace Game.Tests
         [Fact]
         public void TooFewDiamondsOrTheLastPurchaseRefuseTheExpansion()
         {
-            Enter();
+            LogIn();
             RoleOf().Info.u_diamond = 5;
             EnterAgain();
             Do("click HeroListBtn");
@@ -209,7 +187,7 @@ namespace Game.Tests
         [Fact]
         public void LockingAHeroSwapsItsLockAndTheBagShowsItWhileGildingStaysClosed()
         {
-            Enter();
+            LogIn();
             OpenWarrior();
             Do("click LockBtn");
             Until("[sprite DS_Lock]");
@@ -231,7 +209,7 @@ namespace Game.Tests
         [Fact]
         public void BreakingThroughThenLevellingSpendTheStonesGoldAndPotions()
         {
-            Enter();
+            LogIn();
             OpenWarrior();
             Do("click UpLevelToggle");
             Until("HeroBreakThroughBar/BreakThroughBtn");
@@ -255,7 +233,7 @@ namespace Game.Tests
         [Fact]
         public void StarringUpTakesAnotherAriaAndAnotherHeroAndGoldAndRemovesThem()
         {
-            Enter();
+            LogIn();
             AddSpareHeroes();
             EnterAgain();
             OpenHero(1, "hero_110001");
@@ -298,7 +276,7 @@ namespace Game.Tests
         [Fact]
         public void UpgradingASkillSpendsGoldAndRaisesItsLevelUpToTheHerosLevel()
         {
-            Enter();
+            LogIn();
             AddSpareHeroes();
             RoleOf().Heroes.Find(h => h.u_heroid == 116001).u_level = 2;
             EnterAgain();
@@ -324,7 +302,7 @@ namespace Game.Tests
         [Fact]
         public void EquippingAWeaponAndTakingItOffChangeTheSlotAndTheFightingValue()
         {
-            Enter();
+            LogIn();
             OpenHero(0, "hero_110001");
             const string Page = "UIHeroDetailsAttributePage(Clone)/";
             string before = Label(Page + "FightingLabel");
@@ -349,7 +327,7 @@ namespace Game.Tests
         [Fact]
         public void DevouringASixStarHeroGivesTheTargetAnAuraLevelForAStoneAndGold()
         {
-            Enter();
+            LogIn();
             Do("click HeroDevourBtn");
             Do("wait 0.2");
             Assert.Contains(Alert + "Opens at level 28: Hero Aura.\"]", Show());
@@ -388,7 +366,7 @@ namespace Game.Tests
         [Fact]
         public void DrawingCardsUsesTheFreeDrawThenATicketThenDiamondsAndAddsTheHeroes()
         {
-            Enter();
+            LogIn();
             Do("click DrawCards");
             Until("UIDrawCardsPanel(Clone)/OneDrawBtn");
             Assert.Contains("UIDrawCardsPanel(Clone)/TicketNum  [label \"1\"]", Show());
@@ -413,7 +391,7 @@ namespace Game.Tests
         [Fact]
         public void TheArchiveShowsTheCollectionAndTakesLikesAndComments()
         {
-            Enter();
+            LogIn();
             Do("click HeroArchiveBtn");
             Until("UIHeroArchivePanel(Clone)/HeroTypeBar");
             Do("click HeroTypeBar/Grid/All");
@@ -450,7 +428,7 @@ namespace Game.Tests
         [Fact]
         public void DecomposingAHeroOnNoTeamGivesHeroCoinAndRemovesIt()
         {
-            Enter();
+            LogIn();
             AddSpareHeroes();
             EnterAgain();
             Do("click FurnaceBtn");
@@ -480,7 +458,7 @@ namespace Game.Tests
         [Fact]
         public void LevellingWithoutPotionsBreakingWithoutGoldAndDrawingWithoutDiamondsAreRefused()
         {
-            Enter();
+            LogIn();
             Role role = RoleOf();
             role.Info.u_gold = 500;
             role.Info.u_diamond = 50;
@@ -527,7 +505,7 @@ namespace Game.Tests
         [Fact]
         public void AnOutsideFetterSlotTakesAHeroOffTheTeamAndGivesItBack()
         {
-            Enter();
+            LogIn();
             AddSpareHeroes();
             EnterAgain();
             Do("click LevelBtn");

@@ -98,10 +98,11 @@ namespace Game.Tests
             Do("wait 1");
             Assert.DoesNotContain("UIUserLevelPopup", Show());
 
+            // The popup follows half a second later.
             MainCtroller._instance.userManager.AddUserExp(90);
-            Do("wait 0.5");
+            Do("wait 0.3");
             Assert.DoesNotContain("UIUserLevelPopup", Show());
-            Do("wait 0.5");
+            Do("wait 0.7");
             string popup = Show();
             Assert.Contains("UIUserLevelPopup(Clone)/OldLevel  [label \"1\"]", popup);
             Assert.Contains("UIUserLevelPopup(Clone)/NewLevel  [label \"2\"]", popup);

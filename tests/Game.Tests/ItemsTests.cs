@@ -35,29 +35,11 @@ namespace Game.Tests
             Do("wait 0.5");
         }
 
-        // A new player registers, logs in and makes a role (LogIn's clicks, each waiting for the
-        // screen it opens).
-        void EnterGame()
-        {
-            Start();
-            Until("RegisterBtn");
-            Step("click RegisterBtn", "GUIRegisterPopUp(Clone)/AccountInput");
-            Do("type GUIRegisterPopUp(Clone)/AccountInput ann");
-            Do("type GUIRegisterPopUp(Clone)/PasswordInput pw");
-            Do("type ConfirmPasswordInput pw");
-            Step("click GUIRegisterPopUp(Clone)/ConfirmBtn", "GUIRegister1PopUp(Clone)/LoginBtn");
-            Step("click GUIRegister1PopUp(Clone)/LoginBtn", "EnterBtn");
-            Do("click EnterBtn");
-            PassTheFirstFight();
-            Do("type NameInput Hero");
-            Step("click GUICreateUserPopUp(Clone)/ConfirmBtn", "UIMainPanel(Clone)");
-        }
-
         // The same player comes back another day at the given level (the role as the server
         // keeps it).
         void EnterGameAtLevel(uint level)
         {
-            EnterGame();
+            LogIn();
             var accounts = (IDictionary)typeof(StandInServer).GetField("m_Accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Server);
             foreach (Account account in accounts.Values)
                 foreach (Role role in account.Roles.Values) role.Info.u_level = level;
@@ -101,7 +83,7 @@ namespace Game.Tests
         [Fact]
         public void TheBagOpensOnAllAndShowsEachTabAndTheSearchHits()
         {
-            EnterGame();
+            LogIn();
             OpenBag();
             Sees("UIBagPanel(Clone)/Type_All  [toggle on]");
             Sees("ShowInfo_Popup/Info_Name  [label \"Iron Sword\"]");
@@ -139,7 +121,7 @@ namespace Game.Tests
         [Fact]
         public void TidyingTheBagSortsItByKindThenByQualityAndCount()
         {
-            EnterGame();
+            LogIn();
             OpenBag();
             // Untidied, newest first: the tickets, the runes, then the pouches and shards.
             string before = Show();
@@ -160,7 +142,7 @@ namespace Game.Tests
         [Fact]
         public void ExpandingABagSpendsDiamondsForItsCells()
         {
-            EnterGame();
+            LogIn();
             OpenBag();
             Do("click Type_Equip");
             Do("click Expand_Btn");
@@ -179,7 +161,7 @@ namespace Game.Tests
         [Fact]
         public void AnItemShowsItsDetailsAndWhereToGetIt()
         {
-            EnterGame();
+            LogIn();
             OpenBag();
             Do("click Type_PieceOfCard");
             Do("wait 0.3");
@@ -200,7 +182,7 @@ namespace Game.Tests
         [Fact]
         public void UsingAndSellingTakeTheItemsAndPayOut()
         {
-            EnterGame();
+            LogIn();
             OpenBag();
             Do("click Type_Consumable");
             Do("wait 0.3");
@@ -231,7 +213,7 @@ namespace Game.Tests
         [Fact]
         public void TenShardsMakeAHero()
         {
-            EnterGame();
+            LogIn();
             OpenBag();
             Do("click Type_PieceOfCard");
             Do("wait 0.3");
@@ -260,7 +242,7 @@ namespace Game.Tests
         [Fact]
         public void TheFurnaceCraftsArmourFromOre()
         {
-            EnterGame();
+            LogIn();
             OpenFurnaceCrafting();
             Sees("GoodsProperty/GoodsName  [label \"Leather Armour\"]");
             Sees("MaterialObj(Clone)/HaveNum  [label \"20\"]");
@@ -309,7 +291,7 @@ namespace Game.Tests
         [Fact]
         public void SalvagingEquipmentReturnsOreAndGold()
         {
-            EnterGame();
+            LogIn();
             Do("click FurnaceBtn");
             Do("wait 1");
             Do("click EquipResolve");
@@ -399,7 +381,7 @@ namespace Game.Tests
         [Fact]
         public void ExpandingIsRefusedWithTooFewDiamondsOrAFullBag()
         {
-            EnterGame();
+            LogIn();
             OpenBag();
             Do("click Type_Equip");
             Do("click Expand_Btn");
@@ -426,7 +408,7 @@ namespace Game.Tests
         [Fact]
         public void CraftingWantsTheMaterialsAndUpgradingStopsAtThePlayersLevel()
         {
-            EnterGame();
+            LogIn();
             OpenFurnaceCrafting();
             Do("type ComposeNum 5");
             Sees("MaterialObj(Clone)/NeedNum  [label \"25\"]");
@@ -451,7 +433,7 @@ namespace Game.Tests
         [Fact]
         public void TooFewShardsOpenTheirSourcesAndRunesWaitForTheirLevel()
         {
-            EnterGame();
+            LogIn();
             Do("click RuneBtn");
             Do("wait 0.5");
             Sees(Alert() + "\"Opens at level 20: Runes.\"]");

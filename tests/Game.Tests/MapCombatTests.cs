@@ -16,33 +16,11 @@ namespace Game.Tests
             base.Dispose();
         }
 
-        // LogIn's steps, each waiting (frames, real time for the network) until its screen shows:
-        // the first run after a build is slow to answer.
-        void Enter(string account = "ann")
-        {
-            Start();
-            Until("RegisterBtn");
-            Do("click RegisterBtn");
-            Until("GUIRegisterPopUp(Clone)/AccountInput");
-            Do("type GUIRegisterPopUp(Clone)/AccountInput " + account);
-            Do("type GUIRegisterPopUp(Clone)/PasswordInput pw");
-            Do("type ConfirmPasswordInput pw");
-            Do("click GUIRegisterPopUp(Clone)/ConfirmBtn");
-            Until("GUIRegister1PopUp(Clone)/LoginBtn");
-            Do("click GUIRegister1PopUp(Clone)/LoginBtn");
-            Until("EnterBtn");
-            Do("click EnterBtn");
-            PassTheFirstFight();
-            Do("type NameInput Hero");
-            Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
-            Until("UIMainPanel(Clone)/NearBg/LevelBtn");
-        }
-
         // A player whose role the server has changed (stages played, ...) since the last session:
         // the role is made, changed, and the player logs in again.
         void EnterAgainWith(Action<StandIn.Role> change)
         {
-            Enter();
+            LogIn();
             change(RoleOf());
             PlayerReset();
             Start();
@@ -104,7 +82,7 @@ namespace Game.Tests
         [Fact]
         public void TheIdleScreenShowsTheGainsOfTheMinutesHooked()
         {
-            Enter();
+            LogIn();
             RoleOf().HookTime -= 12 * 60 + 30;
             OpenIdleScreen();
             string screen = Show();
@@ -121,7 +99,7 @@ namespace Game.Tests
         [Fact]
         public void TheGainsAreCapsAtEightHours()
         {
-            Enter();
+            LogIn();
             RoleOf().HookTime -= 10 * 3600;
             OpenIdleScreen();
             Assert.Contains("UIMapHangPanel(Clone)/ExpLabel  [label \"4800\"]", Show());
@@ -132,7 +110,7 @@ namespace Game.Tests
         [Fact]
         public void CollectingTheIdleGainsShowsThemAndAddsThemToTheUser()
         {
-            Enter();
+            LogIn();
             RoleOf().HookTime -= 12 * 60 + 30;
             OpenIdleScreen();
             Do("click GetAwardBtn");
@@ -151,7 +129,7 @@ namespace Game.Tests
         [Fact]
         public void GainsUnderAMinuteCannotBeCollected()
         {
-            Enter();
+            LogIn();
             OpenIdleScreen();
             Do("click GetAwardBtn");
             Do("wait 1");
@@ -162,7 +140,7 @@ namespace Game.Tests
         [Fact]
         public void TheIdleTeamIsChangedOnTheHeroSelectScreen()
         {
-            Enter();
+            LogIn();
             OpenIdleScreen();
             Do("click HangTeamBtn");
             Until("GUICombatSelectPanel(Clone)/GameObject/Low/EditBtn");
@@ -181,7 +159,7 @@ namespace Game.Tests
         [Fact]
         public void AnEmptyIdleTeamIsRefused()
         {
-            Enter();
+            LogIn();
             OpenIdleScreen();
             Do("click HangTeamBtn");
             Until("GUICombatSelectPanel(Clone)/GameObject/Low/EditBtn");
@@ -264,7 +242,7 @@ namespace Game.Tests
         [Fact]
         public void AStageIsSetAsTheIdleStageFromItsDetails()
         {
-            Enter();
+            LogIn();
             OpenChapterMap();
             OpenStage(1);
             string screen = Show();
@@ -280,7 +258,7 @@ namespace Game.Tests
         [Fact]
         public void AStageNotYetOpenShowsItIsLocked()
         {
-            Enter();
+            LogIn();
             OpenChapterMap();
             OpenStage(2);
             Assert.Contains("UILevelDetailsPopup(Clone)/NotUnlocked", Show());
@@ -290,7 +268,7 @@ namespace Game.Tests
         [Fact]
         public void AThreeStarStageIsSweptAfterTheExpWarningWithItsRewardsAndCosts()
         {
-            Enter();
+            LogIn();
             OpenChapterMap();
             OpenStage(0);
             Assert.Contains("RepeatMopUpLabel  [label \"Sweep 4×\"]", Show());
@@ -334,7 +312,7 @@ namespace Game.Tests
         [Fact]
         public void AttemptsAreBoughtWithDiamonds()
         {
-            Enter();
+            LogIn();
             OpenChapterMap();
             OpenStage(0);
             Do("click AddDegreeBtn");
@@ -385,7 +363,7 @@ namespace Game.Tests
         [Fact]
         public void AStageIsFoughtToAWinThatTheServerRecordsAndTheNextStageOpens()
         {
-            Enter();
+            LogIn();
             FightStage(1);
             string screen = Show();
             Assert.Contains("GUICombatPanel(Clone)/Heroes/2/Head  [sprite hero_110003]", screen);
@@ -594,7 +572,7 @@ namespace Game.Tests
         [Fact]
         public void TheCopiesAreClosedBelowTheirLevel()
         {
-            Enter();
+            LogIn();
             Do("click DailyBtn");
             Until("AlertLabel  [label \"Opens at level 8: Daily Copies.\"]");
             Assert.DoesNotContain("GUIAlwaysCopyPopUp", Show());
@@ -680,7 +658,7 @@ namespace Game.Tests
         [Fact]
         public void TheTowerIsClosedBelowItsLevel()
         {
-            Enter();
+            LogIn();
             Do("click SkinTower");
             Until("AlertLabel  [label \"Opens at level 14: Time Corridor.\"]");
             Assert.DoesNotContain("GUISkinTowerPanel", Show());

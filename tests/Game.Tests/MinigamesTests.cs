@@ -7,28 +7,11 @@ namespace Game.Tests
     // as a user does, with the GameServer stand-in answering.
     public class MinigamesTests : GameRun
     {
-        // LogIn's steps, each waiting for the screen it leads to (the update check and the logon go
-        // over loopback, slower on a busy machine). A new role is level 1 and these functions open
-        // later (FunctionOpenLevel_<n>): then the role has reached the level, as the server's user
-        // info would say.
+        // A new role is level 1 and these functions open later (FunctionOpenLevel_<n>): then the
+        // role has reached the level, as the server's user info would say.
         void LogInAt(uint level)
         {
-            Start();
-            See("RegisterBtn");
-            Do("click RegisterBtn");
-            See("GUIRegisterPopUp(Clone)/AccountInput");
-            Do("type GUIRegisterPopUp(Clone)/AccountInput ann");
-            Do("type GUIRegisterPopUp(Clone)/PasswordInput pw");
-            Do("type ConfirmPasswordInput pw");
-            Do("click GUIRegisterPopUp(Clone)/ConfirmBtn");
-            See("GUIRegister1PopUp(Clone)/LoginBtn");
-            Do("click GUIRegister1PopUp(Clone)/LoginBtn");
-            See("EnterBtn");
-            Do("click EnterBtn");
-            PassTheFirstFight();
-            Do("type NameInput Hero");
-            Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
-            See("UIMainPanel(Clone)/NearBg");
+            LogIn();
             MainCtroller._instance.m_UserInfo.u_level = level;
         }
 

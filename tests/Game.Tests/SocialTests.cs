@@ -15,23 +15,11 @@ namespace Game.Tests
     // another player is a second connection to the same GameServer stand-in (OtherPlayer).
     public class SocialTests : GameRun
     {
-        // The way LogIn goes, each step waiting for the screen it leads to (other work on the
-        // machine may slow the network), to a role of the level the social functions open at
-        // (FunctionOpenLevel_*): the level is the player's own, as it stands after levelling.
+        // LogIn, to a role of the level the social functions open at (FunctionOpenLevel_*): the
+        // level is the player's own, as it stands after levelling.
         void LogInAt(uint level, string account = "ann", string nickname = "Hero")
         {
-            Start();
-            Click("RegisterBtn", "GUIRegisterPopUp(Clone)/AccountInput");
-            Do("type GUIRegisterPopUp(Clone)/AccountInput " + account);
-            Do("type GUIRegisterPopUp(Clone)/PasswordInput pw");
-            Do("type ConfirmPasswordInput pw");
-            Click("GUIRegisterPopUp(Clone)/ConfirmBtn", "GUIRegister1PopUp(Clone)/LoginBtn");
-            Click("GUIRegister1PopUp(Clone)/LoginBtn", "EnterBtn");
-            Do("click EnterBtn");
-            PassTheFirstFight();
-            Do("type NameInput " + nickname);
-            Click("GUICreateUserPopUp(Clone)/ConfirmBtn", "UIMainPanel(Clone)/Mail");
-            Do("wait 0.5");
+            LogIn(account, "pw", nickname);
             MainCtroller._instance.m_UserInfo.u_level = level;
         }
 
