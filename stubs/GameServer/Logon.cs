@@ -105,7 +105,7 @@ namespace StandIn
             return false;
         }
 
-        // A new role: level 1, the starting gold, diamonds and stamina, and the starting state of
+        // A new role: NewRoleLevel, the starting gold, diamonds and stamina, and the starting state of
         // FillNewRole (InitialData.cs).
         Role NewRole(string nick, uint gender, string dynamicPass)
         {
@@ -114,7 +114,7 @@ namespace StandIn
                 u_userid = m_NextUserId++,
                 s_nickname = nick,
                 u_gender = gender,
-                u_level = 1,
+                u_level = NewRoleLevel,
                 u_gold = 10000,
                 u_diamond = 500,
                 u_physicalpower = 60,

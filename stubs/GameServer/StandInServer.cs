@@ -23,6 +23,9 @@ namespace StandIn
 
         public int Port { get; }
         public readonly int HttpPort;
+        // The level a new role starts at: 1, or a player's as it stands after levelling, to reach
+        // the functions that open later (FunctionOpenLevel_<n>).
+        public uint NewRoleLevel = 1;
 
         /// <summary>Port 0 takes a free port for either.</summary>
         public StandInServer(int port, int httpPort, string updateFolder)

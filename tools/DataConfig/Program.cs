@@ -859,7 +859,7 @@ namespace DataConfig
                     Token(280001, 2, 600, 1800, "260001;260010", 0, 0),
                 },
             });
-            Write("userlevel", new USERLEVEL_ARRAY
+            var userLevels = new USERLEVEL_ARRAY
             {
                 items =
                 {
@@ -871,7 +871,10 @@ namespace DataConfig
                     new USERLEVEL { level = 4, exp = 550, givepower = 10 },
                     new USERLEVEL { level = 5, exp = 800, givepower = 20 },
                 },
-            });
+            };
+            // The levels up to 40, where the functions that open latest stand.
+            for (uint level = 6; level <= 40; level++) userLevels.items.Add(new USERLEVEL { level = level, exp = 200 * level, givepower = 20 });
+            Write("userlevel", userLevels);
         }
 
         static PVPROBOT Robot(uint rank, string name, uint capacity)
