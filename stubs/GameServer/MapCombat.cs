@@ -187,7 +187,7 @@ namespace StandIn
                     if (standing > 0)
                     {
                         reply.u_iswin = 1;
-                        stage.u_star = Math.Max(stage.u_star, (uint)Math.Max(1, 3 - (req.d_herohp.Count - standing)));
+                        stage.u_star = Math.Max(stage.u_star, Stars(req.d_herohp));
                         reply.m_mapaward.u_addgold = StageGold;
                         role.Info.u_gold += StageGold;
                     }
@@ -234,7 +234,7 @@ namespace StandIn
                         reply.u_iswin = 1;
                         msgCopyMapInfo map = role.CopyMaps.Find(m => m.u_mapid == req.u_mapid);
                         if (map == null) role.CopyMaps.Add(map = new msgCopyMapInfo { u_mapid = req.u_mapid });
-                        map.u_star = Math.Max(map.u_star, (uint)Math.Max(1, 3 - (req.d_herohp.Count - standing)));
+                        map.u_star = Math.Max(map.u_star, Stars(req.d_herohp));
                         reply.m_mapaward.u_addgold = CopyGold;
                         role.Info.u_gold += CopyGold;
                     }
@@ -370,6 +370,12 @@ namespace StandIn
                 }
                 c.Send(Tower, BuyWaterAck, reply);
             });
+        }
+
+        /// <summary>The stars of a won fight: 3 less one for each fallen hero, at least 1.</summary>
+        static uint Stars(List<double> heroHp)
+        {
+            return (uint)Math.Max(1, 3 - heroHp.FindAll(hp => hp <= 0).Count);
         }
 
         /// <summary>The role's record of the chapter of a copy map, made when missing.</summary>

@@ -644,7 +644,7 @@ namespace StandIn
                 CMD_PVPServer.msgUnionCopyInfo copy = guild.Copies.Find(m => m.u_mapid == req.u_mapid);
                 if (copy == null) return NoSuchTask;
                 int standing = req.d_herohp.FindAll(hp => hp > 0).Count;
-                if (standing > 0) copy.u_star = Math.Max(copy.u_star, (uint)Math.Max(1, 3 - (req.d_herohp.Count - standing)));
+                if (standing > 0) copy.u_star = Math.Max(copy.u_star, Stars(req.d_herohp));
                 GuildFightAward(c, role, guild);
                 c.Send(Guild, GuildCopyEndAck, new CMD_PVPServer.CMD_PVP_S_UnionCopyFightEnd { u_iswin = standing > 0 ? 1u : 0u, m_copyinfo = copy });
                 return 0;
