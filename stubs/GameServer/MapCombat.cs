@@ -372,6 +372,12 @@ namespace StandIn
             });
         }
 
+        /// <summary>A monster's HP, as its MONSTER_INFO row gives it.</summary>
+        static double MonsterHP(uint monsterId)
+        {
+            return ActivityRules.Table<cylemex.MONSTER_INFO_ARRAY, cylemex.MONSTER_INFO>("monster_info", a => a.items).Find(m => m.monsterid == monsterId).hp;
+        }
+
         /// <summary>The stars of a won fight: 3 less one for each fallen hero, at least 1.</summary>
         static uint Stars(List<double> heroHp)
         {

@@ -211,8 +211,8 @@ namespace StandIn
         // the team on the middle cell of row 0.
         static readonly uint[][] RogueMap = { new uint[] { 0, 1, 0 }, new uint[] { 2, 1, 3 }, new uint[] { 4, 1, 2 }, new uint[] { 0, 6, 0 } };
         // What the team fights on a monster's cell and on the boss's (MONSTER_INFO rows, the
-        // chapter's monster1 and boss), with their HP.
-        static readonly (uint id, double hp) RogueMonster = (180001, 400), RogueBoss = (180003, 900);
+        // chapter's monster1 and boss).
+        const uint RogueMonster = 180001, RogueBoss = 180003;
 
         readonly Dictionary<uint, CMD_PVP_S_RoomInfo> m_Rooms = new Dictionary<uint, CMD_PVP_S_RoomInfo>();
         readonly Dictionary<uint, uint> m_OpenRooms = new Dictionary<uint, uint>();
@@ -345,16 +345,17 @@ namespace StandIn
         /// A fight of the run: the room's heroes at full HP against the cell's monster, which their
         /// hit skill fells a second in.
         /// </summary>
-        static msgFightData RogueFight(CMD_PVP_S_RoomInfo room, (uint id, double hp) monster)
+        static msgFightData RogueFight(CMD_PVP_S_RoomInfo room, uint monsterId)
         {
+            double hp = MonsterHP(monsterId);
             var fight = new msgFightData();
             for (int i = 0; i < RoomSlots; i++)
             {
                 msgHeroBriefInfo hero = room.m_heroinfo[i];
                 if (room.m_userinfo[i].user_id != 0) fight.m_atkhero.Add(new msgFightHero { u_herouid = hero.u_uniqueid, u_heroid = hero.u_heroid, u_side = 1, d_hp = HeroHp, u_level = hero.u_level });
             }
-            fight.m_defhero.Add(new msgFightHero { u_herouid = 1, u_heroid = monster.id, u_side = 2, d_hp = monster.hp, u_level = 1 });
-            fight.m_fightinfo.Add(new msgFightInfo { u_time = 1000, u_herouid = 1, i_damage = (int)monster.hp, u_sufferskillid = HitSkill, i_lefthp = 0, i_hplimit = (int)monster.hp });
+            fight.m_defhero.Add(new msgFightHero { u_herouid = 1, u_heroid = monsterId, u_side = 2, d_hp = hp, u_level = 1 });
+            fight.m_fightinfo.Add(new msgFightInfo { u_time = 1000, u_herouid = 1, i_damage = (int)hp, u_sufferskillid = HitSkill, i_lefthp = 0, i_hplimit = (int)hp });
             return fight;
         }
 

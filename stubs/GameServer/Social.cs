@@ -376,9 +376,9 @@ namespace StandIn
         // buildings of a new guild (GUILDBUILD ids 1-6) start at level 1; the guild skills are the
         // GUILDPROPERTY rows 1-3.
         const uint GradeMaster = 1, GradeMember = 4, GuildMemberCap = 30, GuildBuildings = 6, GuildSkillCount = 3;
-        // The boss of a new guild (guildboss row 1, its monster's HP) and what every guild fight
-        // gives: gold, guild coins and contribution.
-        const uint GuildBossId = 1, GuildBossHP = 900, GuildFightGold = 100, GuildFightCoins = 20;
+        // The boss of a new guild (guildboss row 1) and what every guild fight gives: gold, guild
+        // coins and contribution.
+        const uint GuildBossId = 1, GuildFightGold = 100, GuildFightCoins = 20;
 
         class GuildState
         {
@@ -615,7 +615,8 @@ namespace StandIn
             });
             OnGuild<CMD_PVPServer.CMD_PVP_C_UnionBossEnd>(GuildBossEnd, (c, role, guild, req) =>
             {
-                double left = guild.Info.d_bosslefthp > 0 ? guild.Info.d_bosslefthp : GuildBossHP;
+                double left = guild.Info.d_bosslefthp > 0 ? guild.Info.d_bosslefthp
+                    : MonsterHP(ActivityRules.Table<cylemex.GUILDBOSS_ARRAY, cylemex.GUILDBOSS>("guildboss", a => a.items).Find(b => b.mapid == guild.Info.u_bossid).position1);
                 guild.Info.d_bosslefthp = Math.Max(0, left - req.d_damage);
                 CMD_PVPServer.msgUnionBossRank rank = guild.BossRank.Find(r => r.u_userid == role.Info.u_userid);
                 if (rank == null) guild.BossRank.Add(rank = new CMD_PVPServer.msgUnionBossRank { u_userid = role.Info.u_userid });
