@@ -39,7 +39,7 @@ namespace StandIn
         public readonly SortedDictionary<int, ulong> Attrs = new SortedDictionary<int, ulong>();
         public uint TowerFloor, WaterDrop;
         public ulong WaterDropTime;
-        // The RMB shop items bought (payment records): a payment answers unpaid, so none.
+        // The RMB shop items bought (payment records): those of the orders a test's own call paid.
         public readonly List<uint> PaidShopItems = new List<uint>();
         // The next of the dispatch board's tasks that a board refresh brings (Tasks.cs).
         public int DispatchBoardNext;

@@ -4,9 +4,10 @@
 // and their status (203/70, 203/72), and the time-limited pack offered after entering the server.
 // Each is answered from the role's state (Role, Account.cs) and the DataConfig tables the client
 // reads (src/Resources/DataConfig): claimed bits and bought counts in the user attribute keyed by
-// the activity id, currencies and items spent and given. A payment is granted only when the client
-// asks for the status of an order after its store SDK reported it paid, which the Tap SDK never
-// does: only a test's own call answers paid.
+// the activity id, currencies and items spent and given. An order is paid only when a test's own
+// call says so (SetPaid): its status then grants its goods, and otherwise answers it unfinished.
+// The recharge pages', month cards' and growth fund's rewards are claimed only as far as the
+// role's paid records reach.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -51,6 +52,7 @@ namespace StandIn
                 uint price = uint.Parse(ActivityRules.Setting(ActivityRules.GrowthFundPrice));
                 if (role == null) reply.errcode = BadDynamicPass;
                 else if (ActivityRules.Attr(role, ActivityRules.AttrGrowthFund) != 0) reply.errcode = ActivityRules.AlreadyClaimed;
+                else if (ActivityRules.Attr(role, ActivityRules.AttrBigCard) < Now()) reply.errcode = ActivityRules.NotReached;
                 else if (role.Info.u_diamond < price) reply.errcode = ActivityRules.NoDiamonds;
                 else
                 {
@@ -111,8 +113,8 @@ namespace StandIn
                 if (c.Role != null && c.Role.Orders.TryGetValue(req.cp_order_id, out uint goods))
                 {
                     reply.goods_id = goods;
-                    if (!c.Role.PaidOrders.Contains(req.cp_order_id)) ActivityRules.GrantPayment(c, c.Role, req.cp_order_id, goods);
-                    reply.finish = true;
+                    reply.finish = m_PaidOrders.Contains(req.cp_order_id);
+                    if (reply.finish && !c.Role.PaidOrders.Contains(req.cp_order_id)) ActivityRules.GrantPayment(c, c.Role, req.cp_order_id, goods);
                 }
                 c.Send(User, ActivityRules.PayStatusAck, reply);
             });
@@ -121,6 +123,14 @@ namespace StandIn
             ActivityAfter(GameLogon, (int)ESessionSubCmd.SESSION_SUB_GS_LOGON, ActivityRules.OfferTimePack);
             ActivityAfter(GameLogon, (int)ESessionSubCmd.SESSION_SUB_GS_REGISTER_USER, ActivityRules.OfferTimePack);
         }
+
+        // The orders a test's own call has paid.
+        readonly HashSet<ulong> m_PaidOrders = new HashSet<ulong>();
+
+        /// <summary>Holds the order as paid, as the store's payment would: only a test calls this
+        /// (no request, setting or command line does), so a payment answers unpaid without
+        /// it.</summary>
+        public void SetPaid(ulong order) { lock (m_Lock) m_PaidOrders.Add(order); }
 
         /// <summary>Runs then after the handler already registered for the pair.</summary>
         void ActivityAfter(int main, int sub, Action<Client> then)
@@ -200,7 +210,7 @@ namespace StandIn
                 string[] conditions = activity.condition.Split(';');
                 // The first recharge holds one entry, its rewards a '|' list.
                 string[] entries = activity.tab_type == 20 ? new[] { activity.reward } : activity.reward.Split(';');
-                if (mainIndex >= entries.Length) return NotReached;
+                if (mainIndex >= entries.Length || !Reached(role, activity, mainIndex)) return NotReached;
                 var attrs = new List<int> { (int)activity.id };
                 var changed = new HashSet<msgUserInfo.UserInfoType>();
                 List<uint> rewards = entries[mainIndex].Split('|').Select(ParseId).Where(id => id != 0).ToList();
@@ -257,6 +267,29 @@ namespace StandIn
                 SendAttrs(c, attrs.ToArray());
                 SendUserInfo(c, changed.ToArray());
                 return 0;
+            }
+
+            /// <summary>
+            /// Whether the role's paid records (GrantPayment) reach entry index of a recharge page:
+            /// the yuan paid in all for the first and the accumulated recharge, paid today (the
+            /// second tier with a month card) for the daily one, the days paid for the continuous
+            /// one; the growth fund's tiers need the fund bought and the entry's level. The month
+            /// cards are checked in ClaimAward; the other pages need no payment.
+            /// </summary>
+            static bool Reached(Role role, ACTIVITY activity, uint index)
+            {
+                string[] conditions = activity.condition.Split(';');
+                switch (activity.tab_type)
+                {
+                    case 20: return Attr(role, AttrPaidTotal) >= ParseId(activity.condition);
+                    case 7: return Attr(role, AttrPaidTotal) >= ParseId(conditions[index].Split('|')[0]);
+                    case 6:
+                        return Day(Attr(role, AttrPaidLastDay)) == Day(Now()) && Attr(role, AttrPaidToday) >= ParseId(conditions[index])
+                            && (index == 0 || Attr(role, AttrSmallCard) != 0 || Attr(role, AttrBigCard) != 0);
+                    case 1: return index < Attr(role, AttrPaidDaysButtons);
+                    case 2: return Attr(role, AttrGrowthFund) != 0 && role.Info.u_level >= ParseId(conditions[index]);
+                    default: return true;
+                }
             }
 
             /// <summary>

@@ -150,8 +150,14 @@ namespace Game.Tests
             Assert.Contains("DiamondValueLable  [label \"500\"]", Show());
             Assert.DoesNotContain(280001u, MainCtroller._instance.rmbShopManager.MyRecordShop);
 
-            // Only a test's own call answers paid; then the order's status grants the pack.
+            // The store SDK's report alone grants nothing: the order's status answers unfinished.
             SDKManager._instance.OnSDKPayCallBack("20001_280001");
+            Do("wait 2");
+            Assert.False(SDKManager._instance.mPaySuccess);
+            Assert.Contains("DiamondValueLable  [label \"500\"]", Show());
+
+            // Only a test's own call pays it; then the order's status grants the pack.
+            Server.SetPaid(MainCtroller._instance.rmbShopManager.mOrderID);
             Until("DiamondValueLable  [label \"520\"]");
             Assert.True(SDKManager._instance.mPaySuccess);
             Assert.Contains(280001u, MainCtroller._instance.rmbShopManager.MyRecordShop);
@@ -235,6 +241,9 @@ namespace Game.Tests
             Do("click UICommonPopup(Clone)/BothConfirm/ConfirmBtn");
             Until("AlertLabel  [label \"The shop is closed in this version.\"]");
             Assert.DoesNotContain("UIRMBShopPopup", Show());
+            Do("wait 2");
+            Singleton<ActivityManager>.Instance.BuyGrowthFundRequest();
+            Until("AlertLabel  [label \"Not reached yet.\"]");
 
             // With the big month card (the test's own paid order) the fund is bought with
             // diamonds, and its reached tier pays out.
@@ -253,6 +262,9 @@ namespace Game.Tests
             ClickIn(tiers, "Level 1", "ReceiveBtn");
             Until(() => Row(tiers, "Level 1").Label("ReceiveLabel") == "已领取", "the tier claimed");
             Until("DiamondValueLable  [label \"300\"]");
+            // The level 3 tier, asked at level 1.
+            Singleton<ActivityManager>.Instance.QueryGetActivityAwardRequest(180907064, 1);
+            Until("AlertLabel  [label \"Not reached yet.\"]");
         }
 
         [Fact]
@@ -379,7 +391,7 @@ namespace Game.Tests
         // ---- the rules and refusals these jobs rest on ----
 
         [Fact]
-        public void ARepeatedClaimAnUnownedCardAndABuyPastItsLimitAreRefused()
+        public void ARepeatedClaimAnUnpaidRewardAndABuyPastItsLimitAreRefused()
         {
             LogIn();
             ActivityManager activities = Singleton<ActivityManager>.Instance;
@@ -391,7 +403,10 @@ namespace Game.Tests
             Assert.Contains("DiamondValueLable  [label \"520\"]", Show());
             Do("wait 2");
 
-            activities.QueryGetActivityAwardRequest(180907070, 1);
+            // A role that has not paid claims the month card, the first, continuous, daily and
+            // accumulated recharge and the growth fund in vain (its diamonds and gold, below).
+            foreach (uint id in new uint[] { 180907070, 180907065, 180907066, 180907067, 180907068, 180907064 })
+                activities.QueryGetActivityAwardRequest(id, 0);
             Until("AlertLabel  [label \"Not reached yet.\"]");
             Do("wait 2");
 
@@ -399,6 +414,7 @@ namespace Game.Tests
             activities.QueryGetActivityAwardRequest(180907091, 0, 2);
             Until("AlertLabel  [label \"Sold out.\"]");
             Assert.Contains("DiamondValueLable  [label \"520\"]", Show());
+            Assert.Contains("GoldValueLable  [label \"10000\"]", Show());
             Do("wait 2");
 
             // The exchange of a ticket for ore, five times at most: three with the three tickets
@@ -471,13 +487,14 @@ namespace Game.Tests
             Until(() => !Show().Contains("UIShopRefreshPopup"), "the buy popup closed");
         }
 
-        // Buys the real-money goods with the calls the shop's buy button makes, and answers the
-        // store SDK's payment as paid (the Tap SDK never does).
+        // Buys the real-money goods with the calls the shop's buy button makes: the test's own
+        // call pays the order, and the store SDK reports it paid (the Tap SDK never does).
         void Pay(uint goods)
         {
             ulong before = MainCtroller._instance.rmbShopManager.mOrderID;
             MainCtroller._instance.rmbShopManager.QueryBuyOrderID(goods, "goods " + goods);
             Until(() => MainCtroller._instance.rmbShopManager.mOrderID != before, "the order");
+            Server.SetPaid(MainCtroller._instance.rmbShopManager.mOrderID);
             SDKManager._instance.OnSDKPayCallBack("20001_" + goods);
             Until(() => SDKManager._instance.mPaySuccess, "the payment granted");
         }
