@@ -141,15 +141,15 @@ namespace StandIn
 
         #region Ranks
         /// <summary>
-        /// Every role of this server, the highest first: by level, or by power (the sum of the
-        /// role's hero levels: the stand-in keeps no fight figures). self_rank is the asker's
-        /// place.
+        /// Every role of this server, the highest first: by level, by power (the sum of the
+        /// role's hero levels: the stand-in keeps no fight figures) or by the goddess contribution
+        /// (Social.cs). self_rank is the asker's place.
         /// </summary>
         CMD_GS_S_QueryRankAck ActivityRanks(Client c, enumRankType type)
         {
             var reply = new CMD_GS_S_QueryRankAck { type = type };
             var roles = m_Accounts.Values.Where(a => a.Roles.ContainsKey(Region)).Select(a => a.Roles[Region])
-                .Select(r => new { Role = r, Value = type == enumRankType.RankType_Level ? r.Info.u_level : type == enumRankType.RankType_Fight ? (uint)r.Heroes.Sum(h => h.u_level) : 0u })
+                .Select(r => new { Role = r, Value = type == enumRankType.RankType_Level ? r.Info.u_level : type == enumRankType.RankType_Fight ? (uint)r.Heroes.Sum(h => h.u_level) : (uint)ActivityRules.Attr(r, AttrGoddessContr) })
                 .OrderByDescending(r => r.Value).ThenBy(r => r.Role.Info.u_userid).ToList();
             for (int i = 0; i < roles.Count; i++)
             {

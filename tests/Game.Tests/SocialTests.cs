@@ -328,6 +328,10 @@ namespace Game.Tests
             Do("click UIGoddessPopup(Clone)/DonateBtn");
             Sees("UIGoddessPopup(Clone)/LevelLabel  [label \"2\"]");
             Assert.Contains("TotalProgressSlider/Label  [label \"0/50\"]", Show());
+            // The contribution rank: the role's 20.
+            Click("UIGoddessPopup(Clone)/RankBtn", "Grid/RankItem(Clone)/Value  [label \"20\"]");
+            Assert.Contains("GUICommonRankPopUp(Clone)/Self/Value  [label \"20\"]", Show());
+            Do("click GUICommonRankPopUp(Clone)/BackBtn");
 
             // Her level's buff runs on the hub; its tooltip names it.
             Sees("GoddessBuffTable/UIGoddessBuffItem(Clone)/BuffSprite  [sprite goddessbuff_1]");
