@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's attributes and its physics, rendering, animation and sound
-// types: they keep the values they are given and do nothing else. Also the small
-// UnityEngine.UI, .Events, .SceneManagement and .Rendering parts that the game names.
+// types: they keep the values they are given and do nothing else, but for the Animator's plainest
+// states and its clips' events. Also the small UnityEngine.UI, .Events, .SceneManagement and
+// .Rendering parts that the game names.
 using System;
 using System.Collections.Generic;
 
@@ -171,18 +172,29 @@ namespace UnityEngine
     }
     public struct AnimatorStateInfo
     {
+        internal string m_Name;
         public float normalizedTime { get; set; }
         public float length { get; set; }
         public int shortNameHash { get; set; }
-        public bool IsName(string name) { return false; }
+        public bool IsName(string name) { return name == m_Name; }
     }
     // Nothing is animated; the events of the controller's clips are sent to the object once each,
     // their time after the animator first saw them, as a clip played from then would send them.
+    // The controller (blank until one is set) has the plainest states, given on the prefab's
+    // Animator line: the one it starts in (state) and the one it goes to once the bool onBool is
+    // set (toState), whose clip sends endEvent at its end. Each state's clip is blank and
+    // StateLength seconds long. Enabling the animator starts it again in its first state, its
+    // parameters unset.
     public class Animator : MonoBehaviour
     {
+        public const float StateLength = 1f;
         readonly Dictionary<string, object> m_Params = new Dictionary<string, object>();
         readonly Dictionary<AnimationEvent, float> m_Seen = new Dictionary<AnimationEvent, float>();
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+        [SerializeField] string state, onBool, toState, endEvent;
+        string m_State;
+        float m_Entered;
+        bool m_EventSent;
+        public RuntimeAnimatorController runtimeAnimatorController { get; set; } = new RuntimeAnimatorController();
         public float speed { get; set; } = 1f;
         public void Play(string stateName) { }
         public void Play(string stateName, int layer) { }
@@ -194,10 +206,32 @@ namespace UnityEngine
         public int GetInteger(string name) { return m_Params.TryGetValue(name, out object v) ? (int)v : 0; }
         public void SetFloat(string name, float value) { m_Params[name] = value; }
         public float GetFloat(string name) { return m_Params.TryGetValue(name, out object v) ? (float)v : 0f; }
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            return new AnimatorStateInfo { m_Name = m_State, length = StateLength, normalizedTime = (Time.time - m_Entered) / StateLength };
+        }
+
+        void OnEnable()
+        {
+            m_Params.Clear();
+            Enter(state);
+        }
+
+        void Enter(string name)
+        {
+            m_State = name;
+            m_Entered = Time.time;
+            m_EventSent = false;
+        }
 
         void Update()
         {
+            if (onBool != null && m_State != toState && GetBool(onBool)) Enter(toState);
+            if (endEvent != null && m_State == toState && !m_EventSent && Time.time - m_Entered >= StateLength)
+            {
+                m_EventSent = true;
+                gameObject.SendMessage(endEvent, SendMessageOptions.DontRequireReceiver);
+            }
             if (runtimeAnimatorController == null) return;
             foreach (AnimationClip clip in runtimeAnimatorController.animationClips)
                 foreach (AnimationEvent e in clip.events)
