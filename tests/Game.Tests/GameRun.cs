@@ -41,8 +41,8 @@ namespace Game.Tests
             Player.StartScene();
         }
 
-        // Starts the game, registers the account, logs in, enters the server and makes the role: the
-        // way a new player reaches the main panel.
+        // Starts the game, registers the account, logs in, enters the server, makes the role and
+        // taps the guide's last talk on the main panel: the way a new player reaches it.
         protected void LogIn(string account = "ann", string password = "pw", string nickname = "Hero")
         {
             Start();
@@ -61,19 +61,27 @@ namespace Game.Tests
             Do("type NameInput " + nickname);
             Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
             WaitFor("UIUserInfo/GoldValueLable");
+            TapTheGuide("Welcome to your realm, hero.", "The realm is yours. Good luck!");
             Do("wait 0.5");
         }
 
         // A new account's first logon: the first fight, the novice guide's talk over it tapped at
-        // each step, until the last tap opens the popup that makes the role.
+        // each step, until the last tap opens the popup that makes the role, where the guide
+        // points at its confirm.
         protected void PassTheFirstFight()
         {
-            foreach (string talk in new[] { "Demons are at the gate! Stand and fight.", "Their lord comes. A light breaks over the field!", "The light has driven them off, for now.", "Tap to enter the game." })
+            TapTheGuide("Demons are at the gate! Stand and fight.", "Their lord comes. A light breaks over the field!", "The light has driven them off, for now.", "Tap to enter the game.");
+            WaitFor("UINoviceGuidePanel(Clone)/FingerControl/FingerSprite");
+        }
+
+        // Taps the novice guide's talk at each of its steps, once the step shows.
+        protected void TapTheGuide(params string[] talks)
+        {
+            foreach (string talk in talks)
             {
                 WaitFor("TalkLabel  [label \"" + talk + "\"]");
                 Do("click TalkControl");
             }
-            WaitFor("GUICreateUserPopUp(Clone)/NameInput");
         }
 
         // Runs frames until the shown screen holds the text (up to the given seconds of game time,

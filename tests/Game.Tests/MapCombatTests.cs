@@ -80,7 +80,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheIdleScreenShowsTheGainsOfTheMinutesHooked()
+        public void TheIdleScreenShowsTheGainsOfTheMinutesHookedAndItsChallengeFightsTheStage()
         {
             LogIn();
             RoleOf().HookTime -= 12 * 60 + 30;
@@ -94,6 +94,11 @@ namespace Game.Tests
             Do("wait 6");
             Assert.Contains(Globals.Instance.ActorMgr.Actors, a => a != null && a.ActorType == IActorController.EActorType.EMonster && a.IsDead);
             Assert.Equal(3, Globals.Instance.ActorMgr.Actors.FindAll(a => a != null && a.FactionType == IActorController.EFactionType.EBlue).Count);
+            // Challenge plays its animation, whose end opens the stage's team screen.
+            Do("click UIMapHangPanel(Clone)/ChallengeBtn");
+            Until("GUICombatSelectPanel(Clone)/HeroBG/Title/Label  [label \"Village Gate\"]");
+            Do("click Low/Start");
+            Until("GUICombatPanel(Clone)/SpeedBtn");
         }
 
         [Fact]

@@ -248,7 +248,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ANewRolesFirstFightIsGuidedTapByTapAndItsNextStartEndsTheGuide()
+        public void ANewRolesFirstFightIsGuidedTapByTapToTheMainPanelWhereTheGuideEnds()
         {
             var log = new StringWriter();
             TextWriter console = Console.Out;
@@ -269,37 +269,44 @@ namespace Game.Tests
                 Do("click TalkControl");
                 Await("TalkLabel  [label \"Tap to enter the game.\"]");
                 Do("click TalkControl");
-                Await("GUICreateUserPopUp(Clone)/NameInput");
+                // The name popup's step points at its confirm once the popup has opened.
+                screen = Await("UINoviceGuidePanel(Clone)/FingerControl/FingerSprite");
+                Assert.Contains("GUICreateUserPopUp(Clone)/NameInput", screen);
                 Do("type NameInput Hero");
                 Do("click GUICreateUserPopUp(Clone)/ConfirmBtn");
-                Await("UIMainPanel(Clone)/TaskBtn");
-                // The name popup's step waits for its open animation, which the engine stand-in
-                // never plays: no step was reported in this session.
-                Assert.DoesNotContain("SendGuideInfo", log.ToString());
+                // Its tap reports the step and leaves the fight for the main panel, where the
+                // guide's last two steps talk once the panel has opened.
+                screen = Await("TalkLabel  [label \"Welcome to your realm, hero.\"]");
+                Assert.Contains("UIMainPanel(Clone)/TaskBtn", screen);
+                Assert.DoesNotContain("GUICombatPanel", screen);
+                Assert.Contains("SendGuideInfo Success! id is 12", log.ToString());
+                Do("click TalkControl");
+                Await("TalkLabel  [label \"The realm is yours. Good luck!\"]");
+                Do("click TalkControl");
+                Await("UINoviceGuidePanel", false);
+                Assert.Single(log.ToString().Split('\n'), l => l.Contains("SendGuideInfo Success! id is 131"));
 
-                // The next session ends the guide, once; the stored step comes back as user
-                // attribute 5060.
+                // The next session shows none and reports nothing: the stored step comes back as
+                // user attribute 5060.
                 PlayerLoop.Quit();
                 PlayerReset();
+                log.GetStringBuilder().Clear();
                 EnterAgain();
-                Do("click TaskBtn");
-                Await("GUITaskPanel(Clone)/BackBtn");
-                Assert.Single(log.ToString().Split('\n'), l => l.Contains("SendGuideInfo Success! id is 131"));
+                Do("click Achievement");
+                Await("UIAchievementPanel(Clone)/BackBtn");
                 Assert.Equal(131UL, Singleton<CSGuideMgr>.Instance.GuideID);
             }
             finally { Console.SetOut(console); }
+            Assert.DoesNotContain("SendGuideInfo", log.ToString());
             Assert.DoesNotContain("UINoviceGuidePanel", Show());
         }
 
         // The rules and refusals these jobs rest on.
 
         [Fact]
-        public void AnAccountPastTheGuideIsShownNoneAndReportsNothing()
+        public void AGuideLeftBeforeItsEndIsEndedAtTheNextStart()
         {
             ReachTheHub();
-            var accounts = (System.Collections.IDictionary)typeof(StandIn.StandInServer).GetField("m_Accounts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Server);
-            foreach (StandIn.Account account in accounts.Values)
-                foreach (StandIn.Role role in account.Roles.Values) role.Attrs[5060] = 131;
             var log = new StringWriter();
             TextWriter console = Console.Out;
             Console.SetOut(log);
@@ -308,11 +315,12 @@ namespace Game.Tests
                 PlayerLoop.Quit();
                 PlayerReset();
                 EnterAgain();
-                Do("click Achievement");
-                Await("UIAchievementPanel(Clone)/BackBtn");
+                Do("click TaskBtn");
+                Await("GUITaskPanel(Clone)/BackBtn");
             }
             finally { Console.SetOut(console); }
-            Assert.DoesNotContain("SendGuideInfo", log.ToString());
+            Assert.Single(log.ToString().Split('\n'), l => l.Contains("SendGuideInfo Success! id is 131"));
+            Assert.Equal(131UL, Singleton<CSGuideMgr>.Instance.GuideID);
             Assert.DoesNotContain("UINoviceGuidePanel", Show());
         }
 
