@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using UnityEngine;
 
@@ -117,38 +118,49 @@ namespace Player
             }
         }
 
-        static IEnumerable<GameObject> ActiveUI()
+        /// <summary>The active objects under UI Root with their paths; an object whose name repeats among its
+        /// active siblings carries its place among them, Name#N (from 1).</summary>
+        static IEnumerable<(GameObject go, string path)> ActiveUI()
         {
             GameObject root = GameObject.Find("UI Root");
-            if (root == null) yield break;
-            foreach (GameObject go in Tree(root))
-                if (go.activeInHierarchy && go != root) yield return go;
+            return root == null ? Enumerable.Empty<(GameObject, string)>() : Under(root.transform, null);
         }
 
-        static IEnumerable<GameObject> Tree(GameObject go)
+        static IEnumerable<(GameObject go, string path)> Under(Transform parent, string at)
         {
-            yield return go;
-            foreach (Transform child in go.transform)
-                foreach (GameObject g in Tree(child.gameObject))
-                    yield return g;
+            var active = parent.Cast<Transform>().Where(t => t.gameObject.activeInHierarchy).ToList();
+            foreach (Transform child in active)
+            {
+                var same = active.Where(t => t.name == child.name).ToList();
+                string step = same.Count > 1 ? child.name + "#" + (same.IndexOf(child) + 1) : child.name;
+                string path = at == null ? step : at + "/" + step;
+                yield return (child.gameObject, path);
+                foreach (var under in Under(child, path)) yield return under;
+            }
         }
 
-        static string PathOf(GameObject go)
+        // The shown path ends with the given one, step by step; a step given without #N takes any place.
+        static bool EndsWith(string shown, string path)
         {
-            var names = new List<string>();
-            for (Transform t = go.transform; t != null && t.name != "UI Root"; t = t.parent) names.Insert(0, t.name);
-            return string.Join("/", names);
+            string[] have = shown.Split('/'), want = path.Split('/');
+            if (want.Length > have.Length) return false;
+            for (int i = 1; i <= want.Length; i++)
+            {
+                string step = have[have.Length - i], wanted = want[want.Length - i];
+                if (wanted != step && wanted != Regex.Replace(step, "#[0-9]+$", "")) return false;
+            }
+            return true;
         }
 
         /// <summary>An active object under UI Root by its path, or by a unique end of its path.</summary>
         public static GameObject Find(string path, out string error)
         {
             error = null;
-            var matches = ActiveUI().Where(g => { string p = PathOf(g); return p == path || p.EndsWith("/" + path); }).ToList();
-            GameObject exact = matches.FirstOrDefault(g => PathOf(g) == path);
-            if (exact != null) return exact;
-            if (matches.Count == 1) return matches[0];
-            error = matches.Count == 0 ? "no active object " + path : "more than one object ends with " + path + ": " + string.Join(", ", matches.Select(PathOf));
+            var matches = ActiveUI().Where(m => EndsWith(m.path, path)).ToList();
+            var exact = matches.FirstOrDefault(m => m.path == path);
+            if (exact.go != null) return exact.go;
+            if (matches.Count == 1) return matches[0].go;
+            error = matches.Count == 0 ? "no active object " + path : "more than one object ends with " + path + ": " + string.Join(", ", matches.Select(m => m.path));
             return null;
         }
 
@@ -156,7 +168,7 @@ namespace Player
         public static string Show()
         {
             var text = new StringBuilder();
-            foreach (GameObject go in ActiveUI())
+            foreach (var (go, path) in ActiveUI())
             {
                 var state = new List<string>();
                 foreach (Component c in go.GetComponents<Component>())
@@ -171,7 +183,7 @@ namespace Player
                         case UIButton button: state.Add(button.isEnabled ? "button" : "button disabled"); break;
                     }
                 }
-                text.Append(PathOf(go));
+                text.Append(path);
                 if (state.Count > 0) text.Append("  [").Append(string.Join(", ", state)).Append(']');
                 text.AppendLine();
             }

@@ -71,9 +71,11 @@ namespace Game.Tests
             return string.Join("/", names);
         }
 
+        // How often the text shows, the places of repeated names (#N) aside.
         static int Count(string screen, string text)
         {
             int n = 0;
+            screen = System.Text.RegularExpressions.Regex.Replace(screen, "#[0-9]+", "");
             for (int i = screen.IndexOf(text); i >= 0; i = screen.IndexOf(text, i + 1)) n++;
             return n;
         }
@@ -310,8 +312,8 @@ namespace Game.Tests
             Until("UIHeroEquipShowPopup(Clone)/Scroll View/Grid/CommonGoodsItem(Clone)");
             ClickNth("Grid/CommonGoodsItem(Clone)", 0);
             Do("click EquipBtn");
-            Until("EquipSlotItem(Clone)/CommonGoodsItem(Clone)");
-            Assert.Contains("EquipSlotItem(Clone)/CommonGoodsItem(Clone)/Equipment/Equip_Icon  [sprite item_120001]", Show());
+            Until("EquipSlotItem(Clone)#1/CommonGoodsItem(Clone)");
+            Assert.Contains("EquipSlotItem(Clone)#1/CommonGoodsItem(Clone)/Equipment/Equip_Icon  [sprite item_120001]", Show());
             Assert.NotEqual(before, Label(Page + "FightingLabel"));
 
             Do("click EquipSlotItem(Clone)/CommonGoodsItem(Clone)");
@@ -319,7 +321,7 @@ namespace Game.Tests
             Assert.Contains("UIShowEquipInfoPopup(Clone)/Name_Lable  [label \"Iron Sword\"]", Show());
             Do("click UnLoadEquipBtn");
             Until("EquipSlotItem(Clone)/PlusSprite  [sprite EquipPlus]");
-            Assert.DoesNotContain("EquipSlotItem(Clone)/CommonGoodsItem(Clone)", Show());
+            Assert.DoesNotContain("EquipSlotItem(Clone)#1/CommonGoodsItem(Clone)", Show());
             Assert.Equal(before, Label(Page + "FightingLabel"));
             Assert.Equal(0ul, RoleOf().Items.Find(i => i.u_itemid == 120001).u_equipherouid);
         }

@@ -82,7 +82,7 @@ namespace Game.Tests
             Do("wait 0.5");
             Do("click HeadFrameToggle");
             Do("wait 0.5");
-            Assert.Contains("FrameGrid/UserHeadFrame(Clone)/Icon  [sprite frame_240002]", Show());
+            Assert.Contains("FrameGrid/UserHeadFrame(Clone)#2/Icon  [sprite frame_240002]", Show());
             ClickItemShowing("FrameGrid", "frame_240002");
             Until(() => !Show().Contains("UIUserHeadPopup"));
             Assert.Equal("frame_240002", NewestIconSprite("UIUserInfoPopup(Clone)/HeadBtn", "HeadFrame"));

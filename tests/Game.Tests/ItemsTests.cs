@@ -111,9 +111,11 @@ namespace Game.Tests
             Assert.DoesNotContain("Rune_Icon", Show());
         }
 
+        // How often the text shows, the places of repeated names (#N) aside.
         static int Count(string text, string part)
         {
             int n = 0;
+            text = System.Text.RegularExpressions.Regex.Replace(text, "#[0-9]+", "");
             for (int i = text.IndexOf(part); i >= 0; i = text.IndexOf(part, i + 1)) n++;
             return n;
         }

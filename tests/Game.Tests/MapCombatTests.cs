@@ -52,24 +52,11 @@ namespace Game.Tests
             Do("wait 0.5");
         }
 
-        // Clicks the index-th (from 0) active object, in the screen's order, whose path ends with
-        // path: the items of a list share their names.
+        // Clicks the index-th (from 0) of the rows whose path ends with path: the rows of a list share
+        // their name, and the Player tells them apart by their place (Name#N, from 1).
         void ClickNth(string path, int index)
         {
-            var found = new System.Collections.Generic.List<UnityEngine.GameObject>();
-            void Walk(UnityEngine.Transform t, string at)
-            {
-                foreach (UnityEngine.Transform child in t)
-                {
-                    if (!child.gameObject.activeInHierarchy) continue;
-                    string p = at == null ? child.name : at + "/" + child.name;
-                    if (p == path || p.EndsWith("/" + path)) found.Add(child.gameObject);
-                    Walk(child, p);
-                }
-            }
-            Walk(UnityEngine.GameObject.Find("UI Root").transform, null);
-            Assert.True(found.Count > index, "no " + path + " #" + index);
-            UICamera.Click(found[index]);
+            Do("click " + path + "#" + (index + 1));
         }
 
         // The idle screen, opened from the main panel's level button.
@@ -379,7 +366,7 @@ namespace Game.Tests
             Do("click NextCombat");
             Until("UILevelMapPanel(Clone)/WorldMapBtn");
             // The third stage is open now: its marker points the way.
-            Assert.Contains("LevelChooseList/LevelItem(Clone)/HandMap", Show());
+            Assert.Contains("LevelChooseList/LevelItem(Clone)#3/HandMap", Show());
             Assert.Equal(6, Count(Show(), "LevelStarGrid/LevelStar(Clone)"));
             Assert.Contains("UIUserInfo/GoldValueLable  [label \"10100\"]", Show());
         }
@@ -664,9 +651,11 @@ namespace Game.Tests
             Assert.DoesNotContain("GUISkinTowerPanel", Show());
         }
 
+        // How often the text shows, the places of repeated names (#N) aside.
         static int Count(string screen, string text)
         {
             int n = 0;
+            screen = System.Text.RegularExpressions.Regex.Replace(screen, "#[0-9]+", "");
             for (int at = screen.IndexOf(text); at >= 0; at = screen.IndexOf(text, at + 1)) n++;
             return n;
         }

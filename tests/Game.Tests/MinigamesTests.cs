@@ -152,15 +152,15 @@ namespace Game.Tests
 
             Do("click MateBtn");
             Do("wait 0.5");
-            Assert.Contains("UIPokerMatePopup(Clone)/Scroll/Grid/UIPokerMateItem(Clone)/ValueLabel  [label \"Bronze ", Show());
+            Assert.Contains("UIPokerMatePopup(Clone)/Scroll/Grid/UIPokerMateItem(Clone)#1/ValueLabel  [label \"Bronze ", Show());
             WaitToShow(PokerRoom + "OtherUserBar/UserNameLabel  [label \"Rival\"]");
             Do("wait 1");
             string room = Show();
             Assert.DoesNotContain("UIPokerMatePopup", room);
             Assert.Contains(PokerRoom + "ThisUserBar/UserNameLabel  [label \"Hero\"]", room);
-            Assert.Contains("ThisUserTable/UIPokerCardItem(Clone)/HeroIcon  [sprite hero_110001]", room);
-            Assert.Contains("ThisUserTable/UIPokerCardItem(Clone)/NumLabel  [label \"[000000]12\"]", room);
-            Assert.Contains("OtherUserTable/UIPokerCardItem(Clone)  [sprite CardBg]", room);
+            Assert.Contains("ThisUserTable/UIPokerCardItem(Clone)#1/HeroIcon  [sprite hero_110001]", room);
+            Assert.Contains("ThisUserTable/UIPokerCardItem(Clone)#2/NumLabel  [label \"[000000]12\"]", room);
+            Assert.Contains("OtherUserTable/UIPokerCardItem(Clone)#1  [sprite CardBg]", room);
         }
 
         [Fact]
@@ -200,7 +200,7 @@ namespace Game.Tests
         }
 
         const string Rogue = "UIRogueLikePanel(Clone)/", Room = "UIRogueLikeRoomPanel(Clone)/TeamBg/";
-        const string MySlot = Room + "UserInfoBg/UserTable/UIRogueLikeUserItem(Clone)/";
+        const string MySlot = Room + "UserInfoBg/UserTable/UIRogueLikeUserItem(Clone)#1/";
 
         void OpenRogueLike()
         {
@@ -215,7 +215,7 @@ namespace Game.Tests
         void PickHero()
         {
             Do("click " + MySlot + "EmptyHeroFrame");
-            const string FirstHero = "UIHeroBagPanel(Clone)/HeroItemShowBar/HeroScroll/ItemGrid/UICommonHeroItem(Clone)";
+            const string FirstHero = "UIHeroBagPanel(Clone)/HeroItemShowBar/HeroScroll/ItemGrid/UICommonHeroItem(Clone)#1";
             WaitToShow(FirstHero + "/HeroIcon  [sprite ");
             string bag = Show();
             int at = bag.IndexOf(FirstHero + "/HeroIcon  [sprite ") + FirstHero.Length + "/HeroIcon  [sprite ".Length;
@@ -234,8 +234,8 @@ namespace Game.Tests
             Assert.Contains(Rogue + "BossPortion/BossNameLabel  [label \"The Bone Warden\"]", Show());
             Do("click RewardBtn");
             Do("wait 0.5");
-            Assert.Contains("RewardBar/Scroll/Grid/CommonRewardItem(Clone)/Money/MoneyIcon  [sprite Money_Gold]", Show());
-            Assert.Contains("RewardBar/Scroll/Grid/CommonRewardItem(Clone)/QualityBoard/GoodsIcon  [sprite item_127016]", Show());
+            Assert.Contains("RewardBar/Scroll/Grid/CommonRewardItem(Clone)#1/Money/MoneyIcon  [sprite Money_Gold]", Show());
+            Assert.Contains("RewardBar/Scroll/Grid/CommonRewardItem(Clone)#3/QualityBoard/GoodsIcon  [sprite item_127016]", Show());
 
             Do("click CreateRoomBtn");
             WaitToShow(Room + "CopyInfoBg/StartBtn/Label  [label \"开始\"]");
@@ -362,7 +362,7 @@ namespace Game.Tests
             WaitToShow("AlertLabel  [label \"The room is gone.\"]");
         }
 
-        const string Arena = "GUIPVPPanel(Clone)/", Opponent = Arena + "Players/PlayerGrid/PVPPlayerItem(Clone)/";
+        const string Arena = "GUIPVPPanel(Clone)/", Opponent = Arena + "Players/PlayerGrid/PVPPlayerItem(Clone)#1/";
 
         void OpenArena()
         {
@@ -404,8 +404,8 @@ namespace Game.Tests
             WaitToShow("PVPRecordItem(Clone)/ResultLabel  [label \"Won\"]");
             Assert.Contains("PVPRecordItem(Clone)/NameLabel  [label \"Nell\"]", Show());
             Do("click AnalysisBtn");
-            WaitToShow("GUIPVPAnalysisPopUp(Clone)/SelfGrid/HeroItem(Clone)/NameLabel  [label \"Aria\"]");
-            Assert.Contains("GUIPVPAnalysisPopUp(Clone)/RivalGrid/HeroItem(Clone)/HpLabel  [label \"0\"]", Show());
+            WaitToShow("GUIPVPAnalysisPopUp(Clone)/SelfGrid/HeroItem(Clone)#1/NameLabel  [label \"Aria\"]");
+            Assert.Contains("GUIPVPAnalysisPopUp(Clone)/RivalGrid/HeroItem(Clone)#1/HpLabel  [label \"0\"]", Show());
             Do("click GUIPVPAnalysisPopUp(Clone)/CloseBtn");
             Do("wait 1");
             Do("click ReplayBtn");
@@ -420,15 +420,15 @@ namespace Game.Tests
             Do("click RefreshBtn");
             WaitToShow(Opponent + "Name  [label \"Kael\"]");
             Do("click RankBtn");
-            WaitToShow(Arena + "RankList/RankScroll/RankGrid/PVPPlayerItem(Clone)/Name  [label \"Ivo\"]");
-            Assert.Contains(Arena + "RankList/RankScroll/RankGrid/PVPPlayerItem(Clone)/Name  [label \"Hero\"]", Show());
-            Assert.DoesNotContain("RankGrid/PVPPlayerItem(Clone)/Combat", Show());
+            WaitToShow(Arena + "RankList/RankScroll/RankGrid/PVPPlayerItem(Clone)#1/Name  [label \"Ivo\"]");
+            Assert.Contains(Arena + "RankList/RankScroll/RankGrid/PVPPlayerItem(Clone)#7/Name  [label \"Hero\"]", Show());
+            Assert.DoesNotMatch("RankGrid/PVPPlayerItem\\(Clone\\)#[0-9]+/Combat", Show());
             Do("click CloseRankBtn");
             Do("wait 0.5");
             Assert.DoesNotContain("RankList", Show());
 
             Do("click RuleBtn");
-            WaitToShow("GUIPVPRuleInfoItem(Clone)/RankLabel  [label \"2-10\"]");
+            WaitToShow("GUIPVPRuleInfoItem(Clone)#2/RankLabel  [label \"2-10\"]");
             Do("click RuleEmpty");
             Do("wait 0.5");
             Assert.Contains("RulePanel/Label  [label \"Beat a player ranked above you to take their rank. Five fights a day.\"]", Show());
@@ -488,7 +488,8 @@ namespace Game.Tests
                 WaitUntil(() => !Show().Contains("ClearTimeBtn"));
                 Do("wait 1");
             }
-            Do("click " + Opponent + "Combat");
+            // At the second rank the one opponent left stands alone in the grid.
+            Do("click " + Arena + "Players/PlayerGrid/PVPPlayerItem(Clone)/Combat");
             Do("wait 0.2");
             Assert.Contains("AlertLabel  [label \"No arena fights left today.\"]", Show());
             Assert.DoesNotContain("GUICombatSelectPanel", Show());

@@ -362,7 +362,7 @@ namespace Game.Tests
             Click("CreatePage/ConfirmBtn", "LobbyBtn");
             Click("LobbyBtn", "GuildTaskBtn");
 
-            Click("GuildTaskBtn", "GuildTaskItem(Clone)/TaskDes  [label \"Win 5 fights.\"]");
+            Click("GuildTaskBtn", "GuildTaskItem(Clone)#1/TaskDes  [label \"Win 5 fights.\"]");
             // The first task (the rows share their name) is chosen for the guild.
             GameObject rows = GameObject.Find("UI Root/GUIPopUp(Clone)/UIGuildTaskPopUp(Clone)/TaskScroll/Grid");
             UICamera.Click(rows.transform.GetChild(0).Find("ChooseToggle").gameObject);

@@ -185,13 +185,13 @@ namespace Game.Tests
             Assert.Contains("Name  [label \"Own 10 heroes\"]", screen);
             Assert.Contains("Progress  [label \"1/3\"]", screen);
             Assert.Contains("NameLabel  [label \"Adventure\"]", screen);
-            Assert.Contains("AchieveBtn(Clone)/FinishRemind", screen);
+            Assert.Contains("AchieveBtn(Clone)#2/FinishRemind", screen);
 
             UICamera.Click(Nth("TabTable/AchieveBtn(Clone)", 1));
             screen = Await("Name  [label \"Clear 5 stages\"]");
-            Assert.DoesNotContain("AchieveBtn(Clone)/FinishRemind", screen);
+            Assert.DoesNotContain("AchieveBtn(Clone)#2/FinishRemind", screen);
             UICamera.Click(Nth("TabTable/AchieveBtn(Clone)", 1));
-            Await("SecAchieveBtn(Clone)/NameLabel  [label \"Stars\"]");
+            Await("SecAchieveBtn(Clone)#2/NameLabel  [label \"Stars\"]");
             UICamera.Click(Nth("SecondTab/SecAchieveBtn(Clone)", 1));
             screen = Await("Clear 5 stages", false);
             Assert.Contains("Name  [label \"Earn 15 stars\"]", screen);
