@@ -243,6 +243,7 @@ namespace StandIn
                     reply.u_itemcount.AddRange(req.u_itemcount);
                 }
                 c.Send(ItemBagMain, (int)MsgDataType.DrawCardsResult, reply);
+                if (reply.u_errorcode == 0) Achieve(c, role);
             });
             RegisterHeroArchive();
         }

@@ -111,6 +111,7 @@ namespace StandIn
                     }
                 }
                 c.Send(ItemBag, (int)MsgDataType.ChipComposeResult, reply);
+                if (reply.u_errorcode == 0) Achieve(c, role);
             });
             On<CMD_GS_C_EquipCompose>(Forge, (int)SUB_C_S.SUB_GS_C_EQUIP_COMPOSE_REQUEST, (c, req) =>
             {

@@ -197,6 +197,7 @@ namespace StandIn
                     reply.u_userlevel = role.Info.u_level;
                 }
                 c.Send((int)EClientOrder.OrderID_BattleMap, (int)EMapBattleSubCmd_S.SubCmd_MapFightEnd, reply);
+                if (reply.u_iswin == 1) Achieve(c, role);
             });
         }
 

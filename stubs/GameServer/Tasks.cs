@@ -1,9 +1,10 @@
-// Stand-in game server: the daily and weekly quests' rewards and the dispatch board (the tasks a
-// role sends its heroes on). Each reply is filled from the request and the role: a task's state,
-// heroes and start time, the diamonds a refresh or a speed-up costs, the ticket spent, the reward
-// given. The novice guide's step is stored by InitialData.cs, which tells the client with the
-// attribute notification.
+// Stand-in game server: the daily and weekly quests' rewards, the achievements' stages and the
+// dispatch board (the tasks a role sends its heroes on). Each reply is filled from the request
+// and the role: a task's state, heroes and start time, the diamonds a refresh or a speed-up
+// costs, the ticket spent, the reward given. The novice guide's step is stored by InitialData.cs,
+// which tells the client with the attribute notification.
 using System.Collections.Generic;
+using System.Linq;
 using CMD_GameServer;
 using PublicMessage;
 
@@ -21,6 +22,8 @@ namespace StandIn
         const int DailyClaimedAttr = 2001, WeeklyClaimedAttr = 4002;
         // The stages an achievement has reached: user attribute 3001 + id (AchievementManager).
         const int AchieveAttr = 3001;
+        // The dispatch tasks sent: user attribute 5201, which quest 9 counts (its attr_enum).
+        const int DispatchSentAttr = 5201;
 
         // The DAILY_WEEKLY_QUEST rows (tools/DataConfig): id, type (0 daily, 1 weekly), and their
         // award (REWARD) as gold and diamonds.
@@ -92,8 +95,10 @@ namespace StandIn
                     task.u_state = TaskAway;
                     task.u_starttime = Now();
                     reply.m_dispatchinfo = task;
+                    c.Role.Attrs[DispatchSentAttr] = ActivityRules.Attr(c.Role, DispatchSentAttr) + 1;
                 }
                 c.Send(Dispatch, (int)CMD_GS_DISPATCH.SUB_GS_STARTSEND, reply);
+                if (reply.u_errorcode == 0) ActivityRules.SendAttrs(c, DispatchSentAttr);
             });
 
             On<CMD_GS_C_DispatchFinish>(Dispatch, (int)CMD_GC_DISPATCH.SUB_GC_GETSENDREWARD, (c, req) =>
@@ -269,15 +274,47 @@ namespace StandIn
         }
 
         /// <summary>
-        /// A new role's dispatch board, and the first stage of the achievements its start
-        /// already reaches: own 3 heroes (2), clear a stage (3), earn 3 stars (4).
+        /// A new role's dispatch board, and the stages of the achievements its start already
+        /// reaches.
         /// </summary>
         void FillNewRoleTasks(Role role)
         {
             for (int i = 0; i < BoardTaskCount; i++) NewDispatchTask(role, DispatchTasks[i, 0]);
-            role.Attrs[AchieveAttr + 2] = 1;
-            role.Attrs[AchieveAttr + 3] = 1;
-            role.Attrs[AchieveAttr + 4] = 1;
+            Achieve(null, role);
+        }
+
+        /// <summary>
+        /// Raises the stages each achievement (ACHIEVE row) has reached to the targets that the
+        /// role's count meets, and tells the client, when there is one, of those raised.
+        /// </summary>
+        static void Achieve(Client c, Role role)
+        {
+            var raised = new List<int>();
+            foreach (cylemex.ACHIEVE row in ActivityRules.Table<cylemex.ACHIEVE_ARRAY, cylemex.ACHIEVE>("achieve", a => a.items))
+            {
+                ulong count = AchieveCount(role, row.id);
+                ulong stages = (ulong)row.target.Split(';').Count(t => ActivityRules.ParseId(t) <= count);
+                if (stages <= ActivityRules.Attr(role, AchieveAttr + (int)row.id)) continue;
+                role.Attrs[AchieveAttr + (int)row.id] = stages;
+                raised.Add(AchieveAttr + (int)row.id);
+            }
+            if (c != null && raised.Count > 0) ActivityRules.SendAttrs(c, raised.ToArray());
+        }
+
+        /// <summary>
+        /// What achievement id counts (the rows' names): 1 the role's level, 2 its heroes, 3 the
+        /// stages it has cleared, 4 the stars it has earned on them.
+        /// </summary>
+        static ulong AchieveCount(Role role, uint id)
+        {
+            switch (id)
+            {
+                case 1: return role.Info.u_level;
+                case 2: return (ulong)role.Heroes.Count;
+                case 3: return (ulong)role.Maps.Count(m => m.u_star > 0);
+                case 4: return (ulong)role.Maps.Sum(m => (long)m.u_star);
+                default: return 0;
+            }
         }
     }
 }

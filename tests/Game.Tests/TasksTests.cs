@@ -178,10 +178,13 @@ namespace Game.Tests
         [Fact]
         public void AchievementTabsAndSubTabsShowTheStagesReachedAndSeeingThemClearsTheRedDots()
         {
+            // A role made at level 30 has reached every stage of "Reach level".
+            Server.NewRoleLevel = 30;
             ReachTheHub();
             Assert.Contains("Achievement/Red", Show());
             Do("click Achievement");
-            string screen = Await("Name  [label \"Reach level 2\"]");
+            string screen = Await("Name  [label \"Reach level 10\"]");
+            Assert.Contains("Progress  [label \"3/3\"]", screen);
             Assert.Contains("Name  [label \"Own 10 heroes\"]", screen);
             Assert.Contains("Progress  [label \"1/3\"]", screen);
             Assert.Contains("NameLabel  [label \"Adventure\"]", screen);
@@ -224,6 +227,7 @@ namespace Game.Tests
             Assert.Contains("UIDispatchPanel(Clone)/TaskTitle/Num  [label \"3/8\"]", screen);
             Do("click UIDispatchPanel(Clone)/BackBtn");
             Await("GUITaskPanel(Clone)/BackBtn");
+            Assert.Contains("Label \"1/1\"", Row("Send heroes on a dispatch task"));
             Do("click GUITaskPanel(Clone)/BackBtn");
             Await("UIUserInfo/GoldValueLable  [label \"10500\"]");
         }
