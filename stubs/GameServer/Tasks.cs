@@ -157,6 +157,9 @@ namespace StandIn
                     ticket.u_count--;
                     if (ticket.u_count == 0) role.Items.Remove(ticket);
                     reply.m_dispatchinfo = NewDispatchTask(role, taskId);
+                    // The ticket's new count (0 when used up) as an item bag page, before the
+                    // reply whose handler redraws the board's counts.
+                    c.Send(ItemBag, (int)MsgDataType.QueryItemBagResult, new CMD_GS_S_QueryItemBag { u_issendover = 1, m_iteminfo = { ticket } });
                 }
                 c.Send(Dispatch, (int)CMD_GS_DISPATCH.SUB_GS_USESENDCARD, reply);
             });

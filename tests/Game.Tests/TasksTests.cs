@@ -403,6 +403,7 @@ namespace Game.Tests
             Do("click LowTicketUseBtn");
             Confirm();
             Await("UIDispatchPanel(Clone)/TaskTitle/Num  [label \"5/8\"]");
+            Assert.Contains("LowTicket/Num  [label \"2\"]", Show());
             // Seventy-two hours at ten minutes a diamond: 432 of the 500.
             StartWithOneKey("Hold the Border Keep");
             Assert.Contains("DiamondNum \"432\"", Row("Hold the Border Keep"));
@@ -417,7 +418,7 @@ namespace Game.Tests
 
             Do("click LowTicketUseBtn");
             Confirm();
-            Await("Hold the Border Keep");
+            Await("LowTicket/Num  [label \"1\"]");
             StartWithOneKey("Hold the Border Keep");
             Do("click Expedite");
             Confirm();
