@@ -54,7 +54,8 @@ namespace StandIn
                 c.Send(Map, (int)GameServerSubCmd.CMD_SUB_GS_S_MAP_HOOK_START, reply);
             });
             // The whole minutes hooked (at most 8 hours) give their exp and gold; the hook clock
-            // keeps the part of a minute left.
+            // keeps the part of a minute left. The exp raises the role's level as the USERLEVEL
+            // rows count it (LevelUp).
             On<CMD_GS_C_MapHookAward>(Map, (int)GameServerSubCmd.CMD_SUB_GS_C_MAP_HOOK_AWARD, (c, req) =>
             {
                 var reply = new CMD_GS_S_MapHookAward { m_mapaward = new msgMapAward() };
@@ -73,6 +74,11 @@ namespace StandIn
                     reply.u_treasurehooktime = reply.u_itemhooktime = role.HookTime;
                 }
                 c.Send(Map, (int)GameServerSubCmd.CMD_SUB_GS_S_MAP_HOOK_AWARD, reply);
+                if (role != null && LevelUp(role))
+                {
+                    SendUserInfo(c, msgUserInfo.UserInfoType.PHYSICALPOWER);
+                    Achieve(c, role);
+                }
             });
             On<CMD_GS_C_ModifyHookHero>(Map, (int)GameServerSubCmd.CMD_SUB_GS_C_MODIFY_HOOK_HERO, (c, req) =>
             {
@@ -371,6 +377,24 @@ namespace StandIn
                 }
                 c.Send(Tower, BuyWaterAck, reply);
             });
+        }
+
+        /// <summary>
+        /// Raises the role's level while its exp reaches the USERLEVEL row's exp to the next, the
+        /// exp left over kept, and gives the stamina of each level passed (givepower), as the
+        /// client's UserManager.AddUserExp and level-up popup count them. True when it rose.
+        /// </summary>
+        static bool LevelUp(Role role)
+        {
+            uint level = role.Info.u_level;
+            List<cylemex.USERLEVEL> rows = ActivityRules.Table<cylemex.USERLEVEL_ARRAY, cylemex.USERLEVEL>("userlevel", a => a.items);
+            for (cylemex.USERLEVEL row; (row = rows.Find(r => r.level == role.Info.u_level)) != null && role.Info.u_exp >= row.exp;)
+            {
+                role.Info.u_exp -= row.exp;
+                role.Info.u_level++;
+                role.Info.u_physicalpower += row.givepower;
+            }
+            return role.Info.u_level > level;
         }
 
         /// <summary>A monster's HP, as its MONSTER_INFO row gives it.</summary>

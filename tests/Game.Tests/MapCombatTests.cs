@@ -121,6 +121,11 @@ namespace Game.Tests
             Assert.Contains("UIUserInfo/GoldValueLable  [label \"10240\"]", screen);
             Assert.Contains("UIMapHangPanel(Clone)/GoldLabel  [label \"0\"]", screen);
             Assert.Equal(10240UL, RoleOf().Info.u_gold);
+            // The 120 exp pass level 1's 100: level 2, its stamina and its achievement stage.
+            Assert.Equal(2u, RoleOf().Info.u_level);
+            Assert.Equal(20u, RoleOf().Info.u_exp);
+            Assert.Contains("UIUserInfo/VitValueLable  [label \"70/120\"]", screen);
+            Assert.Equal(1UL, MainCtroller._instance.GetUserAttr(3002));
             Do("click UIReceiveAwardPopup(Clone)/BackBtn");
             Do("wait 1");
             Assert.DoesNotContain("UIReceiveAwardPopup", Show());
