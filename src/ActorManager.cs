@@ -893,7 +893,9 @@ public class ActorManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The HP of the fight's heroes, slot by slot (empty slots left out).
+    /// The HP of the fight's heroes, slot by slot (empty slots left out). A lost fight reports
+    /// each as 0, fallen: the server reads the result from the HP alone, and a fight lost when
+    /// the time was up has heroes standing.
     /// </summary>
     internal List<double> HeroHPList()
     {
@@ -903,7 +905,7 @@ public class ActorManager : MonoBehaviour
             ActorController actor = Actors[i] as ActorController;
             if (actor != null)
             {
-                list.Add(actor.CurHP);
+                list.Add(win ? actor.CurHP : 0);
             }
         }
         return list;

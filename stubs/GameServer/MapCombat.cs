@@ -35,11 +35,12 @@ namespace StandIn
 
         // The skin tower (SkinTowerSubSystem, main 207 with literal subs; the tower info query is
         // InitialData's): its floors (floor rows 220001 to 220003, a floor 0 meaning the first),
-        // the water drop a fight costs, the gold of a floor passed, the diamonds of a drop.
+        // the water drop a fight costs, the diamonds of a drop. A floor passed gives the gold of
+        // its row's rewards (FloorGold).
         public const uint NoWater = 75;
         const int TowerFightStartReq = 3, TowerFightStartAck = 4, TowerFightEndReq = 5, TowerFightEndAck = 6,
             TowerRankReq = 7, TowerRankAck = 8, BuyWaterReq = 9, BuyWaterAck = 10;
-        const uint FirstFloor = 220001, LastFloor = 220003, FloorWater = 1, FloorGold = 150, WaterPrice = 10;
+        const uint FirstFloor = 220001, LastFloor = 220003, FloorWater = 1, WaterPrice = 10;
 
         void RegisterMapCombat()
         {
@@ -326,8 +327,8 @@ namespace StandIn
                         role.TowerPassed = floor;
                         role.TowerUseTime = req.u_usetime;
                         role.TowerFloor = Math.Min(floor + 1, LastFloor);
-                        reply.m_mapaward.u_addgold = FloorGold;
-                        role.Info.u_gold += FloorGold;
+                        reply.m_mapaward.u_addgold = FloorGold(floor);
+                        role.Info.u_gold += reply.m_mapaward.u_addgold;
                     }
                     reply.m_heroinfo.AddRange(FightTeam(role, role.FightHeroes));
                     reply.u_waterdrop = role.WaterDrop;
@@ -395,6 +396,20 @@ namespace StandIn
                 role.Info.u_physicalpower += row.givepower;
             }
             return role.Info.u_level > level;
+        }
+
+        /// <summary>The gold of a tower floor's rewards (its row's item_show, REWARD rows).</summary>
+        static uint FloorGold(uint floor)
+        {
+            cylemex.FLOOR row = ActivityRules.Table<cylemex.FLOOR_ARRAY, cylemex.FLOOR>("floor", a => a.items).Find(f => f.mapid == floor);
+            List<cylemex.REWARD> rewards = ActivityRules.Table<cylemex.REWARD_ARRAY, cylemex.REWARD>("reward", a => a.items);
+            uint gold = 0;
+            foreach (string id in row.item_show.Split(';'))
+            {
+                cylemex.REWARD reward = rewards.Find(r => r.ID == ActivityRules.ParseId(id));
+                if (reward != null && reward.type == ActivityRules.RewardGold) gold += ActivityRules.ParseId(reward.reward_num);
+            }
+            return gold;
         }
 
         /// <summary>A monster's HP, as its MONSTER_INFO row gives it.</summary>

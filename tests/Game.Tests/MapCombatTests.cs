@@ -406,12 +406,14 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ALostFightShowsTheFailureScreenAndRecordsNoStars()
+        public void AFightLostOnTimeShowsTheFailureScreenAndRecordsNoStars()
         {
-            EnterAgainWith(r => r.Heroes.ForEach(h => { h.d_extrahp = -1190; h.d_extraattack = h.d_extramattack = -1000; }));
+            // A team that hits for 1 and outlasts the clock, at double speed.
+            EnterAgainWith(r => r.Heroes.ForEach(h => { h.d_extrahp = 100000; h.d_extraattack = h.d_extramattack = -1000; }));
             FightStage(1);
-            Until("GUIWorldSceneFailure(Clone)/ReCombat");
-            Assert.Equal(0, Standing(IActorController.EFactionType.EBlue));
+            Do("click SpeedBtn");
+            WaitFor("GUIWorldSceneFailure(Clone)/ReCombat", 120);
+            Assert.Equal(3, Standing(IActorController.EFactionType.EBlue));
             Assert.DoesNotContain(RoleOf().Maps, m => m.u_mapid == 170002);
             Assert.Equal(10000UL, RoleOf().Info.u_gold);
             Do("click GUIWorldSceneFailure(Clone)/Exit");
@@ -606,12 +608,12 @@ namespace Game.Tests
             Until("GUICombatPanel(Clone)/SpeedBtn");
             Assert.Equal(4u, RoleOf().WaterDrop);
             Until("GUISkinTowerSuccess(Clone)/Sure");
-            Assert.Contains("GUISkinTowerSuccess(Clone)/Coin/Label  [label \"+150\"]", Show());
+            Assert.Contains("GUISkinTowerSuccess(Clone)/Coin/Label  [label \"+20\"]", Show());
             Do("click Sure");
             Until("GUISkinTowerPanel(Clone)/Floor/FloorName  [label \"Corridor 2\"]");
             Assert.Contains("GUISkinTowerPanel(Clone)/Water/WaterNum  [label \"4\"]", Show());
-            Assert.Equal(10150UL, RoleOf().Info.u_gold);
-            Assert.Equal(10150UL, MainCtroller._instance.m_UserInfo.u_gold);
+            Assert.Equal(10020UL, RoleOf().Info.u_gold);
+            Assert.Equal(10020UL, MainCtroller._instance.m_UserInfo.u_gold);
             Do("click RankBtn");
             Until("GUICommonRankPopUp(Clone)/Scroll View/Grid/RankItem(Clone)/Value  [label \"Corridor 1\"]");
             Assert.Contains("GUICommonRankPopUp(Clone)/Self/Medal  [sprite rank_1]", Show());
