@@ -35,11 +35,12 @@ namespace StandIn
 
         // The skin tower (SkinTowerSubSystem, main 207 with literal subs; the tower info query is
         // InitialData's): its floors (floor rows 220001 to 220003, a floor 0 meaning the first),
-        // the water drop a fight costs, the gold of a floor passed, the diamonds of a drop.
+        // the water drop a fight costs, the diamonds of a drop. A floor passed gives the gold of
+        // its row's rewards (FloorGold).
         public const uint NoWater = 75;
         const int TowerFightStartReq = 3, TowerFightStartAck = 4, TowerFightEndReq = 5, TowerFightEndAck = 6,
             TowerRankReq = 7, TowerRankAck = 8, BuyWaterReq = 9, BuyWaterAck = 10;
-        const uint FirstFloor = 220001, LastFloor = 220003, FloorWater = 1, FloorGold = 150, WaterPrice = 10;
+        const uint FirstFloor = 220001, LastFloor = 220003, FloorWater = 1, WaterPrice = 10;
 
         void RegisterMapCombat()
         {
@@ -54,7 +55,8 @@ namespace StandIn
                 c.Send(Map, (int)GameServerSubCmd.CMD_SUB_GS_S_MAP_HOOK_START, reply);
             });
             // The whole minutes hooked (at most 8 hours) give their exp and gold; the hook clock
-            // keeps the part of a minute left.
+            // keeps the part of a minute left. The exp raises the role's level as the USERLEVEL
+            // rows count it (LevelUp).
             On<CMD_GS_C_MapHookAward>(Map, (int)GameServerSubCmd.CMD_SUB_GS_C_MAP_HOOK_AWARD, (c, req) =>
             {
                 var reply = new CMD_GS_S_MapHookAward { m_mapaward = new msgMapAward() };
@@ -73,6 +75,11 @@ namespace StandIn
                     reply.u_treasurehooktime = reply.u_itemhooktime = role.HookTime;
                 }
                 c.Send(Map, (int)GameServerSubCmd.CMD_SUB_GS_S_MAP_HOOK_AWARD, reply);
+                if (role != null && LevelUp(role))
+                {
+                    SendUserInfo(c, msgUserInfo.UserInfoType.PHYSICALPOWER);
+                    Achieve(c, role);
+                }
             });
             On<CMD_GS_C_ModifyHookHero>(Map, (int)GameServerSubCmd.CMD_SUB_GS_C_MODIFY_HOOK_HERO, (c, req) =>
             {
@@ -197,6 +204,7 @@ namespace StandIn
                     reply.u_userlevel = role.Info.u_level;
                 }
                 c.Send((int)EClientOrder.OrderID_BattleMap, (int)EMapBattleSubCmd_S.SubCmd_MapFightEnd, reply);
+                if (reply.u_iswin == 1) Achieve(c, role);
             });
         }
 
@@ -319,8 +327,8 @@ namespace StandIn
                         role.TowerPassed = floor;
                         role.TowerUseTime = req.u_usetime;
                         role.TowerFloor = Math.Min(floor + 1, LastFloor);
-                        reply.m_mapaward.u_addgold = FloorGold;
-                        role.Info.u_gold += FloorGold;
+                        reply.m_mapaward.u_addgold = FloorGold(floor);
+                        role.Info.u_gold += reply.m_mapaward.u_addgold;
                     }
                     reply.m_heroinfo.AddRange(FightTeam(role, role.FightHeroes));
                     reply.u_waterdrop = role.WaterDrop;
@@ -370,6 +378,38 @@ namespace StandIn
                 }
                 c.Send(Tower, BuyWaterAck, reply);
             });
+        }
+
+        /// <summary>
+        /// Raises the role's level while its exp reaches the USERLEVEL row's exp to the next, the
+        /// exp left over kept, and gives the stamina of each level passed (givepower), as the
+        /// client's UserManager.AddUserExp and level-up popup count them. True when it rose.
+        /// </summary>
+        static bool LevelUp(Role role)
+        {
+            uint level = role.Info.u_level;
+            List<cylemex.USERLEVEL> rows = ActivityRules.Table<cylemex.USERLEVEL_ARRAY, cylemex.USERLEVEL>("userlevel", a => a.items);
+            for (cylemex.USERLEVEL row; (row = rows.Find(r => r.level == role.Info.u_level)) != null && role.Info.u_exp >= row.exp;)
+            {
+                role.Info.u_exp -= row.exp;
+                role.Info.u_level++;
+                role.Info.u_physicalpower += row.givepower;
+            }
+            return role.Info.u_level > level;
+        }
+
+        /// <summary>The gold of a tower floor's rewards (its row's item_show, REWARD rows).</summary>
+        static uint FloorGold(uint floor)
+        {
+            cylemex.FLOOR row = ActivityRules.Table<cylemex.FLOOR_ARRAY, cylemex.FLOOR>("floor", a => a.items).Find(f => f.mapid == floor);
+            List<cylemex.REWARD> rewards = ActivityRules.Table<cylemex.REWARD_ARRAY, cylemex.REWARD>("reward", a => a.items);
+            uint gold = 0;
+            foreach (string id in row.item_show.Split(';'))
+            {
+                cylemex.REWARD reward = rewards.Find(r => r.ID == ActivityRules.ParseId(id));
+                if (reward != null && reward.type == ActivityRules.RewardGold) gold += ActivityRules.ParseId(reward.reward_num);
+            }
+            return gold;
         }
 
         /// <summary>A monster's HP, as its MONSTER_INFO row gives it.</summary>

@@ -178,10 +178,13 @@ namespace Game.Tests
         [Fact]
         public void AchievementTabsAndSubTabsShowTheStagesReachedAndSeeingThemClearsTheRedDots()
         {
+            // A role made at level 30 has reached every stage of "Reach level".
+            Server.NewRoleLevel = 30;
             ReachTheHub();
             Assert.Contains("Achievement/Red", Show());
             Do("click Achievement");
-            string screen = Await("Name  [label \"Reach level 2\"]");
+            string screen = Await("Name  [label \"Reach level 10\"]");
+            Assert.Contains("Progress  [label \"3/3\"]", screen);
             Assert.Contains("Name  [label \"Own 10 heroes\"]", screen);
             Assert.Contains("Progress  [label \"1/3\"]", screen);
             Assert.Contains("NameLabel  [label \"Adventure\"]", screen);
@@ -224,6 +227,7 @@ namespace Game.Tests
             Assert.Contains("UIDispatchPanel(Clone)/TaskTitle/Num  [label \"3/8\"]", screen);
             Do("click UIDispatchPanel(Clone)/BackBtn");
             Await("GUITaskPanel(Clone)/BackBtn");
+            Assert.Contains("Label \"1/1\"", Row("Send heroes on a dispatch task"));
             Do("click GUITaskPanel(Clone)/BackBtn");
             Await("UIUserInfo/GoldValueLable  [label \"10500\"]");
         }
@@ -407,6 +411,7 @@ namespace Game.Tests
             Do("click LowTicketUseBtn");
             Confirm();
             Await("UIDispatchPanel(Clone)/TaskTitle/Num  [label \"5/8\"]");
+            Assert.Contains("LowTicket/Num  [label \"2\"]", Show());
             // Seventy-two hours at ten minutes a diamond: 432 of the 500.
             StartWithOneKey("Hold the Border Keep");
             Assert.Contains("DiamondNum \"432\"", Row("Hold the Border Keep"));
@@ -421,7 +426,7 @@ namespace Game.Tests
 
             Do("click LowTicketUseBtn");
             Confirm();
-            Await("Hold the Border Keep");
+            Await("LowTicket/Num  [label \"1\"]");
             StartWithOneKey("Hold the Border Keep");
             Do("click Expedite");
             Confirm();
