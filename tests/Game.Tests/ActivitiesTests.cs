@@ -221,6 +221,9 @@ namespace Game.Tests
             Until("ContinuePayActivity(Clone)/BtnParent/0/NormalReceiveOver");
             Until("DiamondValueLable  [label \"1006\"]");
             Assert.DoesNotContain("ContinuePayActivity(Clone)/BtnParent/1/NormalReceiveOver", Show());
+            // A day not reached shows its reward over its button.
+            Do("click ContinuePayActivity(Clone)/BtnParent/1/NormalReceive");
+            Until("ShowRewardPopup(Clone)/RewardFrame/Grid/CommonRewardItem(Clone)/Money/NumLabel  [label \"1000\"]");
         }
 
         [Fact]
