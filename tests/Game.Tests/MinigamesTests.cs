@@ -91,6 +91,8 @@ namespace Game.Tests
             Do("wait 0.5");
             Assert.Contains(Claw + "Top/HaveDiamondNum  [label \"0\"]", Show());
 
+            // The free play too, asked before the ten are answered: eleven plays.
+            Do("click InsertCoinOnce");
             Do("click InsertCoinTen");
             WaitToShow(Claw + "Top/HaveCoinNum  [label \"10\"]");
             Do("click ChangDolls");
@@ -101,7 +103,9 @@ namespace Game.Tests
             Do("wait 0.5");
 
             Do("click AutoBtn");
-            WaitToShow(ClawReward + "RewardScroll/Grid/9  [button]");
+            // More than ten prizes: two pages of them.
+            WaitToShow(ClawReward + "RewardScroll/Grid/DollRewardPages(Clone)");
+            Assert.Equal(2, UnityEngine.GameObject.Find("UI Root/GUIPopUp(Clone)/" + ClawReward + "RewardScroll/Grid").transform.childCount);
             Do("wait 1");
             Do("click OpenAllBtn");
             Do("wait 0.5");
