@@ -75,7 +75,7 @@ public class GUIGuildBossSuccess : GameUISession
     private void OnNextClicked(GameObject go)
     {
         Globals.Instance.AudioMgr.PlaySound("Click");
-        GameUIManager.mInstance.ChangeSession<UIGuildLobbyPanel>();
+        GameUIManager.mInstance.ChangeSession<UIGuildLobbyPanel>(null, false);
         MainCtroller._instance.guildManager.RequestQueryGuildBoss();
     }
 }

@@ -250,7 +250,7 @@ public class GUIGuildCopySuccess : GameUISession
     void OnNextClicked(GameObject go)
     {
         Globals.Instance.AudioMgr.PlaySound("Click");
-        GameUIManager.mInstance.ChangeSession<UIGuildLobbyPanel>();           //返回军团副本界面	
+        GameUIManager.mInstance.ChangeSession<UIGuildLobbyPanel>(null, false);           //返回军团副本界面	
         // Asks for fresh guild dungeon data once the lobby panel is opened.
         MainCtroller._instance.guildManager.RequestQueryGuildCopy();
     }

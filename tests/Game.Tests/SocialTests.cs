@@ -417,6 +417,12 @@ namespace Game.Tests
             Click("GUIGuildBossSuccess(Clone)/NextCombat", "GUIGuildBossPanel(Clone)/RankScroll/Grid/" + MyId + "/Damage  [label \"900\"]");
             Assert.Contains("GUIGuildBossPanel(Clone)/MyDamage  [label \"900\"]", Show());
             Assert.Contains("FightCount  [label \"1/2\"]", Show());
+            // Back from the hall leads to the boss, not to the result left.
+            Click("GUIGuildBossPanel(Clone)/BackBtn", "UIGuildLobbyPanel(Clone)/BackBtn");
+            Do("wait 0.5");
+            Do("click UIGuildLobbyPanel(Clone)/BackBtn");
+            Do("wait 0.5");
+            Sees("GUIGuildBossPanel(Clone)/ChallengeBtn");
             FightFrom("GUIGuildBossPanel(Clone)/ChallengeBtn", "GUIGuildBossSuccess(Clone)/NextCombat");
             Click("GUIGuildBossSuccess(Clone)/NextCombat", "FightCount  [label \"0/2\"]");
             Do("click GUIGuildBossPanel(Clone)/ChallengeBtn");
@@ -452,8 +458,14 @@ namespace Game.Tests
             GameObject stars = GameObject.Find("UI Root/GUIGuildCopyPanel(Clone)/CopyScroll/Grid/240001/Star");
             Assert.True(stars.transform.Find("Star3").gameObject.activeSelf);
 
+            // Back from the hall leads to the copies, not to the result left.
+            Click("GUIGuildCopyPanel(Clone)/BackBtn", "UIGuildLobbyPanel(Clone)/BackBtn");
+            Do("wait 0.5");
+            Do("click UIGuildLobbyPanel(Clone)/BackBtn");
+            Do("wait 0.5");
+            Click("GUIGuildCopyPanel(Clone)/BackBtn", "GuildShopBtn");
+
             // The fight's 20 guild coins buy the shop's goods once; a second buy is refused.
-            Do("click GUIGuildCopyPanel(Clone)/BackBtn");
             Click("GuildShopBtn", "UIGuildShopPopUp(Clone)/ShopPage/MoneyLabel  [label \"20\"]");
             Sees("UIShopItem(Clone)/ItemName  [label \"Weapon Ore\"]");
             Click("UIShopItem(Clone)/ItemBtn", "UIShopRefreshPopup(Clone)/ConfirmBtn");
