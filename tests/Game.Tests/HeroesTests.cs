@@ -271,6 +271,9 @@ namespace Game.Tests
             Do("click UIComposeShowPopup(Clone)/Content/ConfirmBtn");
             Do("click CloseBtn");
             Until("UIHeroBagPanel(Clone)/ShowRoleNum_Label");
+            // The bag comes back on the warriors' filter; all the heroes are on the level tab.
+            Do("click LevelToggle");
+            Until("ShowRoleNum_Label  [label \"5/50\"]");
             Assert.Contains("ShowRoleNum_Label  [label \"5/50\"]", Show());
             Assert.Equal(5, RoleOf().Heroes.Count);
         }
