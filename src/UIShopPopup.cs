@@ -83,6 +83,7 @@ public class UIShopPopup : GUIPopupBase
         {
             return;
         }
+        InitShopTitle();
         InitRefrshCount();
         InitShopItem();
         InitMoney();

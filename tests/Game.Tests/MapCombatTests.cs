@@ -316,7 +316,7 @@ namespace Game.Tests
             Until("GUIBuyWaterPopUp(Clone)/BG/OK");
             Assert.Contains("BG/TitleLabel  [label \"Buy attempts\"]", Show());
             Do("click BG/Add");
-            Assert.Contains("BG/DesLabel  [label \"Cost: [7CFC00]40[-] diamonds\"]", Show());
+            Assert.Contains("BG/DesLabel  [label \"Cost: [7CFC00]40[-]\"]", Show());
             Do("click BG/OK");
             Until("Attempts today: 6/5");
             Assert.Contains("UIUserInfo/DiamondValueLable  [label \"460\"]", Show());
@@ -333,7 +333,7 @@ namespace Game.Tests
             Do("click AddDegreeBtn");
             Until("GUIBuyWaterPopUp(Clone)/BG/OK");
             Do("click BG/Add");
-            Assert.Contains("BG/DesLabel  [label \"Cost: [FF0000]40[-] diamonds\"]", Show());
+            Assert.Contains("BG/DesLabel  [label \"Cost: [FF0000]40[-]\"]", Show());
             Do("click BG/OK");
             Do("wait 0.5");
             Assert.Contains("AlertLabel  [label \"Not enough diamonds.\"]", Show());
@@ -646,7 +646,7 @@ namespace Game.Tests
             Assert.Contains("BG/TitleLabel  [label \"Buy water drops\"]", Show());
             Do("click BG/Add");
             Do("click BG/Add");
-            Assert.Contains("BG/DesLabel  [label \"Cost: [7CFC00]30[-] diamonds\"]", Show());
+            Assert.Contains("BG/DesLabel  [label \"Cost: [7CFC00]30[-]\"]", Show());
             Do("click BG/OK");
             Until("GUISkinTowerPanel(Clone)/Water/WaterNum  [label \"3\"]");
             Assert.Equal(470u, RoleOf().Info.u_diamond);
