@@ -197,7 +197,7 @@ public class UIMainLineGuidancePopup : GUIPopupBase
                 GameUIManager.mInstance.ChangeSession<UIRuneEquipPanel>(null, true, ItemType.Hero);
                 break;
             case 15:
-                MainCtroller._instance.mapManager.QueryHookInfoRequest();
+                MainCtroller._instance.mapManager.QueryHookInfoRequest(true);
                 break;
             case 16:
                 LocalPlayer.mInstance.mCopySubSystem.RequestQueryCopyInfo(CopyType.Time, Singleton<ExcelReadManager>.Instance.GetActiveMapInfoByID(230019));

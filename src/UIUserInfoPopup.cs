@@ -175,10 +175,7 @@ public class UIUserInfoPopup : GUIPopupBase
 
     public override void PreClose()
     {
-        // This clears every listener on these ids, including listeners that belong to other
-        // objects.
-        Singleton<EventManager>.Instance.RemoveEventListener(new EventId[] { 
-                                                               EventId.UserHeadRefresh , EventId.UserNameRefresh
-    });
+        Singleton<EventManager>.Instance.RemoveEventListener(EventId.UserHeadRefresh, HandleRefreshHead);
+        Singleton<EventManager>.Instance.RemoveEventListener(EventId.UserNameRefresh, HandleRefreshName);
     }
 }

@@ -87,6 +87,17 @@ namespace Game.Tests
             Until(() => !Show().Contains("UIUserHeadPopup"));
             Assert.Equal("frame_240002", NewestIconSprite("UIUserInfoPopup(Clone)/HeadBtn", "HeadFrame"));
             Assert.Equal("head_230002", NewestIconSprite("UIUserInfoPopup(Clone)/HeadBtn", "HeadFrame/Head"));
+
+            // The popup closed and opened again: a new head still reaches the main panel.
+            Do("click UIUserInfoPopup(Clone)/BackBtn");
+            Do("wait 0.5");
+            Do("click PlayInfoBtn");
+            Do("wait 0.5");
+            Do("click HeadBtn");
+            Do("wait 0.5");
+            ClickItemShowing("HeadGrid", "head_230001");
+            Until(() => !Show().Contains("UIUserHeadPopup"));
+            Assert.Equal("head_230001", NewestIconSprite("UIMainPanel(Clone)/PlayInfoBtn", "HeadFrame/Head"));
         }
 
         [Fact]

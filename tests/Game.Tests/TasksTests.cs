@@ -245,8 +245,8 @@ namespace Game.Tests
 
             UICamera.Click(Nth("Grid/MainLineTaskItem(Clone)", 0));
             Await("InfoLabel  [label \"The idle map\"]");
-            ClickRow("Rune equipment", "BG");
-            Await("UIRuneEquipPanel(Clone)/HeroName  [label \"Aria\"]");
+            ClickRow("The idle map", "BG");
+            Await("UIMapHangPanel(Clone)/ChallengeBtn");
             screen = Await("UIMainLineTaskPopup", false);
             Assert.DoesNotContain("UIMainLineGuidancePopup", screen);
         }
