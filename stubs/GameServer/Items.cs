@@ -271,6 +271,18 @@ namespace StandIn
         }
 
         /// <summary>
+        /// Items that another job added or took, as they now stand (a used-up one at count 0): an
+        /// item bag page, which BagManager merges into the bag by unique id.
+        /// </summary>
+        static void SendItemChange(Client c, List<msgItemInfo> items)
+        {
+            if (items.Count == 0) return;
+            var page = new CMD_GS_S_QueryItemBag { u_issendover = 1 };
+            page.m_iteminfo.AddRange(items);
+            c.Send(ItemBag, (int)MsgDataType.QueryItemBagResult, page);
+        }
+
+        /// <summary>
         /// The item facts the answers need, as the DataConfig rows hold them, the error codes, and
         /// the bag's bookkeeping.
         /// </summary>

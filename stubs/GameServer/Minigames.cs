@@ -83,6 +83,7 @@ namespace StandIn
                 {
                     role.Kursaal.u_clawcount--;
                     reply.u_dollid.AddRange(req.u_dollid);
+                    reply.m_iteminfo.AddRange(GiveDolls(c, req.u_dollid));
                     reply.u_clawcount = role.Kursaal.u_clawcount;
                     reply.u_gamecoin = role.Kursaal.u_gamecoin;
                     reply.u_runechip = role.Info.u_runechip;
@@ -118,6 +119,7 @@ namespace StandIn
                     List<uint> dolls = role.Kursaal.u_dollid;
                     for (int i = 0; i < role.Kursaal.u_clawcount; i++) reply.u_dollid.Add(dolls[i % dolls.Count]);
                     role.Kursaal.u_clawcount = 0;
+                    reply.m_iteminfo.AddRange(GiveDolls(c, reply.u_dollid));
                     reply.u_gamecoin = role.Kursaal.u_gamecoin;
                     reply.u_runechip = role.Info.u_runechip;
                 }
@@ -666,6 +668,29 @@ namespace StandIn
         static void PokerRefuse(Client c, uint error)
         {
             c.Send(PokerError, 2, new CMD_AT_S_Error { u_errorcode = error });
+        }
+
+        /// <summary>
+        /// Each doll's prize (its DOLL row) to the role: type 3 doll coins, 4 gold (the user info
+        /// notification follows), else `num` of the item `rewards`, whose stacks go out as an item
+        /// bag page and are returned.
+        /// </summary>
+        List<msgItemInfo> GiveDolls(Client c, List<uint> dollIds)
+        {
+            Role role = c.Role;
+            var items = new List<msgItemInfo>();
+            bool gold = false;
+            foreach (uint id in dollIds)
+            {
+                cylemex.DOLL doll = ActivityRules.Table<cylemex.DOLL_ARRAY, cylemex.DOLL>("doll", a => a.items).Find(d => d.id == id);
+                if (doll == null) continue;
+                if (doll.type == 3) role.Kursaal.u_gamecoin += doll.num;
+                else if (doll.type == 4) { role.Info.u_gold += doll.num; gold = true; }
+                else foreach (msgItemInfo item in ItemRows.GiveItem(role, doll.rewards, doll.num)) if (!items.Contains(item)) items.Add(item);
+            }
+            if (gold) SendUserInfo(c, msgUserInfo.UserInfoType.GOLD);
+            SendItemChange(c, items);
+            return items;
         }
 
         /// <summary>The role's claw machine: no coins, no plays, a free play ready, full dolls.</summary>

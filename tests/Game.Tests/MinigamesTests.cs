@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -76,6 +77,8 @@ namespace Game.Tests
             Assert.Contains(Claw + "InsertCoinTen  [button]", Show());
         }
 
+        static long Held(uint itemId) { return MainCtroller._instance.GetAllGoodsList().FindAll(i => i.u_itemid == itemId).Sum(i => (long)i.u_count); }
+
         [Fact]
         public void BoughtCoinsPayForTenPlaysThatTheAutoGrabSpendsAfterAReset()
         {
@@ -111,6 +114,12 @@ namespace Game.Tests
             Do("wait 0.5");
             Assert.Contains("Money/NumLabel  [label \"500\"]", Show());
             Assert.Contains(ClawReward + "GoAhead/CatchTenAgain/TenExpend  [label \"90\"]", Show());
+            // The eleven dolls' prizes reach the account: twice 10 doll coins and 500 gold, twice
+            // 1 and 5 Weapon Ore, three Dispatch Tickets.
+            Assert.Contains(Claw + "Top/HaveCoinNum  [label \"30\"]", Show());
+            Assert.Equal(11000UL, MainCtroller._instance.m_UserInfo.u_gold);
+            Assert.Equal(20 + 12, Held(127008));
+            Assert.Equal(3 + 3, Held(127016));
         }
 
         [Fact]
