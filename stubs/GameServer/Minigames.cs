@@ -33,10 +33,9 @@ namespace StandIn
 
         const int Poker = 503, PokerError = 501;
         // The ticket item, its price in gold (setting 98), the wait for an opponent, and the cards
-        // dealt ((suit - 1) * 16 + number: the hero of that race and poker number).
+        // of a deal: two in the hand, one public.
         const uint CardTicket = 127019, TicketGold = 1000;
-        const int MatchDelayMs = 500;
-        static readonly uint[] DealtHand = { 0 * 16 + 1, 1 * 16 + 12 }, DealtPublic = { 2 * 16 + 13 };
+        const int MatchDelayMs = 500, HandCards = 2, PublicCards = 1;
 
         void RegisterMinigames()
         {
@@ -187,11 +186,15 @@ namespace StandIn
                     if (role.PokerMatch == null) return;
                     role.PokerMatch.Dispose();
                     role.PokerMatch = null;
-                    // The deal goes first: the room shows the hand that PokerManager holds when it
-                    // opens, which can be on the frame the start arrives.
+                    // The match spends a ticket. The deal goes first: the room shows the hand that
+                    // PokerManager holds when it opens, which can be on the frame the start arrives.
+                    msgItemInfo tickets = role.Items.Find(i => i.u_itemid == CardTicket && i.u_count > 0);
+                    if (--tickets.u_count == 0) role.Items.Remove(tickets);
+                    SendItemChange(c, new List<msgItemInfo> { tickets });
+                    List<uint> deck = Deck();
                     var deal = new CMD_AT_S_SendCard { u_turn = role.Info.u_userid };
-                    deal.u_hand.AddRange(DealtHand);
-                    deal.u_public.AddRange(DealtPublic);
+                    deal.u_hand.AddRange(deck.GetRange(0, HandCards));
+                    deal.u_public.AddRange(deck.GetRange(HandCards, PublicCards));
                     c.Send(Poker, 5, deal);
                     var start = new CMD_AT_S_StartCard();
                     start.m_carduser.Add(new msgCardUser
@@ -205,6 +208,20 @@ namespace StandIn
             });
         }
 
+        /// <summary>
+        /// The deck shuffled: a card for each hero with a poker number, (race - 1) * 16 + number, as
+        /// the room finds the hero of a card (HERO_INFO rows).
+        /// </summary>
+        static List<uint> Deck()
+        {
+            var deck = new List<uint>();
+            foreach (cylemex.HERO_INFO hero in ActivityRules.Table<cylemex.HERO_INFO_ARRAY, cylemex.HERO_INFO>("hero_info", a => a.items))
+                if (hero.poker > 0) deck.Add((uint)(hero.race - 1) * 16 + (uint)hero.poker);
+            uint[] cards = deck.ToArray();
+            System.Random.Shared.Shuffle(cards);
+            return new List<uint>(cards);
+        }
+
         const int Rogue = 304, RoomSlots = 5;
         // The stand-in's players: the one who joins the player's room, and the leader of the room a
         // match or an invite leads into. Each brings a hero of the DataConfig rows.
@@ -212,11 +229,11 @@ namespace StandIn
         // The map of a run: rows of cells (CellType: 1 walkable, 2 monster, 3 box, 4 buff, 6 boss),
         // the team on the middle cell of row 0.
         static readonly uint[][] RogueMap = { new uint[] { 0, 1, 0 }, new uint[] { 2, 1, 3 }, new uint[] { 4, 1, 2 }, new uint[] { 0, 6, 0 } };
-        // What the team fights on a monster's cell and on the boss's (MONSTER_INFO rows, the
-        // chapter's monster1 and boss).
-        const uint RogueMonster = 180001, RogueBoss = 180003;
+        const uint BoxCell = 3, BuffCell = 4;
 
         readonly Dictionary<uint, CMD_PVP_S_RoomInfo> m_Rooms = new Dictionary<uint, CMD_PVP_S_RoomInfo>();
+        // The HP of each run's heroes (room id → HP in the team's order), kept from fight to fight.
+        readonly Dictionary<uint, List<double>> m_RunHp = new Dictionary<uint, List<double>>();
         readonly Dictionary<uint, uint> m_OpenRooms = new Dictionary<uint, uint>();
         uint m_NextRoomId = 1;
 

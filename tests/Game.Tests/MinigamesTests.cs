@@ -148,7 +148,7 @@ namespace Game.Tests
         const string Poker = "UIPokerPopup(Clone)/", PokerRoom = "UIPokerRoomPanel(Clone)/";
 
         [Fact]
-        public void PokerShowsTheCardInfoSellsATicketAndARivalsMatchDealsTheHand()
+        public void PokerShowsTheCardInfoSellsTicketsAndEachRivalsMatchSpendsOneAndDealsAShuffledHand()
         {
             LogInAt(30);
             Do("click CardGameBtn");
@@ -157,23 +157,36 @@ namespace Game.Tests
 
             Do("click addSprite");
             Do("wait 0.5");
-            Assert.Contains("BG/DesLabel  [label \"Cost: [7CFC00]1000[-]", Show());
+            Do("click BG/Add");
+            Do("click BG/Add");
+            Assert.Contains("BG/DesLabel  [label \"Cost: [7CFC00]3000[-]", Show());
             Do("click BG/OK");
-            WaitToShow(Poker + "CardVolumeBar/CountLabel  [label \"1\"]");
-            WaitToShow("UIUserInfo/GoldValueLable  [label \"9000\"]");
+            WaitToShow(Poker + "CardVolumeBar/CountLabel  [label \"3\"]");
+            WaitToShow("UIUserInfo/GoldValueLable  [label \"7000\"]");
             Do("wait 0.5");
 
-            Do("click MateBtn");
-            Do("wait 0.5");
-            Assert.Contains("UIPokerMatePopup(Clone)/Scroll/Grid/UIPokerMateItem(Clone)#1/ValueLabel  [label \"Bronze ", Show());
-            WaitToShow(PokerRoom + "OtherUserBar/UserNameLabel  [label \"Rival\"]");
-            Do("wait 1");
-            string room = Show();
-            Assert.DoesNotContain("UIPokerMatePopup", room);
-            Assert.Contains(PokerRoom + "ThisUserBar/UserNameLabel  [label \"Hero\"]", room);
-            Assert.Contains("ThisUserTable/UIPokerCardItem(Clone)#1/HeroIcon  [sprite hero_110001]", room);
-            Assert.Contains("ThisUserTable/UIPokerCardItem(Clone)#2/NumLabel  [label \"[000000]12\"]", room);
-            Assert.Contains("OtherUserTable/UIPokerCardItem(Clone)#1  [sprite CardBg]", room);
+            // Each match spends a ticket and deals from the shuffled deck: the deals differ.
+            var deals = new System.Collections.Generic.List<string>();
+            for (int match = 1; match <= 3 && deals.Distinct().Count() < 2; match++)
+            {
+                Do("click MateBtn");
+                Do("wait 0.5");
+                Assert.Contains("UIPokerMatePopup(Clone)/Scroll/Grid/UIPokerMateItem(Clone)#1/ValueLabel  [label \"Bronze ", Show());
+                WaitToShow(PokerRoom + "OtherUserBar/UserNameLabel  [label \"Rival\"]");
+                Do("wait 1");
+                string room = Show();
+                Assert.DoesNotContain("UIPokerMatePopup", room);
+                Assert.Contains(PokerRoom + "ThisUserBar/UserNameLabel  [label \"Hero\"]", room);
+                Assert.Contains("ThisUserTable/UIPokerCardItem(Clone)#1/HeroIcon  [sprite hero_", room);
+                Assert.Contains("OtherUserTable/UIPokerCardItem(Clone)#1  [sprite CardBg]", room);
+                deals.Add(string.Join(",", Singleton<PokerManager>.Instance.GetUserCardInfoList().Concat(Singleton<PokerManager>.Instance.GetPublicCardInfoList())));
+                Do("click BcakBtn");
+                Do("wait 1");
+                Do("click CardGameBtn");
+                WaitToShow(Poker + "CardVolumeBar/CountLabel  [label \"" + (3 - match) + "\"]");
+                Do("wait 0.5");
+            }
+            Assert.Equal(2, deals.Distinct().Count());
         }
 
         [Fact]
