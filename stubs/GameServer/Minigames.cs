@@ -1,13 +1,15 @@
 // Stand-in game server: the minigames. The claw machine (KursaalManager, main 210): its coins,
-// plays, dolls and free play, each answer filled from the request and the role's machine. Poker
-// (PokerManager, main 503, errors on 501): the card info, tickets bought with gold, and a match
-// that a stand-in opponent takes after a moment, with the deal. The rogue-like rooms (UIRogueLikeMgr,
+// plays, dolls and free play, each answer filled from the request and the role's machine, and
+// each doll's prize given. Poker (PokerManager, main 503, errors on 501): the card info, tickets
+// bought with gold, and a match that a stand-in opponent takes after a moment, which spends a
+// ticket and deals from the shuffled deck. The rogue-like rooms (UIRogueLikeMgr,
 // main 304): rooms of five slots that the stand-in's players fill where a job needs another member
 // (one joins the player's new room after a moment; a match or an invite leads into a stand-in's
 // room), a hero, ready, lock, kick, the lead, leaving, the start of a run, and its moves on the
-// map, each fight a win to replay. The arena (the PVP logon 301, PVPSubSystem 302): a ladder of
-// the role and the stand-in's robots, where an attack wins the rival's rank when it is better,
-// with its fight to replay, the records, bought fights and the wait between fights.
+// map: each fight a win to replay that leaves the heroes' HP as its hits do, a buff cell's buff
+// on their HP, a box's award and the boss's. The arena (the PVP logon 301, PVPSubSystem 302): a
+// ladder of the role and the stand-in's robots, where an attack wins the rival's rank when it is
+// better, with its fight to replay, the records, bought fights and the wait between fights.
 using System.Collections.Generic;
 using System.Threading;
 using CMD_ActiveServer;
@@ -342,40 +344,110 @@ namespace StandIn
                     if (room.m_userinfo[i].user_id == 0) continue;
                     msgHeroBriefInfo hero = room.m_heroinfo[i];
                     start.m_heroinfo.Add(new msgHeroInfo { u_uniqueid = hero.u_uniqueid, u_heroid = hero.u_heroid, u_level = hero.u_level });
-                    start.d_herohp.Add(1000);
-                    start.d_fullhp.Add(1000);
+                    start.d_herohp.Add(HeroHp);
+                    start.d_fullhp.Add(HeroHp);
                 }
+                m_RunHp[room.u_roomid] = new List<double>(start.d_herohp);
                 c.Send(Rogue, 19, start);
             });
             On<CMD_PVP_C_Move>(Rogue, 20, (c, req) =>
             {
-                // The team goes to the cell asked for; on a monster's, the fog's or the boss's cell
-                // it fights, and wins.
+                // The team goes to the cell asked for, whose contents come from the copy's
+                // ROGUELIKE row. On a monster's, the fog's or the boss's cell it fights, and wins
+                // with the HP the fight leaves; the boss's fight ends the run with its award. A
+                // buff cell's buff adds to the heroes' HP; a box gives its award.
                 CMD_PVP_S_RoomInfo room = RoomOf(c);
-                if (room == null) { RogueRefuse(c, RoomGone); return; }
+                if (room == null || !m_RunHp.TryGetValue(room.u_roomid, out List<double> hp)) { RogueRefuse(c, RoomGone); return; }
                 c.Send(Rogue, 21, new CMD_PVP_S_Move { u_row = req.u_row, u_col = req.u_col });
                 uint cell = req.u_row < RogueMap.Length && req.u_col < RogueMap[req.u_row].Length ? RogueMap[req.u_row][req.u_col] : 0;
-                if (cell == (uint)CellType.CellType_Monster || cell == (uint)CellType.CellType_Smog || cell == (uint)CellType.CellType_Boss)
-                    c.Send(Rogue, 23, new CMD_PVP_S_FightEnd { u_issendover = 1, m_fightdata = RogueFight(room, cell == (uint)CellType.CellType_Boss ? RogueBoss : RogueMonster) });
+                cylemex.ROGUELIKE copy = ActivityRules.Table<cylemex.ROGUELIKE_ARRAY, cylemex.ROGUELIKE>("roguelike", a => a.items).Find(r => r.id == room.u_copyid);
+                bool boss = cell == (uint)CellType.CellType_Boss;
+                if (cell == (uint)CellType.CellType_Monster || cell == (uint)CellType.CellType_Smog || boss)
+                {
+                    var end = new CMD_PVP_S_FightEnd { u_issendover = 1, m_fightdata = RogueFight(room, ActivityRules.ParseId(boss ? copy.boss : copy.monster1), hp) };
+                    end.d_herohp.AddRange(hp);
+                    c.Send(Rogue, 23, end);
+                    if (boss) c.Send(Rogue, 24, new CMD_PVP_S_Award { m_mapaward = MapAward(c, ActivityRules.ParseId(copy.boss_reward)) });
+                }
+                else if (cell == BoxCell) c.Send(Rogue, 24, new CMD_PVP_S_Award { m_mapaward = MapAward(c, ActivityRules.ParseId(copy.box_reward)) });
+                else if (cell == BuffCell)
+                {
+                    var buff = new CMD_PVP_S_Buff();
+                    buff.u_buffid.Add(ActivityRules.ParseId(copy.buff));
+                    c.Send(Rogue, 22, buff);
+                    // The buff's attribute (buff_nature 1: HP) raises the standing heroes' HP, to
+                    // full at most.
+                    cylemex.SKILL_INFO skill = ActivityRules.Table<cylemex.SKILL_INFO_ARRAY, cylemex.SKILL_INFO>("skill_info", a => a.items).Find(k => k.ID == buff.u_buffid[0]);
+                    for (int i = 0; i < hp.Count; i++)
+                        if (skill.buff_nature == "1" && hp[i] > 0) hp[i] = System.Math.Min(HeroHp, hp[i] + ActivityRules.ParseId(skill.buff_nature_value));
+                    var update = new CMD_PVP_S_UpdateHp();
+                    update.d_herohp.AddRange(hp);
+                    c.Send(Rogue, 25, update);
+                }
             });
         }
 
         /// <summary>
-        /// A fight of the run: the room's heroes at full HP against the cell's monster, which their
-        /// hit skill fells a second in.
+        /// A fight of the run: the cell's monster (its MONSTER_INFO row) hits each standing hero
+        /// once for its attack half a second in, then their hit skill fells it; the heroes' HP is
+        /// what the hits leave.
         /// </summary>
-        static msgFightData RogueFight(CMD_PVP_S_RoomInfo room, uint monsterId)
+        static msgFightData RogueFight(CMD_PVP_S_RoomInfo room, uint monsterId, List<double> hp)
         {
-            double hp = MonsterHP(monsterId);
+            cylemex.MONSTER_INFO monster = ActivityRules.Table<cylemex.MONSTER_INFO_ARRAY, cylemex.MONSTER_INFO>("monster_info", a => a.items).Find(m => m.monsterid == monsterId);
             var fight = new msgFightData();
-            for (int i = 0; i < RoomSlots; i++)
+            for (int i = 0, member = 0; i < RoomSlots; i++)
             {
                 msgHeroBriefInfo hero = room.m_heroinfo[i];
-                if (room.m_userinfo[i].user_id != 0) fight.m_atkhero.Add(new msgFightHero { u_herouid = hero.u_uniqueid, u_heroid = hero.u_heroid, u_side = 1, d_hp = HeroHp, u_level = hero.u_level });
+                if (room.m_userinfo[i].user_id == 0) continue;
+                fight.m_atkhero.Add(new msgFightHero { u_herouid = hero.u_uniqueid, u_heroid = hero.u_heroid, u_side = 1, d_hp = HeroHp, u_level = hero.u_level });
+                if (hp[member] > 0)
+                {
+                    hp[member] = System.Math.Max(0, hp[member] - monster.attack);
+                    fight.m_fightinfo.Add(new msgFightInfo { u_time = 500, u_herouid = hero.u_uniqueid, i_damage = monster.attack, u_sufferskillid = HitSkill, i_lefthp = (int)hp[member], i_hplimit = (int)HeroHp });
+                }
+                member++;
             }
-            fight.m_defhero.Add(new msgFightHero { u_herouid = 1, u_heroid = monsterId, u_side = 2, d_hp = hp, u_level = 1 });
-            fight.m_fightinfo.Add(new msgFightInfo { u_time = 1000, u_herouid = 1, i_damage = (int)hp, u_sufferskillid = HitSkill, i_lefthp = 0, i_hplimit = (int)hp });
+            fight.m_defhero.Add(new msgFightHero { u_herouid = 1, u_heroid = monsterId, u_side = 2, d_hp = monster.hp, u_level = 1 });
+            fight.m_fightinfo.Add(new msgFightInfo { u_time = 1000, u_herouid = 1, i_damage = monster.hp, u_sufferskillid = HitSkill, i_lefthp = 0, i_hplimit = monster.hp });
             return fight;
+        }
+
+        /// <summary>
+        /// A REWARD row given to the role, as the map award that the client's reward popup shows
+        /// and credits: its currency, or its items, whose stacks go out as an item bag page.
+        /// </summary>
+        msgMapAward MapAward(Client c, uint rewardId)
+        {
+            var award = new msgMapAward();
+            cylemex.REWARD reward = ActivityRules.Table<cylemex.REWARD_ARRAY, cylemex.REWARD>("reward", a => a.items).Find(r => r.ID == rewardId);
+            if (reward == null) return award;
+            string[] counts = reward.reward_num.Split(';');
+            if (reward.type == ActivityRules.RewardItems)
+            {
+                var items = new List<msgItemInfo>();
+                string[] ids = reward.item.Split(';');
+                for (int i = 0; i < ids.Length; i++)
+                {
+                    award.u_itemid.Add(ActivityRules.ParseId(ids[i]));
+                    award.u_itemcount.Add(ActivityRules.ParseId(counts[counts.Length == ids.Length ? i : 0]));
+                    items.AddRange(ItemRows.GiveItem(c.Role, award.u_itemid[i], award.u_itemcount[i]));
+                }
+                SendItemChange(c, items);
+                return award;
+            }
+            ActivityRules.Give(c.Role, rewardId, 1, new HashSet<msgUserInfo.UserInfoType>());
+            uint amount = ActivityRules.ParseId(counts[0]);
+            switch (reward.type)
+            {
+                case ActivityRules.RewardGold: award.u_addgold = amount; break;
+                case ActivityRules.RewardDiamonds: award.u_adddiamond = amount; break;
+                case ActivityRules.RewardStamina: award.u_addphysicalpower = amount; break;
+                case ActivityRules.RewardRuneChips: award.u_addrunechip = amount; break;
+                case ActivityRules.RewardEquipCoins: award.u_addequipcoin = amount; break;
+                case ActivityRules.RewardHonor: award.u_addhonor = amount; break;
+            }
+            return award;
         }
 
         static msgUserBriefInfo Brief(msgUserInfo info)
@@ -452,7 +524,9 @@ namespace StandIn
             int slot = room.m_userinfo.FindIndex(u => u.user_id == c.Role.Info.u_userid);
             room.m_userinfo[slot] = new msgUserBriefInfo();
             room.m_heroinfo[slot] = new msgHeroBriefInfo();
-            if (room.u_userid == c.Role.Info.u_userid) m_Rooms.Remove(room.u_roomid);
+            if (room.u_userid != c.Role.Info.u_userid) return;
+            m_Rooms.Remove(room.u_roomid);
+            m_RunHp.Remove(room.u_roomid);
         }
 
         static void RogueRefuse(Client c, uint error)

@@ -284,7 +284,7 @@ namespace Game.Tests
         const string Map = "GUIRouGeLikeCombatSelectPanel(Clone)/Map/";
 
         [Fact]
-        public void ARunsLeaderMovesOnTheMapIntoAMonstersFightWhoseReplayEndsOnTheWinAndBackOnTheMap()
+        public void ARunsLeaderMovesOnTheMapThroughAMonstersFightAndABuffToTheBossAndTheRunsAward()
         {
             OpenRogueLike();
             Do("click CreateRoomBtn");
@@ -317,6 +317,18 @@ namespace Game.Tests
             Assert.DoesNotContain(Map + "1_0/Monster_180001", map);
             Assert.Contains(Map + "2_1/Green", map);
             Assert.DoesNotContain(Map + "0_1/Green", map);
+
+            // The buff cell's buff shows and adds 20 HP to what the monster's hit of 40 left; the
+            // boss's fight starts from there and its award ends the run.
+            Do("click " + Map + "2_0");
+            WaitFor("GUICommonAlertPopUp(Clone)/RogueLikeAlert/Icon/Label  [label \"Second Wind\"]");
+            Do("wait 1");
+            Do("click " + Map + "3_1");
+            WaitToShow("GUICombatPanel(Clone)");
+            Assert.Equal(new double[] { 980, 980 }, Singleton<UIRogueLikeMgr>.Instance.OldheroHpList);
+            WaitToShow("GUIRougeLikeJieSuanPanel(Clone)/Win");
+            Assert.Contains("CommonGetRewardPopup(Clone)/Scroll View/Grid/GetRewardItem(Clone)#2/Name  [label \"Dispatch Ticket\"]", Show());
+            Assert.Equal(3 + 1, Held(127016));
         }
 
         [Fact]

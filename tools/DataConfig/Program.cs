@@ -146,6 +146,7 @@ namespace DataConfig
                     Text("Skill_310031", "Aimed Shot"),
                     Text("Skill_310032", "Keen Eye"),
                     Text("Skill_310033", "Arrow Rain"),
+                    Text("Skill_340001", "Second Wind"),
                     Text("Hero_110011", "Aria"),
                     Text("Hero_116001", "Dara"),
                     Text("Hero_116001_intro", "A queen of the old dunes."),
@@ -710,13 +711,14 @@ namespace DataConfig
                 items =
                 {
                     // The rogue-like copy of chapter 1: open at level 25, six stamina a room; the
-                    // monster and the boss that its map shows.
+                    // monster and the boss that its map shows, the buff of its buff cell, the
+                    // rewards of its box and its boss.
                     new ROGUELIKE
                     {
                         id = 1401, chapterid = 1, floor = 1, unlock = 25, cost_day = 6, unlock_map = 0, power = "1000", chessboard = "0",
                         square_weight = "0", smog_weight = "0", smog_debuff = "0", debuff_weight = "0", debuff_twice = "0",
                         smog_monster1 = "0", smog_monster2 = "0", smog_monster3 = "0", smog_reward = "1400001", smogreward_weight = "0",
-                        buff = "0", buff_weight = "0", buff_twice = "0", boss = "180003", boss_reward = "1400002", boss_weight = "0",
+                        buff = "340001", buff_weight = "0", buff_twice = "0", boss = "180003", boss_reward = "1400002", boss_weight = "0",
                         monster1 = "180001", monster2 = "0", monster3 = "0", monster_reward = "1400001", monster_weight = "0",
                         box_reward = "1400002", box_weight = "0", boss_picture = "boss_1401", mapname_key = "Rogue_1401", bosswname_key = "RogueBoss_1401",
                     },
@@ -810,6 +812,8 @@ namespace DataConfig
                     // The six-star heroes' ultimates are auras (skl_type 6) adding to their attributes.
                     Skill(316011, 1), Skill(316012, 1), Aura(316013),
                     Skill(316021, 1), Skill(316022, 1), Aura(316023),
+                    // The rogue-like buff cell's buff.
+                    Buff(340001, 20),
                 },
             });
             Write("skilladd", new SKILLADD_ARRAY
@@ -942,6 +946,16 @@ namespace DataConfig
         {
             SKILL_INFO skill = Skill(id, 6);
             skill.base_type = 0;
+            return skill;
+        }
+
+        // A rogue-like buff adds its value to an attribute of the heroes (buff_nature 1: HP) and
+        // hits nothing.
+        static SKILL_INFO Buff(uint id, int hp)
+        {
+            SKILL_INFO skill = Aura(id);
+            skill.buff_nature = "1";
+            skill.buff_nature_value = hp.ToString();
             return skill;
         }
 
