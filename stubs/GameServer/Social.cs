@@ -371,7 +371,7 @@ namespace StandIn
             GuildSkills = 36, GuildSkillUp = 37, GuildSkillUpAck = 38, GuildCopiesReq = 39, GuildCopies = 40,
             GuildCopyStart = 41, GuildCopyStartAck = 42, GuildCopyEnd = 43, GuildCopyEndAck = 44, GuildFightAwardNtf = 63,
             GuildBuff = 49, GuildBuffAck = 50, GuildInvest = 51, GuildInvestAck = 52, GuildBuildingUp = 53,
-            GuildBuildingUpAck = 54, GuildExpNtf = 55, GuildSearch = 60, GuildError = 62;
+            GuildBuildingUpAck = 54, GuildExpNtf = 55, GuildSearch = 60, GuildTaskFinishNtf = 61, GuildError = 62;
         // Ranks (msgUnionMember.u_grade): 1 master, 4 member. The member cap is setting 72; the
         // buildings of a new guild (GUILDBUILD ids 1-6) start at level 1; the guild skills are the
         // GUILDPROPERTY rows 1-3.
@@ -379,6 +379,8 @@ namespace StandIn
         // The boss of a new guild (guildboss row 1) and what every guild fight gives: gold, guild
         // coins and contribution.
         const uint GuildBossId = 1, GuildFightGold = 100, GuildFightCoins = 20;
+        // What the guild tasks count (GUILDTASK type): fights won, investments.
+        const uint GuildTaskFights = 1, GuildTaskInvestments = 2;
 
         class GuildState
         {
@@ -389,6 +391,9 @@ namespace StandIn
             public readonly List<CMD_PVPServer.msgUnionBossRank> BossRank = new List<CMD_PVPServer.msgUnionBossRank>();
             // Each member's boss fights (user id → fights).
             public readonly Dictionary<uint, uint> BossFights = new Dictionary<uint, uint>();
+            // The progress of the tasks chosen (task id → count), and the members' claims.
+            public readonly Dictionary<uint, uint> TaskProgress = new Dictionary<uint, uint>();
+            public readonly HashSet<(uint user, uint task)> TaskClaims = new HashSet<(uint user, uint task)>();
         }
 
         // The GUILDBUILDCOST rows (tools/DataConfig): cost id → gold, diamonds and the building
@@ -569,9 +574,13 @@ namespace StandIn
             });
             OnGuildEmpty(GuildTasksReq, (c, role, guild) =>
             {
-                // The tasks the guild works on, none done yet: no game rule here makes progress.
+                // The tasks the guild works on, with their progress and the member's claims.
                 var reply = new CMD_PVPServer.CMD_PVP_S_QueryUnionTask();
-                foreach (uint id in guild.Info.u_taskid) reply.m_task.Add(new CMD_PVPServer.msgUnionTask { u_taskid = id });
+                foreach (uint id in guild.Info.u_taskid)
+                {
+                    guild.TaskProgress.TryGetValue(id, out uint progress);
+                    reply.m_task.Add(new CMD_PVPServer.msgUnionTask { u_taskid = id, u_progress = progress, u_isaward = guild.TaskClaims.Contains((role.Info.u_userid, id)) ? 1u : 0u });
+                }
                 c.Send(Guild, GuildTasks, reply);
                 return 0;
             });
@@ -585,7 +594,21 @@ namespace StandIn
                 c.Send(Guild, GuildSelectTasksAck, reply);
                 return 0;
             });
-            OnGuild<CMD_PVPServer.CMD_PVP_C_AwardUnionTask>(GuildTaskAward, (c, role, guild, req) => NoSuchTask);
+            OnGuild<CMD_PVPServer.CMD_PVP_C_AwardUnionTask>(GuildTaskAward, (c, role, guild, req) =>
+            {
+                // A chosen task done and not yet claimed by the member gives its rewards (its
+                // item_show); the reply holds the claims in the order of the tasks.
+                cylemex.GUILDTASK task = GuildTaskRow(req.u_taskid);
+                guild.TaskProgress.TryGetValue(req.u_taskid, out uint progress);
+                if (task == null || !guild.Info.u_taskid.Contains(req.u_taskid) || progress < task.times || !guild.TaskClaims.Add((role.Info.u_userid, req.u_taskid))) return NoSuchTask;
+                var changed = new HashSet<msgUserInfo.UserInfoType>();
+                foreach (string reward in task.item_show.Split(';')) ActivityRules.Give(role, ActivityRules.ParseId(reward), 1, changed);
+                SendUserInfo(c, new List<msgUserInfo.UserInfoType>(changed).ToArray());
+                var reply = new CMD_PVPServer.CMD_PVP_S_AwardUnionTask();
+                foreach (uint id in guild.Info.u_taskid) reply.u_awardstate.Add(guild.TaskClaims.Contains((role.Info.u_userid, id)) ? 1u : 0u);
+                c.Send(Guild, GuildTaskAwardAck, reply);
+                return 0;
+            });
             OnGuildEmpty(GuildBossReq, (c, role, guild) =>
             {
                 var reply = new CMD_PVPServer.CMD_PVP_S_QueryUnionBoss { u_bossid = guild.Info.u_bossid, d_lefthp = guild.Info.d_bosslefthp };
@@ -603,7 +626,8 @@ namespace StandIn
                 return 0;
             });
             // A boss fight counts one of the member's fights; its end takes the damage off the
-            // boss's HP (none left recorded is a whole boss) and adds it to the member's rank.
+            // boss's HP (none left recorded is a whole boss) and adds it to the member's rank. A
+            // fight that fells the boss is won.
             OnGuild<CMD_PVPServer.CMD_PVP_C_UnionBossStart>(GuildBossStart, (c, role, guild, req) =>
             {
                 guild.BossFights.TryGetValue(role.Info.u_userid, out uint fights);
@@ -624,6 +648,7 @@ namespace StandIn
                 rank.u_level = role.Info.u_level;
                 rank.d_damage += req.d_damage;
                 rank.d_last_damage = req.d_damage;
+                if (guild.Info.d_bosslefthp == 0) GuildTaskStep(guild, GuildTaskFights);
                 GuildFightAward(c, role, guild);
                 c.Send(Guild, GuildBossEndAck, new CMD_PVPServer.CMD_PVP_S_UnionBossEnd { d_bosslefthp = guild.Info.d_bosslefthp });
                 return 0;
@@ -645,7 +670,11 @@ namespace StandIn
                 CMD_PVPServer.msgUnionCopyInfo copy = guild.Copies.Find(m => m.u_mapid == req.u_mapid);
                 if (copy == null) return NoSuchTask;
                 int standing = req.d_herohp.FindAll(hp => hp > 0).Count;
-                if (standing > 0) copy.u_star = Math.Max(copy.u_star, Stars(req.d_herohp));
+                if (standing > 0)
+                {
+                    copy.u_star = Math.Max(copy.u_star, Stars(req.d_herohp));
+                    GuildTaskStep(guild, GuildTaskFights);
+                }
                 GuildFightAward(c, role, guild);
                 c.Send(Guild, GuildCopyEndAck, new CMD_PVPServer.CMD_PVP_S_UnionCopyFightEnd { u_iswin = standing > 0 ? 1u : 0u, m_copyinfo = copy });
                 return 0;
@@ -688,6 +717,7 @@ namespace StandIn
                 role.Info.u_diamond -= cost[1];
                 guild.Info.u_buildingexp[index] += cost[2];
                 guild.Info.u_unionexp += cost[2];
+                GuildTaskStep(guild, GuildTaskInvestments);
                 c.Send(Guild, GuildInvestAck, new CMD_PVPServer.CMD_PVP_S_BuildingInvest { u_gold = role.Info.u_gold, u_diamond = role.Info.u_diamond });
                 var ntf = new CMD_PVPServer.CMD_PVP_S_UnionExpNotify { u_unionlevel = guild.Info.u_unionlevel, u_unionexp = guild.Info.u_unionexp };
                 ntf.u_buildingexp.AddRange(guild.Info.u_buildingexp);
@@ -709,6 +739,28 @@ namespace StandIn
                 c.Send(Guild, GuildBuildingUpAck, reply);
                 return 0;
             });
+        }
+
+        /// <summary>
+        /// One more of what the guild's chosen tasks of that type count (GUILDTASK rows): a task
+        /// that reaches its times is pushed to the members online as finished.
+        /// </summary>
+        void GuildTaskStep(GuildState guild, uint type)
+        {
+            foreach (uint id in guild.Info.u_taskid)
+            {
+                cylemex.GUILDTASK task = GuildTaskRow(id);
+                guild.TaskProgress.TryGetValue(id, out uint progress);
+                if (task == null || task.type != type || progress >= task.times) continue;
+                guild.TaskProgress[id] = ++progress;
+                if (progress < task.times) continue;
+                foreach (var m in guild.Info.m_member) { Role r = FindRole(m.u_userid); if (r != null) Push(r, Guild, GuildTaskFinishNtf, new CMD_PVPServer.CMD_PVP_S_UnionTaskFinish { u_taskid = id }); }
+            }
+        }
+
+        static cylemex.GUILDTASK GuildTaskRow(uint id)
+        {
+            return ActivityRules.Table<cylemex.GUILDTASK_ARRAY, cylemex.GUILDTASK>("guildtask", a => a.items).Find(t => t.taskid == id);
         }
 
         /// <summary>A guild fight's award, pushed before its end's reply: gold, guild coins and the

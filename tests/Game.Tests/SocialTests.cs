@@ -367,12 +367,29 @@ namespace Game.Tests
             Click("LobbyBtn", "GuildTaskBtn");
 
             Click("GuildTaskBtn", "GuildTaskItem(Clone)#1/TaskDes  [label \"Win 5 fights.\"]");
-            // The first task (the rows share their name) is chosen for the guild.
-            GameObject rows = GameObject.Find("UI Root/GUIPopUp(Clone)/UIGuildTaskPopUp(Clone)/TaskScroll/Grid");
-            UICamera.Click(rows.transform.GetChild(0).Find("ChooseToggle").gameObject);
+            // The second task, three investments, is chosen for the guild; three investments
+            // later its reward is claimed.
+            Do("click GuildTaskItem(Clone)#2/ChooseToggle");
             for (int i = 0; i < 100 && MainCtroller._instance.guildManager.guildInfo.u_taskid.Count == 0; i++) Do("wait 0.1");
-            Assert.Equal(new uint[] { 1 }, MainCtroller._instance.guildManager.guildInfo.u_taskid);
-            Assert.True(rows.transform.GetChild(0).Find("ChooseToggle/Sprite").gameObject.activeSelf);
+            Assert.Equal(new uint[] { 2 }, MainCtroller._instance.guildManager.guildInfo.u_taskid);
+            Assert.Contains("GuildTaskItem(Clone)#2/ChooseToggle/Sprite", Show());
+            Do("click UIGuildTaskPopUp(Clone)/BackBtn");
+            Click("GuildBuffBtn", "LevelPage/DonateBtn");
+            Click("LevelPage/DonateBtn", "BuildInvestItem(Clone)");
+            for (int gold = 9000; gold >= 7000; gold -= 1000)
+            {
+                Do("click BuildInvestItem(Clone)#1/InvestBtn");
+                Sees("BuildInvestPopUp(Clone)/GoldValueLabel  [label \"" + gold + "\"]");
+            }
+            Do("click BuildInvestPopUp(Clone)/BackBtn");
+            Do("wait 1");
+            Do("click UIGuildBuffPopUp(Clone)/BackBtn");
+            Do("wait 1");
+            Do("click GuildTaskBtn");
+            WaitFor("GuildTaskItem(Clone)#2/ProgressLabel  [label \"3/3\"]");
+            Do("click GuildTaskItem(Clone)#2/ReceiveBtn");
+            WaitFor("GuildTaskItem(Clone)#2/ReceiveBtn/Label  [label \"Claimed\"]");
+            Assert.Equal(8500UL, MainCtroller._instance.m_UserInfo.u_gold);
             Do("click UIGuildTaskPopUp(Clone)/BackBtn");
 
             Click("GuildPropertyBtn", "UIGuildPropertyPopUp(Clone)/PropertyScroll/Grid/1/Name  [label \"Sharp Blades\"]");

@@ -482,8 +482,10 @@ namespace DataConfig
             {
                 items =
                 {
-                    new GUILDTASK { taskid = 1, type = 1, target = 0, times = 5, icon = "guildtask_1", name_key = "GuildTask_1", dec_key = "GuildTask_1_desc", item_show = "0", level = 1 },
-                    new GUILDTASK { taskid = 2, type = 2, target = 0, times = 3, icon = "guildtask_2", name_key = "GuildTask_2", dec_key = "GuildTask_2_desc", item_show = "0", level = 2 },
+                    // Type 1 counts the guild's fights won, 2 its investments; item_show is the
+                    // reward a member claims (REWARD ids). A stand-in guild stays at level 1.
+                    new GUILDTASK { taskid = 1, type = 1, target = 0, times = 5, icon = "guildtask_1", name_key = "GuildTask_1", dec_key = "GuildTask_1_desc", item_show = "1500001", level = 1 },
+                    new GUILDTASK { taskid = 2, type = 2, target = 0, times = 3, icon = "guildtask_2", name_key = "GuildTask_2", dec_key = "GuildTask_2_desc", item_show = "1500002", level = 1 },
                 },
             });
             Write("hero_info", new HERO_INFO_ARRAY
@@ -704,6 +706,9 @@ namespace DataConfig
                     // The rogue-like chapter's drops: gold (type 2) and two items (type 1).
                     new REWARD { ID = 1400001, type = 2, item = "0", odds = "0", type_num = 1, reward_num = "500" },
                     new REWARD { ID = 1400002, type = 1, item = "127008;127016", odds = "0", type_num = 1, reward_num = "1;1" },
+                    // The guild tasks' rewards: gold.
+                    new REWARD { ID = 1500001, type = 2, item = "0", odds = "0", type_num = 1, reward_num = "2000" },
+                    new REWARD { ID = 1500002, type = 2, item = "0", odds = "0", type_num = 1, reward_num = "1500" },
                 },
             });
             Write("roguelike", new ROGUELIKE_ARRAY
