@@ -392,16 +392,16 @@ namespace StandIn
         void HeroSpend(Client c, uint gold, List<ulong> uids, List<uint> counts)
         {
             Role role = c.Role;
-            var changed = new CMD_GS_S_QueryItemBag { u_issendover = 1 };
+            var changed = new List<msgItemInfo>();
             for (int i = 0; i < uids.Count; i++)
             {
                 msgItemInfo item = role.Items.Find(x => x.u_uniqueid == uids[i]);
                 item.u_count -= counts[i];
                 if (item.u_count == 0) role.Items.Remove(item);
-                changed.m_iteminfo.RemoveAll(x => x.u_uniqueid == item.u_uniqueid);
-                changed.m_iteminfo.Add(item);
+                changed.Remove(item);
+                changed.Add(item);
             }
-            if (changed.m_iteminfo.Count > 0) c.Send(ItemBagMain, (int)MsgDataType.QueryItemBagResult, changed);
+            SendItemChange(c, changed);
             if (gold > 0)
             {
                 role.Info.u_gold -= gold;
