@@ -484,8 +484,8 @@ namespace DataConfig
                 {
                     // Type 1 counts the guild's fights won, 2 its investments; item_show is the
                     // reward a member claims (REWARD ids). A stand-in guild stays at level 1.
-                    new GUILDTASK { taskid = 1, type = 1, target = 0, times = 5, icon = "guildtask_1", name_key = "GuildTask_1", dec_key = "GuildTask_1_desc", item_show = "1500001", level = 1 },
-                    new GUILDTASK { taskid = 2, type = 2, target = 0, times = 3, icon = "guildtask_2", name_key = "GuildTask_2", dec_key = "GuildTask_2_desc", item_show = "1500002", level = 1 },
+                    new GUILDTASK { taskid = 1, type = 1, target = 5, times = 5, icon = "guildtask_1", name_key = "GuildTask_1", dec_key = "GuildTask_1_desc", item_show = "1500001", level = 1 },
+                    new GUILDTASK { taskid = 2, type = 2, target = 3, times = 3, icon = "guildtask_2", name_key = "GuildTask_2", dec_key = "GuildTask_2_desc", item_show = "1500002", level = 1 },
                 },
             });
             Write("hero_info", new HERO_INFO_ARRAY
