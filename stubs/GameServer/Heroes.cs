@@ -396,8 +396,7 @@ namespace StandIn
             for (int i = 0; i < uids.Count; i++)
             {
                 msgItemInfo item = role.Items.Find(x => x.u_uniqueid == uids[i]);
-                item.u_count -= counts[i];
-                if (item.u_count == 0) role.Items.Remove(item);
+                ItemRows.TakeItem(role, item, counts[i]);
                 changed.Remove(item);
                 changed.Add(item);
             }

@@ -343,10 +343,12 @@ namespace StandIn
                 return uid == 0 ? null : role.Items.Find(i => i.u_uniqueid == uid);
             }
 
+            /// <summary>Takes count of the item; a used-up one leaves the bag at count 0, as an item
+            /// bag page reports it (SendItemChange).</summary>
             public static void TakeItem(Role role, msgItemInfo item, uint count)
             {
-                if (item.u_count > count) item.u_count -= count;
-                else role.Items.Remove(item);
+                item.u_count -= count;
+                if (item.u_count == 0) role.Items.Remove(item);
             }
 
             public static bool Owns(Role role, List<ulong> uids, List<uint> counts)

@@ -191,7 +191,7 @@ namespace StandIn
                     // The match spends a ticket. The deal goes first: the room shows the hand that
                     // PokerManager holds when it opens, which can be on the frame the start arrives.
                     msgItemInfo tickets = role.Items.Find(i => i.u_itemid == CardTicket && i.u_count > 0);
-                    if (--tickets.u_count == 0) role.Items.Remove(tickets);
+                    ItemRows.TakeItem(role, tickets, 1);
                     SendItemChange(c, new List<msgItemInfo> { tickets });
                     List<uint> deck = Deck();
                     var deal = new CMD_AT_S_SendCard { u_turn = role.Info.u_userid };

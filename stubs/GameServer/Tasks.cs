@@ -154,12 +154,11 @@ namespace StandIn
                 if (taskId == 0) reply.u_errorcode = NoSuchTicket;
                 else
                 {
-                    ticket.u_count--;
-                    if (ticket.u_count == 0) role.Items.Remove(ticket);
+                    ItemRows.TakeItem(role, ticket, 1);
                     reply.m_dispatchinfo = NewDispatchTask(role, taskId);
                     // The ticket's new count (0 when used up) as an item bag page, before the
                     // reply whose handler redraws the board's counts.
-                    c.Send(ItemBag, (int)MsgDataType.QueryItemBagResult, new CMD_GS_S_QueryItemBag { u_issendover = 1, m_iteminfo = { ticket } });
+                    SendItemChange(c, new List<msgItemInfo> { ticket });
                 }
                 c.Send(Dispatch, (int)CMD_GS_DISPATCH.SUB_GS_USESENDCARD, reply);
             });
