@@ -65,7 +65,7 @@ public class GUIWorldSceneFailure : GameUISession
         }
         else if(Globals.Instance.ActorMgr.CurScene is SkinTowerScene)
         {
-            LocalPlayer.mInstance.mSkinTowerSubSystem.RequestQueryTowerInfo();
+            LocalPlayer.mInstance.mSkinTowerSubSystem.RequestQueryTowerInfo(false, true);
         }
         else if (Globals.Instance.ActorMgr.CurScene is CopyScene)
         {
@@ -129,7 +129,7 @@ public class GUIWorldSceneFailure : GameUISession
         }
         else if (Globals.Instance.ActorMgr.CurScene is SkinTowerScene)
         {
-            LocalPlayer.mInstance.mSkinTowerSubSystem.RequestQueryTowerInfo();
+            LocalPlayer.mInstance.mSkinTowerSubSystem.RequestQueryTowerInfo(false, true);
         }
         else if (Globals.Instance.ActorMgr.CurScene is CopyScene)
         {

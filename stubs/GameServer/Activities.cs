@@ -82,7 +82,7 @@ namespace StandIn
             {
                 Role role = RoleOf(c, req.u_userid, req.s_dynamicpass);
                 var reply = new CMD_GS_S_BuyShopItem { u_shopitemid = req.u_shopitemid, u_count = req.u_count };
-                reply.u_errorcode = role == null ? BadDynamicPass : ActivityRules.BuyShopItem(role, req.u_shopitemid, req.u_count);
+                reply.u_errorcode = role == null ? BadDynamicPass : ActivityRules.BuyShopItem(c, role, req.u_shopitemid, req.u_count);
                 if (role != null)
                 {
                     msgUserInfo info = role.Info;
@@ -263,9 +263,11 @@ namespace StandIn
                         break;
                     }
                 }
-                foreach (uint reward in rewards) Give(role, reward, times, changed);
+                var items = new List<msgItemInfo>();
+                foreach (uint reward in rewards) Give(role, reward, times, changed, items);
                 SendAttrs(c, attrs.ToArray());
                 SendUserInfo(c, changed.ToArray());
+                SendItemChange(c, items);
                 return 0;
             }
 
@@ -307,10 +309,13 @@ namespace StandIn
                     if (Held(role, entry[i + 1]) < entry[i] * count) return NoItems;
                 for (int i = 1; i + 1 < entry.Length; i += 2) Take(role, entry[i + 1], entry[i] * count);
                 AddSlot(role, activity.id, (int)index, count);
+                // The client takes the items paid from its bag itself; the page holds those given.
                 var changed = new HashSet<msgUserInfo.UserInfoType>();
-                foreach (uint reward in activity.reward.Split(';')[index].Split('|').Select(ParseId).Where(id => id != 0)) Give(role, reward, count, changed);
+                var items = new List<msgItemInfo>();
+                foreach (uint reward in activity.reward.Split(';')[index].Split('|').Select(ParseId).Where(id => id != 0)) Give(role, reward, count, changed, items);
                 SendAttrs(c, (int)activity.id);
                 SendUserInfo(c, changed.ToArray());
+                SendItemChange(c, items);
                 return 0;
             }
             #endregion
@@ -354,7 +359,7 @@ namespace StandIn
                 return ShopReply(role, type);
             }
 
-            public static uint BuyShopItem(Role role, uint shopItemId, uint count)
+            public static uint BuyShopItem(Client c, Role role, uint shopItemId, uint count)
             {
                 ITEMSHOP goods = Table<ITEMSHOP_ARRAY, ITEMSHOP>("itemshop", a => a.items).FirstOrDefault(g => g.id == shopItemId);
                 if (goods == null || count == 0) return NotReached;
@@ -375,7 +380,7 @@ namespace StandIn
                     default: return NotReached;
                 }
                 shop.Bought[goods.id] = bought + count;
-                AddItem(role, goods.itemid, goods.sellnum * count);
+                SendItemChange(c, ItemRows.GiveItem(role, goods.itemid, goods.sellnum * count));
                 return 0;
             }
 
@@ -401,6 +406,7 @@ namespace StandIn
                 if (first) role.PaidShopItems.Add(goodsId);
                 uint yuan = goods.price / 100;
                 var changed = new HashSet<msgUserInfo.UserInfoType>();
+                var items = new List<msgItemInfo>();
                 if (Attr(role, AttrPaidLastDay) == 0 || Day(Attr(role, AttrPaidLastDay)) != Day(Now()))
                 {
                     role.Attrs[AttrPaidToday] = 0;
@@ -419,12 +425,13 @@ namespace StandIn
                 }
                 else
                 {
-                    foreach (uint reward in goods.rewardid.Split(';').Select(ParseId).Where(id => id != 0)) Give(role, reward, 1, changed);
+                    foreach (uint reward in goods.rewardid.Split(';').Select(ParseId).Where(id => id != 0)) Give(role, reward, 1, changed, items);
                     role.Info.u_diamond += goods.additional + (first ? goods.first_acquire : 0);
                     changed.Add(msgUserInfo.UserInfoType.DIAMOND);
                 }
                 SendAttrs(c, attrs.ToArray());
                 SendUserInfo(c, changed.ToArray());
+                SendItemChange(c, items);
             }
             #endregion
 
@@ -445,8 +452,9 @@ namespace StandIn
 
             public static uint ParseId(string text) { return uint.TryParse(text.Trim(), out uint v) ? v : 0; }
 
-            /// <summary>Gives a reward times over, noting the currencies changed.</summary>
-            public static void Give(Role role, uint rewardId, uint times, HashSet<msgUserInfo.UserInfoType> changed)
+            /// <summary>Gives a reward times over, noting the currencies and the items
+            /// changed.</summary>
+            public static void Give(Role role, uint rewardId, uint times, HashSet<msgUserInfo.UserInfoType> changed, List<msgItemInfo> given)
             {
                 REWARD reward = Table<REWARD_ARRAY, REWARD>("reward", a => a.items).FirstOrDefault(r => r.ID == rewardId);
                 if (reward == null) return;
@@ -457,7 +465,7 @@ namespace StandIn
                 {
                     case RewardItems:
                         string[] items = reward.item.Split(';');
-                        for (int i = 0; i < items.Length; i++) AddItem(role, ParseId(items[i]), ParseId(counts[counts.Length == items.Length ? i : 0]) * times);
+                        for (int i = 0; i < items.Length; i++) given.AddRange(ItemRows.GiveItem(role, ParseId(items[i]), ParseId(counts[counts.Length == items.Length ? i : 0]) * times).Except(given).ToList());
                         break;
                     case RewardGold: info.u_gold += amount; changed.Add(msgUserInfo.UserInfoType.GOLD); break;
                     case RewardDiamonds: info.u_diamond += amount; changed.Add(msgUserInfo.UserInfoType.DIAMOND); break;
@@ -466,18 +474,6 @@ namespace StandIn
                     case RewardEquipCoins: info.u_equipcoin += amount; break;
                     case RewardHonor: info.u_honor += amount; changed.Add(msgUserInfo.UserInfoType.HONOR); break;
                 }
-            }
-
-            /// <summary>Items onto their stack when they stack, else one entry each.</summary>
-            public static void AddItem(Role role, uint itemId, uint count)
-            {
-                if (itemId == 0 || count == 0) return;
-                GOODSITEM_INFO goods = Table<GOODSITEM_INFO_ARRAY, GOODSITEM_INFO>("goodsitem_info", a => a.items).FirstOrDefault(g => g.ID == itemId);
-                msgItemInfo stack = goods != null && goods.stack > 1 ? role.Items.FirstOrDefault(i => i.u_itemid == itemId) : null;
-                if (stack != null) { stack.u_count += count; return; }
-                int entries = goods != null && goods.stack > 1 ? 1 : (int)count;
-                for (int i = 0; i < entries; i++)
-                    role.Items.Add(new msgItemInfo { u_uniqueid = role.NewUid(), u_itemid = itemId, u_count = entries == 1 ? count : 1, u_level = goods != null && goods.bag_type == 1 ? 1u : 0u, u_collecttime = Now() });
             }
 
             public static uint Held(Role role, uint itemId) { return (uint)role.Items.Where(i => i.u_itemid == itemId).Sum(i => i.u_count); }

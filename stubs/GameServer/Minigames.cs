@@ -436,7 +436,7 @@ namespace StandIn
                 SendItemChange(c, items);
                 return award;
             }
-            ActivityRules.Give(c.Role, rewardId, 1, new HashSet<msgUserInfo.UserInfoType>());
+            ActivityRules.Give(c.Role, rewardId, 1, new HashSet<msgUserInfo.UserInfoType>(), new List<msgItemInfo>());
             uint amount = ActivityRules.ParseId(counts[0]);
             switch (reward.type)
             {

@@ -602,8 +602,10 @@ namespace StandIn
                 guild.TaskProgress.TryGetValue(req.u_taskid, out uint progress);
                 if (task == null || !guild.Info.u_taskid.Contains(req.u_taskid) || progress < task.times || !guild.TaskClaims.Add((role.Info.u_userid, req.u_taskid))) return NoSuchTask;
                 var changed = new HashSet<msgUserInfo.UserInfoType>();
-                foreach (string reward in task.item_show.Split(';')) ActivityRules.Give(role, ActivityRules.ParseId(reward), 1, changed);
+                var items = new List<msgItemInfo>();
+                foreach (string reward in task.item_show.Split(';')) ActivityRules.Give(role, ActivityRules.ParseId(reward), 1, changed, items);
                 SendUserInfo(c, new List<msgUserInfo.UserInfoType>(changed).ToArray());
+                SendItemChange(c, items);
                 var reply = new CMD_PVPServer.CMD_PVP_S_AwardUnionTask();
                 foreach (uint id in guild.Info.u_taskid) reply.u_awardstate.Add(guild.TaskClaims.Contains((role.Info.u_userid, id)) ? 1u : 0u);
                 c.Send(Guild, GuildTaskAwardAck, reply);

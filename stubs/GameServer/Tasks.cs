@@ -118,7 +118,7 @@ namespace StandIn
                     {
                         award.u_itemid.Add(DispatchTasks[row, 4]);
                         award.u_itemcount.Add(DispatchTasks[row, 5]);
-                        ActivityRules.AddItem(role, DispatchTasks[row, 4], DispatchTasks[row, 5]);
+                        SendItemChange(c, ItemRows.GiveItem(role, DispatchTasks[row, 4], DispatchTasks[row, 5]));
                     }
                     foreach (ulong uid in task.u_herouid)
                     {

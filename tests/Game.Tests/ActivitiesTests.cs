@@ -311,6 +311,7 @@ namespace Game.Tests
             Do("click UIActivityBuyPopup(Clone)/ConfirmBtn");
             Until(() => !Show().Contains("UIActivityBuyPopup"), "the popup closed");
             Until(() => Row(swop, "18/2").Label("CountLabel") == "剩余兑换次数:4", "the exchange counted");
+            Until(() => MainCtroller._instance.GetItemsInfoByid(120001).Count == 2, "the sword in the bag");
 
             // The festival's diamond shop: a row for 100 diamonds, twice at most.
             Open("UIFestivalActivityPanel(Clone)", "Festival Shop", "FestivalShopActivity");
@@ -343,6 +344,7 @@ namespace Game.Tests
             Until("DiamondValueLable  [label \"350\"]");
             Until(() => !Show().Contains("UISevenDayActivityBuyPopup"), "the popup closed");
             Until(() => Row("UISevenDayActivityPanel(Clone)/Content/" + shop, "CountLabel=50").Label("BuyCountLabel") == "剩余购买次数:0", "the buy counted");
+            Until(() => MainCtroller._instance.GetItemsInfoByid(127008).Sum(i => i.u_count) == 23, "its five ore in the bag");
         }
 
         [Fact]
@@ -359,6 +361,7 @@ namespace Game.Tests
             Buy(goods, "Weapon Ore X5");
             Until("UIShopPopup(Clone)/Gold/GoldNumber  [label \"9500\"]");
             Assert.Contains("GoldValueLable  [label \"9500\"]", Show());
+            Until(() => MainCtroller._instance.GetItemsInfoByid(127008).Sum(i => i.u_count) == 25, "the ore in the bag");
 
             // The ticket sells twice: then it is sold out, until the shop is restocked.
             Buy(goods, "Dispatch Ticket");

@@ -622,6 +622,12 @@ namespace Game.Tests
             Until("GUIWorldSceneFailure(Clone)/Exit");
             Assert.Equal(0u, RoleOf().TowerPassed);
             Assert.Equal(4u, RoleOf().WaterDrop);
+            // Exit opens the tower, whose Back leads to the main panel.
+            Do("click GUIWorldSceneFailure(Clone)/Exit");
+            Until("GUISkinTowerPanel(Clone)/BackBtn");
+            Do("click GUISkinTowerPanel(Clone)/BackBtn");
+            Until("UIMainPanel(Clone)/NearBg/SkinTower");
+            Assert.DoesNotContain("GUIWorldSceneFailure", Show());
         }
 
         [Fact]

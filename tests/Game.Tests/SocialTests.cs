@@ -178,6 +178,7 @@ namespace Game.Tests
             Assert.Equal("Hero", bob.WaitChat("hi bob").from_info.nick);
             Sees("My/Label  [label \"hi bob\"]");
             Assert.Contains("Other/Label  [label \"psst\"]", Show());
+            Click("haoyou", "zuijin  [toggle off]");
 
             Click("xitong", "HornContent");
             Do("type HornContent to all");
@@ -210,7 +211,8 @@ namespace Game.Tests
             LogInAt(10);
             using var bob = new OtherPlayer(Server.Port, "bob");
             bob.Friend(3, MyId);
-            Click("FriendBtn", "AppointFriendToggle");
+            Click("FriendBtn", "FriendNum  [label \"Friends: 0/50\"]");
+            Assert.Contains("FriendListToggle  [toggle on]", Show());
             Click("AppointFriendToggle", "ReceiveNum  [label \"Requests: 1\"]");
             Do("click AppointFriend/Scroll/Grid/FriendItem(Clone)/ApplyFriend/AgreeBtn");
             Sees("ReceiveNum  [label \"Requests: 0\"]");
