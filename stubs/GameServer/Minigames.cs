@@ -422,24 +422,21 @@ namespace StandIn
             var award = new msgMapAward();
             cylemex.REWARD reward = ActivityRules.Table<cylemex.REWARD_ARRAY, cylemex.REWARD>("reward", a => a.items).Find(r => r.ID == rewardId);
             if (reward == null) return award;
+            var items = new List<msgItemInfo>();
+            ActivityRules.Give(c.Role, rewardId, 1, new HashSet<msgUserInfo.UserInfoType>(), items);
+            SendItemChange(c, items);
             string[] counts = reward.reward_num.Split(';');
-            if (reward.type == ActivityRules.RewardItems)
-            {
-                var items = new List<msgItemInfo>();
-                string[] ids = reward.item.Split(';');
-                for (int i = 0; i < ids.Length; i++)
-                {
-                    award.u_itemid.Add(ActivityRules.ParseId(ids[i]));
-                    award.u_itemcount.Add(ActivityRules.ParseId(counts[counts.Length == ids.Length ? i : 0]));
-                    items.AddRange(ItemRows.GiveItem(c.Role, award.u_itemid[i], award.u_itemcount[i]));
-                }
-                SendItemChange(c, items);
-                return award;
-            }
-            ActivityRules.Give(c.Role, rewardId, 1, new HashSet<msgUserInfo.UserInfoType>(), new List<msgItemInfo>());
             uint amount = ActivityRules.ParseId(counts[0]);
             switch (reward.type)
             {
+                case ActivityRules.RewardItems:
+                    string[] ids = reward.item.Split(';');
+                    for (int i = 0; i < ids.Length; i++)
+                    {
+                        award.u_itemid.Add(ActivityRules.ParseId(ids[i]));
+                        award.u_itemcount.Add(ActivityRules.ParseId(counts[counts.Length == ids.Length ? i : 0]));
+                    }
+                    break;
                 case ActivityRules.RewardGold: award.u_addgold = amount; break;
                 case ActivityRules.RewardDiamonds: award.u_adddiamond = amount; break;
                 case ActivityRules.RewardStamina: award.u_addphysicalpower = amount; break;
