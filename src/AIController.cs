@@ -336,7 +336,7 @@ public class AIController : IAIController
                             switch (skill.Info.select)
                             {
                                 case (int)TacticalVar.ERuleType.RT_MinHP:
-                                    logicResult = actorCtrler.TryCastSkill(i, targets[targets.Count - 1].mActorController);
+                                    logicResult = actorCtrler.TryCastSkill(i, targets[0].mActorController);
                                     // A successful cast here does not return, so later slots may
                                     // still be tried in the same frame.
                                     if (logicResult == ECastSkillResult.ECSR_Sucess || logicResult == ECastSkillResult.ECSR_Cache)
@@ -345,7 +345,7 @@ public class AIController : IAIController
                                     }
                                     break;
                                 case (int)TacticalVar.ERuleType.MAX_HP:
-                                    logicResult = actorCtrler.TryCastSkill(i, targets[0].mActorController);
+                                    logicResult = actorCtrler.TryCastSkill(i, targets[targets.Count - 1].mActorController);
                                     if (logicResult == ECastSkillResult.ECSR_Sucess || logicResult == ECastSkillResult.ECSR_Cache)
                                     {
                                         actorCtrler.SkillAttackNum += 1;
@@ -470,29 +470,33 @@ public class AIController : IAIController
                             }
                             targets.Add(new DistanceActorController(actorController[target_i].CurHP, actorController[target_i]));
                         }
-
-                        if (skill.Info.select == (int)TacticalVar.ERuleType.RT_MinHP || skill.Info.select == (int)TacticalVar.ERuleType.MAX_HP)
+                        else if (DistanceSquared2D(actorCtrler, actorController[target_i]) <= actorCtrler.Skills[i].AttackDistance + actorCtrler.AttackDistanceOffsetX)
                         {
-                            if (targets.Count > 0)
+                            targets.Add(new DistanceActorController(actorController[target_i].CurHP, actorController[target_i]));
+                        }
+                    }
+
+                    if (skill.Info.select == (int)TacticalVar.ERuleType.RT_MinHP || skill.Info.select == (int)TacticalVar.ERuleType.MAX_HP)
+                    {
+                        if (targets.Count > 0)
+                        {
+                            targets.Sort(SortByHP);
+                            switch (skill.Info.select)
                             {
-                                targets.Sort(SortByHP);
-                                switch (skill.Info.select)
-                                {
-                                    case (int)TacticalVar.ERuleType.RT_MinHP:
-                                        logicResult = actorCtrler.TryCastSkill(i, targets[targets.Count - 1].mActorController);
-                                        if (logicResult == ECastSkillResult.ECSR_Sucess || logicResult == ECastSkillResult.ECSR_Cache)
-                                        {
-                                            actorCtrler.SkillAttackNum += 1;
-                                        }
-                                        break;
-                                    case (int)TacticalVar.ERuleType.MAX_HP:
-                                        logicResult = actorCtrler.TryCastSkill(i, targets[0].mActorController);
-                                        if (logicResult == ECastSkillResult.ECSR_Sucess || logicResult == ECastSkillResult.ECSR_Cache)
-                                        {
-                                            actorCtrler.SkillAttackNum += 1;
-                                        }
-                                        break;
-                                }
+                                case (int)TacticalVar.ERuleType.RT_MinHP:
+                                    logicResult = actorCtrler.TryCastSkill(i, targets[0].mActorController);
+                                    if (logicResult == ECastSkillResult.ECSR_Sucess || logicResult == ECastSkillResult.ECSR_Cache)
+                                    {
+                                        actorCtrler.SkillAttackNum += 1;
+                                    }
+                                    break;
+                                case (int)TacticalVar.ERuleType.MAX_HP:
+                                    logicResult = actorCtrler.TryCastSkill(i, targets[targets.Count - 1].mActorController);
+                                    if (logicResult == ECastSkillResult.ECSR_Sucess || logicResult == ECastSkillResult.ECSR_Cache)
+                                    {
+                                        actorCtrler.SkillAttackNum += 1;
+                                    }
+                                    break;
                             }
                         }
                     }
@@ -1163,15 +1167,17 @@ public class AIController : IAIController
             else
             {
                 hpPercent = (float)tempEnemy.CurHP / (float)tempEnemy.MaxHP;
-                for (int j = 0; j < percentList.Count; j++)
+                int maxIndex = 0;
+                for (int j = 1; j < percentList.Count; j++)
                 {
-                    if (percentList[j] > hpPercent)
-                    {
-                        percentList.RemoveAt(j);
-                        minPercent.RemoveAt(j);
-                        percentList.Add(hpPercent);
-                        minPercent.Add(tempEnemy);
-                    }
+                    if (percentList[j] > percentList[maxIndex]) maxIndex = j;
+                }
+                if (percentList.Count > 0 && percentList[maxIndex] > hpPercent)
+                {
+                    percentList.RemoveAt(maxIndex);
+                    minPercent.RemoveAt(maxIndex);
+                    percentList.Add(hpPercent);
+                    minPercent.Add(tempEnemy);
                 }
             }
         }
