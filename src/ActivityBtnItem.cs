@@ -15,6 +15,8 @@ public class ActivityBtnItem : UICustomGridItem
     private GameObject activityIcon;
     private ActivityBtnData btnData;
     private GameObject redDot;
+    private Vector3 defaultNLabelPos;
+    private Vector3 defaultHLabelPos;
 
     public void StartInit()
     {
@@ -23,6 +25,8 @@ public class ActivityBtnItem : UICustomGridItem
         highLight = GameUtils.FindDeepChild(this.gameObject, "HighLight").gameObject;
         activityName_N = GameUtils.FindDeepChild<UILabel>(this.gameObject, "ActivityName_N");
         activityName_H = GameUtils.FindDeepChild<UILabel>(this.gameObject, "ActivityName_H");
+        defaultNLabelPos = activityName_N.transform.localPosition;
+        defaultHLabelPos = activityName_H.transform.localPosition;
         redReminder = GameUtils.FindDeepChild(this.gameObject, "RedReminder").gameObject;
         activityIcon = GameUtils.FindDeepChild(this.gameObject, "ActivityIcon").gameObject;
 
@@ -93,6 +97,12 @@ public class ActivityBtnItem : UICustomGridItem
                 activityIcon.SetActive(false);
                 activityName_N.transform.localPosition = btnData.mNLabelSlot;
                 activityName_H.transform.localPosition = btnData.mHLabelSlot;
+            }
+            else
+            {
+                activityIcon.SetActive(true);
+                activityName_N.transform.localPosition = defaultNLabelPos;
+                activityName_H.transform.localPosition = defaultHLabelPos;
             }
         }
         else
