@@ -105,7 +105,7 @@ public class ActivityCache : MonoBehaviour
                     fs.Read(buffer, 0, length);
                     string list = Encoding.UTF8.GetString(buffer);
                     // A successful load replaces the whole in-memory list.
-                    ExpirationDateList = JsonConvert.DeserializeObject<List<ExpirationData>>(list);
+                    ExpirationDateList = JsonConvert.DeserializeObject<List<ExpirationData>>(list) ?? new List<ExpirationData>();
                 }
             }
         }
