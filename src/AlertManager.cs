@@ -362,9 +362,9 @@ public class AlertManager : Singleton<AlertManager>
 
         int param = 0;
         string[] tarArray = achieve.target.Split(';');
-        // This check tests index-1, so an index equal to the array length still passes and indexes
-        // past the end. A part that is not a number makes int.Parse throw.
-        if (tarArray.Length > index - 1)
+        // This check tests index, so an index past the last part leaves the parameter at 0.
+        // A part that is not a number makes int.Parse throw.
+        if (tarArray.Length > index)
         {
             param = int.Parse(tarArray[index]);
         }
