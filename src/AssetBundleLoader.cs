@@ -110,6 +110,9 @@ public class AssetBundleLoader : MonoBehaviour
         // manifest object stays usable.
         bundle = null;
         bundle = AssetBundle.LoadFromFile(path);
+        if (bundle == null) {
+            return;
+        }
         manifest = bundle.LoadAsset<AssetBundleManifest>("AssetBundleManifest");
         bundle.Unload(false);
     }
@@ -130,11 +133,18 @@ public class AssetBundleLoader : MonoBehaviour
             combatRequestAssets.Add(bundleName);
         }
 
-        // A bundle already in the dictionary is returned as it is. Otherwise a new pack replaces
-        // any entry under the same name and loads synchronously.
+        // A bundle already in the dictionary, or one still loading asynchronously, is returned as
+        // it is. Otherwise a new pack replaces any entry under the same name and loads synchronously.
         AssetBundle ab = GetAssetBundle(bundleName);
         if (ab != null) {
             return ab;
+        }
+        AssetPack loading;
+        if (m_dicAllAssets.TryGetValue(bundleName, out loading) && loading.m_AssetState == AssetState.Loading && loading.m_Request != null) {
+            ab = loading.m_Request.assetBundle;
+            if (ab != null) {
+                return ab;
+            }
         }
    
         assetPack = new AssetPack(bundleName, GetBundlePath(bundleName));
@@ -206,7 +216,7 @@ public class AssetBundleLoader : MonoBehaviour
         if (manifest == null) {
             LoadBundleManifest();
         }
-        string[] names = manifest.GetDirectDependencies(strName);
+        string[] names = manifest != null ? manifest.GetDirectDependencies(strName) : new string[0];
         targetStr.Clear();
         targetStr.Add(strName);
         if (names.Length > 0) {
@@ -339,6 +349,7 @@ public class AssetPack
     public int m_nRef;
     public AssetState m_AssetState;
     public AssetBundle m_AssetBundle;
+    public AssetBundleCreateRequest m_Request;
 
     public AssetPack(string strName, string strLoadPath)
     {
@@ -365,8 +376,9 @@ public class AssetPack
             yield break;
         }
 
+        m_Request = request;
         yield return request;
-        if (request.isDone)
+        if (request.isDone && request.assetBundle != null)
         {
             m_AssetBundle = request.assetBundle;
             m_AssetState = AssetState.Finish;
