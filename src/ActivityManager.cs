@@ -504,12 +504,12 @@ public class ActivityManager : Singleton<ActivityManager>
     }
 
     /// <summary>
-    /// Compares only the day of month, so a claim exactly one month earlier also counts as today.
+    /// 1 when the card was claimed on today's date.
     /// </summary>
     private uint IsReceive(ulong unix)
     {
-        int serTime = GameUtils.GetServerTime().Day;
-        int receTimr = GameUtils.GetDateTime(unix).Day;
+        var serTime = GameUtils.GetServerTime().Date;
+        var receTimr = GameUtils.GetDateTime(unix).Date;
 
         if (receTimr == serTime)
         {

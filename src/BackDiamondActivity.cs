@@ -64,8 +64,8 @@ public class BackDiamondActivity : BaseActivity
 
     uint IsReceive(ulong unix)
     {
-        int serTime = GameUtils.GetServerTime().Day;
-        int receTimr = GameUtils.GetDateTime(unix).Day;
+        var serTime = GameUtils.GetServerTime().Date;
+        var receTimr = GameUtils.GetDateTime(unix).Date;
 
         if (receTimr == serTime)
         {
