@@ -79,15 +79,15 @@ public class BagManager
     public void HandleQueryBagResult(MemoryStream stream)
     {
         CMD_GS_S_QueryItemBag queryBagResult = Serializer.NonGeneric.Deserialize(typeof(CMD_GS_S_QueryItemBag), stream) as CMD_GS_S_QueryItemBag;
-        // Results arrive in several packets; only the packet with u_issendover 1 triggers the
-        // merge into the global item list and the refresh of the cached full list.
+        // Results arrive in several packets; every packet is merged into the global item list,
+        // and only the packet with u_issendover 1 triggers the refresh of the cached full list.
+        // Sorted before being added so items enter the global list in display order.
+        queryBagResult.m_iteminfo.Sort(SortByIsSettle);
+        MainCtroller._instance.AddItemToAllList(queryBagResult.m_iteminfo);
         if (queryBagResult.u_issendover == 1)
         {
             //一次查询该用户所有背包物品数据后刷新互斥消息标识
             Globals.Instance.CliSession.RefreshServerDataFlag();
-            // Sorted before being added so items enter the global list in display order.
-            queryBagResult.m_iteminfo.Sort(SortByIsSettle);
-            MainCtroller._instance.AddItemToAllList(queryBagResult.m_iteminfo);
             allBagGoodsList = MainCtroller._instance.GetAllGoodsList(0, true);
         }
     }
@@ -109,13 +109,12 @@ public class BagManager
     public void HandleTidyBagResult(MemoryStream stream)
     {
         CMD_GS_S_TidyItemBag tidyBagResult = Serializer.NonGeneric.Deserialize(typeof(CMD_GS_S_TidyItemBag), stream) as CMD_GS_S_TidyItemBag;
-        // Only the last packet of the tidy reply refreshes the bag; earlier packets are ignored
-        // here.
+        // Every packet of the tidy reply is merged; the last one refreshes the bag.
+        MainCtroller._instance.AddItemToAllList(tidyBagResult.m_iteminfo);
         if (tidyBagResult.u_issendover == 1)
         {
             //一次查询该用户所有背包物品数据后刷新互斥消息标识
             Globals.Instance.CliSession.RefreshServerDataFlag();
-            MainCtroller._instance.AddItemToAllList(tidyBagResult.m_iteminfo);
             Singleton<EventManager>.Instance.DispachEvent<bool>(EventId.BagRefresh, false);
         }
     }
@@ -131,7 +130,7 @@ public class BagManager
         stUseItem.u_uniqueid = uniqueid;
         stUseItem.u_count = count;
         //缓存物品使用数量
-        expendItemDic.Add(uniqueid, count);
+        expendItemDic[uniqueid] = count;
         if (Globals.Instance.CliSession.SendPacket((ushort)MsgType.MSG_S2C_ITEM_BAG, (ushort)MsgDataType.UseItem, stUseItem))
         {
             Debug.Log("UseItemRequest Success!");
@@ -247,9 +246,8 @@ public class BagManager
         //缓存物品使用数量
         for (int i = 0; i < itemuid.Count; i++)
         {
-            // itemuid and count are paired by index; count must be at least as long as itemuid. A
-            // uid listed twice throws on Add.
-            expendItemDic.Add(itemuid[i], count[i]);
+            // itemuid and count are paired by index; count must be at least as long as itemuid.
+            expendItemDic[itemuid[i]] = count[i];
         }
         if (Globals.Instance.CliSession.SendPacket((ushort)MsgType.MSG_S2C_ITEM_BAG, (ushort)MsgDataType.SaleItem, stSaleItem))
         {
@@ -291,7 +289,7 @@ public class BagManager
         stComposeRequest.u_composecount = count;
         stComposeRequest.u_heroid = heroId;
         //缓存碎片使用数量
-        expendItemDic.Add(itemuid, Singleton<ExcelReadManager>.Instance.GetItemInfoByID(itemid).camp_ef_num * count);
+        expendItemDic[itemuid] = Singleton<ExcelReadManager>.Instance.GetItemInfoByID(itemid).camp_ef_num * count;
 
         if (Globals.Instance.CliSession.SendPacket((ushort)MsgType.MSG_S2C_ITEM_BAG, (ushort)MsgDataType.ChipCompose, stComposeRequest))
         {
