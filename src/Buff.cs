@@ -92,9 +92,8 @@ public class Buff
             BuffNature.Add(int.Parse(firstSplit[i]));
         }
 
-        // This assigns the config list reference rather than a copy. The Clear above only empties
-        // the list this buff held before.
-        Value = InfoData.BuffNatureValue;
+        // This copies the config list, so the Clear above only empties this buff's own copy.
+        Value = new List<int>(InfoData.BuffNatureValue);
         buff_nature_type = InfoData.Info.buff_nature_type;
         duration = InfoData.BuffNatureTimes;
 
