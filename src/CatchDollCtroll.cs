@@ -150,10 +150,12 @@ public class CatchDollCtroll : MonoBehaviour
     // 临时的，测试
     private void Update()
     {
+#if UNITY_EDITOR
         if (Input.GetKeyDown(KeyCode.Return))
         {
             DoubleShow();
         }
+#endif
     }
     
     public void DoubleShow()
