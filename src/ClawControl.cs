@@ -177,7 +177,7 @@ public class ClawControl : MonoBehaviour
             Catch();
         }
 
-        if (Input.GetKeyDown(KeyCode.A))
+        if (Input.GetKeyDown(KeyCode.A) && stickAni != null)
         {
             stickAni.SetFloat("IsPlay", -1);
         }
