@@ -178,7 +178,7 @@ public class CombatShowSubSystem : MonoBehaviour
                 AddMonsterInfo(mapInfo.position5);
             }
 
-            int monserSlot = Random.Range(0, monsterList.Count - 1);
+            int monserSlot = Random.Range(0, monsterList.Count);
             monsterActor = CreateMonster(monserSlot);
             monsterActor.transform.parent = GameroGo.transform;
             monsterActor.transform.localPosition = monsterPos;
@@ -215,6 +215,7 @@ public class CombatShowSubSystem : MonoBehaviour
         // Empty change below then overrides any state those callbacks entered.
         DOTween.CompleteAll();
         DOTween.KillAll();
+        States prevState = fsm.State;
         fsm.ChangeState(States.Empty);
         Globals.Instance.ActorMgr.isUIAttackFinish = false;
         PoolMgr.spawnPool.DespawnAll();    //手动销毁死亡动画残留
@@ -251,9 +252,9 @@ public class CombatShowSubSystem : MonoBehaviour
             }
             // A monster caught mid-fade has half-changed materials, so it is replaced rather than
             // reused.
-            if (monsterActor == null || fsm.State == States.BossFadeOut || fsm.State == States.BossFadeIn)
+            if (monsterActor == null || prevState == States.BossFadeOut || prevState == States.BossFadeIn)
             {
-                int monserSlot = Random.Range(0, monsterList.Count - 1);
+                int monserSlot = Random.Range(0, monsterList.Count);
                 if (monsterActor != null)
                 {
                     actors.Remove(monsterActor);
@@ -347,7 +348,7 @@ public class CombatShowSubSystem : MonoBehaviour
         // Skills with a range over 4 attack from where the actor stands, with no move tween.
         if (currentActor.Skills[0].Info.attack_range > 4)
         {
-            int target = Random.Range(0, PetAttackMaxNum - 1);
+            int target = Random.Range(0, PetAttackMaxNum);
             targetActor = (ActorController)actors[target];
             OnMoveComplete();
             return;
@@ -362,7 +363,7 @@ public class CombatShowSubSystem : MonoBehaviour
         }
         else
         {
-            int target = Random.Range(0, PetAttackMaxNum - 1);
+            int target = Random.Range(0, PetAttackMaxNum);
             targetActor = (ActorController)actors[target];
             var tweenr = currentActor.transform.DOLocalMoveX(targetActor.transform.localPosition.x + 1f, 0.2f);
             tweenr.onComplete = OnMoveComplete;
@@ -562,7 +563,7 @@ public class CombatShowSubSystem : MonoBehaviour
     Color fade = new Color(1f, 1f, 1f, 0f);
     void BossFadeIn_Enter()
     {
-        int monserSlot = Random.Range(0, monsterList.Count - 1);
+        int monserSlot = Random.Range(0, monsterList.Count);
         monsterActor = CreateMonster(monserSlot);
         monsterActor.transform.parent = GameroGo.transform;
 

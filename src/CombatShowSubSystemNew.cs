@@ -209,9 +209,7 @@ public class CombatShowSubSystemNew : MonoBehaviour
                 AddMonsterInfo(mapInfo.position5);
             }
 
-            // Random.Range with ints excludes the maximum, so the last listed monster is never
-            // picked; with one entry this yields 0.
-            int monserSlot = UnityEngine.Random.Range(0, monsterList.Count - 1);
+            int monserSlot = UnityEngine.Random.Range(0, monsterList.Count);
 
             yield return createDelay;
 
@@ -355,7 +353,7 @@ public class CombatShowSubSystemNew : MonoBehaviour
             }
         }
         Globals.Instance.ActorMgr.enableUpdate = false;
-        int monserSlot = UnityEngine.Random.Range(0, monsterList.Count - 1);
+        int monserSlot = UnityEngine.Random.Range(0, monsterList.Count);
         monsterActor = CreateMonster(monserSlot, true);
         if (monsterActor.monsterInfo.if_boos != 0)
         {
