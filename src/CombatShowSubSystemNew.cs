@@ -415,8 +415,11 @@ public class CombatShowSubSystemNew : MonoBehaviour
     void MoveEnd()
     {
         Globals.Instance.ActorMgr.enableUpdate = true;
-        monsterActor.AiCtrler.Locked = false;
-        monsterActor.AiCtrler.isStartSkillCoolDown = true;
+        if (monsterActor != null)
+        {
+            monsterActor.AiCtrler.Locked = false;
+            monsterActor.AiCtrler.isStartSkillCoolDown = true;
+        }
         var actors = Globals.Instance.ActorMgr.Actors;
         for (int i = 0; i < actors.Count; i++)
         {
@@ -524,6 +527,7 @@ public class CombatShowSubSystemNew : MonoBehaviour
                 GameObject.Destroy(actors[i].gameObject);
             }
         }
+        actors.Clear();
         // Refills Actors with five empty slots for CreateHookActor to assign by index.
         for (int i = 0; i < 5; i++)
         {
@@ -536,9 +540,11 @@ public class CombatShowSubSystemNew : MonoBehaviour
         {
             msgHeroInfo heroInfo;
             MainCtroller._instance.AllHeroInfoDic.TryGetValue(MainCtroller._instance.GuaJiTeam[i], out heroInfo);
-            // Unlike ShowCombatTest, unresolved heroes are added as null here, and there is no
-            // OnHookTeam fallback.
-            GuaJiTeam.Add(heroInfo);
+            // Unlike ShowCombatTest, there is no OnHookTeam fallback.
+            if (heroInfo != null)
+            {
+                GuaJiTeam.Add(heroInfo);
+            }
         }
 
         int temptime = 0;
