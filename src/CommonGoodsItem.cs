@@ -362,6 +362,9 @@ public class CommonGoodsItem : UICustomGridItem
     private void SetPieceOfCard(msgItemInfo _Item)
     {
         GameUtils.SetGameObjectActive(piecesOfCard, equip, consumable, piecesOfCard, rune);
+        cardNumberLable.gameObject.SetActive(true);
+        compoundProgress.gameObject.SetActive(true);
+        piecesOfCard.transform.Find("Compound_Icon").gameObject.SetActive(true);
 
         cardNumberLable.text = _Item.u_count.ToString();
         // Progress is owned count / camp_ef_num, clamped to 0..1. Example: 30 owned of 50 needed
@@ -418,6 +421,8 @@ public class CommonGoodsItem : UICustomGridItem
             // only from the data's isSelect.
             highLight.SetActive(!highLight.activeSelf);
             isSelect = highLight.activeSelf;
+            if (itemData != null)
+                itemData.isSelect = isSelect;
         }
 
     }
