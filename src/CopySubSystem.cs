@@ -393,11 +393,11 @@ public class CopySubSystem
                         }
                         ACTIVEMAP originActiveMapInfo = tempData.activeMapInfo;
                         tempData.activeMapInfo = mapInfo1;
+                        // TimesSlot follows the matched chain's slot.
+                        tempData.TimesSlot = tempData.slot;
                         GUIPopupManager.Instance.CreatePopup<GUIDifficultySelectPopUp>(null, tempData);
                         GUIDifficultySelectData tempData2 = new GUIDifficultySelectData();
                         tempData2.Info = originActiveMapInfo;
-                        // TimesSlot is never set in this branch, so it keeps whatever default the
-                        // data class gives it.
                         uint combatTimes = LocalPlayer.mInstance.mCopySubSystem.copyMaxCombatTimes[tempData.TimesSlot];
                         tempData2.combatTimes = combatTimes;
                         tempData2.isCanSweep = true;
@@ -494,7 +494,7 @@ public class CopySubSystem
                             GUIPopupManager.Instance.CreatePopup<GUIDifficultySelectPopUp>(null, tempData);
                             GUIDifficultySelectData tempData2 = new GUIDifficultySelectData();
                             tempData2.Info = originActiveMapInfo;
-                            uint combatTimes = LocalPlayer.mInstance.mCopySubSystem.copyMaxCombatTimes[tempData.TimesSlot];
+                            uint combatTimes = LocalPlayer.mInstance.mCopySubSystem.copyMaxCombatTimes[tempData.TimesSlot + childIndex];
                             tempData2.combatTimes = combatTimes;
                             tempData2.isCanSweep = true;
                             GUIPopupManager.Instance.CreatePopup<GUIDifficultyDesPopUp>(null, tempData2);
@@ -512,8 +512,8 @@ public class CopySubSystem
                         {
                             slot = 1;
                         }
-                        // Slot 7 is recorded for this group. The totals loop below still indexes
-                        // from slot 3.
+                        // Slot 7 is recorded for this group. The totals loop below indexes
+                        // from it.
                         tempData.TimesSlot = timesSlot + 4;
                         mapList.Add(230039, new List<uint>() { 230039, 230040 });
                         tempList = mapList[230039];
@@ -523,7 +523,7 @@ public class CopySubSystem
                             string weekTime = GameUtils.ServerWeekDayTimeFormat(LocalPlayer.mInstance.GetTimeStamp());
                             if (tempActiveMap.start.Contains(weekTime))
                             {
-                                tempCombatTimes += LocalPlayer.mInstance.mCopySubSystem.copyMaxCombatTimes[timesSlot + i];
+                                tempCombatTimes += LocalPlayer.mInstance.mCopySubSystem.copyMaxCombatTimes[tempData.TimesSlot + i];
                                 msgCopyChapterInfo tempMsgCopyChapterInfo;
                                 LocalPlayer.mInstance.mCopySubSystem.copyChapterInfoDic.TryGetValue(tempActiveMap.chapterid, out tempMsgCopyChapterInfo);
                                 if (tempMsgCopyChapterInfo != null)
@@ -554,7 +554,7 @@ public class CopySubSystem
                                     break;
                             }
                             tempData2.Info = tempData.activeMapInfo;
-                            uint combatTimes = LocalPlayer.mInstance.mCopySubSystem.copyMaxCombatTimes[tempData.TimesSlot];
+                            uint combatTimes = LocalPlayer.mInstance.mCopySubSystem.copyMaxCombatTimes[tempData.TimesSlot + slot];
                             tempData2.combatTimes = combatTimes;
                             tempData2.isCanSweep = false;
                             GUIPopupManager.Instance.CreatePopup<GUIDifficultyDesPopUp>(null, tempData2);
