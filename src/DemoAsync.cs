@@ -21,7 +21,7 @@ public class DemoAsync : MonoBehaviour
     /// <summary>
     /// Unity calls a method only when its name exactly matches a lifecycle message.
     /// </summary>
-    private void OnDestory()
+    private void OnDestroy()
     {
         al.Unload("img_000.ab", OnCallBackLoadFinish);
     }
