@@ -28,6 +28,8 @@ public class DispatchManager
     {
         //刚登录时初始化可派遣的英雄字典
         GetCanDisHeroDicByRace();
+        canDisHeroList.Clear();
+        GetCanDispatchHero();
     }
 
     public void ClearCanDisHeroDic()

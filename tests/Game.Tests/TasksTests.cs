@@ -401,6 +401,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ATaskCancelledAtTheNextStartFreesItsHeroBesideTheOthers()
+        {
+            ReachTheHub();
+            OpenDispatchFromTheQuests();
+            StartWithOneKey("Patrol the Village");
+            // At the next start, from the hub's door (open at level 5), before any task's details.
+            PlayerLoop.Quit();
+            PlayerReset();
+            RoleOf().Info.u_level = 5;
+            EnterAgain();
+            Do("click DispatchBtn");
+            Await("UIDispatchPanel(Clone)/TaskTitle/Num");
+            ClickRow("Patrol the Village", "InProgress/CancelBtn");
+            Confirm();
+            Await("Patrol the Village", false);
+            StartWithOneKey("Escort the Merchant");
+            Assert.Contains("TimeLabel \"02:00:00\"", Row("Escort the Merchant"));
+        }
+
+        [Fact]
         public void ATicketAddsItsTaskAndTooFewDiamondsRefuseASpeedUpAndARefresh()
         {
             ReachTheHub();
