@@ -177,6 +177,10 @@ public class DispatchTaskItem : MonoBehaviour
     {
         // All three state panels are hidden first, so at most one is visible, and none is for a
         // state above 3.
+        if (IsInvoking("InvokeRefresh"))
+        {
+            CancelInvoke("InvokeRefresh");
+        }
         standByObj.SetActive(false);
         inProgressObj.SetActive(false);
         onFinishObj.SetActive(false);
@@ -193,7 +197,10 @@ public class DispatchTaskItem : MonoBehaviour
             // The countdown is filled in before the panel is shown, so the player does not see
             // stale time for a frame.
             RefreshTaskProgress();
-            inProgressObj.SetActive(true);            
+            if (msgDispatch.u_state == 2)
+            {
+                inProgressObj.SetActive(true);
+            }
         }
         //已完成状态
         else if (msgDispatch.u_state == 3)
