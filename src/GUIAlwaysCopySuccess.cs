@@ -115,8 +115,7 @@ public class GUIAlwaysCopySuccess : GameUISession
 
         List<IActorController> actors = Globals.Instance.ActorMgr.Actors;
         // Reads the first five actor slots, so Actors must hold at least five entries; empty slots
-        // are null and get no cell. DoLvAni indexes these cells by slot, so the cell order only
-        // lines up with the slot order when no slot before a filled one is null.
+        // are null and get no cell. DoLvAni counts only filled slots when it picks a cell.
         for (int i = 0; i < 5; i++)
         {
             ActorController _actor = (ActorController)actors[i];
@@ -166,9 +165,9 @@ public class GUIAlwaysCopySuccess : GameUISession
                     item.Refresh(t);
                     mCommonIconItem.Add(item);
                 }
+            }
 
-                // The reposition and pop-in only run when there are item rewards, so coin-type
-                // rewards alone keep their starting scale and layout.
+                // The reposition and pop-in run for every reward icon.
                 mRewardGrid.Reposition();
 
                 for (int i = 0; i < mCommonIconItem.Count; i++)
@@ -179,7 +178,6 @@ public class GUIAlwaysCopySuccess : GameUISession
                     // each taking 0.2 seconds.
                     ts.delay = i * 0.2f;
                 }
-            }
         }
 
         StartCoroutine(DoLvAni());
@@ -200,16 +198,19 @@ public class GUIAlwaysCopySuccess : GameUISession
         // hold at least five entries whenever it is not empty.
         if (reply.m_heroinfo.Count != 0)
         {
+            int cellIndex = 0;
             for (int i = 0; i < 5; i++)
             {
                 ActorController _actor = (ActorController)actors[i];
-                if (actors[i] != null && _actor.PetData.heroData != reply.m_heroinfo[i])
+                if (_actor == null) continue;
+                int cell = cellIndex++;
+                if (_actor.PetData.heroData != reply.m_heroinfo[i])
                 {
                     HeroExpSettleItemParameter tempData = new HeroExpSettleItemParameter();
                     tempData.acquireExp = reply.m_mapaward != null ? (uint)reply.m_mapaward.u_addheroexp : 0u;
                     tempData.beforeHeroInfo = _actor.PetData.heroData;
                     tempData.afterHeroInfo = reply.m_heroinfo[i];
-                    temp[i].RefreshHeroExp(tempData);
+                    temp[cell].RefreshHeroExp(tempData);
 
                     PublicMessage.msgHeroInfo tempHeroInfo;
                     // Only heroes that are already cached are overwritten; unknown ids are not
