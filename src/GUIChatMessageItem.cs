@@ -133,6 +133,7 @@ public class GUIChatMessageItem : UICustomChatGridItem
             }
             else
             {
+                UIEventListener.Get(myMessageBg.gameObject).onClick = null;
                 myMessage.text = Data.messageItem.msg;
             }
             if (myMessage.localSize.x >= 300)
@@ -163,6 +164,7 @@ public class GUIChatMessageItem : UICustomChatGridItem
 			else
             {
 				otherMessage.color = Color.white;
+				UIEventListener.Get(otherMessageBg.gameObject).onClick = null;
 				otherMessage.text = Data.messageItem.msg;
             }
 			
