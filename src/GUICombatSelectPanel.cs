@@ -861,6 +861,8 @@ public class GUICombatSelectPanel : GameUISession {
                 }
 
                 mSelectedHero.Remove(tempCon);
+                MainCtroller._instance.heroFetterManager.mSelectedHero.Remove(tempCon.mServerHeroInfo);
+                MainCtroller._instance.heroFetterManager.GetFetterConstitute(selectType);
             };
             TweenScale tweenScale = TweenScale.Begin(tempCon.gameObject, 0.1f, Vector3.one * 0.8f);
             DestroyTemp = tempCon.gameObject;
@@ -1194,11 +1196,12 @@ public class GUICombatSelectPanel : GameUISession {
                 GameObject.Destroy(DestroyTemp);
             }
 
-            // The removed icon is still in mSelectedHero at this point. Any member whose stance is
-            // above the removed hero's stance moves down one slot, so the remaining icons close
-            // the gap in stance order.
+            // The removed icon is still in mSelectedHero at this point. Any member after the
+            // removed icon moves down one slot, so the remaining icons close the gap in stance
+            // order.
+            int removeIndex = mSelectedHero.IndexOf(go);
             for (int i = 0; i < mSelectedHero.Count; i++) {
-                if (mSelectedHero[i].HeroInfo.stance > go.HeroInfo.stance) {
+                if (removeIndex != -1 && i > removeIndex) {
                     mSelectedHero[i].transform.parent = mSelectSlotBG[i - 1].transform;
                     mSelectedHero[i].transform.localPosition = Vector3.zero;
                 }

@@ -154,6 +154,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheIconsLeftInTheTeamCloseUpWhenItsFirstHeroLeaves()
+        {
+            LogIn();
+            OpenIdleScreen();
+            Do("click HangTeamBtn");
+            Until("GUICombatSelectPanel(Clone)/GameObject/Low/EditBtn");
+            // Tapping the first slot's icon takes its hero out; the other two move up a slot.
+            Do("click HeroSelectLow/0/Slot/CommonIconItem(Clone)");
+            Do("wait 0.5");
+            string screen = Show();
+            Assert.Contains("HeroSelectLow/0/Slot/CommonIconItem(Clone)/HeroIcon  [sprite hero_110002]", screen);
+            Assert.Contains("HeroSelectLow/1/Slot/CommonIconItem(Clone)/HeroIcon  [sprite hero_110003]", screen);
+            Assert.DoesNotContain("HeroSelectLow/2/Slot/CommonIconItem(Clone)", screen);
+        }
+
+        [Fact]
         public void AnEmptyIdleTeamIsRefused()
         {
             LogIn();
