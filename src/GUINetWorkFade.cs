@@ -32,9 +32,10 @@ public class GUINetWorkFade : MonoBehaviour
         // Only the matching mode stops the overlay. A temporary stop leaves a permanent overlay
         // running.
         if (Always != isAlways) return;
-        // A new enumerator is passed here, so this call does not stop the coroutine that StartFade
+        Always = false;
+        // Stops the coroutine that StartFade
         // started.
-        StopCoroutine(StartFadeBG());
+        StopAllCoroutines();
         isShowing = true;
         mRotate.gameObject.SetActive(false);
         mFade.color = new Color32(255, 255, 255, 0);
