@@ -121,13 +121,15 @@ public class GUISkinTowerSuccess : GameUISession
     {
         yield return new WaitForSeconds(1.0f);
         var actors = Globals.Instance.ActorMgr.Actors;
-        // temp[i] is indexed by actor slot, which lines up with the rows only when no earlier slot
-        // was null, because null slots created no row.
+        // temp is indexed by row, counting only non-null actor slots, because null slots created no
+        // row.
         CommonHeroExpSettle[] temp = mHeroItems.transform.GetComponentsInChildren<CommonHeroExpSettle>();
+        int row = -1;
         var heroDic = MainCtroller._instance.AllHeroInfoDic;
         for (int i = 0; i < 5; i++)
         {
             ActorController actor = (ActorController)actors[i];
+            if (actor != null) row++;
             // The comparison is by reference, so a freshly received reply object almost always
             // counts as changed, even if its values are unchanged.
             if (actor != null && actor.PetData.heroData != reply.m_heroinfo[i])
@@ -136,7 +138,7 @@ public class GUISkinTowerSuccess : GameUISession
                 temparg.acquireExp = reply.m_mapaward.u_addheroexp;
                 temparg.beforeHeroInfo = actor.PetData.heroData;
                 temparg.afterHeroInfo = reply.m_heroinfo[i];
-                temp[i].RefreshHeroExp(temparg);
+                temp[row].RefreshHeroExp(temparg);
                 PublicMessage.msgHeroInfo newHeroInfo = null;
                 // The cached hero dictionary is updated only for heroes already in it; unknown
                 // unique ids are not added.
