@@ -158,10 +158,10 @@ public class GUIWorldSuccess : GameUISession
     IEnumerator DoLvAni()
 	{
 		var actors = Globals.Instance.ActorMgr.Actors;
-		// temp[i] pairs with actor slot i only while every slot has an actor; an empty slot
-		// creates no item, so later indices shift.
+		// An empty slot creates no item, so items are counted separately from actor slots.
 		var temp = mHeroItems.transform.GetComponentsInChildren<CommonHeroExpSettle>();
         var allHeroInfoDic = MainCtroller._instance.AllHeroInfoDic;
+        int itemIndex = 0;
 
         for (int i = 0; i <5; i++)
 		{
@@ -170,6 +170,7 @@ public class GUIWorldSuccess : GameUISession
 				continue;
 			}
 			var actor = actors[i] as ActorController;
+			int slotItem = actor != null ? itemIndex++ : -1;
 			// Compares references, so a new hero info object from the server counts as changed
 			// even when values match.
 			if(actor != null && actor.PetData.heroData != reply.m_heroinfo[i])
@@ -178,7 +179,7 @@ public class GUIWorldSuccess : GameUISession
 				p.acquireExp = reply.m_mapaward.u_addheroexp;
 				p.beforeHeroInfo = actor.PetData.heroData;
 				p.afterHeroInfo = reply.m_heroinfo[i];
-				temp[i].RefreshHeroExp(p);
+				temp[slotItem].RefreshHeroExp(p);
                 msgHeroInfo tempHeroInfo;
                 // Only heroes already in the local dictionary are updated; unknown ids are not
                 // added.
