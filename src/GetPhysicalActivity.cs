@@ -44,6 +44,8 @@ public class GetPhysicalActivity : BaseActivity
     {
         // 活动开始结束时间转化
         string[] conditions = mActivity.condition.Split(';');
+        timeDic.Clear();
+        timeList.Clear();
         for(int i = 0;i< conditions.Length;i++)
         {
             // Each window is written as "start-end"; the value after a '-' must parse as a
@@ -56,7 +58,8 @@ public class GetPhysicalActivity : BaseActivity
             timeList.Add(new KeyValuePair<ulong, ulong>(start, end));
         }
 
-        // Ticks every second starting immediately; each RefreshContent call adds another repeat.
+        // Ticks every second starting immediately; each RefreshContent call restarts the repeat.
+        CancelInvoke("InvokeCountDown");
         InvokeRepeating("InvokeCountDown", 0, 1);
     }
 

@@ -33,7 +33,9 @@ public class LimitSellActivity : BaseActivity
         RefreshLimitNumber();
         RefreshBuyBtn();
         RefreshReward();
-        // Runs immediately and then every second. RefreshActivity cancels it with CancelInvoke.
+        // Runs immediately and then every second, restarted by each call. RefreshActivity cancels
+        // it with CancelInvoke.
+        CancelInvoke("InvokeCountDown");
         InvokeRepeating("InvokeCountDown", 0, 1f);
     }
 
