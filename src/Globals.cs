@@ -26,9 +26,9 @@ public class Globals : MonoBehaviour
         }
         else
         {
-            // Execution continues after this call, so the settings below still run on the
-            // duplicate.
+            // The duplicate stops here, so the settings below run only on the first instance.
             DestroyImmediate(gameObject);
+            return;
         }
 
         Application.targetFrameRate = 30;
