@@ -258,7 +258,7 @@ public class GoodsCompoundManager
             uint count = 0;
             foreach (var item in bag)
             {
-                if (item.u_itemid == key)
+                if (item.u_itemid == key && item.u_equipherouid == 0)
                 {
                     // Counts from every stack of the same item ID are summed.
                     count += item.u_count;
@@ -282,7 +282,7 @@ public class GoodsCompoundManager
             uint count = 0;
             foreach (var item in bag)
             {
-                if (item.u_itemid == key)
+                if (item.u_itemid == key && item.u_equipherouid == 0)
                 {
                     count += item.u_count;
                 }
