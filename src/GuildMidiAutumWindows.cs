@@ -95,8 +95,7 @@ public class BuildInvestPopUp : GUIPopupBase
         EventDelegate.Add(backBtn.onClick, DoClose);
         EventDelegate.Set(addGold.onClick, GoldClick);
         EventDelegate.Set(addDiamond.onClick, DiamondClick);
-        // These listeners are added in OnInit, but PreClose is empty, so they are never removed
-        // here.
+        // These listeners are added in OnInit and removed in PreClose.
         Singleton<EventManager>.Instance.AddEventListener<ulong>(EventId.UserGoldRefresh, RefreshGold);
         Singleton<EventManager>.Instance.AddEventListener<uint>(EventId.UserDiamondRefresh, RefreshDiamond);
         Singleton<EventManager>.Instance.AddEventListener<uint>(EventId.UserGuildCoinRefresh, RefreshPrestige);
@@ -174,5 +173,8 @@ public class BuildInvestPopUp : GUIPopupBase
     
     public override void PreClose()
     {
+        Singleton<EventManager>.Instance.RemoveEventListener<ulong>(EventId.UserGoldRefresh, RefreshGold);
+        Singleton<EventManager>.Instance.RemoveEventListener<uint>(EventId.UserDiamondRefresh, RefreshDiamond);
+        Singleton<EventManager>.Instance.RemoveEventListener<uint>(EventId.UserGuildCoinRefresh, RefreshPrestige);
     }
 }
