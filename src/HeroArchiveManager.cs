@@ -80,6 +80,10 @@ public class HeroArchiveManager : Singleton<HeroArchiveManager>
 
         // This assumes one info request is in flight. A second request before the reply replaces
         // mHeroData, so the popup shows the later hero.
+        if (null == mHeroData)
+        {
+            return;
+        }
         mHeroData.mArchiveData = msg.info;
         GUIPopupManager.Instance.CreatePopup<UIHeroArchivePopup>(null, mHeroData);
         mHeroData = null;
