@@ -121,6 +121,9 @@ public class HeroFightingCapacityManager : Singleton<HeroFightingCapacityManager
     private double ZhenSH;
     private double Energy;
     private double Baojidef;
+    // Set while a rune's exclusive bonus is being computed, so its nested attribute lookups
+    // skip exclusive bonuses instead of re-entering them.
+    private bool mExclusiveNested = false;
 
     /// <summary>
     /// 计算守护的额外属性加成信息
@@ -382,7 +385,12 @@ public class HeroFightingCapacityManager : Singleton<HeroFightingCapacityManager
                     GetOneEquipOrRuneAddAttributeInfo(msgheroInfo, msgheroInfo.m_rune[i]);
                     // Flat stats are added first, then the exclusive bonus. The exclusive bonus
                     // may recursively rebuild the accumulators, as noted in the rune helper.
-                    GetOneRuneAddExclusiveAttributeInfo(msgheroInfo, msgheroInfo.m_rune[i]);
+                    if (!mExclusiveNested)
+                    {
+                        mExclusiveNested = true;
+                        try { GetOneRuneAddExclusiveAttributeInfo(msgheroInfo, msgheroInfo.m_rune[i]); }
+                        finally { mExclusiveNested = false; }
+                    }
                 }
             }
             if (type == HeroAttribute.All)
