@@ -936,6 +936,8 @@ public class MainCtroller : MonoBehaviour {
             if (tempLevelInfo.lv_ID != "0")
                 break;
         }
+        if (tempExp <= heroInfo.u_exp)
+            return 0;
         return tempExp - heroInfo.u_exp;
     }
 

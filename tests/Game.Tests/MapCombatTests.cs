@@ -300,6 +300,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void HeroesWithSomeExpAtTheUsersLevelStillGetTheExpWarning()
+        {
+            // Exp already gained does not make room for more: a sweep's hero exp would be lost.
+            EnterAgainWith(r => r.Heroes.ForEach(h => h.u_exp = 10));
+            OpenChapterMap();
+            OpenStage(0);
+            Do("click MopUpOnce");
+            Until("UISweepExpOverflowPopup(Clone)/ConfirmBtn");
+        }
+
+        [Fact]
         public void SweepingWithoutTheStaminaIsRefused()
         {
             EnterAgainWith(r => r.Info.u_physicalpower = 5);
