@@ -333,7 +333,7 @@ public class MainLineTaskManager : Singleton<MainLineTaskManager> {
                 int count = 0;
                 for (int i = 0; i < list.Count; i++) {
                     if (uint.Parse(mheroGold.lv_ID) == list[i].u_itemid) {
-                        count += int.Parse(mheroGold.lv_num);
+                        count += (int)list[i].u_count;
                     }
                 }
                 // This compares the table gold undiscounted, unlike the star-up check.
