@@ -86,7 +86,7 @@ public class MapImageDrag : MonoBehaviour {
     void OnDragMove(Vector2 delta)
     {
 
-        if (mapWidth > Screen.width)
+        if (maxPos > 0)
         {
             // A step that would reach or cross either limit is dropped whole rather than clamped,
             // so the map can stop short of the edge.
@@ -123,7 +123,7 @@ public class MapImageDrag : MonoBehaviour {
     {
         if (Mathf.Abs(center.x) < maxPos)
             transform.localPosition = new Vector3(center.x,transform.localPosition.y, 0);
-        else if (center.x < 0)
+        else if (center.x > 0)
         {
             InitPosToLeft();
         }
