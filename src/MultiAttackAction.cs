@@ -23,6 +23,7 @@ public class MultiAttackAction : ActionBase {
             variables.targetPosition, index, out cacheTarget);
 
 		// Turns cumulative times into gaps between hits: 0.2, 0.5, 0.9 become 0.2, 0.3, 0.4.
+		EndDelayDamages.Clear();
 		for (int i = 0; i < DelayDamages.Count; i++)
 		{
             float value = DelayDamages[i];
@@ -32,8 +33,7 @@ public class MultiAttackAction : ActionBase {
                 value = value - DelayDamages[i - 1];
             }
 
-            // EndDelayDamages is never cleared, so a second DoAction appends after the earlier
-            // gaps and the old ones are used first.
+            // EndDelayDamages is cleared before this loop, so each DoAction builds its gaps anew.
             EndDelayDamages.Add (value);
 		}
 
