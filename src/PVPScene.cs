@@ -97,8 +97,8 @@ public class PVPScene : BaseScene
 				{
 					break;
 				}
-				// The entry is counted as consumed before it is handled, so a continue or return
-				// further down still moves past it.
+				// The entry is counted as consumed before it is handled, so a continue further
+				// down still moves past it.
 				tempSlot = i + 1;
 				RemoteActorController actor;
 				Actors.TryGetValue(mFightInfo[i].u_herouid, out actor);
@@ -116,6 +116,7 @@ public class PVPScene : BaseScene
 							// undone and Update leaves.
 							if (Globals.Instance.ActorMgr.PlayingBigSkillID != 0)
 							{
+								tempSlot = i;
 								i--;
 								pvpTimer -= elapse;
 								return;
@@ -310,7 +311,7 @@ public class PVPScene : BaseScene
 						actor.RemoveBuff(mFightInfo[i].u_disskill);
 					}
 				}
-				if (mFightInfo[i].m_monster.Count == 0)
+				if (mFightInfo[i].m_monster.Count == 0 || actor == null)
 				{
 					continue;
 				}
