@@ -34,7 +34,7 @@ public sealed class RemotePetDataEx
     {
         // skill_str holds semicolon-separated ids, so "101;;103" gives 101, 0 and 103 for slots 0
         // to 2.
-        string[] array = this.Info.skill_str.Split(';');
+        string[] array = (this.isMonster ? this.monsterInfo.skill_str : this.Info.skill_str).Split(';');
         // A slot past the fourth or past the list's end returns 0, meaning no skill.
         if (slot < 0 || slot >= 4 || slot >= array.Length)
         {
