@@ -131,7 +131,6 @@ public class PVPScene : BaseScene
 							{
 								Globals.Instance.ActorMgr.PlayingBigSkillID = skillInfo.ID;
 								Globals.Instance.ActorMgr.PlayingBigSkillHeroID = (uint)actor.RemotePetData.heroData.u_herouid;
-								Globals.Instance.ActorMgr.PauseOtherActor(actor, targets, true);
 							}
 							// targets is a shared field that is rebuilt for each big skill. Ids
 							// that are not in Actors add null entries.
@@ -141,6 +140,11 @@ public class PVPScene : BaseScene
 								RemoteActorController target;
 								Actors.TryGetValue(mFightInfo[i].u_skilltarget[j], out target);
 								targets.Add(target);
+							}
+							// PauseOtherActor gets targets after they are filled for this big skill.
+							if (!(skillInfo.cast_act == "0" || string.IsNullOrEmpty(skillInfo.cast_act)))
+							{
+								Globals.Instance.ActorMgr.PauseOtherActor(actor, targets, true);
 							}
 						}
 						else if (skillInfo.skl_type == 3 && actor.Race == 1)

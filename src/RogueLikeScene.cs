@@ -99,11 +99,12 @@ public class RogueLikeScene : BaseScene
                                         if (Globals.Instance.ActorMgr.PlayingBigSkillID != 0)
                                         {
                                             // Waiting on a big skill still in play: the loop
-                                            // returns at once, so the i-- has no effect and the
-                                            // event is re-read next frame from tempSlot, which was
-                                            // already moved past it. Taking elapse back off
-                                            // pvpTimer keeps the replay clock still while the
-                                            // other big skill finishes.
+                                            // returns at once, so the i-- has no effect; tempSlot
+                                            // is set back to this event so it is re-read when the
+                                            // replay resumes. Taking elapse back off pvpTimer keeps
+                                            // the replay clock still while the other big skill
+                                            // finishes.
+                                            tempSlot = i;
                                             i--;
                                             pvpTimer -= elapse;
                                             return;
@@ -116,10 +117,6 @@ public class RogueLikeScene : BaseScene
                                         {
                                             Globals.Instance.ActorMgr.PlayingBigSkillID = tempSkillInfo.ID;
                                             Globals.Instance.ActorMgr.PlayingBigSkillHeroID = (uint)mActor.RemotePetData.heroData.u_herouid;
-                                            // PauseOtherActor gets targets before it is cleared
-                                            // and filled below, so it sees the targets of the
-                                            // previous big skill, not this one.
-                                            Globals.Instance.ActorMgr.PauseOtherActor(mActor, targets, true);
                                         }
                                         targets.Clear();
                                         for (int j = 0; j < mFightInfo[i].u_skilltarget.Count; j++)
@@ -130,6 +127,12 @@ public class RogueLikeScene : BaseScene
                                             // PlayCastAction.
                                             Actors.TryGetValue(mFightInfo[i].u_skilltarget[j], out tempTarget);
                                             targets.Add(tempTarget);
+                                        }
+                                        // PauseOtherActor gets targets after they are filled for
+                                        // this big skill.
+                                        if (!(tempSkillInfo.cast_act == "0" || string.IsNullOrEmpty(tempSkillInfo.cast_act)))
+                                        {
+                                            Globals.Instance.ActorMgr.PauseOtherActor(mActor, targets, true);
                                         }
                                     }
                                     else if (tempSkillInfo.skl_type == 3 && mActor.Race == (uint)ERace.ERACE_mountain)
@@ -357,7 +360,7 @@ public class RogueLikeScene : BaseScene
 
                             // Summons are only spawned when the event's hero uid was found, since
                             // mActor supplies their y and z position.
-                            if (mFightInfo[i].m_monster.Count != 0)
+                            if (mActor != null && mFightInfo[i].m_monster.Count != 0)
                             {
                                 int listSize = mFightInfo[i].m_monster.Count;
                                 for (int id = 0; id < listSize; id++)
