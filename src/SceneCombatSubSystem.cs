@@ -14,6 +14,7 @@ public class SceneCombatSubSystem
 
     public MapFightEndCallback MapFightEndEvent;
     uint requestMapID;
+    bool resentAfterError77;
     public List<msgHeroInfo> msgHeroInfos = new List<msgHeroInfo>();
     List<UInt64> requestHeroIDs = new List<ulong>();
     internal void Init()
@@ -29,6 +30,7 @@ public class SceneCombatSubSystem
         packet.s_dynamicpass = Globals.Instance.CliSession.mDynamicpass;
         packet.u_mapid = mapID;
         requestMapID = mapID;
+        resentAfterError77 = false;
         requestHeroIDs.Clear();
         for (int i = 0, n = heroIDs.Count; i < n; i++)
         {
@@ -45,13 +47,14 @@ public class SceneCombatSubSystem
     void HandleMapFightStart(MemoryStream stream)
     {
         CMD_GS_S_MapFightStart packet = ProtoBuf.Serializer.NonGeneric.Deserialize(typeof(CMD_GS_S_MapFightStart), stream) as CMD_GS_S_MapFightStart;
-        if (packet.u_errorcode == 77)
+        if (packet.u_errorcode == 77 && !resentAfterError77)
         {
             MainCtroller._instance.mapManager.QueryMapRequest();
-            // Error 77 refreshes map data, then resends the start request with the same map and
+            // Error 77 refreshes map data, then resends the start request once with the same map and
             // heroes; a copy is passed because the request clears requestHeroIDs before refilling
             // it.
             RequestMapFightStart(requestMapID, new List<UInt64>(requestHeroIDs));
+            resentAfterError77 = true;
             return;
         }
         // Any other nonzero code shows a server message keyed "ESessionError_" plus the code after
