@@ -15,7 +15,7 @@ public class TimeManager : UnityEngine.MonoBehaviour {
     ulong mNowServerTime;
 
     private List<ButtonClickCD> buttonClickList = new List<ButtonClickCD>();//按钮缓存池延迟
-    private float mTimer=0;
+    private Dictionary<ButtonClickCD, float> buttonCDTimers = new Dictionary<ButtonClickCD, float>();
 
 	GameObject effectPar;
 	private UIRoot uiRoot;
@@ -122,12 +122,15 @@ public class TimeManager : UnityEngine.MonoBehaviour {
         {
             if (buttonClickList[i].cdState)
             {
-                mTimer +=Time.deltaTime;
-                if (mTimer >= buttonClickList[i].cdTime)
+                float timer;
+                buttonCDTimers.TryGetValue(buttonClickList[i], out timer);
+                timer += Time.deltaTime;
+                if (timer >= buttonClickList[i].cdTime)
                 {
                     buttonClickList[i].cdState = false;
-                    mTimer = 0;
+                    timer = 0;
                 }
+                buttonCDTimers[buttonClickList[i]] = timer;
             }
         }
     }
