@@ -61,6 +61,7 @@ public class UIHeroArchiveCommentItem : UICustomGridItem
     public UILabel mLikeLabel;
 
     private UIScrollView mCommentScro;
+    private int mCommentScroBaseDepth;
     private UILabel mCommentLabel;
 
     private UISprite mLikeBG;
@@ -90,6 +91,7 @@ public class UIHeroArchiveCommentItem : UICustomGridItem
 
         mCommentScro = GameUtils.FindDeepChild<UIScrollView>(obj, "CommentScroll", true);
         mCommentLabel = GameUtils.FindDeepChild<UILabel>(mCommentScro.gameObject, "CommentLabel", true);
+        mCommentScroBaseDepth = mCommentScro.GetComponent<UIPanel>().depth;
 
         mLikeBG = mLikeBtn.transform.Find("LikeBG").GetComponent<UISprite>();
 
@@ -110,9 +112,8 @@ public class UIHeroArchiveCommentItem : UICustomGridItem
 
         //滚动条深度调整
         int panelDepth = transform.parent.parent.GetComponent<UIPanel>().depth;
-        // This adds to the current depth rather than setting it, so each new data object raises
-        // the depth again.
-        mCommentScro.GetComponent<UIPanel>().depth += panelDepth;
+        // The depth is set from the scroll panel's original depth plus the parent panel depth.
+        mCommentScro.GetComponent<UIPanel>().depth = mCommentScroBaseDepth + panelDepth;
 
         CommentInfo = Data.GetData;
         RefreshItem();
