@@ -356,9 +356,9 @@ public class UICatchDollRewardPopup : GUIPopupBase
     private void CatchAgainClick()
     {
         Globals.Instance.AudioMgr.PlaySound("CatchDollBtn");
-        // Does not check for a free play; only the panel's InsertCoinOnceClick sends the free
+        // A free play skips the coin check; only the panel's InsertCoinOnceClick sends the free
         // insertion.
-        if (MainCtroller._instance.kursaalManager.kursaalInfo.u_gamecoin >= int.Parse(insertExpend[0]))
+        if (FreeCountdown() <= 0 || MainCtroller._instance.kursaalManager.kursaalInfo.u_gamecoin >= int.Parse(insertExpend[0]))
         {
             BackClick();
             transform.parent.parent.GetComponentInChildren<UICatchDollPanel>().InsertCoinOnceClick();
