@@ -128,6 +128,7 @@ public class UICommonPopup : GUIPopupBase
             DoClose();
         }
         confirmBtn.enabled = false;
+        onlyConBtn.enabled = false;
         if (parameter != null && parameter.mConfirmEvent != null)
         {
             parameter.mConfirmEvent();
