@@ -200,10 +200,12 @@ public class UIDevourSelectHeroPopup : GUIPopupBase
 
             int mMaxHeroNum = (mHeroEat != null) ? (int)mHeroEat.hero_num : 0;
 
-            // Over the limit, every other item loses its shade and the oldest id is dropped. E.g.
-            // with limit 2, picking A, B, C leaves the list as B, C and only C shaded.
+            // Over the limit, the oldest id is dropped and every other item no longer in the list loses
+            // its shade. E.g. with limit 2, picking A, B, C leaves the list as B, C with B and C shaded.
             if (mSelectHeroList.Count > mMaxHeroNum)
             {
+                mSelectHeroList.RemoveAt(0);
+
                 List<BaseData> tempList = mHeroItemGrid.mDatas;
 
                 for (int i = 0; i < tempList.Count; i++)
@@ -214,7 +216,7 @@ public class UIDevourSelectHeroPopup : GUIPopupBase
                     {
                         UICommonHeroItem tempItem = mHeroItemGrid.transform.GetChild(j).GetComponent<UICommonHeroItem>();
 
-                        if (tempItem.heroData.GetID() != heroItem.heroData.GetID())
+                        if (tempItem.heroData.GetID() != heroItem.heroData.GetID() && !mSelectHeroList.Contains(tempItem.msgheroInfo.u_uniqueid))
                         {
                             tempItem.heroData.isRefreshItemShade = false;
 
@@ -225,13 +227,11 @@ public class UIDevourSelectHeroPopup : GUIPopupBase
                     }
 
                     // This also clears the flag on data entries not bound to a visible child.
-                    if (tempData.GetID() != heroItem.heroData.GetID() && tempData.isRefreshItemShade)
+                    if (tempData.GetID() != heroItem.heroData.GetID() && tempData.isRefreshItemShade && !mSelectHeroList.Contains(tempData.heroInfo.u_uniqueid))
                     {
                         tempData.isRefreshItemShade = false;
                     }
                 }
-
-                mSelectHeroList.RemoveAt(0);
 
             }
 
