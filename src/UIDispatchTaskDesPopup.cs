@@ -683,10 +683,11 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
                 }
             }
         }
-        // If the list had fewer heroes than slots, an empty slot keeps id 0 and the dictionary
-        // lookup for it throws.
+        // If the list had fewer heroes than slots, an empty slot keeps id 0 and is skipped here.
         foreach (UIDispatchTaskDesPopup.BattleHero battleHero in this.battleHeroDic.Values)
         {
+            if ((long) battleHero.herouid == 0L)
+                continue;
             this.InstantiateSelectHero(battleHero, MainCtroller._instance.AllHeroInfoDic[battleHero.herouid]);
         }
         if (!this.heroChoose.activeSelf)
