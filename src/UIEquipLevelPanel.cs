@@ -491,7 +491,7 @@ public class UIEquipLevelPanel : GameUISession {
         foreach (var item in suitPro.Values)
         {
             GameObject tmp2;
-            if (parent.transform.childCount > i + 1)
+            if (parent.transform.childCount > i)
             {
                 tmp2 = parent.transform.GetChild(i).gameObject;
             }
@@ -555,13 +555,13 @@ public class UIEquipLevelPanel : GameUISession {
 
         if (int.Parse(levelNum.value) < 1)
         {
-            levelNum.value = "1";
+            levelNum.value = currentMsgItem.u_level < MainCtroller._instance.m_UserInfo.u_level && currentMsgItem.u_level < Singleton<ExcelReadManager>.Instance.EquipMaxLevel() ? "1" : "0";
         }
         // The upper bound is the player's level minus the item level, e.g. player 30 and item 27
         // allow at most 3.
-        if (int.Parse(levelNum.value) > MainCtroller._instance.m_UserInfo.u_level - currentMsgItem.u_level)
+        if (int.Parse(levelNum.value) > (long)MainCtroller._instance.m_UserInfo.u_level - currentMsgItem.u_level)
         {
-            levelNum.value = (MainCtroller._instance.m_UserInfo.u_level - currentMsgItem.u_level).ToString();
+            levelNum.value = System.Math.Max(0L, (long)MainCtroller._instance.m_UserInfo.u_level - currentMsgItem.u_level).ToString();
         }
 
         NeedRefresh();
