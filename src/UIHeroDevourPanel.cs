@@ -337,8 +337,8 @@ public class UIHeroDevourPanel : GameUISession
 		}
 		mHeroItemOrder.spriteName = GameUtils.HeroOrderSpriteName((uint)info.order);
 		mHeroIcon.spriteName = info.icon;
-		// Stars are added under StarParent without clearing it first, so earlier stars stay unless
-		// the parent is cleared elsewhere.
+		// StarParent is cleared first, so only the current material's stars are shown.
+		NGUITools.DestroyChildren(heroStarParent.transform);
 		GameUtils.CreateStarItem(info.star, mStarPrefab, heroStarParent.gameObject, 1f);
 	}
 
