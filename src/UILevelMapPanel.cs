@@ -263,11 +263,15 @@ public class UILevelMapPanel : GameUISession
 
         MainCtroller._instance.mapManager.SetCurChapter((UILevelMapData)levelGrid.GetData(focus));
 
-        // With a single chapter the dots are hidden. Nothing here turns them back on if a later
-        // refresh has more chapters.
+        // With a single chapter the dots are hidden; a later refresh with more chapters shows them
+        // again.
         if (pointGrid.transform.childCount <= 1)
         {
             pointGrid.gameObject.SetActive(false);
+        }
+        else
+        {
+            pointGrid.gameObject.SetActive(true);
         }
     }
 
