@@ -416,9 +416,23 @@ public class UIMainLineTaskPopup : GUIPopupBase
         MainLineTaskItem itemInfo = itemObj.GetComponent<MainLineTaskItem>();
         // The tip body stops taking clicks until the cooldown ends.
         go.transform.parent.parent.GetComponent<BoxCollider>().enabled = false;
-        // The replacement is drawn from the tips already shown, so it can be the same tip or a
-        // duplicate of another slot.
-        MainLineTaskItemRandomObject info = GameUtils.GetRandomList<MainLineTaskItemRandomObject>(mMatchConditionList, 1)[0];
+        // The replacement is drawn from valid tips not already shown; if none remain, from the
+        // tips already shown.
+        Singleton<MainLineTaskManager>.Instance.RemoveCombatTeamGuideInfo();
+        List<MainLineTaskItemRandomObject> candidates = new List<MainLineTaskItemRandomObject>();
+        foreach (KeyValuePair<uint, PRIMARY_PATH> kvp in MainLineDic)
+        {
+            if (Singleton<MainLineTaskManager>.Instance.GetMainLineType(kvp.Value) == true
+                && !mMatchConditionList.Any(x => x.Item.primary_id == kvp.Value.primary_id))
+            {
+                candidates.Add(new MainLineTaskItemRandomObject(kvp.Value));
+            }
+        }
+        bool hasNew = candidates.Count > 0;
+        MainLineTaskItemRandomObject info = GameUtils.GetRandomList<MainLineTaskItemRandomObject>(hasNew ? candidates : mMatchConditionList, 1)[0];
+        int slot = mMatchConditionList.FindIndex(x => x.Item.primary_id == itemInfo.Data.primary_id);
+        if (hasNew && slot >= 0)
+            mMatchConditionList[slot] = info;
         RefreshItemData(info.Item, itemObj, itemInfo, index);
     }
 
