@@ -39,6 +39,10 @@ public class UIDropDetailsPopup : GUIPopupBase
 
     private void StartInit()
     {
+        if (MainCtroller._instance.m_CurrentHookLevel == null)
+        {
+            return;
+        }
         MainCtroller._instance.mapManager.InitLevelInfo(levelName, levelDifficulty, MainCtroller._instance.m_CurrentHookLevel);
         outputTitle.text = "关卡产出";
         dropAwardTitle.text = "关卡掉落";

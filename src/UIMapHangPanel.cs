@@ -114,6 +114,10 @@ public class UIMapHangPanel : GameUISession
         // hang_reward is a ';'-separated list of reward IDs. Reward type 4 sets the exp per minute
         // and type 2 sets the gold per minute; a later entry of the same type overwrites an
         // earlier one.
+        if (hookMap == null)
+        {
+            return;
+        }
         string[] awards = hookMap.hang_reward.Split(';');
         for (int i = 0; i < awards.Length; i++)
         {
@@ -184,6 +188,10 @@ public class UIMapHangPanel : GameUISession
     {
         // If a pre-stage dialog is shown, the level map opens on the hook chapter. Otherwise the
         // combat setup screen opens, but only for a nonzero map ID.
+        if (hookMap == null)
+        {
+            return;
+        }
         if (Globals.Instance.ActorMgr.ShowBeforeSceneStartDialog( hookMap.stage_dia,DialogCallBack))
         {
             MainCtroller._instance.mapManager.ShowLevelMapPanel(true, false, hookMap.chapterid,0,0);
@@ -263,6 +271,10 @@ public class UIMapHangPanel : GameUISession
 
     void RefreshChallengeExpend()
     {
+        if (hookMap == null)
+        {
+            return;
+        }
         challengeExpend.text = string.Format("-{0}", hookMap.cost_day);
     }
     //Invoke定时刷新

@@ -204,6 +204,10 @@ public class UIWorldMapPanel : GameUISession
 	{
 		// The marker sits on the world that holds the current hook level; an unknown chapter
 		// leaves it where it is.
+		if (MainCtroller._instance.m_CurrentHookLevel == null)
+		{
+			return;
+		}
 		uint chapterid = MainCtroller._instance.m_CurrentHookLevel.chapterid;
 		cylemex.CHAPTER chapterByID = Singleton<ExcelReadManager>.Instance.GetChapterByID(chapterid);
 		if (chapterByID == null)
