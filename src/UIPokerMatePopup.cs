@@ -247,7 +247,7 @@ public class UIPokerMatePopup : GUIPopupBase
 
     public override void PreClose()
     {
-
+        Singleton<EventManager>.Instance.RemoveEventListener<CMD_AT_S_StartCard>(EventId.PokerStartGame, OnStartPokerCallBack);
 
     }
 
