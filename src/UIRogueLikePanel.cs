@@ -143,7 +143,7 @@ public class UIRogueLikePanel : GameUISession
     /// <summary>
     /// Merges every row's smog, boss, monster and box reward id lists per chapter, including rows
     /// that share a chapterid. Ids are kept as strings, duplicates included; OnRewardClick removes
-    /// duplicates. An empty field splits into one empty string, which uint.Parse rejects later.
+    /// duplicates. An empty field splits into one empty string, which OnRewardClick skips.
     /// </summary>
     void InitRewardDic()
     {
@@ -232,6 +232,7 @@ public class UIRogueLikePanel : GameUISession
     /// </summary>
     void OnRewardClick()//掉落
     {
+        if (mRogueLike == null) return;
         // The panel is reset to x=-325 and tweened to x=340 over half a second.
         mRewardBar.transform.localPosition = new UnityEngine.Vector3(-325, -48, 0);
         mRewardBar.SetActive(true);
@@ -241,6 +242,7 @@ public class UIRogueLikePanel : GameUISession
         List<RewardItemData> rewardItemList = new List<RewardItemData>();
         for (int i = 0; i < rewards.Count; i++)
         {
+            if (string.IsNullOrEmpty(rewards[i])) continue;
             REWARD _ReWard = Singleton<ExcelReadManager>.Instance.GetRewardByID(uint.Parse(rewards[i]));
             // Type 1 rewards expand into several goods ids separated by ';'; each goods item is
             // added once, matched by item ID.
