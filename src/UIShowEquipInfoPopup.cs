@@ -51,6 +51,9 @@ public class UIShowEquipInfoPopup : MonoBehaviour
 
     UIHeroDetailsAttributePage DetailsAttributePage;
 
+    float? mGridBaseY;
+    float? mIntroBaseY;
+
     public void InitStart(HeroItemInfo data) 
     {         
         // Reopening the popup on the item already shown does nothing. This keeps the stat rows
@@ -226,13 +229,15 @@ public class UIShowEquipInfoPopup : MonoBehaviour
         des.GetComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, iShowInfo_Description.width, des_height);         
         des.GetComponent<UIScrollView>().ResetPosition();          
         // This runs after ResetPosition on the description scroll view.
-        Description_Grid.transform.localPosition = new Vector3(Description_Grid.transform.localPosition.x, Description_Grid.transform.localPosition.y + 100, 0);          
+        if (mGridBaseY == null) mGridBaseY = Description_Grid.transform.localPosition.y;
+        Description_Grid.transform.localPosition = new Vector3(Description_Grid.transform.localPosition.x, mGridBaseY.Value + 100, 0);          
         GameObject intro = iIntro_Widget.transform.GetChild(0).gameObject;         
         intro.transform.localPosition = Vector3.zero;         
         intro.GetComponent<UIPanel>().clipOffset = Vector2.zero;         
         intro.GetComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, iIntro_Widget.width, intro_height);         
         intro.GetComponent<UIScrollView>().ResetPosition();          
-        iShowInfo_Intro.transform.localPosition = new Vector3(iShowInfo_Intro.transform.localPosition.x, iShowInfo_Intro.transform.localPosition.y - 10, 0);     
+        if (mIntroBaseY == null) mIntroBaseY = iShowInfo_Intro.transform.localPosition.y;
+        iShowInfo_Intro.transform.localPosition = new Vector3(iShowInfo_Intro.transform.localPosition.x, mIntroBaseY.Value - 10, 0);     
     }
 
     void EventAdd()     
