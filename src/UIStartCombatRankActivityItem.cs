@@ -72,7 +72,7 @@ public class UIStartCombatRankActivityItem : UICustomGridItem
         // gets the second reward. A rank past every threshold gets none.
         for (int i = 0; i < conditionValue.Length; i++)
         {
-            if (itemData.GetID() <= ulong.Parse(conditionValue[i]))
+            if (itemData.GetID() > 0 && itemData.GetID() <= ulong.Parse(conditionValue[i]))
             {
                 GameUtils.CreatReward(mRewardGrid.gameObject, uint.Parse(rewardID[i]), 0.88f);
                 break;
