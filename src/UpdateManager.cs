@@ -263,11 +263,8 @@ public class UpdateManager : MonoBehaviour {
             if (serverInfo.fileState == 0) {
                 continue;
             }
-            if (localVersionInfo.versionInfoList == null) {
-                continue;
-            }
             //本地的文件
-            VersionInfoBase localInfo = localVersionInfo.versionInfoList.Find(x => { return x.fileName == serverInfo.fileName; });
+            VersionInfoBase localInfo = localVersionInfo.versionInfoList == null ? null : localVersionInfo.versionInfoList.Find(x => { return x.fileName == serverInfo.fileName; });
             string[] filePath = serverInfo.fileVersion.Split('.');
             string dri = GetServerResourcesPath(filePath);
             string fileDirectory = string.Format("{0}/{1}", dri, serverInfo.fileName);
