@@ -403,18 +403,21 @@ public class WuShiAction : ActionBase
                                     offsetPos.x += biaoJiExplodPrefab2OffsetX;
                                     offsetPos.y += biaoJiExplodPrefab2OffsetY;
 
-                                    Transform fx2 = PoolMgr.SpawnParticleSystem(biaoJiExplodPrefab2.transform, offsetPos, rotation);
-                                    CombatRenderLayer[] layers2 = fx2.GetComponentsInChildren<CombatRenderLayer>();
-                                    if (layers2.Length == 0)
+                                    if (biaoJiExplodPrefab2 != null)
                                     {
-                                        fx2.gameObject.AddComponent<CombatRenderLayer>();
-                                        layers2 = fx2.GetComponentsInChildren<CombatRenderLayer>();
+                                        Transform fx2 = PoolMgr.SpawnParticleSystem(biaoJiExplodPrefab2.transform, offsetPos, rotation);
+                                        CombatRenderLayer[] layers2 = fx2.GetComponentsInChildren<CombatRenderLayer>();
+                                        if (layers2.Length == 0)
+                                        {
+                                            fx2.gameObject.AddComponent<CombatRenderLayer>();
+                                            layers2 = fx2.GetComponentsInChildren<CombatRenderLayer>();
+                                        }
+                                        for (int j = 0; j < layers2.Length; ++j)
+                                        {
+                                            layers2[j].AddLayer(variables.skillTarget.BaseOrderLayer);
+                                        }
+                                        PoolMgr.spawnPool.Despawn(fx2, 0.7f);
                                     }
-                                    for (int j = 0; j < layers2.Length; ++j)
-                                    {
-                                        layers2[j].AddLayer(variables.skillTarget.BaseOrderLayer);
-                                    }
-                                    PoolMgr.spawnPool.Despawn(fx2, 0.7f);
                                 }
                                 else
                                 {
@@ -439,18 +442,21 @@ public class WuShiAction : ActionBase
                                     offsetPos.x += biaoJiExplodPrefab2OffsetX;
                                     offsetPos.y += biaoJiExplodPrefab2OffsetY;
 
-                                    Transform fx2 = PoolMgr.SpawnParticleSystem(biaoJiExplodPrefab2.transform, offsetPos, attackTarget[i].transform.rotation);
-                                    CombatRenderLayer[] layers2 = fx2.GetComponentsInChildren<CombatRenderLayer>();
-                                    if (layers2.Length == 0)
+                                    if (biaoJiExplodPrefab2 != null)
                                     {
-                                        fx2.gameObject.AddComponent<CombatRenderLayer>();
-                                        layers2 = fx2.GetComponentsInChildren<CombatRenderLayer>();
+                                        Transform fx2 = PoolMgr.SpawnParticleSystem(biaoJiExplodPrefab2.transform, offsetPos, attackTarget[i].transform.rotation);
+                                        CombatRenderLayer[] layers2 = fx2.GetComponentsInChildren<CombatRenderLayer>();
+                                        if (layers2.Length == 0)
+                                        {
+                                            fx2.gameObject.AddComponent<CombatRenderLayer>();
+                                            layers2 = fx2.GetComponentsInChildren<CombatRenderLayer>();
+                                        }
+                                        for (int j = 0; j < layers2.Length; ++j)
+                                        {
+                                            layers2[j].AddLayer(variables.skillTarget.BaseOrderLayer);
+                                        }
+                                        PoolMgr.spawnPool.Despawn(fx2, 0.7f);
                                     }
-                                    for (int j = 0; j < layers2.Length; ++j)
-                                    {
-                                        layers2[j].AddLayer(variables.skillTarget.BaseOrderLayer);
-                                    }
-                                    PoolMgr.spawnPool.Despawn(fx2, 0.7f);
 
                                     variables.skillCaster.DoEffectOnTarget(variables.skillData, attackTarget[i]);
 
