@@ -575,12 +575,14 @@ namespace Game.Tests
         public void TheWeeklyCopiesShowWhichAreOpenTodayAndSellAttempts()
         {
             EnterAtCopyLevel();
+            // Moon Shrine opens every day, one of the other three every day but Sunday: two
+            // attempts each. Tide Caves opens on Mondays and Thursdays.
+            int day = (int)System.DateTime.Now.DayOfWeek;
+            int open = day == 0 ? 2 : 4;
             Do("click TimeCopy");
-            Until("GUILoopCopyPanelPopUp(Clone)/Type1Btn/Times  [label \"2\"]");
+            Until("GUILoopCopyPanelPopUp(Clone)/Type1Btn/Times  [label \"" + open + "\"]");
             Do("click Type1Btn");
             Until("GUILoopCopyType1PopUp(Clone)/Grid/Copy0/Open");
-            // Tide Caves opens on Mondays and Thursdays.
-            int day = (int)System.DateTime.Now.DayOfWeek;
             Assert.Contains("Grid/Copy1/" + (day == 1 || day == 4 ? "Open" : "Close"), Show());
             Do("click Copy0");
             Until("GUIDifficultySelectPopUp(Clone)/TitleLabel  [label \"Moon Shrine\"]");
@@ -590,7 +592,7 @@ namespace Game.Tests
             Until("UICommonPopup(Clone)/ContentLabel  [label \"Buy an attempt for 50 diamonds?\"]");
             Do("click BothConfirm/ConfirmBtn");
             Until("GUIDifficultyDesPopUp(Clone)/TimesLabel  [label \"3\"]");
-            Assert.Contains("GUILoopCopyType1PopUp(Clone)/TimesLabel  [label \"3\"]", Show());
+            Assert.Contains("GUILoopCopyType1PopUp(Clone)/TimesLabel  [label \"" + (open + 1) + "\"]", Show());
             Assert.Contains("UIUserInfo/DiamondValueLable  [label \"450\"]", Show());
             Assert.Equal(1u, RoleOf().CopyChapters.Find(ch => ch.u_chapterid == 304).u_buycount);
         }
