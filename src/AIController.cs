@@ -191,10 +191,10 @@ public class AIController : IAIController
 
             if (!ifLight) continue;
 
-            if (skill.Info.target != 4)
+            if (skill.Info.target != (int)TacticalVar.ETargetType.TARGET_Self)
             {
                 //单目标AOE
-                if (skill.Info.range != 4 && Target != null && skill.Info.target == 2 && skill.Info.triggering_area == 1)
+                if (skill.Info.range != 4 && Target != null && skill.Info.target == (int)TacticalVar.ETargetType.TARGET_Enemy && skill.Info.triggering_area == 1)
                 {
                     float squaredDistanceToTarget = DistanceSquared2D(actorCtrler, Target);
                     // The attack range is the skill's AttackDistance widened by
@@ -215,7 +215,7 @@ public class AIController : IAIController
                     float squaredDistanceToTarget;
                     bool ifGet = false;
 
-                    if (actorCtrler.IsChaofeng && skill.Info.target == 2 && target != null && !target.IsDead)
+                    if (actorCtrler.IsChaofeng && skill.Info.target == (int)TacticalVar.ETargetType.TARGET_Enemy && target != null && !target.IsDead)
                     {
                         squaredDistanceToTarget = DistanceSquared2D(actorCtrler, target);
                         // This is return, not continue. An out-of-range target under IsChaofeng
@@ -234,7 +234,7 @@ public class AIController : IAIController
                     {
                         if (actorController[target_i] == null || actorController[target_i].IsDead) continue;
                         if (ifGet) break;
-                        if (skill.Info.target == 1)
+                        if (skill.Info.target == (int)TacticalVar.ETargetType.TARGET_Friend)
                         {
                             bool ifFriend = actorCtrler.IsFriendlyTo(actorController[target_i]);
                             if (!ifFriend) continue;
@@ -376,7 +376,7 @@ public class AIController : IAIController
             SkillData skill = actorCtrler.Skills[i];
             if (skill == null || !skill.IsCooldown || skill.isPlaying || !isStartSkillCoolDown) continue;
 
-            if (skill.Info.target != 4)
+            if (skill.Info.target != (int)TacticalVar.ETargetType.TARGET_Self)
             {
                 
                 if (skill.Info.range != 4)
@@ -391,7 +391,7 @@ public class AIController : IAIController
                     {
                         if (actorController[target_i] == null || actorController[target_i].IsDead) continue;
                         if (ifGet) break;
-                        if (skill.Info.target == 1)
+                        if (skill.Info.target == (int)TacticalVar.ETargetType.TARGET_Friend)
                         {
                             bool ifFriend = actorCtrler.IsFriendlyTo(actorController[target_i]);
                             if (!ifFriend) continue;

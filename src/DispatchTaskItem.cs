@@ -186,7 +186,7 @@ public class DispatchTaskItem : MonoBehaviour
         onFinishObj.SetActive(false);
 
         //待派遣状态
-        if (msgDispatch.u_state == 0 || msgDispatch.u_state == 1)
+        if (msgDispatch.u_state == (uint)EDispatchTaskState.Empty || msgDispatch.u_state == 1)
         {
             standByObj.SetActive(true);
             RefreshTaskStandBy();
@@ -203,7 +203,7 @@ public class DispatchTaskItem : MonoBehaviour
             }
         }
         //已完成状态
-        else if (msgDispatch.u_state == 3)
+        else if (msgDispatch.u_state == (uint)EDispatchTaskState.CompleteDispatch)
         {
             onFinishObj.SetActive(true);
             RefreshTaskFinish();

@@ -319,7 +319,7 @@ public class GUIWorldSuccess : GameUISession
             // chapter finish animation may play.
             if (nextMapId == curmap.mapid)
             {
-                if (curmap.type_str == 1)
+                if (curmap.type_str == (uint)MapInfoType.Level)
                 {
                     PlayChapterFinishAni(curmap, false);
                 }
@@ -333,7 +333,7 @@ public class GUIWorldSuccess : GameUISession
                         curmap.mapid,
                         curmap.mapid);
 
-            if (curmap.type_str == 1)
+            if (curmap.type_str == (uint)MapInfoType.Level)
             {
                 var userMapInfo = MainCtroller._instance.GetUserMapInfoById(nextMapId);
                 // The chapter unlock popup plays only if the next map has no stars yet, so it is

@@ -147,7 +147,7 @@ public class PVPScene : BaseScene
 								Globals.Instance.ActorMgr.PauseOtherActor(actor, targets, true);
 							}
 						}
-						else if (skillInfo.skl_type == 3 && actor.Race == 1)
+						else if (skillInfo.skl_type == 3 && actor.Race == (uint)ERace.ERACE_mountain)
 						{
 							if (mFightInfo[i].u_skilltarget.Count == 0)
 							{
@@ -158,7 +158,7 @@ public class PVPScene : BaseScene
 							Actors.TryGetValue(mFightInfo[i].u_skilltarget[0], out raceTarget);
 							Singleton<ActionManager>.Instance.PlayCastAction(actor, actor.raceSkillData, raceTarget, raceTarget.transform.position);
 						}
-						else if (skillInfo.skl_type == 5 && actor.Race == 6)
+						else if (skillInfo.skl_type == 5 && actor.Race == (uint)ERace.ERACE_desertness)
 						{
 							actor.gameObject.SetActive(true);
 						}

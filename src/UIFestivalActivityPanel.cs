@@ -79,7 +79,7 @@ public class UIFestivalActivityPanel : GameUISession
         for (int i = 0; i < btnGrid.mDatas.Count; i++)
         {
             ACTIVITY info = Singleton<ExcelReadManager>.Instance.GetActivityInfoById((uint)btnGrid.mDatas[i].GetID());
-            if (info.tab_type == 13)
+            if (info.tab_type == (uint)GameConst.EverydayActivityType.FestivalMaterialsActivity)
             {
                 mMaterialsBtnRed = btnGrid.transform.GetChild(i).transform.Find("Red").gameObject;
                 break;
@@ -213,7 +213,7 @@ public class UIFestivalActivityPanel : GameUISession
             if (_info.festival_type != 0)                                    //条件活动
             {
                 // The tab with type 12 starts selected.
-                if (_info.tab_type == 12)
+                if (_info.tab_type == (uint)GameConst.EverydayActivityType.FestivalSwopActivity)
                 {
                     _btnData.isSelect = true;
                 }
@@ -262,7 +262,7 @@ public class UIFestivalActivityPanel : GameUISession
                     Dictionary<string, uint> cd = null;
                     for (uint num = 0; num < split.Length; num++)
                     {
-                        if (_info.tab_type == 12 || _info.tab_type == 14)           
+                        if (_info.tab_type == (uint)GameConst.EverydayActivityType.FestivalSwopActivity || _info.tab_type == (uint)GameConst.EverydayActivityType.FestivalShopActivity)           
                         {                          
                             if (GameUtils.GetValueDicFormUlong(MainCtroller._instance.GetUserAttr((int)_info.id)).ContainsKey(num))
                             {
