@@ -22,7 +22,7 @@ namespace StandIn
         // hero decomposition (HeroDecomposeManager), under the hero main code.
         const int HeroFetterModifyReq = 21, HeroFetterModifyAck = 22, HeroDecomposeReq = 23, HeroDecomposeAck = 24;
         // The user info notification (NTFManager): the fields of msgUserInfo marked in its mask.
-        const int HeroUserMain = 203;
+        const int HeroUserMain = (int)CMD_USER.QueryInfo_CMD;
 
         public const uint HeroNoDiamond = 30, HeroBagCapped = 31, HeroNoGold = 32, HeroNoMaterials = 33, HeroNotOwned = 34, HeroNoFreeDraw = 35;
 

@@ -33,7 +33,7 @@ namespace StandIn
         static readonly uint[] MachineDolls = { 1, 2, 3, 4, 5, 1, 2, 3, 4, 5 };
         const uint DollResets = 3, DiamondsPerCoin = 5, FreePlayMinutes = 1440, OnePlayCoins = 10, TenPlayCoins = 90;
 
-        const int Poker = 503, PokerError = 501;
+        const int Poker = (int)AtCmd.MDM_CARD_SYSTEM, PokerError = (int)AtCmd.MDM_OPERATE;
         // The ticket item, its price in gold (setting 98), the wait for an opponent, and the cards
         // of a deal: two in the hand, one public.
         const uint CardTicket = 127019, TicketGold = 1000;
@@ -148,12 +148,12 @@ namespace StandIn
 
         void RegisterPoker()
         {
-            OnEmpty(Poker, 1, c =>
+            OnEmpty(Poker, (int)AtCmd.C_QUERY_CARD_INFO, c =>
             {
                 if (c.Role == null) { PokerRefuse(c, BadDynamicPass); return; }
-                c.Send(Poker, 2, new CMD_AT_S_QueryCardInfo { m_cardinfo = c.Role.Poker });
+                c.Send(Poker, (int)AtCmd.S_QUERY_CARD_INFO, new CMD_AT_S_QueryCardInfo { m_cardinfo = c.Role.Poker });
             });
-            On<CMD_AT_C_BuyTicket>(Poker, 9, (c, req) =>
+            On<CMD_AT_C_BuyTicket>(Poker, (int)AtCmd.C_BUY_TICKET, (c, req) =>
             {
                 ulong cost = (ulong)req.u_count * TicketGold;
                 if (c.Role == null) { PokerRefuse(c, BadDynamicPass); return; }
@@ -170,10 +170,10 @@ namespace StandIn
                 var reply = new CMD_AT_S_BuyTicket();
                 reply.u_itemuid.Add(tickets.u_uniqueid);
                 reply.u_count.Add(tickets.u_count);
-                c.Send(Poker, 10, reply);
+                c.Send(Poker, (int)AtCmd.S_BUY_TICKET, reply);
                 SendUserInfo(c, msgUserInfo.UserInfoType.GOLD);
             });
-            On<CMD_AT_C_MatchOperate>(Poker, 3, (c, req) =>
+            On<CMD_AT_C_MatchOperate>(Poker, (int)AtCmd.C_MATCH_OPERATE, (c, req) =>
             {
                 // u_type 1 starts a match, 0 cancels it. The match waits for the stand-in
                 // opponent, then the cards are dealt and the table starts.
@@ -197,7 +197,7 @@ namespace StandIn
                     var deal = new CMD_AT_S_SendCard { u_turn = role.Info.u_userid };
                     deal.u_hand.AddRange(deck.GetRange(0, HandCards));
                     deal.u_public.AddRange(deck.GetRange(HandCards, PublicCards));
-                    c.Send(Poker, 5, deal);
+                    c.Send(Poker, (int)AtCmd.S_SEND_CARD, deal);
                     var start = new CMD_AT_S_StartCard();
                     start.m_carduser.Add(new msgCardUser
                     {
@@ -205,7 +205,7 @@ namespace StandIn
                         u_headid = role.Info.u_headid, u_headframe = role.Info.u_headframe, u_level = role.Info.u_level, u_seat = 0,
                     });
                     start.m_carduser.Add(new msgCardUser { u_userid = 1, s_nickname = "Rival", u_score = role.Poker.u_score, u_grade = role.Poker.u_grade, u_headid = role.Info.u_headid, u_headframe = role.Info.u_headframe, u_level = role.Info.u_level, u_seat = 1 });
-                    c.Send(Poker, 4, start);
+                    c.Send(Poker, (int)AtCmd.S_START_CARD, start);
                 });
             });
         }
@@ -755,7 +755,7 @@ namespace StandIn
 
         static void PokerRefuse(Client c, uint error)
         {
-            c.Send(PokerError, 2, new CMD_AT_S_Error { u_errorcode = error });
+            c.Send(PokerError, (int)AtCmd.S_ERROR, new CMD_AT_S_Error { u_errorcode = error });
         }
 
         /// <summary>

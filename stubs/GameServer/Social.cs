@@ -800,7 +800,7 @@ namespace StandIn
         // contribution). At the exp of her GODDESSLEVEL row she rises a level and every player
         // gets the level's buff: type, value and seconds from the row (tools/DataConfig).
         const uint GoddessDonateGold = 1000, GoddessDonateExp = 10;
-        const int AttrGoddessDonate = 5109, AttrGoddessContr = 5110, UserAttrChangeNtf = 83;
+        const int AttrGoddessDonate = (int)enumAttrList.e_AttrGoddessDonate, AttrGoddessContr = (int)enumAttrList.e_AttrGoddessContr, UserAttrChangeNtf = 83;
         // GODDESSLEVEL rows: level → exp to the next level, buff type, buff value, seconds, the
         // hero the buff names (buff type 2).
         static readonly Dictionary<uint, uint[]> m_GoddessLevels = new Dictionary<uint, uint[]>

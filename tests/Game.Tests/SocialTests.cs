@@ -56,12 +56,12 @@ namespace Game.Tests
             {
                 m_Tcp = new TcpClient("127.0.0.1", port) { NoDelay = true };
                 new Thread(ReadLoop) { IsBackground = true }.Start();
-                Send(102, 1, new CMD_LS_C_RegisterAccount { s_account = name, s_logonpass = "pw", u_region_id = 1 });
-                Wait<CMD_LS_S_RegisterResult>(102, 2);
-                Send(102, 3, new CMD_LS_C_LogonAccount { s_account = name, s_logonpass = "pw" });
-                var logon = Wait<CMD_LS_S_LogonResult>(102, 5);
-                Send(202, 1, new CMD_GS_C_RegisterUser { u_accountid = logon.u_account_id, s_dynamicpass = logon.s_dynamicpass, s_nickname = name });
-                UserId = Wait<CMD_GS_S_RegisterUser>(202, 2).m_userinfo.u_userid;
+                Send((int)ESessionCmd.SESSION_CMD_LOGON, (int)ESessionSubCmd.SESSION_SUB_REGISTER_ACCOUNT, new CMD_LS_C_RegisterAccount { s_account = name, s_logonpass = "pw", u_region_id = 1 });
+                Wait<CMD_LS_S_RegisterResult>((int)ESessionCmd.SESSION_CMD_LOGON, (int)ESessionSubCmd.SESSION_SUB_REGISTER_RESULT);
+                Send((int)ESessionCmd.SESSION_CMD_LOGON, (int)ESessionSubCmd.SESSION_SUB_LOGON_ACCOUNT, new CMD_LS_C_LogonAccount { s_account = name, s_logonpass = "pw" });
+                var logon = Wait<CMD_LS_S_LogonResult>((int)ESessionCmd.SESSION_CMD_LOGON, (int)ESessionSubCmd.SESSION_SUB_LOGON_RESULT);
+                Send((int)ESessionCmd.SESSION_CMD_GS_LOGON, (int)ESessionSubCmd.SESSION_SUB_GS_REGISTER_USER, new CMD_GS_C_RegisterUser { u_accountid = logon.u_account_id, s_dynamicpass = logon.s_dynamicpass, s_nickname = name });
+                UserId = Wait<CMD_GS_S_RegisterUser>((int)ESessionCmd.SESSION_CMD_GS_LOGON, (int)ESessionSubCmd.SESSION_SUB_GS_REGISTER_USER_RESULT).m_userinfo.u_userid;
                 Send(232, 1, null);
                 Wait<CMD_PVPServer.CMD_PVP_S_UnionInfo>(232, 2);
             }
