@@ -22,7 +22,7 @@ namespace StandIn
         // Sub codes the client writes as literals or keeps private: the outside fetter query
         // (HeroFetterManager), the guide step (CSGuideMgr), the guild info (GuildManager), the
         // payment records (RMBShopManager), the tower info (SkinTowerSubSystem).
-        const int OutsideFetterQuery = 19, GuideStepReq = 64, GuideStepAck = 65, GuildInfoReq = 1, GuildInfoAck = 2,
+        const int OutsideFetterQuery = 19, GuideStepReq = 64, GuideStepAck = 65, GuildInfoReq = 1,
             PaymentReq = 9, PaymentAck = 10, TowerInfoReq = 1, TowerInfoAck = 2;
         // The user attribute that holds the guide step (CSGuideMgr).
         const int AttrGuideStep = 5060, AttrLoginDays = 5003;

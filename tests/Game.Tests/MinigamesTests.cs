@@ -16,13 +16,6 @@ namespace Game.Tests
             MainCtroller._instance.m_UserInfo.u_level = level;
         }
 
-        // LogIn's pace: the screen, then a second of frames.
-        void See(string text)
-        {
-            WaitToShow(text);
-            Do("wait 1");
-        }
-
         // Runs frames a few milliseconds apart until the screen shows the text: for what the
         // stand-in answers after a moment (a poker rival found) or over a busy loopback.
         void WaitToShow(string text)
