@@ -243,9 +243,9 @@ public class AlertManager : Singleton<AlertManager>
                 if (hornArray.Count <= 0)
                 {
                     //临时隐藏
-                    TweenAlpha tsss = TweenAlpha.Begin(hornTween.gameObject, 0.6f, 0f);
-                    tsss.delay = 0;
-                    tsss.SetOnFinished(() =>
+                    TweenAlpha fadeOut = TweenAlpha.Begin(hornTween.gameObject, 0.6f, 0f);
+                    fadeOut.delay = 0;
+                    fadeOut.SetOnFinished(() =>
                     {
                         isHorn = false;
                     });
@@ -403,8 +403,8 @@ public class AlertManager : Singleton<AlertManager>
         {
             MainCtroller._instance.TimeMgr.DelayDoSomething(() =>
             {
-                TweenAlpha tsss = TweenAlpha.Begin(achieveAlert, 0.2f, 0f);
-                tsss.SetOnFinished(() =>
+                TweenAlpha fadeOut = TweenAlpha.Begin(achieveAlert, 0.2f, 0f);
+                fadeOut.SetOnFinished(() =>
                 {
                     isAchieve = false;
                     if (achieveArray.Count > 0)

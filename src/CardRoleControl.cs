@@ -803,8 +803,8 @@ public class CardRoleControl : MonoBehaviour
                         // i. The display hero for a missing member is the first table hero in that
                         // group.
                         int index = mFetterInfoList.Count;
-                        FETTER ETTER = Singleton<ExcelReadManager>.Instance.GetHeroFetterByID(datas[j]);
-                        int[] herostar = Array.ConvertAll(ETTER.heromutex.Split(';'), int.Parse);
+                        FETTER fetter = Singleton<ExcelReadManager>.Instance.GetHeroFetterByID(datas[j]);
+                        int[] herostar = Array.ConvertAll(fetter.heromutex.Split(';'), int.Parse);
                         foreach (var item in Singleton<ExcelReadManager>.Instance.HeroInfoDic)
                         {
                             if (item.Value.heromutex == herostar[index])
@@ -976,8 +976,8 @@ public class CardRoleControl : MonoBehaviour
             UILabel skillLevel = skillItem.transform.Find("SkillLevel_Label").GetComponent<UILabel>();
             UITexture skillIcon = skillItem.transform.Find("SkillIcon").GetComponent<UITexture>();
             HERO_INFO heroinfo = null;
-            HeroSkillItemInfo valtype = skillItem.AddComponent<HeroSkillItemInfo>();
-            valtype.HeroInfo = _msgHeroInfo;
+            HeroSkillItemInfo skillItemInfo = skillItem.AddComponent<HeroSkillItemInfo>();
+            skillItemInfo.HeroInfo = _msgHeroInfo;
             // Pressing shows the tooltip and releasing removes it. See OnSkillItemShowTipsClick.
             UIEventListener.Get(skillItem).onPress = OnSkillItemShowTipsClick;
             SKILL_INFO skillInfo = null;
@@ -999,7 +999,7 @@ public class CardRoleControl : MonoBehaviour
                     {
                         skillInfo = Singleton<ExcelReadManager>.Instance.GetSkillInfoByID(heroinfo.player_skill);
                     }
-                    valtype.Type = HeroToolTipType.ZhuanShuSkill;
+                    skillItemInfo.Type = HeroToolTipType.ZhuanShuSkill;
                     break;
                 case 1:
                     skillType.text = GameUtils.GetString("HeroSkillType_2");
@@ -1015,7 +1015,7 @@ public class CardRoleControl : MonoBehaviour
                     {
                         skillInfo = Singleton<ExcelReadManager>.Instance.GetSkillInfoByID(uint.Parse(Passivedata[1]));
                     }
-                    valtype.Type = HeroToolTipType.BeiDongSkill;
+                    skillItemInfo.Type = HeroToolTipType.BeiDongSkill;
                     break;
                 case 2:
                     skillType.text = GameUtils.GetString("HeroSkillType_4");
@@ -1023,7 +1023,7 @@ public class CardRoleControl : MonoBehaviour
                     heroinfo = Singleton<ExcelReadManager>.Instance.GetHeroInfoByID(_msgHeroInfo.u_heroid);
                     string[] data1 = heroinfo.skill_str.Split(';');
                     skillInfo = Singleton<ExcelReadManager>.Instance.GetSkillInfoByID(uint.Parse(data1[2]));
-                    valtype.Type = HeroToolTipType.ZhongJiSkill;
+                    skillItemInfo.Type = HeroToolTipType.ZhongJiSkill;
                     break;
                 default:
                     skillType.text = GameUtils.GetString("HeroSkillType_2");
@@ -1033,7 +1033,7 @@ public class CardRoleControl : MonoBehaviour
                     skillLevel.text = GameUtils.GetString("CommonLevel", _msgHeroInfo.u_devourskilllevel[i - 3]);
                     heroinfo = Singleton<ExcelReadManager>.Instance.GetHeroInfoByID(_msgHeroInfo.u_devourhero[i - 3]);
                     skillInfo = Singleton<ExcelReadManager>.Instance.GetSkillInfoByID(uint.Parse(heroinfo.skill_str.Split(';')[2]));
-                    valtype.Type = HeroToolTipType.GuangHuanSkill;
+                    skillItemInfo.Type = HeroToolTipType.GuangHuanSkill;
                     int index = 0;
                     // This equals i - 3 for i from 3 to 12. Higher values keep index 0.
                     switch (i)
@@ -1069,7 +1069,7 @@ public class CardRoleControl : MonoBehaviour
                             index = 9;
                             break;
                     }
-                    valtype.SkillIndex = index;
+                    skillItemInfo.SkillIndex = index;
                     break;
 
             }

@@ -61,13 +61,13 @@ public class UIFigShowPopup : MonoBehaviour {
     /// </summary>
     private void SetTweenAlpha()
     {
-        TweenAlpha thiefScore = gameObject.AddComponent<TweenAlpha>();
-        thiefScore.from = 1;
-        thiefScore.to = 0f;
-        thiefScore.style = UITweener.Style.Once;
-        thiefScore.duration = 1.6f;
-        thiefScore.delay = 0;
-        thiefScore.tweenGroup = 0;
-        thiefScore.ignoreTimeScale = false;
+        TweenAlpha fadeOut = gameObject.AddComponent<TweenAlpha>();
+        fadeOut.from = 1;
+        fadeOut.to = 0f;
+        fadeOut.style = UITweener.Style.Once;
+        fadeOut.duration = 1.6f;
+        fadeOut.delay = 0;
+        fadeOut.tweenGroup = 0;
+        fadeOut.ignoreTimeScale = false;
     }
 }

@@ -915,23 +915,23 @@ public class UIHeroDevourPanel : GameUISession
 				ulong heroUID2 = MainCtroller._instance.heroBagManager.HeroDevourMaterialsUniqueID[0];
 				PublicMessage.msgHeroInfo heroInfo2 = null;
 				MainCtroller._instance.AllHeroInfoDic.TryGetValue(heroUID2, out heroInfo2);
-				Dictionary<HeroAttributeType, double> skillID = null;
+				Dictionary<HeroAttributeType, double> devourSkillAttrs = null;
 				if (heroInfo2 != null)
 				{
 					cylemex.HERO_INFO _HeroInfo2 = Singleton<ExcelReadManager>.Instance.GetHeroInfoByID(heroInfo2.u_heroid);
 					uint[] skillID2 = System.Array.ConvertAll(_HeroInfo2.skill_str.Split(';'), uint.Parse);
-					skillID = MainCtroller._instance.heroBagManager.GetDevourSkillAddAttribute(heroInfo2.u_uniqueid, skillID2[2], (int)heroInfo2.u_skilllevel_ultimate);
+					devourSkillAttrs = MainCtroller._instance.heroBagManager.GetDevourSkillAddAttribute(heroInfo2.u_uniqueid, skillID2[2], (int)heroInfo2.u_skilllevel_ultimate);
 				}
 				for (int i = 0; i < attributeGrid.transform.childCount; i++)
 				{
 					GameObject item = attributeGrid.transform.GetChild(i).gameObject;
 					UILabel valueLabel = item.transform.Find("ValueBG/BaseLabel").GetComponent<UILabel>();
 					float atrValue;
-					if (skillID != null)
+					if (devourSkillAttrs != null)
 					{
 						double skillAtrValue = 0.0;
 						// Attributes absent from the skill dictionary add 0.
-						skillID.TryGetValue((HeroAttributeType)(i + 1), out skillAtrValue);
+						devourSkillAttrs.TryGetValue((HeroAttributeType)(i + 1), out skillAtrValue);
 						atrValue = (float)(RefreshAttributeValueInfo((HeroAttributeType)(i + 1), _HeroInfo, eatHero, heroLevel) + skillAtrValue);
 					}
 					else

@@ -73,24 +73,24 @@ public class UIRMBShopPopup : GUIPopupBase
         // Month cards are sorted by price, highest first, and written over the first slots of
         // tokenShop, so month cards lead the list; those slots' old entries are dropped, unless
         // they were month cards themselves.
-        List<TOKENSHOP> sss = new List<TOKENSHOP>();
+        List<TOKENSHOP> monthCards = new List<TOKENSHOP>();
         for (int i = 0; i < tokenShop.Count; i++)
         {
             if (tokenShop[i].id == 270001 || tokenShop[i].id == 270002)
             {
-                sss.Add(tokenShop[i]);
+                monthCards.Add(tokenShop[i]);
 
             }
         }
         //按照价格对月卡进行排序
-        sss.Sort(delegate (TOKENSHOP x, TOKENSHOP y)
+        monthCards.Sort(delegate (TOKENSHOP x, TOKENSHOP y)
         {
             return -x.price.CompareTo(y.price);
         });
 
-        for (int i = 0; i < sss.Count; i++)
+        for (int i = 0; i < monthCards.Count; i++)
         {
-            tokenShop[i] = sss[i];
+            tokenShop[i] = monthCards[i];
         }
 
 
