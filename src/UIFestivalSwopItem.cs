@@ -98,9 +98,9 @@ public class UIFestivalSwopItem : UICustomGridItem
         NGUITools.DestroyChildren(mRewardGrid.transform);
 
         string[] condition = mCurData.act_Info.condition.Split(';');
-        // An exchange condition is "maxCount|?|id|need|id|need..." read as unsigned ints: field 0
-        // is the cap and even/odd fields from 2 and 3 onward pair item ids with required counts;
-        // field 1 is read into the count list.
+        // An exchange condition is "maxCount|need|id|need|id..." read as unsigned ints: field 0
+        // is the cap, and each odd field holds the count needed of the item whose id follows it
+        // (as UIActivityBuyPopup reads it).
         uint[] values = Array.ConvertAll<string, uint>(condition[mCurData.GetID()].Split('|'), uint.Parse);
 
 
@@ -112,7 +112,7 @@ public class UIFestivalSwopItem : UICustomGridItem
         List<uint> consumptionItemValue = new List<uint>();
 
 
-        // For example 5|a|101|3|102|2 gives keys 101,102 and counts a,3,2, so the count for key i
+        // For example 5|3|101|2|102 gives keys 101,102 and counts 3,2, so the count for key i
         // sits at index i.
         for (int i = 0; i < values.Length; i++)
         {
