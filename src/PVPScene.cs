@@ -470,7 +470,7 @@ public class PVPScene : BaseScene
 	public override IEnumerator LoadRespawnInfo()
 	{
 		List<CMD_PVPServer.msgFightHero> atkTeam = LocalPlayer.mInstance.mPVPSubSystem.mAtkHeroTeam;
-		if ((object)atkTeam == null)
+		if (atkTeam == null)
 		{
 			yield break;
 		}
@@ -493,7 +493,7 @@ public class PVPScene : BaseScene
 		yield return new WaitForSeconds(0.1f);
 		Singleton<CombatDownLoadManager>.Instance.DownLoadProgress(2);
 		List<CMD_PVPServer.msgFightHero> defTeam = LocalPlayer.mInstance.mPVPSubSystem.mDefHeroTeam;
-		if ((object)defTeam == null)
+		if (defTeam == null)
 		{
 			yield break;
 		}

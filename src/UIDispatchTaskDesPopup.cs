@@ -178,7 +178,7 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
         // One slot per required hero. With no heroes on the message, each slot is clickable and
         // recorded as empty; otherwise the slot shows the stored hero and its click collider is
         // turned off.
-        for (int index = 0; (long) index < (long) this.dispatchTaskInfo.num; ++index)
+        for (int index = 0; index < this.dispatchTaskInfo.num; ++index)
         {
             GameObject gameObject1 = NGUITools.AddChild(this.taskBattleHeroGrid.gameObject, original);
             if (this.msgDispatchTask.u_heroid == null || this.msgDispatchTask.u_heroid.Count <= 0)
@@ -203,7 +203,7 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
     /// </summary>
     private void IsDiapatchTask()
     {
-        if ((long) this.msgDispatchTask.u_state == 0L || (long) this.msgDispatchTask.u_state == 1L)
+        if (this.msgDispatchTask.u_state == 0 || this.msgDispatchTask.u_state == 1)
             return;
         this.beginBtn.gameObject.SetActive(false);
         this.aKeyToDispatch.gameObject.SetActive(false);
@@ -215,7 +215,7 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
         NGUITools.DestroyChildren(this.conditionIconGrid.transform);
         // A race count of zero means no race condition, so no icon is built and the condition
         // counts as met from the start.
-        if ((long) this.dispatchTaskInfo.racenum != 0L)
+        if (this.dispatchTaskInfo.racenum != 0)
             this.raceIcon = NGUITools.AddChild(this.conditionIconGrid.gameObject, original);
         else
             this.isFullRace = true;
@@ -314,7 +314,7 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
             while (enumerator.MoveNext())
             {
                 UIDispatchTaskDesPopup.BattleHero current = enumerator.Current;
-                if (current.herouid != 0UL && MainCtroller._instance.GetHEROINFOByUid(current.herouid).race == (long) this.dispatchTaskInfo.race)
+                if (current.herouid != 0UL && MainCtroller._instance.GetHEROINFOByUid(current.herouid).race == this.dispatchTaskInfo.race)
                     ++a;
             }
         }
@@ -336,7 +336,7 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
 
     private void RefreshFight()
     {
-        if ((long) this.HeroFight() < (long) this.dispatchTaskInfo.power)
+        if (this.HeroFight() < this.dispatchTaskInfo.power)
         {
             this.fightingCondition.color = Color.red;
             this.fightingNum.color = Color.red;
@@ -359,7 +359,7 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
     private int HeroFight()
     {
         double num = 0.0;
-        if ((long) this.msgDispatchTask.u_state == 0L || (long) this.msgDispatchTask.u_state == 1L)
+        if (this.msgDispatchTask.u_state == 0 || this.msgDispatchTask.u_state == 1)
         {
             using (Dictionary<int, UIDispatchTaskDesPopup.BattleHero>.ValueCollection.Enumerator enumerator = this.battleHeroDic.Values.GetEnumerator())
             {
@@ -435,7 +435,7 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
         List<msgHeroInfo> msgHeroInfoList = new List<msgHeroInfo>();
         foreach (msgHeroInfo herolist1 in herolist)
         {
-            if ((long) Singleton<ExcelReadManager>.Instance.GetHeroInfoByID(herolist1.u_heroid).race == (long) race)
+            if (Singleton<ExcelReadManager>.Instance.GetHeroInfoByID(herolist1.u_heroid).race == race)
                 msgHeroInfoList.Add(herolist1);
         }
         return msgHeroInfoList;
@@ -469,7 +469,7 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
                 UIDispatchTaskDesPopup.BattleHero current = enumerator.Current;
                 // Both sides are cast to long, so ids above long.MaxValue wrap negative on both
                 // sides and still compare equal.
-                if ((long) heroItem.heroInfo.u_uniqueid == (long) current.herouid)
+                if (heroItem.heroInfo.u_uniqueid == current.herouid)
                 {
                     heroItem.ShowHighLight(true);
                     current.heroObj = heroItem.gameObject;
@@ -492,12 +492,12 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
             while (enumerator.MoveNext())
             {
                 KeyValuePair<int, UIDispatchTaskDesPopup.BattleHero> current = enumerator.Current;
-                if ((long) current.Value.herouid == (long) obj.heroInfo.u_uniqueid)
+                if (current.Value.herouid == obj.heroInfo.u_uniqueid)
                 {
                     flag1 = true;
                     break;
                 }
-                if ((long) current.Value.herouid == 0L && key == -1)
+                if (current.Value.herouid == 0 && key == -1)
                     key = current.Key;
             }
         }
@@ -526,7 +526,7 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
             while (enumerator.MoveNext())
             {
                 UIDispatchTaskDesPopup.BattleHero current = enumerator.Current;
-                if ((long) obj.heroInfo.u_uniqueid == (long) current.herouid)
+                if (obj.heroInfo.u_uniqueid == current.herouid)
                 {
                     current.herouid = 0UL;
                     this.CancelSelectTween(current, obj);
@@ -631,7 +631,7 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
         List<ulong> ulongList = new List<ulong>();
         foreach (UIDispatchTaskDesPopup.BattleHero battleHero in this.battleHeroDic.Values)
         {
-            if ((long) battleHero.herouid == 0L)
+            if (battleHero.herouid == 0)
             {
                 Singleton<AlertManager>.Instance.DelayAlert(Singleton<StringManager>.Instance.GetString("DisPatchError_0"), 1.5f, 20);
                 return;
@@ -676,7 +676,7 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
         {
             foreach (UIDispatchTaskDesPopup.BattleHero battleHero in this.battleHeroDic.Values)
             {
-                if ((long) battleHero.herouid == 0L)
+                if (battleHero.herouid == 0)
                 {
                     battleHero.herouid = e.u_uniqueid;
                     break;
@@ -686,7 +686,7 @@ public class UIDispatchTaskDesPopup : GUIPopupBase
         // If the list had fewer heroes than slots, an empty slot keeps id 0 and is skipped here.
         foreach (UIDispatchTaskDesPopup.BattleHero battleHero in this.battleHeroDic.Values)
         {
-            if ((long) battleHero.herouid == 0L)
+            if (battleHero.herouid == 0)
                 continue;
             this.InstantiateSelectHero(battleHero, MainCtroller._instance.AllHeroInfoDic[battleHero.herouid]);
         }
