@@ -121,6 +121,15 @@ public class PVPScene : BaseScene
 								pvpTimer -= elapse;
 								return;
 							}
+							// targets is a shared field that is rebuilt for each big skill. Ids
+							// that are not in Actors add null entries.
+							targets.Clear();
+							for (int j = 0; j < mFightInfo[i].u_skilltarget.Count; j++)
+							{
+								RemoteActorController target;
+								Actors.TryGetValue(mFightInfo[i].u_skilltarget[j], out target);
+								targets.Add(target);
+							}
 							// A cast_act of "0" or empty means there is no cast animation, so the
 							// replay goes on at once.
 							if (skillInfo.cast_act == "0" || string.IsNullOrEmpty(skillInfo.cast_act))
@@ -131,19 +140,6 @@ public class PVPScene : BaseScene
 							{
 								Globals.Instance.ActorMgr.PlayingBigSkillID = skillInfo.ID;
 								Globals.Instance.ActorMgr.PlayingBigSkillHeroID = (uint)actor.RemotePetData.heroData.u_herouid;
-							}
-							// targets is a shared field that is rebuilt for each big skill. Ids
-							// that are not in Actors add null entries.
-							targets.Clear();
-							for (int j = 0; j < mFightInfo[i].u_skilltarget.Count; j++)
-							{
-								RemoteActorController target;
-								Actors.TryGetValue(mFightInfo[i].u_skilltarget[j], out target);
-								targets.Add(target);
-							}
-							// PauseOtherActor gets targets after they are filled for this big skill.
-							if (!(skillInfo.cast_act == "0" || string.IsNullOrEmpty(skillInfo.cast_act)))
-							{
 								Globals.Instance.ActorMgr.PauseOtherActor(actor, targets, true);
 							}
 						}

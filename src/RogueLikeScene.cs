@@ -109,15 +109,6 @@ public class RogueLikeScene : BaseScene
                                             pvpTimer -= elapse;
                                             return;
                                         }
-                                        if (tempSkillInfo.cast_act == "0" || string.IsNullOrEmpty(tempSkillInfo.cast_act))
-                                        {
-                                            enablePVPUpdate = true;
-                                        }
-                                        else
-                                        {
-                                            Globals.Instance.ActorMgr.PlayingBigSkillID = tempSkillInfo.ID;
-                                            Globals.Instance.ActorMgr.PlayingBigSkillHeroID = (uint)mActor.RemotePetData.heroData.u_herouid;
-                                        }
                                         targets.Clear();
                                         for (int j = 0; j < mFightInfo[i].u_skilltarget.Count; j++)
                                         {
@@ -128,10 +119,14 @@ public class RogueLikeScene : BaseScene
                                             Actors.TryGetValue(mFightInfo[i].u_skilltarget[j], out tempTarget);
                                             targets.Add(tempTarget);
                                         }
-                                        // PauseOtherActor gets targets after they are filled for
-                                        // this big skill.
-                                        if (!(tempSkillInfo.cast_act == "0" || string.IsNullOrEmpty(tempSkillInfo.cast_act)))
+                                        if (tempSkillInfo.cast_act == "0" || string.IsNullOrEmpty(tempSkillInfo.cast_act))
                                         {
+                                            enablePVPUpdate = true;
+                                        }
+                                        else
+                                        {
+                                            Globals.Instance.ActorMgr.PlayingBigSkillID = tempSkillInfo.ID;
+                                            Globals.Instance.ActorMgr.PlayingBigSkillHeroID = (uint)mActor.RemotePetData.heroData.u_herouid;
                                             Globals.Instance.ActorMgr.PauseOtherActor(mActor, targets, true);
                                         }
                                     }
