@@ -35,12 +35,10 @@ public class AssetLoader
         }
         else
         {
-            // The pack is built with empty name and path, and strPath is not used. The LoadAsync
-            // enumerator is created but never run.
-            AssetPack pack = new AssetPack(string.Empty, string.Empty);
+            AssetPack pack = new AssetPack(strName, strPath);
             pack.m_CallBack = cb;
             pack.m_nRef = 1;
-            pack.LoadAsync();
+            Globals.Instance.StartCoroutine(pack.LoadAsync());
             m_dicAllAssets.Add(strName, pack);
         }
     }
