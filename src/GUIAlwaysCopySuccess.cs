@@ -227,10 +227,11 @@ public class GUIAlwaysCopySuccess : GameUISession
 
         yield return null;
 
-        // The player experience award is handed to AddGold.
+        // The player experience award is the reply's level and exp, which CopySubSystem has
+        // already set, so no level is counted twice.
         if(reply.m_mapaward != null && reply.m_mapaward.u_addexp!=0)
         {
-            MainCtroller._instance.userManager.AddGold(reply.m_mapaward.u_addexp);
+            MainCtroller._instance.userManager.RefreshUserExp(reply.u_userlevel, reply.u_userexp);
         }
     }
 

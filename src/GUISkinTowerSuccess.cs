@@ -150,10 +150,11 @@ public class GUISkinTowerSuccess : GameUISession
             }
         }
         yield return null;
-        // The value passed to AddGold here is u_addexp, not u_addgold.
+        // The experience award is the reply's level and exp, which SkinTowerSubSystem has already
+        // set, so no level is counted twice.
         if (reply.m_mapaward.u_addexp != 0)
         {
-            MainCtroller._instance.userManager.AddGold(reply.m_mapaward.u_addexp);
+            MainCtroller._instance.userManager.RefreshUserExp(reply.u_userlevel, reply.u_userexp);
         }
     }
 
