@@ -39,12 +39,12 @@ public class GuildBuffInfoItem : UICustomGridItem
         // The effect text is a format string whose first placeholder receives buffup.
         des.text = string.Format(Singleton<ExcelReadManager>.Instance.GetTextStringByKey(infoData.buffInfo.name_discrb), infoData.buffInfo.buffup);
 
-        // The mask is hidden when isLocked is true and shown otherwise, and clicking it explains
+        // The mask is shown when isLocked is true and hidden otherwise, and clicking it explains
         // the required level.
         if (infoData.isLocked)
-            mask.SetActive(false);
-        else
             mask.SetActive(true);
+        else
+            mask.SetActive(false);
 
         if (infoData.isOpen)
             openBuff.gameObject.SetActive(false);

@@ -104,11 +104,11 @@ public class UIGuildBuffPopUp : GUIPopupBase {
             GuildBuffInfoData data = new GuildBuffInfoData();
             data.buffInfo = buffInfoList[i];
             // Building index 5 is compared here while the level page reads index 4; a boost counts
-            // as locked once that level reaches the boost's required level.
+            // as locked until that level reaches the boost's required level.
             if (guildInfo.u_buildinglevel[5] >= buffInfoList[i].level) {
-                data.isLocked = true;
-            } else {
                 data.isLocked = false;
+            } else {
+                data.isLocked = true;
             }
 
             // A boost counts as open when the given list holds an entry with its ID; duplicates
