@@ -2634,11 +2634,10 @@ public class HeroBagManager
 
     public Dictionary<HeroAttributeType, double> GetHeroSkillAddAttribute1(ulong heroUID, cylemex.SKILL_INFO skillInfo, int skillLevel, Dictionary<HeroAttributeType, double> tempDic, bool issss=false)
     {
-        // Only skl_type 6 contributes here; any other type returns a new empty dictionary, which
-        // drops whatever the caller had accumulated in tempDic so far.
+        // Only skl_type 6 contributes here; any other type returns tempDic as it is.
         if(skillInfo.skl_type!=6)
         {
-            return new Dictionary<HeroAttributeType, double>();
+            return tempDic;
         }
 
         msgHeroInfo msgInfo = null;
