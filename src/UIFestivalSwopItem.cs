@@ -290,12 +290,9 @@ public class UIFestivalSwopItem : UICustomGridItem
         GUIPopupManager.Instance.CreatePopup<UIActivityBuyPopup>(null, dic);
     }
 
-    /// <summary>
-    /// This removes listeners by event id only, not by this row's handler.
-    /// </summary>
     private void OnDestroy()
     {
-        Singleton<EventManager>.Instance.RemoveEventListener(EventId.RefreshFestivalActivity);
+        Singleton<EventManager>.Instance.RemoveEventListener(EventId.RefreshFestivalActivity, RefreshData);
     }
 
     
