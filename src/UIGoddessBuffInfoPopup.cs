@@ -162,9 +162,7 @@ public class UIGoddessBuffInfoPopup : MonoBehaviour
                     isOk = false;
                 if (isOk)
                 {
-                    // Item ids are also looked up in the hero table, so an id missing from it
-                    // fails on name_key.
-                    itemName = Singleton<ExcelReadManager>.Instance.GetTextStringByKey(Singleton<ExcelReadManager>.Instance.GetHeroInfoByID(uint.Parse(type)).name_key);
+                    itemName = Singleton<ExcelReadManager>.Instance.GetTextStringByKey(Singleton<ExcelReadManager>.Instance.GetItemInfoByID(uint.Parse(type)).name_str);
                 }
                 else
                 {
