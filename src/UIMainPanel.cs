@@ -617,14 +617,15 @@ public class UIMainPanel : GameUISession
     }
 
     /// <summary>
-    /// An empty buff list returns before anything is cleared, so items already built stay on
-    /// screen. A non-empty list rebuilds all items from scratch.
+    /// An empty buff list clears the items already built. A non-empty list rebuilds all items from
+    /// scratch.
     /// </summary>
     void RefreshGoddessBuffItem()
     {
         List<msgGoddessBuff> buffInfos = Singleton<CSGoddessMgr>.Instance.GetGoddessBuffInfo();
         if (buffInfos.Count == 0)
         {
+            NGUITools.DestroyChildren(mGoddessBuffItemTable.transform);
             return;
         }
 
