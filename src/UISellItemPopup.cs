@@ -75,6 +75,7 @@ public class UISellItemPopup : GUIPopupBase
 	{
 		itemCountLabel.text = currentItem.u_count.ToString();
 		itemBoard.spriteName = GameUtils.QualitySpriteNameById(currentItem.u_itemid);
+		itemIcon.spriteName = currentItemInfo.icon;
 	}
 
 	private void CountAdd()
