@@ -492,8 +492,6 @@ public class Buff
                     case 0:
                         break;
                     case 1://血量
-                        // In source 3, both value types pass EAM_AllValue for health, unlike the
-                        // other stats, which use EAM_AllPct for percentages.
                         if (InfoData.Info.buff_nature_type == 1)
                         {
                             if (apply)
@@ -505,7 +503,7 @@ public class Buff
                         {
                             if (apply)
                             {
-                                Owner.HandleIxnotiaHp(ActorController.EIxnotiaMod.EAM_AllValue, Value[i], apply);
+                                Owner.HandleIxnotiaHp(ActorController.EIxnotiaMod.EAM_AllPct, Value[i], apply);
                             }
                         }
                         break;
