@@ -231,9 +231,9 @@ public class UIEquipLevelPanel : GameUISession {
         equipProperty.SetActive(true);
         NGUITools.DestroyChildren(addEquipPar.transform);
 
-        // The count starts at 0 when the item is at the table maximum or at twice the player's
-        // level; LevelUpClick treats "0" as unable to upgrade.
-        if (currentMsgItem.u_level >= Singleton<ExcelReadManager>.Instance.EquipMaxLevel()|| currentMsgItem.u_level>= MainCtroller._instance.m_UserInfo.u_level*2)
+        // The count starts at 0 when the item is at the table maximum or at the player's level;
+        // LevelUpClick treats "0" as unable to upgrade.
+        if (currentMsgItem.u_level >= Singleton<ExcelReadManager>.Instance.EquipMaxLevel()|| currentMsgItem.u_level>= MainCtroller._instance.m_UserInfo.u_level)
         {
             levelNum.value = "0";
         }
