@@ -204,6 +204,7 @@ namespace Game.Tests
             Sees("ShowInfo_Popup/Info_Name  [label \"Weapon Ore\"]");
             Do("click SellBtn");
             Do("wait 0.5");
+            Sees("UISellItemPopup(Clone)/Item/Consumable_Icon  [sprite item_127008]");
             Do("type Sell_Count 3");
             Do("click Sell_Btn");
             Do("wait 1");
