@@ -308,7 +308,7 @@ public class UIWorldMapPanel : GameUISession
 			if ((ulong)GameUtils.GetNowServerTime() - MainCtroller._instance.m_TreasureHookTime > 60uL)
 			{
 				MainCtroller._instance.mapManager.MapHookAwardRequest(null);
-				// The listener is added and never removed here, so each switch adds another one.
+				// MapManager fires this listener on the award's reply and then removes it.
 				Singleton<EventManager>.Instance.AddEventListener(EventId.CutChapaterReward, delegate
 				{
 					this.MapHookStart(mapInfo.mapid);
