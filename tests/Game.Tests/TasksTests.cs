@@ -412,7 +412,7 @@ namespace Game.Tests
             RoleOf().Info.u_level = 5;
             EnterAgain();
             Do("click DispatchBtn");
-            Await("UIDispatchPanel(Clone)/TaskTitle/Num");
+            Await("InProgress/CancelBtn");
             ClickRow("Patrol the Village", "InProgress/CancelBtn");
             Confirm();
             Await("Patrol the Village", false);
